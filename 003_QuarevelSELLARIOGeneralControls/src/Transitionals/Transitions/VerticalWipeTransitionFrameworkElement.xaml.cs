@@ -1,0 +1,22 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media.Animation;
+using System.Runtime.InteropServices;
+
+
+namespace Transitionals.Transitions
+{
+  [ComVisible(false)]
+  public partial class VerticalWipeTransitionFrameworkElement : FrameworkElement
+  {
+    /// <summary>
+    /// Builds the element from its companion XAML markup when constructed.
+    /// </summary>
+    public VerticalWipeTransitionFrameworkElement()
+        : base()
+    {
+      // Must run in the constructor so the XAML-defined content exists.
+      this.InitializeComponent();
+    }
+  }
+}

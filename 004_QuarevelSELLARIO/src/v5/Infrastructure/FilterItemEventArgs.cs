@@ -1,0 +1,45 @@
+using System;
+
+
+namespace Quarevel.SELLARIO.v5.Infrastructure
+{
+    /// <summary>
+    /// The event arguments that is sent with the events for filtering
+    /// </summary>
+    public class FilterItemEventArgs : EventArgs
+    {
+        #region Private Class Variables
+        private object _dataObject = null;
+        private String _command = "";    
+        #endregion
+
+
+        #region Initialization
+        /// <summary>
+        /// Both values are stored unchecked, so a null command or data object stays null.
+        /// </summary>
+        public FilterItemEventArgs(String command, object dataobject)
+        {
+            this.Command = command;
+            this.DataObject = dataobject;
+        }
+        #endregion
+
+        #region Public Properties
+        /// <summary>
+        /// Holds the very reference passed in. Handlers must cast it to the type the raiser used.
+        /// </summary>
+        public object DataObject
+        {
+            get { return _dataObject; }
+            set { _dataObject = value; }
+        }
+        
+        public String Command
+        {
+            get { return _command; }
+            set { _command = value; }
+        }
+        #endregion
+    } // End of Class
+}

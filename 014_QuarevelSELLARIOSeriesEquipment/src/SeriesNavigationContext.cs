@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Collections.ObjectModel;
+using Quarevel.SELLARIO.v6.Security.Services;
+using Quarevel.SELLARIO.v6.AppHost.Services;
+using Quarevel.SELLARIO.Series.Infrastructure;
+
+namespace Quarevel.SELLARIO.Series.Equipment
+{
+    /// <summary>
+    /// View model for the navigation bar: holds the modules the current user may open and announces
+    /// module switches.
+    /// </summary>
+    public class SeriesNavigationContext : SeriesBaseContext
+    {
+        public SeriesNavigationContext(System.Guid principalGUID, System.Guid userGUID)
+            : base(principalGUID, userGUID)
+        {
+            // The subscription lives on a shared instance and is never removed, so that instance
+            // keeps this context alive and reloads it on every module list change.
+            MBSv6ManualModeCollections.ME.PropertyChanged += new PropertyChangedEventHandler(OnAppHostPropertyChanged);
+        }
+
+        private MBSv6Modul _SelectedModul;
+        private ObservableCollection<MBSv6Modul> _Moduls = new ObservableCollection<MBSv6Modul>();
+
+        public ObservableCollection<MBSv6Modul> Moduls
+        {
+            get { return _Moduls; }
+            set 
+            { 
+                _Moduls = value;
+                NotifyPropertyChanged("Moduls"); 
+            }
+        }
+
+        public MBSv6Modul SelectedModul
+        {
+            get { return _SelectedModul; }
+            set 
+            {
+                // The field is set even for null, but a null value neither raises a change notice
+                // nor runs the workers.
+                _SelectedModul = value;
+                if (value != null)
+                {
+                    // Order matters: the selecting worker runs before the host module changes, and
+                    // the selected worker runs only after the host and bindings see the new
+                    // module.
+                    SeriesGlobalContext.ME.RunWorker(WorkerType.NavigationSelecting, this, "NavigationSelecting", value, value.GUID, null, 0, "");
+                    MBSv6AppHostServicesInstance.ME.Modul = value;
+                    NotifyPropertyChanged("SelectedModul");
+                    SeriesGlobalContext.ME.RunWorker(WorkerType.NavigationSelected, this, "NavigationSelected", value, value.GUID, null, 0, "");
+                }
+            }
+        }
+
+        private void OnAppHostPropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == "Moduls")
+            {
+                Load();
+            }
+        }
+
+        /// <summary>
+        /// Rebuilds the list in place, so bindings on Moduls keep the same collection instance.
+        /// </summary>
+        public override void Load()
+        {
+            base.Load();
+			Moduls.Clear();
+			// Manual mode copies the shared manual list; any other mode asks the host for modules
+			// across the tenant's polymorphic app configs.
+			if (SeriesInstance.SE.AppHostingMode == SeriesHostingMode.Manual)
+			{
+				foreach (MBSv6Modul mod in MBSv6ManualModeCollections.ME.Moduls)
+				{				
+					Moduls.Add(mod);
+				}
+			}
+			else
+			{
+				Guid appGUID = MBSv6AppHostServicesInstance.ME.AppConfig.GUID;
+				List<Guid> polyConfigs = new List<Guid>();
+				MBSv6AppHostServicesInstance.ME.GetPolymorphyAppConfigs(appGUID, GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, ref polyConfigs);
+				// With module security on, only modules allowed for this principal and user are
+				// listed; otherwise every module of the configs is listed.
+				if (MBSv6AppHostServicesInstance.ME.AppConfig.IsModulSecurityActive)
+				{
+					foreach (MBSv6Modul mod in MBSv6Modul.GetModulsBySecurity((Guid)PrincipalGUID, (Guid)UserGUID, polyConfigs, appGUID, 100))
+					{
+						Moduls.Add(mod);
+					}
+				}
+				else
+				{
+					foreach (MBSv6Modul mod in MBSv6Modul.GetAllItems(polyConfigs, MBSv6AppHostServicesInstance.ME.AppConfig))
+					{
+						Moduls.Add(mod);
+					}
+				}
+			}
+        }
+    
+    }
+}

@@ -1,0 +1,7 @@
+namespace Quarevel.SELLARIO.Series.Infrastructure
+{
+    /// <summary>
+    /// Callback for application-level worker events.
+    /// </summary>
+    public delegate void SeriesApplicationWorker(object sender, SeriesApplicationWorkerArgs e);
+}

@@ -1,0 +1,18 @@
+namespace Quarevel.SELLARIO.Series.Infrastructure
+{
+    /// <summary>
+    /// NULL = 0 means "unset". The values are implicit, so their order matters.
+    /// </summary>
+    public enum SeriesMasterPageType
+    {
+        NULL = 0,
+        Series,
+        Mono,
+        Slate,
+        Metro,
+        Zune,
+        Windows8,
+        Neo,
+        Google
+    }
+}

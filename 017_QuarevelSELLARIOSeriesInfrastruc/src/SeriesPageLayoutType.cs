@@ -1,0 +1,15 @@
+namespace Quarevel.SELLARIO.Series.Infrastructure
+{
+    /// <summary>
+    /// NULL = 0 means "no layout". BuildPageLayout receives these values.
+    /// </summary>
+    public enum SeriesPageLayoutType
+    {
+        NULL = 0,
+        Lines,
+        Parts,
+        Columns,
+        Zones,
+        Fields
+    }
+}

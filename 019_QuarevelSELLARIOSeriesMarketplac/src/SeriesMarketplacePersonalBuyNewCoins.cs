@@ -1,0 +1,53 @@
+using System.Windows;
+using Quarevel.SELLARIO.Series.Infrastructure;
+using Quarevel.SELLARIO.Series.Controls.Base;
+using Quarevel.SELLARIO.Series.Controls.Edit;
+
+namespace Quarevel.SELLARIO.Series.MarketplaceComponents
+{
+    public class SeriesMarketplacePersonalBuyNewCoins : SeriesControlBase
+    {
+        public SeriesMarketplacePersonalBuyNewCoins()
+        {
+            // The global event keeps a reference to this instance until it unsubscribes in
+            // Dispose.
+            SeriesGlobalContext.ME.RunButtonClick += new SeriesButtonWorker(OnClick);
+        }
+
+        static SeriesMarketplacePersonalBuyNewCoins()
+        {
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(SeriesMarketplacePersonalBuyNewCoins), new FrameworkPropertyMetadata(typeof(SeriesMarketplacePersonalBuyNewCoins)));
+        }
+
+        ~SeriesMarketplacePersonalBuyNewCoins()
+        {
+            // A fresh delegate for the same instance method still removes the earlier
+            // subscription, because delegates compare by target and method.
+            SeriesGlobalContext.ME.RunButtonClick -= new SeriesButtonWorker(OnClick);
+        }
+
+        private void OnClick(object sender, SeriesButtonWorkerArgs e)
+        {
+            // Every subscribed control sees every button click; Handled stops a second control
+            // acting on it.
+            if (e.Handled)
+                return;
+            if (e.Command == "BuyNewCoins")
+            {
+                // Opens the payment host in the centre area of the page.
+                SeriesMarketplacePaymentHost inner = new SeriesMarketplacePaymentHost();
+                SeriesHelper.SetCenter(inner);
+                e.Handled = true;
+            }
+        }
+
+        /// <summary>
+        /// Dispose
+        /// </summary>
+        public override void Dispose()
+        {
+            base.Dispose();
+            SeriesGlobalContext.ME.RunButtonClick -= new SeriesButtonWorker(OnClick);
+        }
+    }
+}

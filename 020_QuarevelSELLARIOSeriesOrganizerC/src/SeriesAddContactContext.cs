@@ -1,0 +1,102 @@
+#region NameSpaces
+
+using System.Windows;
+using Quarevel.SELLARIO.General.Infrastructure;
+using Quarevel.SELLARIO.Series.Infrastructure;
+using Quarevel.SELLARIO.v6.Organizer.Services;
+using Quarevel.SELLARIO.v6.Storage.Services;
+using Quarevel.SELLARIO.v6.Security.Services;
+using Quarevel.SELLARIO.Series.Controls.List;
+using System;
+#endregion
+namespace Quarevel.SELLARIO.Series.OrganizerComponents
+{
+	/// <summary>
+	/// Screen context for adding a contact entry from the fields of Item.
+	/// </summary>
+	public class SeriesAddContactContext : SeriesBaseContext
+	{
+        private OrganizerItemTypes _CurrentOrganizer;
+        public OrganizerItemTypes CurrentOrganizer
+        {
+            get { return _CurrentOrganizer; }
+            set { _CurrentOrganizer = value;
+                NotifyPropertyChanged("CurrentOrganizer");
+            }
+        }
+
+        SELLARIOOrganizerItem _Item=new SELLARIOOrganizerItem();
+        public SELLARIOOrganizerItem Item
+        {
+            get { return _Item; }
+            set { _Item = value;
+                NotifyPropertyChanged("Item");
+            }
+        }
+
+
+
+
+        #region CONSTRUCTORS
+		public SeriesAddContactContext(Guid principalGUID, Guid userGUID)
+            : base(principalGUID, userGUID)
+		{
+            SeriesGlobalContext.ME.RunButtonClick += OnButtonClick;
+		}
+
+		~SeriesAddContactContext()
+		{
+            SeriesGlobalContext.ME.RunButtonClick -= OnButtonClick;
+		}
+
+
+        #endregion
+
+        #region PUBLIC
+        #endregion
+        #region RUNTIME_EVENTS
+
+        void OnButtonClick(object sender, SeriesButtonWorkerArgs  e)
+        {
+            
+            if (e.Handled) return;
+
+            if (e.Command == "CreateNewItemNow")
+            {
+
+                if (Item != null)
+                {
+                    // The title is "Prop2, Prop1" and the body joins Prop3 to Prop7 with ", ", for
+                    // example "B, A" and "C, D, E, F, G"; Prop8 is passed only as a raw field.
+                    SELLARIOOrganizerItem.CreateItem(Item.Prop2 + ", " + Item.Prop1, Item.Prop3 + ", " + Item.Prop4 + ", " + Item.Prop5 + ", " + Item.Prop6 + ", " + Item.Prop7,
+                        GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, GlobalSecurityConfiguration.Instance.CurrentUser.GUID, 
+                        CurrentOrganizer.ToString(), Item.Prop1, Item.Prop2, Item.Prop3, Item.Prop4, Item.Prop5, Item.Prop6, Item.Prop7, Item.Prop8);
+                    // Item is cleared after creation, so a repeated confirm skips creation and
+                    // only closes the view.
+                    Item = null;
+                    SeriesGlobalContext.ME.RunWorker(WorkerType.AddOrganizerItemByContext, this, CurrentOrganizer.ToString());
+                }
+                
+                var sm = SeriesHelper.GetMasterPage() as ISeriesMasterPage;
+                if (sm == null) return;
+                sm.Center = null;
+                e.Handled = true;
+                Dispose();
+            }
+
+            // "#FindPlace" only raises a change notification for Item, so bindings reread fields
+            // that were filled in elsewhere.
+            if (e.Command == "#FindPlace")
+            {
+                NotifyPropertyChanged("Item");
+            }
+        }
+
+		public override void Dispose()
+		{
+			base.Dispose();
+            SeriesGlobalContext.ME.RunButtonClick -= OnButtonClick;
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,89 @@
+#region NameSpaces
+
+using System.Windows;
+using Quarevel.SELLARIO.General.Infrastructure;
+using Quarevel.SELLARIO.Series.Infrastructure;
+using Quarevel.SELLARIO.v6.Organizer.Services;
+using Quarevel.SELLARIO.v6.Storage.Services;
+using Quarevel.SELLARIO.v6.Security.Services;
+using Quarevel.SELLARIO.Series.Controls.List;
+using System;
+#endregion
+namespace Quarevel.SELLARIO.Series.OrganizerComponents
+{
+	/// <summary>
+	/// Screen context for adding a task entry.
+	/// </summary>
+	public class SeriesAddTaskContext : SeriesBaseContext
+	{
+	    private OrganizerItemTypes _CurrentOrganizer;
+        public OrganizerItemTypes CurrentOrganizer
+        {
+            get { return _CurrentOrganizer; }
+            set { _CurrentOrganizer = value; }
+        }
+
+        SELLARIOOrganizerItem _Item=new SELLARIOOrganizerItem() ;
+        public SELLARIOOrganizerItem Item
+        {
+            get { return _Item; }
+            set { _Item = value;  }
+        }
+
+        #region CONSTRUCTORS
+		public SeriesAddTaskContext(Guid principalGUID, Guid userGUID)
+            : base(principalGUID, userGUID)
+		{
+            SeriesGlobalContext.ME.RunButtonClick += OnButtonClick;
+		}
+
+		~SeriesAddTaskContext()
+		{
+            SeriesGlobalContext.ME.RunButtonClick -= OnButtonClick;
+		}
+
+
+        #endregion
+
+        #region PUBLIC
+        #endregion
+        #region RUNTIME_EVENTS
+
+        void OnButtonClick(object sender, SeriesButtonWorkerArgs  e)
+        {
+            if (e.Handled) return;
+
+            if (e.Command == "CreateNewItemNow")
+            {
+
+                if (Item != null)
+                {
+
+
+                    // The title is "Prop1, Prop2" and the body is "Prop3, Prop4"; only seven
+                    // fields are passed raw.
+                    SELLARIOOrganizerItem.CreateItem(Item.Prop1 + ", " + Item.Prop2, Item.Prop3 + ", " + Item.Prop4,
+                        GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, GlobalSecurityConfiguration.Instance.CurrentUser.GUID,
+                        CurrentOrganizer.ToString(), Item.Prop1, Item.Prop2, Item.Prop3, Item.Prop4, Item.Prop5, Item.Prop6, Item.Prop7);
+                    Item = null;
+                    SeriesGlobalContext.ME.RunWorker(WorkerType.AddOrganizerItemByContext, this, CurrentOrganizer.ToString());
+                }
+
+                // Dispose is skipped when no master page exists, which leaves the handler
+                // attached.
+                var sm = SeriesHelper.GetMasterPage() as ISeriesMasterPage;
+                if (sm == null) return;
+                sm.Center = null;
+                e.Handled = true;
+                Dispose();
+            }
+        }
+
+		public override void Dispose()
+		{
+			base.Dispose();
+            SeriesGlobalContext.ME.RunButtonClick -= OnButtonClick;
+		}
+		#endregion
+	}
+}

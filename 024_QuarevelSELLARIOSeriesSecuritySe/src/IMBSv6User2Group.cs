@@ -1,0 +1,16 @@
+using Quarevel.SELLARIO.General.Infrastructure;
+
+namespace Quarevel.SELLARIO.Series.SecurityServices
+{
+    public interface IMBSv6User2Group
+    {
+        /// <summary>
+        /// Selector fields name a list source and a selected-item path instead of a binding path.
+        /// </summary>
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.Output, TextControlTypeENUM.Selector, "Group", "GroupItems", "SelectedGroup")]
+        string group { get; set; }
+
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.Output, TextControlTypeENUM.Selector, "User", "UserItems", "SelectedUser")]
+        string User { get; set; }
+    }
+}

@@ -1,0 +1,50 @@
+using System;
+using Quarevel.SELLARIO.General.Infrastructure;
+
+namespace Quarevel.SELLARIO.v6.AppHost.Services
+{
+    /// <summary>
+    /// Each attribute's binding path starts with "SelectedSystem.", so renaming a property here
+    /// means changing its path string too, because the compiler does not check the path.
+    /// </summary>
+    public interface IMBSv6System
+    {
+        /// <summary>
+        /// GUID uses the overload that takes the kind and control first and has no group, unlike
+        /// the other fields.
+        /// </summary>
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.PROPERTY, TextControlTypeENUM.TEXTBOX, "GUID", "SelectedSystem.GUID")]
+        System.Guid GUID { get; set; }
+
+        [UIPropertyTypeATTRIBUTE("Title", "SelectedSystem.Title", "Standard", UIPropertyTypeENUM.DESCRIPTION, TextControlTypeENUM.TEXTBOX)]
+        String Title { get; set; }
+
+        [UIPropertyTypeATTRIBUTE("Description", "SelectedSystem.Description", "Standard", UIPropertyTypeENUM.DESCRIPTION, TextControlTypeENUM.MULTILINE)]
+        String Description { get; set; }
+
+        /// <summary>
+        /// Combo boxes take two paths, the item list "FarmItems" and the selection "SelectedFarm",
+        /// which are not under SelectedSystem.
+        /// </summary>
+        [UIPropertyTypeATTRIBUTE("Farm", "FarmItems", "SelectedFarm", "Configuration", UIPropertyTypeENUM.DESCRIPTION, TextControlTypeENUM.COMBOBOX)]
+        System.Guid FarmGUID { get; set; }
+
+        [UIPropertyTypeATTRIBUTE("System Type", "SystemTypeItems", "SelectedSystemType", "Configuration", UIPropertyTypeENUM.DESCRIPTION, TextControlTypeENUM.COMBOBOX)]
+        System.Guid SystemTypeGUID { get; set; }
+
+        /// <summary>
+        /// The four database names are shown as read-only labels in the "Backend" group.
+        /// </summary>
+        [UIPropertyTypeATTRIBUTE("Database: Content", "SelectedSystem.ContentDBName", "Backend", UIPropertyTypeENUM.READONLY, TextControlTypeENUM.LABEL)]
+        string ContentDBName { get; set; }
+
+        [UIPropertyTypeATTRIBUTE("Database: Extensible", "SelectedSystem.ExtensibleDBName", "Backend", UIPropertyTypeENUM.READONLY, TextControlTypeENUM.LABEL)]
+        string ExtensibleDBName { get; set; }
+
+        [UIPropertyTypeATTRIBUTE("Database: Search", "SelectedSystem.SearchDBName", "Backend", UIPropertyTypeENUM.READONLY, TextControlTypeENUM.LABEL)]
+        string SearchDBName { get; set; }
+
+        [UIPropertyTypeATTRIBUTE("Database: Storage", "SelectedSystem.StorageDBName", "Backend", UIPropertyTypeENUM.READONLY, TextControlTypeENUM.LABEL)]
+        string StorageDBName { get; set; }
+    }
+}

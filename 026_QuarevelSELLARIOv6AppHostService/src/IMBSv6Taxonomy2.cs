@@ -1,0 +1,28 @@
+using System;
+using Quarevel.SELLARIO.General.Infrastructure;
+
+namespace Quarevel.SELLARIO.v6.AppHost.Services
+{
+    /// <summary>
+    /// This declares the same labels, paths and groups as IMBSv6Taxonomy, so a change to one should
+    /// be mirrored in the other.
+    /// </summary>
+    public interface IMBSv6Taxonomy2
+    {
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.PROPERTY, TextControlTypeENUM.TEXTBOX, "GUID", "SelectedTaxonomy.GUID")]
+        System.Guid GUID { get; set; }
+
+        [UIPropertyTypeATTRIBUTE("Title", "SelectedTaxonomy.Title", "Standard", UIPropertyTypeENUM.DESCRIPTION, TextControlTypeENUM.TEXTBOX)]
+        String Title { get; set; }
+
+        [UIPropertyTypeATTRIBUTE("Description", "SelectedTaxonomy.Description", "Standard", UIPropertyTypeENUM.DESCRIPTION, TextControlTypeENUM.MULTILINE)]
+        String Description { get; set; }
+
+        /// <summary>
+        /// The parent combo box shares "ParentTaxonomyItems" and "SelectedParentTaxonomy" with
+        /// IMBSv6Taxonomy.
+        /// </summary>
+        [UIPropertyTypeATTRIBUTE("Taxonomy", "ParentTaxonomyItems", "SelectedParentTaxonomy", "Standard", UIPropertyTypeENUM.DESCRIPTION, TextControlTypeENUM.COMBOBOX)]
+        System.Guid Taxonomy { get; set; }
+    }
+}

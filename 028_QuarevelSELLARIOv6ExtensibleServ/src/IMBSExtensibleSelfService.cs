@@ -1,0 +1,41 @@
+using System;
+
+using Quarevel.SELLARIO.General.Infrastructure;
+
+namespace Quarevel.SELLARIO.v6.Extensible.Services
+{
+	/// <summary>
+	/// Differs from the event and method contracts only at Method, where a combo box replaces the
+	/// read-only text box.
+	/// </summary>
+	public interface IMBSExtensibleSelfService
+	{
+		[UIPropertyTypeATTRIBUTE("Title", "SelectedExtensible.Title", "Standard", UIPropertyTypeENUM.ViewModel, TextControlTypeENUM.TextBox)]
+		System.String Title { get; set; }
+		[UIPropertyTypeATTRIBUTE("Description", "SelectedExtensible.Description", "Standard", UIPropertyTypeENUM.ViewModel, TextControlTypeENUM.TextBoxMultiline)]
+		System.String Description { get; set; }
+		[UIPropertyTypeATTRIBUTE("Namespace", "SelectedExtensible.Namespace", "Code", UIPropertyTypeENUM.ViewModel, TextControlTypeENUM.ReadOnlyTextBox)]
+		System.String Namespace { get; set; }
+		[UIPropertyTypeATTRIBUTE("Class", "SelectedExtensible.Class", "Code", UIPropertyTypeENUM.ViewModel, TextControlTypeENUM.ReadOnlyTextBox)]
+		System.String Class { get; set; }
+		/// <summary>
+		/// This overload takes two binding strings: the list of choices and the selected choice.
+		/// Neither binds to SelectedExtensible.Method, so the chosen service type reaches Method
+		/// only through the view model.
+		/// </summary>
+		[UIPropertyTypeATTRIBUTE("Self Service", "ServiceTypeItems", "SelectedServiceType", "Code", UIPropertyTypeENUM.String, TextControlTypeENUM.ComboBox)]
+		System.String Method { get; set; }
+		[UIPropertyTypeATTRIBUTE("Type", "SelectedExtensible.Type", "Code", UIPropertyTypeENUM.String, TextControlTypeENUM.ReadOnlyTextBox)]
+		System.String Type { get; set; }
+		[UIPropertyTypeATTRIBUTE("Category", "SelectedExtensible.Category", "Typing", UIPropertyTypeENUM.String, TextControlTypeENUM.TextBox)]
+		System.String Category { get; set; }
+		[UIPropertyTypeATTRIBUTE("Date", "SelectedExtensible.Date", "Typing", UIPropertyTypeENUM.String, TextControlTypeENUM.TextBox_Date)]
+		System.String Date { get; set; }
+		[UIPropertyTypeATTRIBUTE("Version", "SelectedExtensible.Version", "Typing", UIPropertyTypeENUM.String, TextControlTypeENUM.TextBox)]
+		System.String Version { get; set; }
+		[UIPropertyTypeATTRIBUTE("Is Active", "SelectedExtensible.IsActive", "State", UIPropertyTypeENUM.String, TextControlTypeENUM.TextBox_Bool)]
+		System.String ActiveState { get; set; }
+		[UIPropertyTypeATTRIBUTE("Marketplace enabl.", "SelectedExtensible.IsMarketplaceAllowed", "Standard", UIPropertyTypeENUM.String, TextControlTypeENUM.TextBox_Bool)]
+		System.String IsMarketplace { get; set; }
+	}
+}

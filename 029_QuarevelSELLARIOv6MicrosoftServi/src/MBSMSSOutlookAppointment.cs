@@ -1,0 +1,9 @@
+namespace Quarevel.SELLARIO.v6.Microsoft.Services
+{
+    /// <summary>
+    /// Declares no members, so instances carry no data or behaviour.
+    /// </summary>
+    public class MBSMSSOutlookAppointment
+    {
+    }
+}

@@ -1,0 +1,44 @@
+using Quarevel.SELLARIO.General.Infrastructure;
+using System;
+
+namespace Quarevel.SELLARIO.v6.Organizer.Services
+{
+    /// <summary>
+    /// Interface as UI Appearance Model: Appointment Entry Form
+    /// </summary>
+    public interface IMBSAppointment
+    {
+        /// <summary>
+        /// The key binds to SelectedItem, while the visible fields below bind to
+        /// SelectedAppointment.
+        /// </summary>
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.Hidden, TextControlTypeENUM.Standard, "GUID", "SelectedItem.GUID")]
+        Guid GUID { get; set; }
+
+        /// <summary>
+        /// Property names differ from captions. Title shows as Subject, Place as Moderator,
+        /// Description as Agenda and LastName as Place. Bindings follow Prop1 to Prop6.
+        /// </summary>
+        [UIPropertyTypeATTRIBUTE("Subject", "SelectedAppointment.Prop1", "Standard", UIPropertyTypeENUM.TextBox, TextControlTypeENUM.Standard)]
+        string Title { get; set; }
+
+        [UIPropertyTypeATTRIBUTE("Moderator", "SelectedAppointment.Prop2", "Standard", UIPropertyTypeENUM.TextBox, TextControlTypeENUM.Standard)]
+        string Place { get; set; }
+
+        [UIPropertyTypeATTRIBUTE("Agenda", "SelectedAppointment.Prop3", "Standard", UIPropertyTypeENUM.TextBox, TextControlTypeENUM.MultiLineText)]
+        string Description { get; set; }
+
+        [UIPropertyTypeATTRIBUTE("Place", "SelectedAppointment.Prop4", "Standard", UIPropertyTypeENUM.TextBox, TextControlTypeENUM.Standard)]
+        string LastName { get; set; }
+
+        /// <summary>
+        /// Date and Time stay strings, so the DateText and TimeText control types shape the input.
+        /// </summary>
+        [UIPropertyTypeATTRIBUTE("Date", "SelectedAppointment.Prop5", "Standard", UIPropertyTypeENUM.TextBox, TextControlTypeENUM.DateText)]
+        string Date { get; set; }
+
+        [UIPropertyTypeATTRIBUTE("Time", "SelectedAppointment.Prop6", "Standard", UIPropertyTypeENUM.TextBox, TextControlTypeENUM.TimeText)]
+        string Time { get; set; }
+
+    }
+}

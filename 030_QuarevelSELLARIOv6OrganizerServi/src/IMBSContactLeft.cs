@@ -1,0 +1,28 @@
+using Quarevel.SELLARIO.General.Infrastructure;
+using System;
+
+namespace Quarevel.SELLARIO.v6.Organizer.Services
+{
+    /// <summary>
+    /// Interface as UI Appearance Model: Contact Entry Form (Left Side Only)
+    /// </summary>
+    public interface IMBSContactLeft
+    {
+        /// <summary>
+        /// Same first four bindings as IMBSContact, Prop1 to Prop3. Keep them aligned so both forms
+        /// edit the same slots.
+        /// </summary>
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.Hidden, TextControlTypeENUM.Standard, "GUID", "SelectedItem.GUID")]
+        Guid GUID { get; set; }
+
+        [UIPropertyTypeATTRIBUTE("First Name", "SelectedContact.Prop1", "Standard", UIPropertyTypeENUM.TextBox, TextControlTypeENUM.Standard)]
+        string Title { get; set; }
+
+        [UIPropertyTypeATTRIBUTE("Last Name", "SelectedContact.Prop2", "Standard", UIPropertyTypeENUM.TextBox, TextControlTypeENUM.Standard)]
+        string LastName { get; set; }
+
+        [UIPropertyTypeATTRIBUTE("Address", "SelectedContact.Prop3", "Standard", UIPropertyTypeENUM.TextBox, TextControlTypeENUM.MultiLineText)]
+        string Description { get; set; }
+
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using Quarevel.SELLARIO.General.Infrastructure;
+
+namespace Quarevel.SELLARIO.v6.Organizer.Services
+{
+    /// <summary>
+    /// Form fields for a journal entry. The title is labelled "Journal" and the body "Text", both
+    /// bound to SelectedItem.
+    /// </summary>
+    public interface IMBSJournal
+    {
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.Header, TextControlTypeENUM.Field, "GUID", "SelectedItem.GUID")]
+        Guid GUID { get; set; }
+
+        [UIPropertyTypeATTRIBUTE("Journal", "SelectedItem.Title", "Standard", UIPropertyTypeENUM.Input, TextControlTypeENUM.Field)]
+        string Title { get; set; }
+
+        /// <summary>
+        /// A multi-line editor for the entry body.
+        /// </summary>
+        [UIPropertyTypeATTRIBUTE("Text", "SelectedItem.Description", "Standard", UIPropertyTypeENUM.Input, TextControlTypeENUM.TextArea)]
+        string Description { get; set; }
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using Quarevel.SELLARIO.General.Infrastructure;
+
+namespace Quarevel.SELLARIO.v6.Organizer.Services
+{
+    /// <summary>
+    /// Form fields for a rating item: only the identifier header, a title and a description, all on
+    /// SelectedItem.
+    /// </summary>
+    public interface IMBSRating
+    {
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.Header, TextControlTypeENUM.Field, "GUID", "SelectedItem.GUID")]
+        Guid GUID { get; set; }
+
+        [UIPropertyTypeATTRIBUTE("Title", "SelectedItem.Title", "Standard", UIPropertyTypeENUM.Input, TextControlTypeENUM.Field)]
+        string Title { get; set; }
+
+        /// <summary>
+        /// The description gets a multi-line TextArea.
+        /// </summary>
+        [UIPropertyTypeATTRIBUTE("Description", "SelectedItem.Description", "Standard", UIPropertyTypeENUM.Input, TextControlTypeENUM.TextArea)]
+        string Description { get; set; }
+    }
+}
