@@ -13,7 +13,7 @@ namespace Quarevel.SELLARIO.v6.Business.Services {
         /// <value>The BusinessHierarchy GUID
         /// </value>
         /// </summary>
-        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.INVISIBLE, TextControlTypeENUM.READWRITE, "GUID", "SelectedItem.GUID")]
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.InVisible, TextControlTypeENUM.TextBox, "GUID", "SelectedItem.GUID")]
         Guid GUID {
             // The GUID is bound to SelectedItem.GUID but marked INVISIBLE, so the form carries the
             // key without showing it. The binding path must match the view model, or saves lose
@@ -27,7 +27,7 @@ namespace Quarevel.SELLARIO.v6.Business.Services {
         /// <value>The new bsbusinesshierarchytitle
         /// </value>
         /// </summary>
-        [UIPropertyTypeATTRIBUTE("Title", "SelectedItem.Title", "Standard", UIPropertyTypeENUM.STRING, TextControlTypeENUM.READWRITE)]
+        [UIPropertyTypeATTRIBUTE("Title", "SelectedItem.Title", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string Title {
             // Title and Description share the "Standard" group, so they appear together on the add
             // form.
@@ -40,7 +40,7 @@ namespace Quarevel.SELLARIO.v6.Business.Services {
         /// <value>The new BusinesshierarchyDescription
         /// </value>
         /// </summary>
-        [UIPropertyTypeATTRIBUTE("Description", "SelectedItem.Description", "Standard", UIPropertyTypeENUM.STRING, TextControlTypeENUM.MULTILINE)]
+        [UIPropertyTypeATTRIBUTE("Description", "SelectedItem.Description", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.MultiLineTextBox)]
         string Description {
             get;
             set;
@@ -50,7 +50,7 @@ namespace Quarevel.SELLARIO.v6.Business.Services {
         /// Gets or sets the bsbusinesshierarchyHierarchyType
         /// <value>The new bsbusinesshierarchyHierarchyType</value>
         /// </summary>
-        [UIPropertyTypeATTRIBUTE("Hierarchy Type", "SelectedItem.HierarchyType", "Standard", UIPropertyTypeENUM.STRING, TextControlTypeENUM.READWRITE)]
+        [UIPropertyTypeATTRIBUTE("Hierarchy Type", "SelectedItem.HierarchyType", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string HierarchyType {
             get;
             set;
@@ -60,7 +60,7 @@ namespace Quarevel.SELLARIO.v6.Business.Services {
         /// Gets or sets the bsbusinesshierarchyHierarchy
         /// <value>The new bsbusinesshierarchyHierarchy</value>
         /// </summary>
-        [UIPropertyTypeATTRIBUTE("Hierarchy", "BusinessHierarchyItems", "ChosenBusinessHierarchy", "Standard", UIPropertyTypeENUM.STRING, TextControlTypeENUM.CHOOSECOMBOBOX)]
+        [UIPropertyTypeATTRIBUTE("Hierarchy", "BusinessHierarchyItems", "ChosenBusinessHierarchy", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.ComboBox)]
         Guid Hierarchy {
             // Unlike the other fields, the value is a Guid while the attribute declares STRING.
             // The combo box takes its list from BusinessHierarchyItems and writes the choice to

@@ -13,7 +13,7 @@ namespace Quarevel.SELLARIO.v6.Business.Services {
         /// <value>The BusinessHierarchy GUID
         /// </value>
         /// </summary>
-        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.INVISIBLE, TextControlTypeENUM.READWRITE, "GUID", "SelectedBusinessHierarchy.GUID")]
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.InVisible, TextControlTypeENUM.TextBox, "GUID", "SelectedBusinessHierarchy.GUID")]
         Guid GUID {
             // This form binds to SelectedBusinessHierarchy, not SelectedItem as the add form does.
             // Keep each path matched to its own view model.
@@ -26,7 +26,7 @@ namespace Quarevel.SELLARIO.v6.Business.Services {
         /// <value>The new selectedbusinesshierarchytitle
         /// </value>
         /// </summary>
-        [UIPropertyTypeATTRIBUTE("Name / Role", "SelectedBusinessHierarchy.Title", "Standard", UIPropertyTypeENUM.STRING, TextControlTypeENUM.READWRITE)]
+        [UIPropertyTypeATTRIBUTE("Name / Role", "SelectedBusinessHierarchy.Title", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string Title {
             get;
             set;
@@ -37,7 +37,7 @@ namespace Quarevel.SELLARIO.v6.Business.Services {
         /// <value>The new selectedBusinesshierarchyDescription
         /// </value>
         /// </summary>
-        [UIPropertyTypeATTRIBUTE("Description", "SelectedBusinessHierarchy.Description", "Standard", UIPropertyTypeENUM.STRING, TextControlTypeENUM.MULTILINE)]
+        [UIPropertyTypeATTRIBUTE("Description", "SelectedBusinessHierarchy.Description", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.MultiLineTextBox)]
         string Description {
             get;
             set;
@@ -48,7 +48,7 @@ namespace Quarevel.SELLARIO.v6.Business.Services {
         /// <value>The new selectedBusinesshierarchyOwner
         /// </value>
         /// </summary>
-        [UIPropertyTypeATTRIBUTE("Owner", "SelectedBusinessHierarchy.Owner", "Standard", UIPropertyTypeENUM.READONLYSTRING, TextControlTypeENUM.READWRITE)]
+        [UIPropertyTypeATTRIBUTE("Owner", "SelectedBusinessHierarchy.Owner", "Standard", UIPropertyTypeENUM.ReadOnly, TextControlTypeENUM.TextBox)]
         string Owner {
             // Owner is shown as READONLYSTRING, so the form displays it without letting the user
             // edit it, even though the interface still has a setter.
@@ -61,7 +61,7 @@ namespace Quarevel.SELLARIO.v6.Business.Services {
         /// <value>The new selectedBusinesshierarchyHierarchyType
         /// </value>
         /// </summary>
-        [UIPropertyTypeATTRIBUTE("Hierarchy Type", "SelectedBusinessHierarchy.HierarchyType", "Type", UIPropertyTypeENUM.STRING, TextControlTypeENUM.READWRITE)]
+        [UIPropertyTypeATTRIBUTE("Hierarchy Type", "SelectedBusinessHierarchy.HierarchyType", "Type", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string HierarchyType {
             // HierarchyType and Hierarchy sit in the "Type" group, apart from the "Standard"
             // fields. This differs from the add form, where every field is "Standard".
@@ -73,7 +73,7 @@ namespace Quarevel.SELLARIO.v6.Business.Services {
         /// Gets or sets the selectedBusinesshierarchyHierarchy
         /// <value>The new selectedBusinesshierarchyHierarchy</value>
         /// </summary>
-        [UIPropertyTypeATTRIBUTE("Hierarchy", "ParentBusinessHierarchyItems", "SelectedParentBusinessHierarchy", "Type", UIPropertyTypeENUM.STRING, TextControlTypeENUM.CHOOSECOMBOBOX)]
+        [UIPropertyTypeATTRIBUTE("Hierarchy", "ParentBusinessHierarchyItems", "SelectedParentBusinessHierarchy", "Type", UIPropertyTypeENUM.Add, TextControlTypeENUM.ComboBox)]
         Guid Hierarchy {
             // The parent is chosen from ParentBusinessHierarchyItems and written back to
             // SelectedParentBusinessHierarchy. The value is the parent's Guid even though the

@@ -14,42 +14,42 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
     /// </summary>
     public interface ISeriesBase
     {
-        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.MajorProperty, TextControlTypeENUM.TextBox, "GUID", "GUID")]
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox, "GUID", "GUID")]
         Guid GUID
         {
             get;
             set;
         }
 
-        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.MajorProperty, TextControlTypeENUM.TextBox, "ID", "ID")]
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox, "ID", "ID")]
         string ID
         {
             get;
             set;
         }
 
-        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.MinorProperty, TextControlTypeENUM.TextBox, "No", "No")]
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox, "No", "No")]
         string No
         {
             get;
             set;
         }
 
-        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.MajorProperty, TextControlTypeENUM.TextBox, "Name", "Name")]
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox, "Name", "Name")]
         string Name
         {
             get;
             set;
         }
 
-        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.MinorProperty, TextControlTypeENUM.TextBox, "Title", "Title")]
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox, "Title", "Title")]
         string Title
         {
             get;
             set;
         }
 
-        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.MinorProperty, TextControlTypeENUM.TextBoxMultiline, "Description", "Description")]
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.Add, TextControlTypeENUM.MultiLineTextBox, "Description", "Description")]
         string Description
         {
             get;
@@ -59,13 +59,13 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
         /// The label and the binding key differ from the property name here. Code that maps by key
         /// has to use the attribute values, not the property name.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.MinorProperty, TextControlTypeENUM.SetADropdownTextBox, "RTB", "AppCategory")]
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.Add, TextControlTypeENUM.ComboBox, "RTB", "AppCategory")]
         string Type
         {
             get;
             set;
         }
-        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.MinorProperty, TextControlTypeENUM.DropDown, "Category", "Category")]
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.Add, TextControlTypeENUM.ComboBox, "Category", "Category")]
         string Category
         {
             get;
@@ -75,35 +75,35 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
         /// The four audit fields below are marked SystemProperty, so they belong to a different
         /// category from the user-editable Major and Minor fields.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.SystemProperty, TextControlTypeENUM.TextBox, "Erstellt von", "CreatedBy")]
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.Edit, TextControlTypeENUM.TextBox, "Erstellt von", "CreatedBy")]
         Guid CreatedBy
         {
             get;
             set;
         }
 
-        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.SystemProperty, TextControlTypeENUM.TextBox, "Bearbeitet von", "ModifiedBy")]
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.Edit, TextControlTypeENUM.TextBox, "Bearbeitet von", "ModifiedBy")]
         Guid ModifiedBy
         {
             get;
             set;
         }
 
-        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.SystemProperty, TextControlTypeENUM.DatePicker, "Erstellt am", "CreatedAt")]
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.Edit, TextControlTypeENUM.DateBox, "Erstellt am", "CreatedAt")]
         DateTime CreatedAt
         {
             get;
             set;
         }
 
-        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.SystemProperty, TextControlTypeENUM.DatePicker, "Bearbeitet am", "ModifiedAt")]
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.Edit, TextControlTypeENUM.DateBox, "Bearbeitet am", "ModifiedAt")]
         DateTime ModifiedAt
         {
             get;
             set;
         }
 
-        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.MajorProperty, TextControlTypeENUM.TextBox, "aktiv / inaktiv", "IsActive")]
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox, "aktiv / inaktiv", "IsActive")]
         bool IsActive
         {
             get;
@@ -113,7 +113,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
         /// <summary>
         /// Parent is nullable, so null means the object has no parent.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.MajorProperty, TextControlTypeENUM.TextBox, "Parent", "Parent")]
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox, "Parent", "Parent")]
         Nullable<Guid> Parent
         {
             get;
@@ -124,7 +124,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
         /// Start and End are nullable. A null value means the date is unset, as opposed to
         /// DateTime.MinValue.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.MinorProperty, TextControlTypeENUM.DatePicker, "Start", "Start")]
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.Add, TextControlTypeENUM.DateBox, "Start", "Start")]
         Nullable<DateTime> Start
         {
             get;
@@ -134,20 +134,20 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
         /// This attribute's binding key repeats the key used by Start. A lookup keyed on that value
         /// will find two properties.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.MinorProperty, TextControlTypeENUM.TimePicker, "Start Time", "Start")]
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.Add, TextControlTypeENUM.TimeBox, "Start Time", "Start")]
         Nullable<DateTime> StartTime
         {
             get;
             set;
         }
 
-        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.MinorProperty, TextControlTypeENUM.DatePicker, "End", "End")]
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.Add, TextControlTypeENUM.DateBox, "End", "End")]
         Nullable<DateTime> End
         {
             get;
             set;
         }
-        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.MinorProperty, TextControlTypeENUM.TimePicker, "End End", "End")]
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.Add, TextControlTypeENUM.TimeBox, "End End", "End")]
         Nullable<DateTime> EndTime
         {
             get;

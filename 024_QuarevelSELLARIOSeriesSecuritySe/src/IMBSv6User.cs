@@ -13,25 +13,25 @@ namespace Quarevel.SELLARIO.Series.SecurityServices
         /// Full Name is the only Text/TextBox field here, so it is the one editable value; the rest
         /// are Output.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE("Full Name", "SelectedUser.FullName", "Standard", UIPropertyTypeENUM.Text, TextControlTypeENUM.TextBox)]
+        [UIPropertyTypeATTRIBUTE("Full Name", "SelectedUser.FullName", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string FullName { get; set; }
-        [UIPropertyTypeATTRIBUTE("User Name (Login)", "SelectedUser.UserName", "Standard", UIPropertyTypeENUM.Output, TextControlTypeENUM.ReadOnlyText)]
+        [UIPropertyTypeATTRIBUTE("User Name (Login)", "SelectedUser.UserName", "Standard", UIPropertyTypeENUM.ReadOnly, TextControlTypeENUM.TextBlock)]
         string Username { get; set; }
-        [UIPropertyTypeATTRIBUTE("First Name", "SelectedUser.FirstName", "Standard", UIPropertyTypeENUM.Output, TextControlTypeENUM.ReadOnlyText)]
+        [UIPropertyTypeATTRIBUTE("First Name", "SelectedUser.FirstName", "Standard", UIPropertyTypeENUM.ReadOnly, TextControlTypeENUM.TextBlock)]
         string FirstName { get; set; }
-        [UIPropertyTypeATTRIBUTE("Last Name", "SelectedUser.LastName", "Standard", UIPropertyTypeENUM.Output, TextControlTypeENUM.ReadOnlyText)]
+        [UIPropertyTypeATTRIBUTE("Last Name", "SelectedUser.LastName", "Standard", UIPropertyTypeENUM.ReadOnly, TextControlTypeENUM.TextBlock)]
         string LastName { get; set; }
-        [UIPropertyTypeATTRIBUTE("Domain", "SelectedUser.Domain", "Standard", UIPropertyTypeENUM.Output, TextControlTypeENUM.ReadOnlyText)]
+        [UIPropertyTypeATTRIBUTE("Domain", "SelectedUser.Domain", "Standard", UIPropertyTypeENUM.ReadOnly, TextControlTypeENUM.TextBlock)]
         string Domain { get; set; }
-        [UIPropertyTypeATTRIBUTE("E-Mail", "SelectedUser.EMail", "Standard", UIPropertyTypeENUM.Output, TextControlTypeENUM.ReadOnlyText)]
+        [UIPropertyTypeATTRIBUTE("E-Mail", "SelectedUser.EMail", "Standard", UIPropertyTypeENUM.ReadOnly, TextControlTypeENUM.TextBlock)]
         string EMail { get; set; }
         /// <summary>
         /// Shown as check boxes although typed string, so the stored text must be a form the check
         /// box binding accepts.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE("Is Farm Admin", "SelectedUser.IsFarmAdmin", "Standard", UIPropertyTypeENUM.Output, TextControlTypeENUM.CheckBox)]
+        [UIPropertyTypeATTRIBUTE("Is Farm Admin", "SelectedUser.IsFarmAdmin", "Standard", UIPropertyTypeENUM.ReadOnly, TextControlTypeENUM.CheckBox)]
         string IsFarmAdmin { get; set; }
-        [UIPropertyTypeATTRIBUTE("Is Active", "SelectedUser.IsActive", "Standard", UIPropertyTypeENUM.Output, TextControlTypeENUM.CheckBox)]
+        [UIPropertyTypeATTRIBUTE("Is Active", "SelectedUser.IsActive", "Standard", UIPropertyTypeENUM.ReadOnly, TextControlTypeENUM.CheckBox)]
         string IsActive { get; set; }
 
     }

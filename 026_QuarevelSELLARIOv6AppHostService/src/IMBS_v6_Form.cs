@@ -14,23 +14,23 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
     /// </summary>
     public interface IMBSv6Form
     {
-        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.PrimaryKey, TextControlTypeENUM.Plaintext, "GUID", "SelectedForm.GUID")]
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.InVisible, TextControlTypeENUM.TextBox, "GUID", "SelectedForm.GUID")]
         Guid GUID { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Title", "SelectedForm.Title", "Standard", UIPropertyTypeENUM.Optional, TextControlTypeENUM.Plaintext)]
+        [UIPropertyTypeATTRIBUTE("Title", "SelectedForm.Title", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string Title { get; set; }
 
         /// <summary>
         /// Name is marked UneditableControlName and shares the caption "Title" with the Title field
         /// above it.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE("Title", "SelectedForm.Name", "Standard", UIPropertyTypeENUM.UneditableControlName, TextControlTypeENUM.Plaintext)]
+        [UIPropertyTypeATTRIBUTE("Title", "SelectedForm.Name", "Standard", UIPropertyTypeENUM.OnlyAdd, TextControlTypeENUM.TextBox)]
         string Name { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Description", "SelectedForm.Description", "Standard", UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.PlaintextMemo)]
+        [UIPropertyTypeATTRIBUTE("Description", "SelectedForm.Description", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.MultiLineTextBox)]
         string Description { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("DataItemTemplate", "SelectedForm.DataTemplate", "Standard", UIPropertyTypeENUM.Optional, TextControlTypeENUM.PlaintextMemo)]
+        [UIPropertyTypeATTRIBUTE("DataItemTemplate", "SelectedForm.DataTemplate", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.MultiLineTextBox)]
         string DataItemTemplate { get; set; }
 
         /// <summary>
@@ -38,11 +38,11 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
         /// and SelectedListType.
         /// </summary>
         [UIPropertyTypeATTRIBUTE("List Type", "ListTypeItems", "SelectedListType", "Standard",
-                UIPropertyTypeENUM.Optional, TextControlTypeENUM.ComboBox)]
+                UIPropertyTypeENUM.Add, TextControlTypeENUM.ComboBox)]
         ObservableCollection<object> ListType { get; set; }
 
         [UIPropertyTypeATTRIBUTE("Page Layout", "PageLayoutItems", "SelectedPageLayout", "Standard",
-                UIPropertyTypeENUM.Optional, TextControlTypeENUM.ComboBox)]
+                UIPropertyTypeENUM.Add, TextControlTypeENUM.ComboBox)]
         ObservableCollection<object> PageLayout { get; set; }
 
         /// <summary>
@@ -50,27 +50,27 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
         /// SelectedFormType, not the property itself.
         /// </summary>
         [UIPropertyTypeATTRIBUTE("Type", "FormTypeItems", "SelectedFormType", "Standard",
-                UIPropertyTypeENUM.Optional, TextControlTypeENUM.ComboBox)]
+                UIPropertyTypeENUM.Add, TextControlTypeENUM.ComboBox)]
         string Type { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Order", "SelectedForm.Sequence", "Standard", UIPropertyTypeENUM.Optional, TextControlTypeENUM.TextBox)]
+        [UIPropertyTypeATTRIBUTE("Order", "SelectedForm.Sequence", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         int Sequence { get; set; }
 
         /// <summary>
         /// The checkbox is bound to SelectedForm.DisplayTitle while the property is an int named
         /// tit, so the property name plays no part in the binding.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE("Display Title", "SelectedForm.DisplayTitle", "Standard", UIPropertyTypeENUM.Optional, TextControlTypeENUM.Checkbox)]
+        [UIPropertyTypeATTRIBUTE("Display Title", "SelectedForm.DisplayTitle", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.CheckBox)]
         int tit { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Display Description", "SelectedForm.DisplayDescription", "Standard", UIPropertyTypeENUM.Optional, TextControlTypeENUM.Checkbox)]
+        [UIPropertyTypeATTRIBUTE("Display Description", "SelectedForm.DisplayDescription", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.CheckBox)]
         int desc { get; set; }
 
         /// <summary>
         /// IsMarketplace is a string shown as a checkbox; the bound value must be something the
         /// checkbox binding can convert.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE("on Marketplace", "SelectedForm.IsMarketplace", "Standard", UIPropertyTypeENUM.Optional, TextControlTypeENUM.Checkbox)]
+        [UIPropertyTypeATTRIBUTE("on Marketplace", "SelectedForm.IsMarketplace", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.CheckBox)]
         string IsMarketplace { get; set; }
     }
     /// <summary>
@@ -81,11 +81,11 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
     {
         #region "Versionm/Release/Edition Items"
         [UIPropertyTypeATTRIBUTE("Application Configuration", "AppConfigItems", "ChosenAppConfig", "Standard",
-                UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.ComboBox)]
+                UIPropertyTypeENUM.Add, TextControlTypeENUM.ComboBox)]
         ObservableCollection<MBSv6Application> EditionItems { get; set; }
 
         [UIPropertyTypeATTRIBUTE("Form", "AllFormItems", "ChosenForm", "Standard",
-                UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.ComboBox)]
+                UIPropertyTypeENUM.Add, TextControlTypeENUM.ComboBox)]
         ObservableCollection<MBSv6Application> allForms { get; set; }
 
         /// <summary>
@@ -93,11 +93,11 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
         /// read and write the same chosen object.
         /// </summary>
         [UIPropertyTypeATTRIBUTE("Extensibility Control", "ExtensibleObjectItems", "ChosenExtensibleObject", "Standard",
-                UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.ComboBox)]
+                UIPropertyTypeENUM.Add, TextControlTypeENUM.ComboBox)]
         ObservableCollection<MBSv6Application> ReleaseItems { get; set; }
 
         [UIPropertyTypeATTRIBUTE("ControlType", "ExtensibleControlTypeItems", "ChosenExtensibleControlType", "Standard",
-                UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.ComboBox)]
+                UIPropertyTypeENUM.Add, TextControlTypeENUM.ComboBox)]
         ObservableCollection<MBSv6Application> VersionItems { get; set; }
         #endregion
     }
@@ -108,26 +108,26 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
     public interface IMBSv6FormColumn
     {
         [UIPropertyTypeATTRIBUTE("Form", "AllFormItems", "ChosenForm", "Standard",
-                    UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.ComboBox)]
+                    UIPropertyTypeENUM.Add, TextControlTypeENUM.ComboBox)]
         ObservableCollection<object> FormItems { get; set; }
 
         /// <summary>
         /// ChosenTypedColumn and ChosenCategory bind straight to the context, not through a
         /// Selected... record.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE("Column", "ChosenTypedColumn", "Standard", UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.Plaintext)]
+        [UIPropertyTypeATTRIBUTE("Column", "ChosenTypedColumn", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string ChosenTypedColumn { get; set; }
 
         [UIPropertyTypeATTRIBUTE("App Config", "AppConfigItems", "ChosenAppConfig", "Standard",
-                    UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.ComboBox)]
+                    UIPropertyTypeENUM.Add, TextControlTypeENUM.ComboBox)]
         ObservableCollection<object> AppConfigItems { get; set; }
 
         [UIPropertyTypeATTRIBUTE("Control Type", "ControlTypeItems", "ChosenControlType", "Standard",
-                    UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.ComboBox)]
+                    UIPropertyTypeENUM.Add, TextControlTypeENUM.ComboBox)]
         ObservableCollection<object> ControlTypeItems { get; set; }
 
         [UIPropertyTypeATTRIBUTE("Edit Type", "EditTypeItems", "ChosenEditType", "Standard",
-                    UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.ComboBox)]
+                    UIPropertyTypeENUM.Add, TextControlTypeENUM.ComboBox)]
         ObservableCollection<object> EditTypeItems { get; set; }
 
         /// <summary>
@@ -135,10 +135,10 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
         /// paths.
         /// </summary>
         [UIPropertyTypeATTRIBUTE("ContentType", "ContentTypeItems", "SelectedContentType", "Standard",
-                    UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.ComboBox)]
+                    UIPropertyTypeENUM.Add, TextControlTypeENUM.ComboBox)]
         ObservableCollection<MBSv6Application> CTItems { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Category", "ChosenCategory", "Standard", UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.Plaintext)]
+        [UIPropertyTypeATTRIBUTE("Category", "ChosenCategory", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string ChosenCategory { get; set; }
     }
     /// <summary>
@@ -149,19 +149,19 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
     {
         #region "ControlType Items"
         [UIPropertyTypeATTRIBUTE("Application Configuration", "AppConfigItems", "ChosenAppConfig", "Standard",
-                UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.ComboBox)]
+                UIPropertyTypeENUM.Add, TextControlTypeENUM.ComboBox)]
         ObservableCollection<MBSv6Application> EditionItems { get; set; }
 
         [UIPropertyTypeATTRIBUTE("Form", "AllFormItems", "ChosenForm", "Standard",
-                UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.ComboBox)]
+                UIPropertyTypeENUM.Add, TextControlTypeENUM.ComboBox)]
         ObservableCollection<MBSv6Application> allForms { get; set; }
 
         [UIPropertyTypeATTRIBUTE("Extensibility Control", "ExtensibleObjectItems", "ChosenExtensibleObject", "Standard",
-                UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.ComboBox)]
+                UIPropertyTypeENUM.Add, TextControlTypeENUM.ComboBox)]
         ObservableCollection<MBSv6Application> ReleaseItems { get; set; }
 
         [UIPropertyTypeATTRIBUTE("Control Type", "ExtensibleControlTypeItems", "ChosenExtensibleControlType", "Standard",
-                UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.ComboBox)]
+                UIPropertyTypeENUM.Add, TextControlTypeENUM.ComboBox)]
         ObservableCollection<MBSv6Application> VersionItems { get; set; }
         #endregion
     }
@@ -173,19 +173,19 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
     {
         #region "Event Type Items"
         [UIPropertyTypeATTRIBUTE("Application Configuration", "AppConfigItems", "ChosenAppConfig", "Standard",
-                UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.ComboBox)]
+                UIPropertyTypeENUM.Add, TextControlTypeENUM.ComboBox)]
         ObservableCollection<MBSv6Application> EditionItems { get; set; }
 
         [UIPropertyTypeATTRIBUTE("Form", "AllFormItems", "ChosenForm", "Standard",
-                UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.ComboBox)]
+                UIPropertyTypeENUM.Add, TextControlTypeENUM.ComboBox)]
         ObservableCollection<MBSv6Application> allForms { get; set; }
 
         [UIPropertyTypeATTRIBUTE("Extensibility Event", "ExtensibleObjectItems", "ChosenExtensibleObject", "Standard",
-                UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.ComboBox)]
+                UIPropertyTypeENUM.Add, TextControlTypeENUM.ComboBox)]
         ObservableCollection<MBSv6Application> ReleaseItems { get; set; }
 
         [UIPropertyTypeATTRIBUTE("Event Type", "ExtensibleEventTypeItems", "ChosenExtensibleEventType", "Standard",
-                UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.ComboBox)]
+                UIPropertyTypeENUM.Add, TextControlTypeENUM.ComboBox)]
         ObservableCollection<MBSv6Application> VersionItems { get; set; }
         #endregion
     }
@@ -195,7 +195,7 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
     public interface IMBSv6FormRelated
     {
         [UIPropertyTypeATTRIBUTE("Form", "AllFormItems", "ChosenForm", "Standard",
-                        UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.ComboBox)]
+                        UIPropertyTypeENUM.Add, TextControlTypeENUM.ComboBox)]
         ObservableCollection<object> FormItems { get; set; }
 
         /// <summary>
@@ -203,11 +203,11 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
         /// be filled differently from the first picker.
         /// </summary>
         [UIPropertyTypeATTRIBUTE("Related Form", "ChosenRelatedFormItems", "ChosenRelatedForm", "Standard",
-                    UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.ComboBox)]
+                    UIPropertyTypeENUM.Add, TextControlTypeENUM.ComboBox)]
         ObservableCollection<object> RelatedFormItems { get; set; }
 
         [UIPropertyTypeATTRIBUTE("App Config", "AppConfigItems", "ChosenAppConfig", "Standard",
-                    UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.ComboBox)]
+                    UIPropertyTypeENUM.Add, TextControlTypeENUM.ComboBox)]
         ObservableCollection<object> AppConfigItems { get; set; }
     }
     /// <summary>
@@ -216,15 +216,15 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
     public interface IMBSv6GroupFormLevel
     {
         [UIPropertyTypeATTRIBUTE("Form", "AllFormItems", "ChosenForm", "Standard",
-                        UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.ComboBox)]
+                        UIPropertyTypeENUM.Add, TextControlTypeENUM.ComboBox)]
         ObservableCollection<object> FormItems { get; set; }
 
         [UIPropertyTypeATTRIBUTE("Group", "GroupItems", "ChosenGroup", "Standard",
-                    UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.ComboBox)]
+                    UIPropertyTypeENUM.Add, TextControlTypeENUM.ComboBox)]
         ObservableCollection<object> RelatedFormItems { get; set; }
 
         [UIPropertyTypeATTRIBUTE("Level", "LevelItems", "ChosenLevel", "Standard",
-                    UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.ComboBox)]
+                    UIPropertyTypeENUM.Add, TextControlTypeENUM.ComboBox)]
         ObservableCollection<object> RelatedlevelItems { get; set; }
     }
     /// <summary>
@@ -234,15 +234,15 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
     public interface IMBSv6GroupModulLevel
     {
         [UIPropertyTypeATTRIBUTE("Modul", "AllModulItems", "ChosenModul", "Standard",
-                        UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.ComboBox)]
+                        UIPropertyTypeENUM.Add, TextControlTypeENUM.ComboBox)]
         ObservableCollection<object> FormItems { get; set; }
 
         [UIPropertyTypeATTRIBUTE("Group", "GroupItems", "ChosenGroup", "Standard",
-                    UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.ComboBox)]
+                    UIPropertyTypeENUM.Add, TextControlTypeENUM.ComboBox)]
         ObservableCollection<object> RelatedFormItems { get; set; }
 
         [UIPropertyTypeATTRIBUTE("Level", "LevelItems", "ChosenLevel", "Standard",
-                    UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.ComboBox)]
+                    UIPropertyTypeENUM.Add, TextControlTypeENUM.ComboBox)]
         ObservableCollection<object> RelatedlevelItems { get; set; }
     }
     /// <summary>
@@ -250,32 +250,32 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
     /// </summary>
     public interface IMBSv6Modul
     {
-        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.PrimaryKey, TextControlTypeENUM.Plaintext, "GUID", "SelectedModul.GUID")]
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.InVisible, TextControlTypeENUM.TextBox, "GUID", "SelectedModul.GUID")]
         Guid GUID { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Title", "SelectedModul.Title", "Standard", UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.Plaintext)]
+        [UIPropertyTypeATTRIBUTE("Title", "SelectedModul.Title", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string Title { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Description", "SelectedModul.Description", "Standard", UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.PlaintextMemo)]
+        [UIPropertyTypeATTRIBUTE("Description", "SelectedModul.Description", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.MultiLineTextBox)]
         string Description { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Short Name", "SelectedModul.ShortName", "Standard", UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.Plaintext)]
+        [UIPropertyTypeATTRIBUTE("Short Name", "SelectedModul.ShortName", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string ShortName { get; set; }
 
         /// <summary>
         /// ApplicationGUID is a string edited through a combo box bound to SelectedApplication.
         /// </summary>
         [UIPropertyTypeATTRIBUTE("Applikation", "ApplicationItems", "SelectedApplication", "Structure",
-                UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.ComboBox)]
+                UIPropertyTypeENUM.Add, TextControlTypeENUM.ComboBox)]
         string ApplicationGUID { get; set; }
 
         /// <summary>
         /// Unlike the form's Order, the module's Order is mandatory.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE("Order", "SelectedModul.Sequence", "Structure", UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.TextBox)]
+        [UIPropertyTypeATTRIBUTE("Order", "SelectedModul.Sequence", "Structure", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         int Sequence { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Control Template", "SelectedModul.ControlTemplate", "Layout", UIPropertyTypeENUM.Optional, TextControlTypeENUM.PlaintextMemo)]
+        [UIPropertyTypeATTRIBUTE("Control Template", "SelectedModul.ControlTemplate", "Layout", UIPropertyTypeENUM.Add, TextControlTypeENUM.MultiLineTextBox)]
         string ControlTemplate { get; set; }
     }
     /// <summary>
@@ -284,30 +284,30 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
     /// </summary>
     public interface IMBSv6Page
     {
-        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.PrimaryKey, TextControlTypeENUM.Plaintext, "GUID", "SelectedForm.GUID")]
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.InVisible, TextControlTypeENUM.TextBox, "GUID", "SelectedForm.GUID")]
         Guid GUID { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Title", "SelectedForm.Title", "Standard", UIPropertyTypeENUM.Optional, TextControlTypeENUM.Plaintext)]
+        [UIPropertyTypeATTRIBUTE("Title", "SelectedForm.Title", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string Title { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Title", "SelectedForm.Name", "Standard", UIPropertyTypeENUM.UneditableControlName, TextControlTypeENUM.Plaintext)]
+        [UIPropertyTypeATTRIBUTE("Title", "SelectedForm.Name", "Standard", UIPropertyTypeENUM.OnlyAdd, TextControlTypeENUM.TextBox)]
         string Name { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Description", "SelectedForm.Description", "Standard", UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.PlaintextMemo)]
+        [UIPropertyTypeATTRIBUTE("Description", "SelectedForm.Description", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.MultiLineTextBox)]
         string Description { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("DataItemTemplate", "SelectedForm.DataTemplate", "Standard", UIPropertyTypeENUM.Optional, TextControlTypeENUM.PlaintextMemo)]
+        [UIPropertyTypeATTRIBUTE("DataItemTemplate", "SelectedForm.DataTemplate", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.MultiLineTextBox)]
         string DataItemTemplate { get; set; }
 
         [UIPropertyTypeATTRIBUTE("Page Layout", "PageLayoutItems", "SelectedPageLayout", "Standard",
-                UIPropertyTypeENUM.Optional, TextControlTypeENUM.ComboBox)]
+                UIPropertyTypeENUM.Add, TextControlTypeENUM.ComboBox)]
         ObservableCollection<object> PageLayout { get; set; }
 
         [UIPropertyTypeATTRIBUTE("Type", "FormTypeItems", "SelectedFormType", "Standard",
-                UIPropertyTypeENUM.Optional, TextControlTypeENUM.ComboBox)]
+                UIPropertyTypeENUM.Add, TextControlTypeENUM.ComboBox)]
         string Type { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("on Marketplace", "SelectedForm.IsMarketplace", "Standard", UIPropertyTypeENUM.Optional, TextControlTypeENUM.Checkbox)]
+        [UIPropertyTypeATTRIBUTE("on Marketplace", "SelectedForm.IsMarketplace", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.CheckBox)]
         string IsMarketplace { get; set; }
     }
     /// <summary>
@@ -315,13 +315,13 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
     /// </summary>
     public interface IMBSv6Predicate
     {
-        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.PrimaryKey, TextControlTypeENUM.Plaintext, "GUID", "SelectedPredicate.GUID")]
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.InVisible, TextControlTypeENUM.TextBox, "GUID", "SelectedPredicate.GUID")]
         Guid GUID { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Title", "SelectedPredicate.Title", "Standard", UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.Plaintext)]
+        [UIPropertyTypeATTRIBUTE("Title", "SelectedPredicate.Title", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string Title { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Description", "SelectedPredicate.Description", "Standard", UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.PlaintextMemo)]
+        [UIPropertyTypeATTRIBUTE("Description", "SelectedPredicate.Description", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.MultiLineTextBox)]
         string Description { get; set; }
 
         /// <summary>
@@ -329,7 +329,7 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
         /// SelectedParentPredicate.
         /// </summary>
         [UIPropertyTypeATTRIBUTE("Predicate", "ParentPredicateItems", "SelectedParentPredicate", "Standard",
-                UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.ComboBox)]
+                UIPropertyTypeENUM.Add, TextControlTypeENUM.ComboBox)]
         Guid Predicate { get; set; }
     }
     /// <summary>
@@ -343,7 +343,7 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
         /// This attribute uses yet another argument order: enums first, then caption, item list and
         /// selected path, with no tab.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.ComboBox,
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.Add, TextControlTypeENUM.ComboBox,
                     "Application", "AppConfigItems", "SelectedAppConfig")]
         ObservableCollection<object> AppConfigItems { get; set; }
     }
@@ -352,13 +352,13 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
     /// </summary>
     public interface IMBSv6Release
     {
-        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.PrimaryKey, TextControlTypeENUM.Plaintext, "GUID", "SelectedRelease.GUID")]
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.InVisible, TextControlTypeENUM.TextBox, "GUID", "SelectedRelease.GUID")]
         Guid GUID { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Title", "SelectedRelease.Title", "Standard", UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.Plaintext)]
+        [UIPropertyTypeATTRIBUTE("Title", "SelectedRelease.Title", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string Title { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Description", "SelectedRelease.Description", "Standard", UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.PlaintextMemo)]
+        [UIPropertyTypeATTRIBUTE("Description", "SelectedRelease.Description", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.MultiLineTextBox)]
         string Description { get; set; }
     }
 }

@@ -15,45 +15,45 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
         /// The primary key uses the attribute's other argument order, with the enum values first
         /// and no tab.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.PrimaryKey, TextControlTypeENUM.Plaintext, "GUID", "SelectedFarm.GUID")]
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.InVisible, TextControlTypeENUM.TextBox, "GUID", "SelectedFarm.GUID")]
         Guid GUID { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Title", "SelectedFarm.Title", "Standard", UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.Plaintext)]
+        [UIPropertyTypeATTRIBUTE("Title", "SelectedFarm.Title", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string Title { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Description", "SelectedFarm.Description", "Standard", UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.PlaintextMemo)]
+        [UIPropertyTypeATTRIBUTE("Description", "SelectedFarm.Description", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.MultiLineTextBox)]
         string Description { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Global Farm Server", "SelectedFarm.FarmDBServer", "Backend", UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.MssqlServer)]
+        [UIPropertyTypeATTRIBUTE("Global Farm Server", "SelectedFarm.FarmDBServer", "Backend", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string FarmDBServer { get; set; }
 
         /// <summary>
         /// Both database names use the MSSQL server control, like FarmDBServer, not a plain text
         /// box.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE("Database: Farm", "SelectedFarm.FarmDBName", "Backend", UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.MssqlServer)]
+        [UIPropertyTypeATTRIBUTE("Database: Farm", "SelectedFarm.FarmDBName", "Backend", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string FarmDBName { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Database: Security", "SelectedFarm.SecurityDBName", "Backend", UIPropertyTypeENUM.Mandatory, TextControlTypeENUM.MssqlServer)]
+        [UIPropertyTypeATTRIBUTE("Database: Security", "SelectedFarm.SecurityDBName", "Backend", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string SecurityDBName { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Proxy", "SelectedFarm.Proxy", "Connection", UIPropertyTypeENUM.Optional, TextControlTypeENUM.Plaintext)]
+        [UIPropertyTypeATTRIBUTE("Proxy", "SelectedFarm.Proxy", "Connection", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string Proxy { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Smtp Server", "SelectedFarm.Smtp", "E-Mail", UIPropertyTypeENUM.Optional, TextControlTypeENUM.Plaintext)]
+        [UIPropertyTypeATTRIBUTE("Smtp Server", "SelectedFarm.Smtp", "E-Mail", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string Smtp { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("UserName", "SelectedFarm.UserName", "E-Mail", UIPropertyTypeENUM.Optional, TextControlTypeENUM.Plaintext)]
+        [UIPropertyTypeATTRIBUTE("UserName", "SelectedFarm.UserName", "E-Mail", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string UserName { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Password", "SelectedFarm.Password", "E-Mail", UIPropertyTypeENUM.Optional, TextControlTypeENUM.Plaintext)]
+        [UIPropertyTypeATTRIBUTE("Password", "SelectedFarm.Password", "E-Mail", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string Password { get; set; }
 
         /// <summary>
         /// The binding path reads "BackupPack", not "BackupPath"; renaming either side changes
         /// which field the box reads and writes.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE("Backup Path", "SelectedFarm.BackupPack", "Backup", UIPropertyTypeENUM.Optional, TextControlTypeENUM.Plaintext)]
+        [UIPropertyTypeATTRIBUTE("Backup Path", "SelectedFarm.BackupPack", "Backup", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string BackupPath { get; set; }
     }
 }

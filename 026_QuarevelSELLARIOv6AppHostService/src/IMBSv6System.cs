@@ -13,38 +13,38 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
         /// GUID uses the overload that takes the kind and control first and has no group, unlike
         /// the other fields.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.PROPERTY, TextControlTypeENUM.TEXTBOX, "GUID", "SelectedSystem.GUID")]
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.InVisible, TextControlTypeENUM.TextBox, "GUID", "SelectedSystem.GUID")]
         System.Guid GUID { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Title", "SelectedSystem.Title", "Standard", UIPropertyTypeENUM.DESCRIPTION, TextControlTypeENUM.TEXTBOX)]
+        [UIPropertyTypeATTRIBUTE("Title", "SelectedSystem.Title", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         String Title { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Description", "SelectedSystem.Description", "Standard", UIPropertyTypeENUM.DESCRIPTION, TextControlTypeENUM.MULTILINE)]
+        [UIPropertyTypeATTRIBUTE("Description", "SelectedSystem.Description", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.MultiLineTextBox)]
         String Description { get; set; }
 
         /// <summary>
         /// Combo boxes take two paths, the item list "FarmItems" and the selection "SelectedFarm",
         /// which are not under SelectedSystem.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE("Farm", "FarmItems", "SelectedFarm", "Configuration", UIPropertyTypeENUM.DESCRIPTION, TextControlTypeENUM.COMBOBOX)]
+        [UIPropertyTypeATTRIBUTE("Farm", "FarmItems", "SelectedFarm", "Configuration", UIPropertyTypeENUM.Add, TextControlTypeENUM.ComboBox)]
         System.Guid FarmGUID { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("System Type", "SystemTypeItems", "SelectedSystemType", "Configuration", UIPropertyTypeENUM.DESCRIPTION, TextControlTypeENUM.COMBOBOX)]
+        [UIPropertyTypeATTRIBUTE("System Type", "SystemTypeItems", "SelectedSystemType", "Configuration", UIPropertyTypeENUM.Add, TextControlTypeENUM.ComboBox)]
         System.Guid SystemTypeGUID { get; set; }
 
         /// <summary>
         /// The four database names are shown as read-only labels in the "Backend" group.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE("Database: Content", "SelectedSystem.ContentDBName", "Backend", UIPropertyTypeENUM.READONLY, TextControlTypeENUM.LABEL)]
+        [UIPropertyTypeATTRIBUTE("Database: Content", "SelectedSystem.ContentDBName", "Backend", UIPropertyTypeENUM.ReadOnly, TextControlTypeENUM.TextBlock)]
         string ContentDBName { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Database: Extensible", "SelectedSystem.ExtensibleDBName", "Backend", UIPropertyTypeENUM.READONLY, TextControlTypeENUM.LABEL)]
+        [UIPropertyTypeATTRIBUTE("Database: Extensible", "SelectedSystem.ExtensibleDBName", "Backend", UIPropertyTypeENUM.ReadOnly, TextControlTypeENUM.TextBlock)]
         string ExtensibleDBName { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Database: Search", "SelectedSystem.SearchDBName", "Backend", UIPropertyTypeENUM.READONLY, TextControlTypeENUM.LABEL)]
+        [UIPropertyTypeATTRIBUTE("Database: Search", "SelectedSystem.SearchDBName", "Backend", UIPropertyTypeENUM.ReadOnly, TextControlTypeENUM.TextBlock)]
         string SearchDBName { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Database: Storage", "SelectedSystem.StorageDBName", "Backend", UIPropertyTypeENUM.READONLY, TextControlTypeENUM.LABEL)]
+        [UIPropertyTypeATTRIBUTE("Database: Storage", "SelectedSystem.StorageDBName", "Backend", UIPropertyTypeENUM.ReadOnly, TextControlTypeENUM.TextBlock)]
         string StorageDBName { get; set; }
     }
 }

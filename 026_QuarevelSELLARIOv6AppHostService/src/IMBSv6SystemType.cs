@@ -12,13 +12,13 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
         /// <summary>
         /// Only GUID omits the group argument.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.PROPERTY, TextControlTypeENUM.TEXTBOX, "GUID", "SelectedSystemType.GUID")]
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.InVisible, TextControlTypeENUM.TextBox, "GUID", "SelectedSystemType.GUID")]
         System.Guid GUID { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Title", "SelectedSystemType.Title", "Standard", UIPropertyTypeENUM.DESCRIPTION, TextControlTypeENUM.TEXTBOX)]
+        [UIPropertyTypeATTRIBUTE("Title", "SelectedSystemType.Title", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         String Title { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Description", "SelectedSystemType.Description", "Standard", UIPropertyTypeENUM.DESCRIPTION, TextControlTypeENUM.MULTILINE)]
+        [UIPropertyTypeATTRIBUTE("Description", "SelectedSystemType.Description", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.MultiLineTextBox)]
         String Description { get; set; }
     }
 }

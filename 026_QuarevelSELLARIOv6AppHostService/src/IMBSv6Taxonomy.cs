@@ -8,20 +8,20 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
     /// </summary>
     public interface IMBSv6Taxonomy
     {
-        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.PROPERTY, TextControlTypeENUM.TEXTBOX, "GUID", "SelectedTaxonomy.GUID")]
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.InVisible, TextControlTypeENUM.TextBox, "GUID", "SelectedTaxonomy.GUID")]
         System.Guid GUID { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Title", "SelectedTaxonomy.Title", "Standard", UIPropertyTypeENUM.DESCRIPTION, TextControlTypeENUM.TEXTBOX)]
+        [UIPropertyTypeATTRIBUTE("Title", "SelectedTaxonomy.Title", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         String Title { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Description", "SelectedTaxonomy.Description", "Standard", UIPropertyTypeENUM.DESCRIPTION, TextControlTypeENUM.MULTILINE)]
+        [UIPropertyTypeATTRIBUTE("Description", "SelectedTaxonomy.Description", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.MultiLineTextBox)]
         String Description { get; set; }
 
         /// <summary>
         /// The parent picker binds its list to "ParentTaxonomyItems" and its choice to
         /// "SelectedParentTaxonomy", both outside SelectedTaxonomy.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE("Taxonomy", "ParentTaxonomyItems", "SelectedParentTaxonomy", "Standard", UIPropertyTypeENUM.DESCRIPTION, TextControlTypeENUM.COMBOBOX)]
+        [UIPropertyTypeATTRIBUTE("Taxonomy", "ParentTaxonomyItems", "SelectedParentTaxonomy", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.ComboBox)]
         System.Guid Taxonomy { get; set; }
     }
 }

@@ -9,20 +9,20 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
     /// </summary>
     public interface IMBSv6Taxonomy2
     {
-        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.PROPERTY, TextControlTypeENUM.TEXTBOX, "GUID", "SelectedTaxonomy.GUID")]
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.InVisible, TextControlTypeENUM.TextBox, "GUID", "SelectedTaxonomy.GUID")]
         System.Guid GUID { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Title", "SelectedTaxonomy.Title", "Standard", UIPropertyTypeENUM.DESCRIPTION, TextControlTypeENUM.TEXTBOX)]
+        [UIPropertyTypeATTRIBUTE("Title", "SelectedTaxonomy.Title", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         String Title { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Description", "SelectedTaxonomy.Description", "Standard", UIPropertyTypeENUM.DESCRIPTION, TextControlTypeENUM.MULTILINE)]
+        [UIPropertyTypeATTRIBUTE("Description", "SelectedTaxonomy.Description", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.MultiLineTextBox)]
         String Description { get; set; }
 
         /// <summary>
         /// The parent combo box shares "ParentTaxonomyItems" and "SelectedParentTaxonomy" with
         /// IMBSv6Taxonomy.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE("Taxonomy", "ParentTaxonomyItems", "SelectedParentTaxonomy", "Standard", UIPropertyTypeENUM.DESCRIPTION, TextControlTypeENUM.COMBOBOX)]
+        [UIPropertyTypeATTRIBUTE("Taxonomy", "ParentTaxonomyItems", "SelectedParentTaxonomy", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.ComboBox)]
         System.Guid Taxonomy { get; set; }
     }
 }

@@ -12,13 +12,13 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
         /// <summary>
         /// GUID uses the overload without a group argument.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.PROPERTY, TextControlTypeENUM.TEXTBOX, "GUID", "SelectedVersion.GUID")]
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.InVisible, TextControlTypeENUM.TextBox, "GUID", "SelectedVersion.GUID")]
         System.Guid GUID { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Title", "SelectedVersion.Title", "Standard", UIPropertyTypeENUM.DESCRIPTION, TextControlTypeENUM.TEXTBOX)]
+        [UIPropertyTypeATTRIBUTE("Title", "SelectedVersion.Title", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         String Title { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Description", "SelectedVersion.Description", "Standard", UIPropertyTypeENUM.DESCRIPTION, TextControlTypeENUM.MULTILINE)]
+        [UIPropertyTypeATTRIBUTE("Description", "SelectedVersion.Description", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.MultiLineTextBox)]
         String Description { get; set; }
     }
 }

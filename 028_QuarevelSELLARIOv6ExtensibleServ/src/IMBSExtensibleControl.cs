@@ -18,7 +18,7 @@ namespace Quarevel.SELLARIO.v6.Extensible.Services
         [UIPropertyTypeATTRIBUTE("Title",
                                   "SelectedExtensible.Title",
                                   "Standard",
-                                  UIPropertyTypeENUM.Validated,
+                                  UIPropertyTypeENUM.Add,
                                   TextControlTypeENUM.TextBox)]
         string Title
         {
@@ -29,7 +29,7 @@ namespace Quarevel.SELLARIO.v6.Extensible.Services
         [UIPropertyTypeATTRIBUTE("Description",
                                   "SelectedExtensible.Description",
                                   "Standard",
-                                  UIPropertyTypeENUM.Validated,
+                                  UIPropertyTypeENUM.Add,
                                   TextControlTypeENUM.MultiLineTextBox)]
         string Description
         {
@@ -44,8 +44,8 @@ namespace Quarevel.SELLARIO.v6.Extensible.Services
         [UIPropertyTypeATTRIBUTE("Namespace",
                                     "SelectedExtensible.Namespace",
                                     "Code",
-                                    UIPropertyTypeENUM.Validated,
-                                    TextControlTypeENUM.CodeEditor)]
+                                    UIPropertyTypeENUM.Add,
+                                    TextControlTypeENUM.TextBox)]
         string Namespace
         {
             get;
@@ -55,8 +55,8 @@ namespace Quarevel.SELLARIO.v6.Extensible.Services
         [UIPropertyTypeATTRIBUTE("Class",
                                   "SelectedExtensible.Class",
                                   "Code",
-                                  UIPropertyTypeENUM.Validated,
-                                  TextControlTypeENUM.CodeEditor)]
+                                  UIPropertyTypeENUM.Add,
+                                  TextControlTypeENUM.TextBox)]
         string Class
         {
             get;
@@ -70,8 +70,8 @@ namespace Quarevel.SELLARIO.v6.Extensible.Services
         [UIPropertyTypeATTRIBUTE("Type",
                                   "SelectedExtensible.Type",
                                   "Code",
-                                  UIPropertyTypeENUM.Lookup,
-                                  TextControlTypeENUM.CodeEditor)]
+                                  UIPropertyTypeENUM.Add,
+                                  TextControlTypeENUM.TextBox)]
         string Type
         {
             get;
@@ -80,7 +80,7 @@ namespace Quarevel.SELLARIO.v6.Extensible.Services
         [UIPropertyTypeATTRIBUTE("Category",
                                   "SelectedExtensible.Category",
                                   "Typing",
-                                  UIPropertyTypeENUM.Lookup,
+                                  UIPropertyTypeENUM.Add,
                                   TextControlTypeENUM.TextBox)]
         string Category
         {
@@ -95,8 +95,8 @@ namespace Quarevel.SELLARIO.v6.Extensible.Services
         [UIPropertyTypeATTRIBUTE("Date",
                                   "SelectedExtensible.Date",
                                   "Typing",
-                                  UIPropertyTypeENUM.Lookup,
-                                  TextControlTypeENUM.DateTime)]
+                                  UIPropertyTypeENUM.Add,
+                                  TextControlTypeENUM.DateBox)]
         string Date
         {
             get;
@@ -105,7 +105,7 @@ namespace Quarevel.SELLARIO.v6.Extensible.Services
         [UIPropertyTypeATTRIBUTE("Version",
                                   "SelectedExtensible.Version",
                                   "Typing",
-                                  UIPropertyTypeENUM.Lookup,
+                                  UIPropertyTypeENUM.Add,
                                   TextControlTypeENUM.TextBox)]
         string Version
         {
@@ -120,7 +120,7 @@ namespace Quarevel.SELLARIO.v6.Extensible.Services
         [UIPropertyTypeATTRIBUTE("Is Active",
                                 "SelectedExtensible.IsActive",
                                 "State",
-                                UIPropertyTypeENUM.Lookup,
+                                UIPropertyTypeENUM.Add,
                                 TextControlTypeENUM.ComboBox)]
         string ActiveState
         {
@@ -134,7 +134,7 @@ namespace Quarevel.SELLARIO.v6.Extensible.Services
         [UIPropertyTypeATTRIBUTE("Marketplace enabl.",
                                 "SelectedExtensible.IsMarketplaceAllowed",
                                 "Standard",
-                                UIPropertyTypeENUM.Lookup,
+                                UIPropertyTypeENUM.Add,
                                 TextControlTypeENUM.ComboBox)]
         string IsMarketplace
         {

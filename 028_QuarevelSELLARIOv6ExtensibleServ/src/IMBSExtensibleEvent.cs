@@ -11,39 +11,39 @@ namespace Quarevel.SELLARIO.v6.Extensible.Services
 	/// </summary>
 	public interface IMBSExtensibleEvent
 	{
-		[UIPropertyTypeATTRIBUTE("Title", "SelectedExtensible.Title", "Standard", UIPropertyTypeENUM.ViewModel, TextControlTypeENUM.TextBox)]
+		[UIPropertyTypeATTRIBUTE("Title", "SelectedExtensible.Title", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
 		System.String Title { get; set; }
-		[UIPropertyTypeATTRIBUTE("Description", "SelectedExtensible.Description", "Standard", UIPropertyTypeENUM.ViewModel, TextControlTypeENUM.TextBoxMultiline)]
+		[UIPropertyTypeATTRIBUTE("Description", "SelectedExtensible.Description", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.MultiLineTextBox)]
 		System.String Description { get; set; }
-		[UIPropertyTypeATTRIBUTE("Namespace", "SelectedExtensible.Namespace", "Code", UIPropertyTypeENUM.ViewModel, TextControlTypeENUM.ReadOnlyTextBox)]
+		[UIPropertyTypeATTRIBUTE("Namespace", "SelectedExtensible.Namespace", "Code", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBlock)]
 		System.String Namespace { get; set; }
-		[UIPropertyTypeATTRIBUTE("Class", "SelectedExtensible.Class", "Code", UIPropertyTypeENUM.ViewModel, TextControlTypeENUM.ReadOnlyTextBox)]
+		[UIPropertyTypeATTRIBUTE("Class", "SelectedExtensible.Class", "Code", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBlock)]
 		System.String Class { get; set; }
-		[UIPropertyTypeATTRIBUTE("Method", "SelectedExtensible.Method", "Code", UIPropertyTypeENUM.ViewModel, TextControlTypeENUM.ReadOnlyTextBox)]
+		[UIPropertyTypeATTRIBUTE("Method", "SelectedExtensible.Method", "Code", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBlock)]
 		System.String Method { get; set; }
 		/// <summary>
 		/// From here on the value kind is String, not ViewModel, although the binding path still
 		/// starts with SelectedExtensible.
 		/// </summary>
-		[UIPropertyTypeATTRIBUTE("Type", "SelectedExtensible.Type", "Code", UIPropertyTypeENUM.String, TextControlTypeENUM.ReadOnlyTextBox)]
+		[UIPropertyTypeATTRIBUTE("Type", "SelectedExtensible.Type", "Code", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBlock)]
 		System.String Type { get; set; }
-		[UIPropertyTypeATTRIBUTE("Category", "SelectedExtensible.Category", "Typing", UIPropertyTypeENUM.String, TextControlTypeENUM.TextBox)]
+		[UIPropertyTypeATTRIBUTE("Category", "SelectedExtensible.Category", "Typing", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
 		System.String Category { get; set; }
-		[UIPropertyTypeATTRIBUTE("Date", "SelectedExtensible.Date", "Typing", UIPropertyTypeENUM.String, TextControlTypeENUM.TextBox_Date)]
+		[UIPropertyTypeATTRIBUTE("Date", "SelectedExtensible.Date", "Typing", UIPropertyTypeENUM.Add, TextControlTypeENUM.DateBox)]
 		System.String Date { get; set; }
-		[UIPropertyTypeATTRIBUTE("Version", "SelectedExtensible.Version", "Typing", UIPropertyTypeENUM.String, TextControlTypeENUM.TextBox)]
+		[UIPropertyTypeATTRIBUTE("Version", "SelectedExtensible.Version", "Typing", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
 		System.String Version { get; set; }
 		/// <summary>
 		/// The flag is kept as a string and edited through a Boolean text box, so the stored text
 		/// must stay in the form that editor reads and writes.
 		/// </summary>
-		[UIPropertyTypeATTRIBUTE("Is Active", "SelectedExtensible.IsActive", "State", UIPropertyTypeENUM.String, TextControlTypeENUM.TextBox_Bool)]
+		[UIPropertyTypeATTRIBUTE("Is Active", "SelectedExtensible.IsActive", "State", UIPropertyTypeENUM.Add, TextControlTypeENUM.CheckBox)]
 		System.String ActiveState { get; set; }
 		/// <summary>
 		/// The binding path ends in IsMarketplaceAllowed, not IsMarketplace, and the field sits in
 		/// the Standard group rather than State.
 		/// </summary>
-		[UIPropertyTypeATTRIBUTE("Marketplace enabl.", "SelectedExtensible.IsMarketplaceAllowed", "Standard", UIPropertyTypeENUM.String, TextControlTypeENUM.TextBox_Bool)]
+		[UIPropertyTypeATTRIBUTE("Marketplace enabl.", "SelectedExtensible.IsMarketplaceAllowed", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.CheckBox)]
 		System.String IsMarketplace { get; set; }
 	}
 }

@@ -11,17 +11,17 @@ namespace Quarevel.SELLARIO.v6.Organizer.Services
         /// <summary>
         /// Hidden field that carries the record key, bound to SelectedItem.GUID.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.Hidden, TextControlTypeENUM.Standard, "GUID", "SelectedItem.GUID")]
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.InVisible, TextControlTypeENUM.TextBox, "GUID", "SelectedItem.GUID")]
         Guid GUID { get; set; }
 
         /// <summary>
         /// Captions and binding paths are strings, so a renamed property breaks the binding
         /// silently.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE("Title", "SelectedItem.Title", "Standard", UIPropertyTypeENUM.TextBox, TextControlTypeENUM.Standard)]
+        [UIPropertyTypeATTRIBUTE("Title", "SelectedItem.Title", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string Title { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Description", "SelectedItem.Description", "Standard", UIPropertyTypeENUM.TextBox, TextControlTypeENUM.MultiLineText)]
+        [UIPropertyTypeATTRIBUTE("Description", "SelectedItem.Description", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.MultiLineTextBox)]
         string Description { get; set; }
     }
 }

@@ -11,35 +11,35 @@ namespace Quarevel.SELLARIO.v6.Organizer.Services
         /// <summary>
         /// The key binds to SelectedItem, while the visible fields below bind to SelectedContact.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.Hidden, TextControlTypeENUM.Standard, "GUID", "SelectedItem.GUID")]
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.InVisible, TextControlTypeENUM.TextBox, "GUID", "SelectedItem.GUID")]
         Guid GUID { get; set; }
 
         /// <summary>
         /// Title holds the first name and Description holds the address. Prop1 to Prop8 follow
         /// declaration order.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE("First Name", "SelectedContact.Prop1", "Standard", UIPropertyTypeENUM.TextBox, TextControlTypeENUM.Standard)]
+        [UIPropertyTypeATTRIBUTE("First Name", "SelectedContact.Prop1", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string Title { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Last Name", "SelectedContact.Prop2", "Standard", UIPropertyTypeENUM.TextBox, TextControlTypeENUM.Standard)]
+        [UIPropertyTypeATTRIBUTE("Last Name", "SelectedContact.Prop2", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string LastName { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Address", "SelectedContact.Prop3", "Standard", UIPropertyTypeENUM.TextBox, TextControlTypeENUM.MultiLineText)]
+        [UIPropertyTypeATTRIBUTE("Address", "SelectedContact.Prop3", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.MultiLineTextBox)]
         string Description { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Phone", "SelectedContact.Prop4", "Standard", UIPropertyTypeENUM.TextBox, TextControlTypeENUM.Standard)]
+        [UIPropertyTypeATTRIBUTE("Phone", "SelectedContact.Prop4", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string Phone { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("E-Mail", "SelectedContact.Prop5", "Standard", UIPropertyTypeENUM.TextBox, TextControlTypeENUM.Standard)]
+        [UIPropertyTypeATTRIBUTE("E-Mail", "SelectedContact.Prop5", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string Mail { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Mobile", "SelectedContact.Prop6", "Standard", UIPropertyTypeENUM.TextBox, TextControlTypeENUM.Standard)]
+        [UIPropertyTypeATTRIBUTE("Mobile", "SelectedContact.Prop6", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string Mobile { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Website", "SelectedContact.Prop7", "Standard", UIPropertyTypeENUM.TextBox, TextControlTypeENUM.Standard)]
+        [UIPropertyTypeATTRIBUTE("Website", "SelectedContact.Prop7", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string Website { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Blog", "SelectedContact.Prop8", "Standard", UIPropertyTypeENUM.TextBox, TextControlTypeENUM.Standard)]
+        [UIPropertyTypeATTRIBUTE("Blog", "SelectedContact.Prop8", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string Blog { get; set; }
 
     }

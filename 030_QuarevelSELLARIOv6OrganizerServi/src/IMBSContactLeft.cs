@@ -12,16 +12,16 @@ namespace Quarevel.SELLARIO.v6.Organizer.Services
         /// Same first four bindings as IMBSContact, Prop1 to Prop3. Keep them aligned so both forms
         /// edit the same slots.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.Hidden, TextControlTypeENUM.Standard, "GUID", "SelectedItem.GUID")]
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.InVisible, TextControlTypeENUM.TextBox, "GUID", "SelectedItem.GUID")]
         Guid GUID { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("First Name", "SelectedContact.Prop1", "Standard", UIPropertyTypeENUM.TextBox, TextControlTypeENUM.Standard)]
+        [UIPropertyTypeATTRIBUTE("First Name", "SelectedContact.Prop1", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string Title { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Last Name", "SelectedContact.Prop2", "Standard", UIPropertyTypeENUM.TextBox, TextControlTypeENUM.Standard)]
+        [UIPropertyTypeATTRIBUTE("Last Name", "SelectedContact.Prop2", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string LastName { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Address", "SelectedContact.Prop3", "Standard", UIPropertyTypeENUM.TextBox, TextControlTypeENUM.MultiLineText)]
+        [UIPropertyTypeATTRIBUTE("Address", "SelectedContact.Prop3", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.MultiLineTextBox)]
         string Description { get; set; }
 
     }

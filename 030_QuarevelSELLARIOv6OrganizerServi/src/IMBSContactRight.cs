@@ -13,19 +13,19 @@ namespace Quarevel.SELLARIO.v6.Organizer.Services
         /// Bound to the numbered slot Prop4, so renumbering the slots moves stored values between
         /// fields.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE("Phone", "SelectedContact.Prop4", "Standard", UIPropertyTypeENUM.Input, TextControlTypeENUM.Field)]
+        [UIPropertyTypeATTRIBUTE("Phone", "SelectedContact.Prop4", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string Phone { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("E-Mail", "SelectedContact.Prop5", "Standard", UIPropertyTypeENUM.Input, TextControlTypeENUM.Field)]
+        [UIPropertyTypeATTRIBUTE("E-Mail", "SelectedContact.Prop5", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string Mail { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Mobile", "SelectedContact.Prop6", "Standard", UIPropertyTypeENUM.Input, TextControlTypeENUM.Field)]
+        [UIPropertyTypeATTRIBUTE("Mobile", "SelectedContact.Prop6", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string Mobile { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Website", "SelectedContact.Prop7", "Standard", UIPropertyTypeENUM.Input, TextControlTypeENUM.Field)]
+        [UIPropertyTypeATTRIBUTE("Website", "SelectedContact.Prop7", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string Website { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Blog", "SelectedContact.Prop8", "Standard", UIPropertyTypeENUM.Input, TextControlTypeENUM.Field)]
+        [UIPropertyTypeATTRIBUTE("Blog", "SelectedContact.Prop8", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string Blog { get; set; }
     }
 }

@@ -13,17 +13,17 @@ namespace Quarevel.SELLARIO.v6.Organizer.Services
         /// The header entry uses the other constructor form, with the enum values first, then the
         /// label and the binding path.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.Header, TextControlTypeENUM.Field, "GUID", "SelectedItem.GUID")]
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.InVisible, TextControlTypeENUM.TextBox, "GUID", "SelectedItem.GUID")]
         Guid GUID { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Subject", "SelectedItem.Title", "Standard", UIPropertyTypeENUM.Input, TextControlTypeENUM.Field)]
+        [UIPropertyTypeATTRIBUTE("Subject", "SelectedItem.Title", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string Title { get; set; }
 
         /// <summary>
         /// TextArea gives the message a multi-line editor, while the subject uses a single-line
         /// Field.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE("Message", "SelectedItem.Description", "Standard", UIPropertyTypeENUM.Input, TextControlTypeENUM.TextArea)]
+        [UIPropertyTypeATTRIBUTE("Message", "SelectedItem.Description", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextArea)]
         string Description { get; set; }
     }
 }

@@ -8,17 +8,17 @@ namespace Quarevel.SELLARIO.v6.Organizer.Services
     /// </summary>
     public interface IMBSDocument
     {
-        [UIPropertyTypeATTRIBUTE("Title", "SelectedDocument.Title", "Standard", UIPropertyTypeENUM.Input, TextControlTypeENUM.Field)]
+        [UIPropertyTypeATTRIBUTE("Title", "SelectedDocument.Title", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string Title { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Description", "SelectedDocument.Description", "Standard", UIPropertyTypeENUM.Input, TextControlTypeENUM.TextArea)]
+        [UIPropertyTypeATTRIBUTE("Description", "SelectedDocument.Description", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextArea)]
         string Description { get; set; }
 
         /// <summary>
         /// A Picker backed by DataBoundField, so the file type is chosen from bound data rather
         /// than typed freely.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE("File Type", "SelectedDocument.FileType", "Standard", UIPropertyTypeENUM.Picker, TextControlTypeENUM.DataBoundField)]
+        [UIPropertyTypeATTRIBUTE("File Type", "SelectedDocument.FileType", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.ComboBox)]
         string FileType { get; set; }
     }
 }

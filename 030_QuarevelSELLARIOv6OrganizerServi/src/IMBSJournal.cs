@@ -9,16 +9,16 @@ namespace Quarevel.SELLARIO.v6.Organizer.Services
     /// </summary>
     public interface IMBSJournal
     {
-        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.Header, TextControlTypeENUM.Field, "GUID", "SelectedItem.GUID")]
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.InVisible, TextControlTypeENUM.TextBox, "GUID", "SelectedItem.GUID")]
         Guid GUID { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Journal", "SelectedItem.Title", "Standard", UIPropertyTypeENUM.Input, TextControlTypeENUM.Field)]
+        [UIPropertyTypeATTRIBUTE("Journal", "SelectedItem.Title", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string Title { get; set; }
 
         /// <summary>
         /// A multi-line editor for the entry body.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE("Text", "SelectedItem.Description", "Standard", UIPropertyTypeENUM.Input, TextControlTypeENUM.TextArea)]
+        [UIPropertyTypeATTRIBUTE("Text", "SelectedItem.Description", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextArea)]
         string Description { get; set; }
     }
 }

@@ -8,20 +8,20 @@ namespace Quarevel.SELLARIO.v6.Organizer.Services
     /// </summary>
     public interface IMBSNotes
     {
-        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.Header, TextControlTypeENUM.Field, "GUID", "SelectedItem.GUID")]
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.InVisible, TextControlTypeENUM.TextBox, "GUID", "SelectedItem.GUID")]
         Guid GUID { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Title", "SelectedNote.Title", "Standard", UIPropertyTypeENUM.Input, TextControlTypeENUM.Field)]
+        [UIPropertyTypeATTRIBUTE("Title", "SelectedNote.Title", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string Title { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Notes", "SelectedNote.Description", "Standard", UIPropertyTypeENUM.Input, TextControlTypeENUM.TextArea)]
+        [UIPropertyTypeATTRIBUTE("Notes", "SelectedNote.Description", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextArea)]
         string Description { get; set; }
 
         /// <summary>
         /// The category is a free-text field. Its value lives in the Prop1 slot, which other kinds
         /// use for different data.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE("Category", "SelectedNote.Prop1", "Standard", UIPropertyTypeENUM.Input, TextControlTypeENUM.Field)]
+        [UIPropertyTypeATTRIBUTE("Category", "SelectedNote.Prop1", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string Category { get; set; }
     }
 }

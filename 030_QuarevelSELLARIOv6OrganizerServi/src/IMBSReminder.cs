@@ -8,26 +8,26 @@ namespace Quarevel.SELLARIO.v6.Organizer.Services
     /// </summary>
     public interface IMBSReminder
     {
-        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.Header, TextControlTypeENUM.Field, "GUID", "SelectedItem.GUID")]
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.InVisible, TextControlTypeENUM.TextBox, "GUID", "SelectedItem.GUID")]
         Guid GUID { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Subject", "SelectedReminder.Prop1", "Standard", UIPropertyTypeENUM.Input, TextControlTypeENUM.Field)]
+        [UIPropertyTypeATTRIBUTE("Subject", "SelectedReminder.Prop1", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string Title { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Notes", "SelectedReminder.Prop2", "Standard", UIPropertyTypeENUM.Input, TextControlTypeENUM.TextArea)]
+        [UIPropertyTypeATTRIBUTE("Notes", "SelectedReminder.Prop2", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextArea)]
         string Description { get; set; }
 
         /// <summary>
         /// The due date is stored as a string in Prop3 but edited with a Datepicker.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE("Due to", "SelectedReminder.Prop3", "Standard", UIPropertyTypeENUM.Input, TextControlTypeENUM.Datepicker)]
+        [UIPropertyTypeATTRIBUTE("Due to", "SelectedReminder.Prop3", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.DateBox)]
         string Date { get; set; }
 
         /// <summary>
         /// Labelled "Priority" but held in the Rating property. It is a Picker shown with a plain
         /// Field control.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE("Priority", "SelectedReminder.Prop4", "Standard", UIPropertyTypeENUM.Picker, TextControlTypeENUM.Field)]
+        [UIPropertyTypeATTRIBUTE("Priority", "SelectedReminder.Prop4", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string Rating { get; set; }
     }
 }

@@ -9,44 +9,44 @@ namespace Quarevel.SELLARIO.v6.Organizer.Services
     /// </summary>
     public interface IMBSTask
     {
-        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.Header, TextControlTypeENUM.Field, "GUID", "SelectedItem.GUID")]
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.InVisible, TextControlTypeENUM.TextBox, "GUID", "SelectedItem.GUID")]
         Guid GUID { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Subject", "SelectedTask.Prop1", "Standard", UIPropertyTypeENUM.Input, TextControlTypeENUM.Field)]
+        [UIPropertyTypeATTRIBUTE("Subject", "SelectedTask.Prop1", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string Title { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("ToDo", "SelectedTask.Prop2", "Standard", UIPropertyTypeENUM.Input, TextControlTypeENUM.TextArea)]
+        [UIPropertyTypeATTRIBUTE("ToDo", "SelectedTask.Prop2", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextArea)]
         string Description { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Due to", "SelectedTask.Prop3", "Standard", UIPropertyTypeENUM.Input, TextControlTypeENUM.Datepicker)]
+        [UIPropertyTypeATTRIBUTE("Due to", "SelectedTask.Prop3", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.DateBox)]
         string DueTo { get; set; }
 
         /// <summary>
         /// This attribute passes an extra empty string before the binding path, so it uses a
         /// different constructor form than its neighbours.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE("Assign To", "", "SelectedTask.Prop4", "Standard", UIPropertyTypeENUM.Input, TextControlTypeENUM.Contact)]
+        [UIPropertyTypeATTRIBUTE("Assign To", "", "SelectedTask.Prop4", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.PeopleBox)]
         string AssignTo { get; set; }
 
         /// <summary>
         /// The Priority control fills the Rating property from slot Prop5.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE("Priority", "SelectedTask.Prop5", "Standard", UIPropertyTypeENUM.Picker, TextControlTypeENUM.Priority)]
+        [UIPropertyTypeATTRIBUTE("Priority", "SelectedTask.Prop5", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.PriorityBox)]
         string Rating { get; set; }
 
         /// <summary>
         /// Progress is picked but shown through a plain Field control.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE("Progress", "SelectedTask.Prop7", "Standard", UIPropertyTypeENUM.Picker, TextControlTypeENUM.Field)]
+        [UIPropertyTypeATTRIBUTE("Progress", "SelectedTask.Prop7", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string Progress { get; set; }
 
         /// <summary>
         /// The completion state is shown with the Percentage control.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE("Completed", "SelectedTask.Prop8", "Standard", UIPropertyTypeENUM.Picker, TextControlTypeENUM.Percentage)]
+        [UIPropertyTypeATTRIBUTE("Completed", "SelectedTask.Prop8", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.DecimalBox)]
         string Completed { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Url (Source)", "SelectedTask.Prop9", "Standard", UIPropertyTypeENUM.Picker, TextControlTypeENUM.Hyperlink)]
+        [UIPropertyTypeATTRIBUTE("Url (Source)", "SelectedTask.Prop9", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.HyperlinkBox)]
         string UrlSource { get; set; }
     }
 }

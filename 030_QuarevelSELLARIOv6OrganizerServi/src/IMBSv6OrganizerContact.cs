@@ -9,23 +9,23 @@ namespace Quarevel.SELLARIO.v6.Organizer.Services
     /// </summary>
     public interface IMBSv6OrganizerContact
     {
-        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.Header, TextControlTypeENUM.Field, "GUID", "SelectedItem.GUID")]
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.InVisible, TextControlTypeENUM.TextBox, "GUID", "SelectedItem.GUID")]
         Guid GUID { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Name", "SelectedItem.Title", "Standard", UIPropertyTypeENUM.Input, TextControlTypeENUM.Field)]
+        [UIPropertyTypeATTRIBUTE("Name", "SelectedItem.Title", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string Title { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Address", "SelectedItem.Description", "Standard", UIPropertyTypeENUM.Input, TextControlTypeENUM.TextArea)]
+        [UIPropertyTypeATTRIBUTE("Address", "SelectedItem.Description", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextArea)]
         string Description { get; set; }
 
         /// <summary>
         /// Phone is bound to SelectedItem.Hyperlink, and E-Mail below to SelectedItem.Place, so
         /// these values share storage with the fields of those names.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE("Phone", "SelectedItem.Hyperlink", "Standard", UIPropertyTypeENUM.Input, TextControlTypeENUM.Field)]
+        [UIPropertyTypeATTRIBUTE("Phone", "SelectedItem.Hyperlink", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string Phone { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("E-Mail", "SelectedItem.Place", "Standard", UIPropertyTypeENUM.Input, TextControlTypeENUM.Field)]
+        [UIPropertyTypeATTRIBUTE("E-Mail", "SelectedItem.Place", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string Mail { get; set; }
     }
 }

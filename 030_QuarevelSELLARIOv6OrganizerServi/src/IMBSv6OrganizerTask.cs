@@ -8,19 +8,19 @@ namespace Quarevel.SELLARIO.v6.Organizer.Services
     /// </summary>
     public interface IMBSv6OrganizerTask
     {
-        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.Header, TextControlTypeENUM.Field, "GUID", "SelectedItem.GUID")]
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.InVisible, TextControlTypeENUM.TextBox, "GUID", "SelectedItem.GUID")]
         Guid GUID { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Title", "SelectedItem.Title", "Standard", UIPropertyTypeENUM.Input, TextControlTypeENUM.Field)]
+        [UIPropertyTypeATTRIBUTE("Title", "SelectedItem.Title", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string Title { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Description", "SelectedItem.Description", "Standard", UIPropertyTypeENUM.Input, TextControlTypeENUM.TextArea)]
+        [UIPropertyTypeATTRIBUTE("Description", "SelectedItem.Description", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextArea)]
         string Description { get; set; }
 
         /// <summary>
         /// A Datepicker bound to the shared DueTo path.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE("Due to", "SelectedItem.DueTo", "Standard", UIPropertyTypeENUM.Input, TextControlTypeENUM.Datepicker)]
+        [UIPropertyTypeATTRIBUTE("Due to", "SelectedItem.DueTo", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.DateBox)]
         string DueTo { get; set; }
     }
 }

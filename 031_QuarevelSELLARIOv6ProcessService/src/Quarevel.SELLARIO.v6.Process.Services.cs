@@ -15,8 +15,8 @@ namespace Quarevel.SELLARIO.v6.Process.Services
         /// binding path; the editable fields below pass label and path first.
         /// </summary>
         [Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeATTRIBUTE(
-            Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.Hidden,
-            Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.Standard,
+            Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.InVisible,
+            Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.TextBox,
             "GUID",
             "SelectedProcess.GUID")]
         System.Guid GUID { get; set; }
@@ -30,16 +30,16 @@ namespace Quarevel.SELLARIO.v6.Process.Services
            "Title",
            "SelectedProcess.Title",
             "Standard",
-            Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.Editable,
-            Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.Standard)]
+            Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.Add,
+            Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.TextBox)]
         string Title { get; set; }
 
         [Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeATTRIBUTE(
             "Description",
             "SelectedProcess.Description",
             "Standard",
-            Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.Editable,
-            Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.Regular)]
+            Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.Add,
+            Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.MultiLineTextBox)]
         string Description { get; set; }
 
         /// <summary>
@@ -52,8 +52,8 @@ namespace Quarevel.SELLARIO.v6.Process.Services
              "ParentProcessItems",
              "SelectedParentProcess",
          "Standard",
-             Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.Editable,
-            Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.Combobox)]
+             Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.Add,
+            Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.ComboBox)]
         System.Guid Process { get; set; }
 
         /// <summary>
@@ -66,8 +66,8 @@ namespace Quarevel.SELLARIO.v6.Process.Services
              "BusinessHierarchyItems",
              "SelectedBusinessHierarchy",
              "Standard",
-             Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.Editable,
-            Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.Combobox)]
+             Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.Add,
+            Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.ComboBox)]
         System.Guid bs { get; set; }
     }
 
@@ -85,8 +85,8 @@ namespace Quarevel.SELLARIO.v6.Process.Services
         /// "SelectedProcess", so they all read from one shared item path in the view.
         /// </summary>
         [Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeATTRIBUTE(
-                Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.Hidden,
-                Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.Standard,
+                Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.InVisible,
+                Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.TextBox,
                 "GUID",
                 "SelectedItem.GUID")]
         System.Guid GUID { get; set; }
@@ -95,16 +95,16 @@ namespace Quarevel.SELLARIO.v6.Process.Services
             "Title",
             "SelectedItem.Title",
             "Standard",
-            Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.Editable,
-            Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.Standard)]
+            Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.Add,
+            Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.TextBox)]
         string Title { get; set; }
 
         [Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeATTRIBUTE(
                 "Description",
                 "SelectedItem.Description",
                 "Standard",
-                Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.Editable,
-                Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.Regular)]
+                Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.Add,
+                Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.MultiLineTextBox)]
         string Description { get; set; }
 
         /// <summary>
@@ -117,8 +117,8 @@ namespace Quarevel.SELLARIO.v6.Process.Services
              "ProcessItems",
              "ChosenProcess",
          "Standard",
-             Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.Editable,
-            Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.Combobox)]
+             Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.Add,
+            Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.ComboBox)]
         System.Guid Process { get; set; }
     }
 
@@ -137,8 +137,8 @@ namespace Quarevel.SELLARIO.v6.Process.Services
         /// field stays Hidden, so it is carried but never shown.
         /// </summary>
         [Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeATTRIBUTE(
-            Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.Hidden,
-            Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.Standard,
+            Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.InVisible,
+            Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.TextBox,
             "GUID",
             "SelectedRole.GUID")]
         System.Guid GUID { get; set; }
@@ -151,8 +151,8 @@ namespace Quarevel.SELLARIO.v6.Process.Services
            "Role",
            "SelectedRole.Title",
             "Standard",
-            Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.Editable,
-            Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.Standard)]
+            Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.Add,
+            Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.TextBox)]
         string Title { get; set; }
 
         /// <summary>
@@ -163,8 +163,8 @@ namespace Quarevel.SELLARIO.v6.Process.Services
             "Description",
             "SelectedRole.Description",
             "Standard",
-            Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.Editable,
-            Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.Regular)]
+            Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.Add,
+            Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.MultiLineTextBox)]
         string Description { get; set; }
     }
 
@@ -178,8 +178,8 @@ namespace Quarevel.SELLARIO.v6.Process.Services
     public interface IMBSv6AddRole
     {
         [Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeATTRIBUTE(
-                Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.Hidden,
-                Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.Standard,
+                Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.InVisible,
+                Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.TextBox,
                 "GUID",
                 "SelectedItem.GUID")]
         System.Guid GUID { get; set; }
@@ -188,16 +188,16 @@ namespace Quarevel.SELLARIO.v6.Process.Services
             "Title",
             "SelectedItem.Title",
             "Standard",
-            Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.Editable,
-            Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.Standard)]
+            Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.Add,
+            Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.TextBox)]
         string Title { get; set; }
 
         [Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeATTRIBUTE(
                 "Description",
                 "SelectedItem.Description",
                 "Standard",
-                Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.Editable,
-                Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.Regular)]
+                Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.Add,
+                Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.MultiLineTextBox)]
         string Description { get; set; }
 
         /// <summary>
@@ -209,8 +209,8 @@ namespace Quarevel.SELLARIO.v6.Process.Services
              "ProcessItems",
              "ChosenProcess",
          "Standard",
-             Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.Editable,
-            Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.Combobox)]
+             Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.Add,
+            Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.ComboBox)]
         System.Guid Process { get; set; }
     }
 
@@ -229,8 +229,8 @@ namespace Quarevel.SELLARIO.v6.Process.Services
         /// Steps bind through "SelectedStep", matching the pattern used for processes and roles.
         /// </summary>
         [Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeATTRIBUTE(
-            Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.Hidden,
-            Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.Standard,
+            Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.InVisible,
+            Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.TextBox,
             "GUID",
             "SelectedStep.GUID")]
         System.Guid GUID { get; set; }
@@ -242,16 +242,16 @@ namespace Quarevel.SELLARIO.v6.Process.Services
            "Step",
            "SelectedStep.Title",
             "Standard",
-            Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.Editable,
-            Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.Standard)]
+            Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.Add,
+            Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.TextBox)]
         string Title { get; set; }
 
         [Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeATTRIBUTE(
             "Description",
             "SelectedStep.Description",
             "Standard",
-            Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.Editable,
-            Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.Regular)]
+            Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.Add,
+            Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.MultiLineTextBox)]
         string Description { get; set; }
     }
 
@@ -265,8 +265,8 @@ namespace Quarevel.SELLARIO.v6.Process.Services
     public interface IMBSv6AddStep
     {
         [Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeATTRIBUTE(
-                Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.Hidden,
-                Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.Standard,
+                Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.InVisible,
+                Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.TextBox,
                 "GUID",
                 "SelectedItem.GUID")]
         System.Guid GUID { get; set; }
@@ -275,16 +275,16 @@ namespace Quarevel.SELLARIO.v6.Process.Services
             "Title",
             "SelectedItem.Title",
             "Standard",
-            Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.Editable,
-            Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.Standard)]
+            Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.Add,
+            Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.TextBox)]
         string Title { get; set; }
 
         [Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeATTRIBUTE(
                 "Description",
                 "SelectedItem.Description",
                 "Standard",
-                Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.Editable,
-                Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.Regular)]
+                Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.Add,
+                Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.MultiLineTextBox)]
         string Description { get; set; }
 
         /// <summary>
@@ -296,8 +296,8 @@ namespace Quarevel.SELLARIO.v6.Process.Services
              "ProcessItems",
              "ChosenProcess",
          "Standard",
-             Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.Editable,
-            Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.Combobox)]
+             Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.Add,
+            Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.ComboBox)]
         System.Guid Process { get; set; }
 
         /// <summary>
@@ -309,8 +309,8 @@ namespace Quarevel.SELLARIO.v6.Process.Services
              "RoleItems",
              "ChosenRole",
          "Standard",
-             Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.Editable,
-            Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.Combobox)]
+             Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM.Add,
+            Quarevel.SELLARIO.General.Infrastructure.TextControlTypeENUM.ComboBox)]
         System.Guid Role { get; set; }
     }
 

@@ -27,6 +27,30 @@ namespace Quarevel.SELLARIO.General.Infrastructure
         RatingBox,
         PriorityBox,
         HyperlinkBox,
-        HyperlinkBlock
+        HyperlinkBlock,
+        Email,
+        NationalCode,
+        NationalPhone,
+        NationalMobile,
+        DocumentFile,
+        Category,
+        PropertyPredicate,
+
+        /// <summary>
+        /// Other names the readers use for the kinds above (SeriesTextBox, SeriesEditHelper,
+        /// SeriesEditContainer, MBSv6FormConfigContext); they share the values, so a stored
+        /// "TextBox" column is also a Text one.
+        /// </summary>
+        Text = TextBox,
+        TextArea = MultiLineTextBox,
+        MultilineText = MultiLineTextBox,
+        Integer = IntegerBox,
+        Digit = IntegerBox,
+        Numeric = DecimalBox,
+        Number = DecimalBox,
+        Date = DateBox,
+        DateTime = TimeBox,
+        Password = PasswordBox,
+        ButtonText = Button
     }
 }

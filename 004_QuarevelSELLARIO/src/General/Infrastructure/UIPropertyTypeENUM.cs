@@ -15,5 +15,15 @@ namespace Quarevel.SELLARIO.General.Infrastructure
         InVisible = 5,
         Add = 7,
         OnlyAdd = 9,
+
+        /// <summary>
+        /// The names SeriesEditHelper filters by, kept on the values above so that attributes
+        /// and stored columns mean the same: AUTO is shown in Edit mode only, BOTH in Edit and
+        /// Add mode, REQUIRITE in Add mode only, RESPONSE in Read mode.
+        /// </summary>
+        AUTO = Edit,
+        BOTH = Add,
+        REQUIRITE = OnlyAdd,
+        RESPONSE = ReadOnly,
     }
 }
