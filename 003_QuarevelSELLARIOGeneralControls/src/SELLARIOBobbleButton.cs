@@ -108,7 +108,7 @@ namespace Quarevel.SELLARIO.General.Controls
 
         public static readonly DependencyProperty TitleProperty
                   = DependencyProperty.Register(
-                       "Subject",
+                       "Title",
                        typeof(string),
                        typeof(SELLARIOBobbleButton)
                    );

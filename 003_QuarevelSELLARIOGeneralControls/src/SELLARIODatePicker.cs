@@ -4,6 +4,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using Quarevel.SELLARIO.General.Infrastructure;
 using System.Windows.Controls;
+using Quarevel.SELLARIO.Series.Infrastructure;
 
 namespace Quarevel.SELLARIO.General.Controls
 {

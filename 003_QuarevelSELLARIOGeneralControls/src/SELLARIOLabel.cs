@@ -148,7 +148,7 @@ namespace Quarevel.SELLARIO.General.Controls
         
         private void OnConfigChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (e.PropertyName == "GlobalAccent")
+            if (e.PropertyName == "GlobalAccentBrush")
             {
                 // A new accent reaches Foreground only at the next text change.
                 AnimatedForeground = config.GlobalAccentBrush;

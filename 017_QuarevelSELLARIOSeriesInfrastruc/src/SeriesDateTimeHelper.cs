@@ -17,7 +17,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
 		/// Invariant calendar with FirstDay and Monday: the week holding 1 January is week 1, which
 		/// can differ from ISO 8601 numbering near the turn of the year.
 		/// </summary>
-		public static int CalculateCalendarWeek(DateTime dt)
+		public static int CalculateCalendarWeek(this DateTime dt)
 		{
 			return CultureInfo.InvariantCulture.Calendar.GetWeekOfYear(dt, CalendarWeekRule.FirstDay, DayOfWeek.Monday);
 		}
@@ -444,7 +444,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
         /// <summary>
         /// Monday-first numbering 1 to 7, unlike the Sunday-zero DayOfWeek values.
         /// </summary>
-        public static int TheDayOfWeek(DateTime Today)
+        public static int TheDayOfWeek(this DateTime Today)
         {
             switch (Today.DayOfWeek)
             {
@@ -467,7 +467,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
             }
         }
 
-        public static string TheMonthNameOfYear(DateTime Today)
+        public static string TheMonthNameOfYear(this DateTime Today)
         {
             switch (Today.Month)
             {

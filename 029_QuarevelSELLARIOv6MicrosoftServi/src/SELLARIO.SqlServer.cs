@@ -107,12 +107,11 @@ namespace Quarevel.SELLARIO.v6.Microsoft.Services
                 int majmaj = srv.Version.Major;
                 int buildmaj = srv.Version.Build;
 
-                // Edition must match, and major and build are compared separately. So 9.0.1399
-                // passes, but a major of 13 with a build below 1399 fails.
+                // Edition must match; a major above 9 passes whatever its build, major 9 needs
+                // build 1399 or higher.
                 if (edtn == sqlEdition)
-                    if (majmaj >= 9)
-                        if (buildmaj >= 1399)
-                            return true;
+                    if (majmaj > 9 || (majmaj == 9 && buildmaj >= 1399))
+                        return true;
 
                 return false;
             }

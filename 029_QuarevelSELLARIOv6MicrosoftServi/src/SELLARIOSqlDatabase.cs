@@ -223,9 +223,10 @@ namespace Quarevel.SELLARIO.v6.Microsoft.Services
         {
             try
             {
-                // Sets the property on the SMO object only; without an Alter call nothing in this
-                // method writes it to the server.
-                GetDataBase(server, db).AutoShrink = true;
+                Database database = GetDataBase(server, db);
+                database.AutoShrink = true;
+                // Alter writes the changed option to the server.
+                database.Alter();
                 return true;
             }
             catch (SELLARIOException e)
@@ -245,7 +246,9 @@ namespace Quarevel.SELLARIO.v6.Microsoft.Services
         {
             try
             {
-                GetDataBase(server, db).AutoShrink = false;
+                Database database = GetDataBase(server, db);
+                database.AutoShrink = false;
+                database.Alter();
                 return true;                
             }
             catch (SELLARIOException e)

@@ -1,0 +1,10 @@
+namespace Quarevel.SELLARIO.General.Controls
+{
+    /// <summary>
+    /// Buttons a SELLARIODialogBox shows below its content.
+    /// </summary>
+    public enum SELLARIOButtonType
+    {
+        Close,
+    }
+}
