@@ -662,6 +662,14 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
             return TheDayNameOfWeek(Today) + ", " + Today.Day + ", " + ParseInt2Month(Today.Month) + " " + Today.Year;
         }
 
+        /// <summary>
+        /// True for a GUID that is set, false for Guid.Empty.
+        /// </summary>
+        public static bool Check4GUID(Guid guid)
+        {
+            return guid != Guid.Empty;
+        }
+
         #endregion
     }
 }

@@ -40,15 +40,7 @@ namespace Quarevel.SELLARIO.General.Infrastructure
             try
             {
                 byte[] data = File.ReadAllBytes(sourceFile);
-                using (MemoryStream result = new MemoryStream())
-                {
-                    using (CryptoStream crypto = new CryptoStream(result, transform, CryptoStreamMode.Write))
-                    {
-                        crypto.Write(data, 0, data.Length);
-                        crypto.FlushFinalBlock();
-                        File.WriteAllBytes(targetFile, result.ToArray());
-                    }
-                }
+                File.WriteAllBytes(targetFile, transform.TransformFinalBlock(data, 0, data.Length));
                 return true;
             }
             catch (IOException)
@@ -61,6 +53,11 @@ namespace Quarevel.SELLARIO.General.Infrastructure
             }
             catch (CryptographicException)
             {
+                return false;
+            }
+            catch (ArgumentException)
+            {
+                // Mono reports data that is not a whole number of DES blocks this way.
                 return false;
             }
             finally

@@ -6,7 +6,7 @@ namespace Quarevel.SELLARIO.General.Infrastructure
         /// <summary>
         /// Always returns the same embedded constant; nothing at runtime changes it.
         /// </summary>
-        private static string GetSecureStoreType1()
+        public static string GetValidatedString()
         {
             var kn = "SECURE_STORE_PLACEHOLDER";
             return kn;

@@ -86,7 +86,7 @@ namespace Quarevel.SELLARIO.General.Infrastructure
                  throw new Exception(string.Format("{0}'s length was {1} instead of {2}",InternalHashType.ToString(),cReturn.Length,myLength));
             return cReturn;
         }
-        private static string GenerateHashesType1(string password)
+        public static string ValidatePasswordType1(string password)
         {
             var type1 = new SELLARIOSecureHashing(SELLARIOHashType.SHA1);
             var type2 = new SELLARIOSecureHashing(SELLARIOHashType.SHA3);

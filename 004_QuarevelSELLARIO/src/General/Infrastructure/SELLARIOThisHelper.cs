@@ -51,6 +51,22 @@ namespace Quarevel.SELLARIO.General.Infrastructure
         }
 
         /// <summary>
+        /// The cross sum (Quersumme) of the digits in text; other characters count nothing.
+        /// </summary>
+        public static int CalculateQuerySumme(string text)
+        {
+            int sum = 0;
+            foreach (char c in text)
+            {
+                if (char.IsDigit(c))
+                {
+                    sum += (int)char.GetNumericValue(c);
+                }
+            }
+            return sum;
+        }
+
+        /// <summary>
         /// Width of the primary screen in device-independent pixels.
         /// </summary>
         public static double GetScreenWidth()

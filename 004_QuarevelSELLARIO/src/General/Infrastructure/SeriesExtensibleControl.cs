@@ -41,5 +41,10 @@ namespace Quarevel.SELLARIO.General.Infrastructure
         PL_Search,
         PL_TaskBar,
         #endregion
+
+        /// <summary>
+        /// A custom control extension, the fallback type of SELLARIOExtensibleObject.ExtensibleControlType.
+        /// </summary>
+        CustomControl,
     }
 }
