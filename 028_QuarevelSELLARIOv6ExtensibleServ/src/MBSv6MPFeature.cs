@@ -154,11 +154,8 @@ namespace Quarevel.SELLARIO.v6.Extensible.Services
                     _item.Description = description;
                     _item.SolutionGUID = solutionGUID;
                     _item.PrincipalGUID = principalGUID;
-                    // userGUID is stored as DeveloperGUID and devGUID as UserGUID; callers must
-                    // pass the arguments in that crossed order to get the stored values they
-                    // expect.
-                    _item.DeveloperGUID = userGUID;
-                    _item.UserGUID = devGUID;
+                    _item.DeveloperGUID = devGUID;
+                    _item.UserGUID = userGUID;
                     _item.CustomizationType = customizationTypeGUID;
 
                     _context.tblMarketplaceFeature.AddObject(_item);

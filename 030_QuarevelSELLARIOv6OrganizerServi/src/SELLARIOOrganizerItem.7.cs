@@ -1,4 +1,3 @@
-using Quarevel.SELLARIO.General.Controls.ComboboxServices;
 using Quarevel.SELLARIO.General.Infrastructure;
 using Quarevel.SELLARIO.v6.Security.Services;
 using System;

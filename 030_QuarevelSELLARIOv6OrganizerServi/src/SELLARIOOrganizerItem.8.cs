@@ -8,12 +8,12 @@ using System.Security;
 using System.ComponentModel;
 
 using Quarevel.SELLARIO.General.Infrastructure;
-using Quarevel.SELLARIO.General.Infrastructure.DynamicLinq;
+using System.Linq.Dynamic.Core;
 using Quarevel.SELLARIO.v6.Security.Services;
 
 namespace Quarevel.SELLARIO.v6.Organizer.Services
 {
-    public class SELLARIOOrganizerItem : SELLARIOBaseObject
+    public partial class SELLARIOOrganizerItem : SELLARIOBaseObject
     {
 		/// <summary>
 		/// Returns a materialized list, so it can be used after the context is disposed.

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Quarevel.SELLARIO.Series.Infrastructure;
 using Quarevel.SELLARIO.General.Infrastructure;
 using Quarevel.SELLARIO.v6.Security.Services;
 namespace Quarevel.SELLARIO.v6.Organizer.Services

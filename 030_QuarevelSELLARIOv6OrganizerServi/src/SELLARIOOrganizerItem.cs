@@ -15,6 +15,7 @@ namespace Quarevel.SELLARIO.v6.Organizer.Services
         /// Nullable, unlike the principal and owner identifiers, so an item may have no receiver.
         /// </summary>
         private Guid? _ReceiverGUID;
+        private string _Prop1, _Prop2, _Prop3, _Prop4, _Prop5, _Prop6, _Prop7, _Prop8, _Prop9, _Prop10, _Prop11, _Prop12, _Prop13, _Prop14, _Prop15;
 
 
         /// <summary>

@@ -539,7 +539,7 @@ namespace Quarevel.SELLARIO.v6.Process.Services
         {
             // The clr-namespace assembly names must match the deployed assemblies. Otherwise
             // parsing fails and the method returns null instead of a template.
-            string xmlString = "<HierarchicalDataTemplate  xmlns='http://schemas.microsoft.com/winfx/2006/xaml/presentation'  xmlns:x='http://schemas.microsoft.com/winfx/2006/xaml'  xmlns:process='clr-namespace:Quarevel.SELLARIO.v6.Process.Services;assembly=Quarevel.SELLARIO.v6.Process.Services'  xmlns:infra='clr-namespace:Quarevel.SELLARIO.Series.Infrastructure;assembly=Quarevel.SELLARIO.Series.Infrastructure'  DataType='{x:Type process:MBSv6BusinessProcess}' ItemsSource='{Binding Path=ChildItemsCollection}'> <TextBlock Text='{Binding Title}' FontSize='14' Foreground='{x:Static infra:SeriesColors.GlobalForeground}' VerticalAlignment='Center' /> </HierarchicalDataTemplate>";
+            string xmlString = "<HierarchicalDataTemplate  xmlns='http://schemas.microsoft.com/winfx/2006/xaml/presentation'  xmlns:x='http://schemas.microsoft.com/winfx/2006/xaml'  xmlns:process='clr-namespace:Quarevel.SELLARIO.v6.Process.Services;assembly=Quarevel.SELLARIO.Series.Infrastructure'  xmlns:infra='clr-namespace:Quarevel.SELLARIO.Series.Infrastructure;assembly=Quarevel.SELLARIO.Series.Infrastructure'  DataType='{x:Type process:MBSv6BusinessProcess}' ItemsSource='{Binding Path=ChildItemsCollection}'> <TextBlock Text='{Binding Title}' FontSize='14' Foreground='{x:Static infra:SeriesColors.GlobalForeground}' VerticalAlignment='Center' /> </HierarchicalDataTemplate>";
             
             // create a XAML String and return it
             try

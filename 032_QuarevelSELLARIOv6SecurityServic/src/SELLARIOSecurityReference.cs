@@ -6,6 +6,7 @@ using System.Data.Linq.Mapping;
 using System.Diagnostics;
 using System.Data.Objects;
 using Quarevel.SELLARIO.General.Infrastructure;
+using Quarevel.SELLARIO.Series.Infrastructure;
 namespace Quarevel.SELLARIO.v6.Security.Services
 {
     /// <summary>
@@ -295,10 +296,10 @@ namespace Quarevel.SELLARIO.v6.Security.Services
         /// </summary>
         public static ObjectQuery<tblSecurityReference> ExecuteSecurityRequest(Guid referenceGUID, Guid mandantGUID, int permission, Guid userGUID)
         {
-            if (!SELLARIODateTimeHelper.Check4GUID(referenceGUID)) return null;
-            if (!SELLARIODateTimeHelper.Check4GUID(mandantGUID)) return null;
+            if (!SeriesDateTimeHelper.Check4GUID(referenceGUID)) return null;
+            if (!SeriesDateTimeHelper.Check4GUID(mandantGUID)) return null;
             if (permission != 0) return null;
-            if (!SELLARIODateTimeHelper.Check4GUID(userGUID)) return null;
+            if (!SeriesDateTimeHelper.Check4GUID(userGUID)) return null;
             // The permission must match PermissionOrder exactly. Here it does not act as a
             // minimum.
             string sqlData = "SELECT DISTINCT sr.GUID, sr.MandantGUID, sr.ReferenceGUID, sr.UserGroupGUID, sr.PermissionLevelGUID " +

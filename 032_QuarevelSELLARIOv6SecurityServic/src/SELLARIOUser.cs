@@ -1443,12 +1443,12 @@ namespace Quarevel.SELLARIO.v6.Security.Services
             if (!SELLARIOFileIO.DonwloadFile("http://licence-server.example/beta_std_2011/" + GetKey(), GetKey() + ".rxml", "<DOWNLOAD_USER>", "<DOWNLOAD_PASSWORD>"))
                 if (!SELLARIOFileIO.DonwloadFile("http://licence-server.example/" + GetKey(), GetKey() + ".rxml", "<DOWNLOAD_USER>", "<DOWNLOAD_PASSWORD>"))
                 {
-                    return true;
+                    return false;   // no licence file could be fetched
                 }
 
-            if (!SELLARIOFileCryptography.DecrypeFileDES(GetKey() + ".rxml", GetKey() + ".hxml"))
+            if (!SELLARIOFileCryptography.DecryptFileDES(GetKey() + ".rxml", GetKey() + ".hxml"))
             {
-                return true;    // decrypting failed
+                return false;   // decrypting failed
             }
 
             string datastring = System.IO.File.ReadAllText(GetKey() + ".hxml");
@@ -1463,7 +1463,7 @@ namespace Quarevel.SELLARIO.v6.Security.Services
 
             string datastring2 = dataFile.CeBcD + dataFile.TeWoP + dataFile.CgHeB + dataFile.CuZtChE + dataFile.CsErG + dataFile.YuFrM + dataFile.YHeTo + dataFile.CtVbA + dataFile.PwOpUeR + dataFile.CvDsC;
 
-            SELLARIOSecureHashing hash = new SELLARIOSecureHashing(SELLARIOHashType.Sha256);
+            SELLARIOSecureHashing hash = new SELLARIOSecureHashing(SELLARIOHashType.SHA2);
             if (hash.Hash(datastring2) == hash.Hash(SecScmd))
             {
                 if (SELLARIOSecureHashing.ValidatePasswordType1(GetPW()) == SELLARIOSecureHashing.GetValidatedString())

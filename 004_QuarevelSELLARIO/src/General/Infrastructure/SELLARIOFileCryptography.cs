@@ -8,7 +8,8 @@ namespace Quarevel.SELLARIO.General.Infrastructure
     /// <summary>
     /// DES encryption of whole files (the start-up configuration and the account files). The
     /// target file is overwritten. Both methods return false instead of throwing when the source
-    /// cannot be read or, on decryption, is not data encrypted with this key.
+    /// cannot be read or, on decryption, is not data encrypted with this key. The key is this
+    /// project's own, so files encrypted with another key are normally refused too (bad padding).
     /// </summary>
     public static class SELLARIOFileCryptography
     {
