@@ -12,6 +12,10 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
         h1 = 72,
         h5 = 18,
         h6 = 16,
-        h7 = 14
+        h7 = 14,
+        /// <summary>
+        /// The size of normal text, below h7.
+        /// </summary>
+        HeadlineNormalFontSize = 12
     }
 }

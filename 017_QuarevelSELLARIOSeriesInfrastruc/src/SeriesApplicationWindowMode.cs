@@ -7,6 +7,10 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
     {
         NULL = 0,
         MultiDocument,
-        SingleDocument
+        SingleDocument,
+        Switch,
+        AdHoc,
+        Secondary,
+        Single
     }
 }

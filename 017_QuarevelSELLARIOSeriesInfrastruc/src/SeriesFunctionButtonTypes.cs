@@ -16,6 +16,9 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
         Controls,
         Store,
         Process,
-        Hierarchy
+        Hierarchy,
+        ClosedClock,
+        ProcessInstances,
+        Tasks
     }
 }

@@ -1558,7 +1558,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
             }
             catch
             {
-                return SeriesExtensibleControl.Actions;
+                return SeriesExtensibleControl.PL_Action;
             }
         }
 

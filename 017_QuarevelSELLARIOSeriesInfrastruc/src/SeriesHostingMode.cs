@@ -12,6 +12,10 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
         Cloud,
         Corporate,
         Local,
-        Manual
+        Manual,
+        MasterPage,
+        StandAlone,
+        DB,
+        File
     }
 }

@@ -10,6 +10,9 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
         SlidingList,
         WrappingList,
         PortfolioList,
-        TreeView
+        TreeView,
+        Wrapping,
+        ChartWrapping,
+        HiearchyTreeList
     }
 }

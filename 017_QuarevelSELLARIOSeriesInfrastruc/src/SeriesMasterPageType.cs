@@ -13,6 +13,23 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
         Zune,
         Windows8,
         Neo,
-        Google
+        Google,
+        MasterPageWithoutSecurity,
+        TechL5,
+        TechL6,
+        PopupEditor,
+        DockableMberEditor,
+        AppWindow,
+        PopupWindow,
+        StandardMaster,
+        WindowLessMaster,
+        BorderlessHomescreenMasterX,
+        StandardHomescreenMasterX,
+        CinematicMaster,
+        Master,
+        DoubleContent,
+        TripleContent,
+        StandardChart,
+        StandardList
     }
 }

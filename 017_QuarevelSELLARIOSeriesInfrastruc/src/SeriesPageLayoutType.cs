@@ -10,6 +10,9 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
         Parts,
         Columns,
         Zones,
-        Fields
+        Fields,
+        QuadEmpty,
+        DoubleUp,
+        withList
     }
 }

@@ -14,6 +14,17 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
         Process,
         Business,
         Marketplace,
-        FullFrame
+        FullFrame,
+        Overview,
+        Generic,
+        Edit,
+        Custom,
+        Standard,
+        MarketplaceSearch,
+        ElementaryNoType,
+        CoreInformation,
+        CoreInformationAction,
+        CoreDocumentation,
+        CoreDocumentationAction
     }
 }

@@ -7,6 +7,8 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
     {
         NULL = 0,
         VerticalFieldsRouting,
-        CrossLinesRouting
+        CrossLinesRouting,
+        Application,
+        Modul
     }
 }

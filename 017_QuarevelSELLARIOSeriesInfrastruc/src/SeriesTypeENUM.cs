@@ -16,6 +16,24 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
         Transparent = 81,
         Neo = 160,
         light = 321,
-        dark = 643
+        dark = 643,
+        Win8 = 1001,
+        SeriesSetup = 1002,
+        Unknown = 1003,
+        ActionTenthWindow = 1004,
+        HeaderPopupWindow = 1005,
+        ListBackgroundWindow = 1006,
+        NavigationHomeWindow = 1007,
+        NavigationToolbarWindow = 1008,
+        NavigationUnknown = 1009,
+        TransparentDesignWindow = 1010,
+        TenthDesignWindow = 1011,
+        NavigationQuarterWindow = 1012,
+        NavigationFullWindow = 1013,
+        NonInteractiveAppBackgroundWindow = 1014,
+        WIN8STORE = 1015,
+        GLASS = 1016,
+        GoogleDark = 1017,
+        Trans = 1018
     }
 }

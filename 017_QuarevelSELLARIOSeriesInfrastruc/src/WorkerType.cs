@@ -96,6 +96,25 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
         LanguageSelecting,
         LanguageSelected,
         ComponentInitialized,
-        RefreshMessage
+        RefreshMessage,
+        SimpleMessage,
+        ShowErrorMsgWindow,
+        AppHostWriteLog,
+        /// <summary>
+        /// Other names of the members above, so they raise the same events.
+        /// </summary>
+        LogicPrePage = PrePaging,
+        LogicNextPage = NextPaging,
+        LogicClickPage = PageClicked,
+        Service_ORGA_NewForm = ItemAdding,
+        ProcessHost_ServiceOperation_Update = ItemUpdating,
+        ProcessHost_ServiceOperation_Delete = ItemDeleting,
+        Process_StateMachine_StateServiceConfig = FormOptions,
+        ListBusinessRunner = ListFiltering,
+        ConfigCheck = AppMessage,
+        BusyError = AppMessage,
+        DisplayResetPasswordInMasterPage = RunButtonClick,
+        ProfileDisplayInMasterPage = RunDimension,
+        Display_Form = MenuSelected
     }
 }

@@ -78,6 +78,49 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
             }
         }
         
+        private static readonly System.Linq.Expressions.Expression<Func<tblAppModulFormConfig, MBSv6AppPackage>> Projection =
+            query => new MBSv6AppPackage
+            {
+                GUID = query.GUID,
+                Title = query.Title,
+                MandantGUID = query.PrincipalGUID,
+                AppConfigGUID = query.ApplicationConfigGUID,
+                ModulGUID = query.ModulGUID,
+                FormGUID = query.FormGUID,
+                ItemsSourceBinding = query.ItemsSourceBinding,
+                SelectedItemBinding = query.SelectedItemBinding,
+                ListTypeValue = query.ListTypeValue,
+                PageLayoutValue = query.PageLayoutValue,
+                CustomPageLayoutGUID = query.CustomPageLayoutGUID,
+                OrderPosition = query.OrderPosition
+            };
+
+        /// <summary>
+        /// Null when the entry does not exist or belongs to another tenant.
+        /// </summary>
+        public static MBSv6AppPackage GetItem(Guid guid, Guid principalGUID)
+        {
+            using (sellario6farmEntities db = SELLARIOFarmContext.GetContext())
+            {
+                return db != null ? db.tblAppModulFormConfig.Where(query => query.GUID == guid && query.PrincipalGUID == principalGUID).Select(Projection).FirstOrDefault() : null;
+            }
+        }
+
+        /// <summary>
+        /// The entries of one application configuration, in their order position.
+        /// </summary>
+        public static List<MBSv6AppPackage> GetAllItems(MBSv6AppConfig appConfig)
+        {
+            using (sellario6farmEntities db = SELLARIOFarmContext.GetContext())
+            {
+                if (db != null)
+                {
+                    return db.tblAppModulFormConfig.Where(query => query.PrincipalGUID == appConfig.MandantGUID && query.ApplicationConfigGUID == appConfig.GUID).Select(Projection).OrderBy(item => item.OrderPosition).ToList();
+                }
+            }
+            return new List<MBSv6AppPackage>();
+        }
+
         /// <summary>
         /// Returns the tenant's entries for one module and form whose application config matches
         /// any of the given GUIDs.

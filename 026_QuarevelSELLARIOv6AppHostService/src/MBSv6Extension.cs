@@ -20,7 +20,7 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
 
         private Guid _MandantGUID;
         private string _ControlTypeValue = "NULL";
-        private SeriesExtensibleControl _ControlType = SeriesExtensibleControl.nULL;
+        private SeriesExtensibleControl _ControlType = SeriesExtensibleControl.NULL;
         private Guid _ReferenceGUID;
         private Guid _ExtensibleObjectGUID;
         private Guid _AppConfigGUID;
@@ -58,11 +58,11 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
                     // The getter always parses ControlTypeValue case-insensitively, so the enum is
                     // derived from the stored text rather than kept in a field; any name the enum
                     // does not define, or a null or empty value, makes Enum.Parse throw and the
-                    // catch returns nULL. For example, "nULL" and "null" both parse to nULL.
+                    // catch returns NULL. For example, "NULL" and "null" both parse to NULL.
                     SeriesExtensibleControl chart = (SeriesExtensibleControl)Enum.Parse(typeof(SeriesExtensibleControl), ControlTypeValue, true);
                     return chart;
                 }
-                catch { return SeriesExtensibleControl.nULL; }
+                catch { return SeriesExtensibleControl.NULL; }
             }
             set
             {

@@ -1,0 +1,25 @@
+using System;
+using System.ComponentModel;
+
+namespace Quarevel.SELLARIO.Series.Infrastructure.LegalServices {
+
+    /// <summary>
+    /// Result of an asynchronous GetAllHelpByInformationType call; Result rethrows the call's error.
+    /// </summary>
+    public class GetAllHelpByInformationTypeCompletedEventArgs : AsyncCompletedEventArgs {
+
+        private object[] results;
+
+        public GetAllHelpByInformationTypeCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState)
+            : base(exception, cancelled, userState) {
+            this.results = results;
+        }
+
+        public MBSv6OnlineHelp[] Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return (MBSv6OnlineHelp[])this.results[0];
+            }
+        }
+    }
+}

@@ -1,0 +1,78 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Quarevel.SELLARIO.Series.Infrastructure;
+using Xunit;
+
+namespace Quarevel.SELLARIO.Series.Tests
+{
+    public class SeriesInfrastructureTests
+    {
+        [Fact]
+        public void StartUpConfigComesBackFromItsEncryptedFileAndDefaultsWithoutOne()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(dir);
+            string oldDir = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = dir;
+            try
+            {
+                Assert.Equal("sellario6security", SeriesStartUpConfig.Load().SecurityDB);
+
+                SeriesStartUpConfig config = new SeriesStartUpConfig();
+                config.UserName = "admin";
+                config.Password = "secret";
+                config.ContentServer = "db01\\SERIES";
+                config.Save();
+
+                Assert.False(File.Exists("StartUpConfig.original"));
+                Assert.DoesNotContain("secret", File.ReadAllText("StartUpConfig.config"));
+                SeriesStartUpConfig loaded = SeriesStartUpConfig.Load();
+                Assert.Equal("admin", loaded.UserName);
+                Assert.Equal("secret", loaded.Password);
+                Assert.Equal("db01\\SERIES", loaded.ContentServer);
+                Assert.Equal("sellario6workflow", loaded.ProcessDB);
+            }
+            finally
+            {
+                Environment.CurrentDirectory = oldDir;
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void RunWorkerRaisesOnlyTheEventOfItsWorkerTypeAndHandledReachesLaterHandlers()
+        {
+            List<string> seen = new List<string>();
+            SeriesButtonWorker first = delegate(object sender, SeriesButtonWorkerArgs e) { seen.Add("first " + e.Command); e.Handled = true; };
+            SeriesButtonWorker second = delegate(object sender, SeriesButtonWorkerArgs e) { seen.Add("second " + e.Handled); };
+            SeriesPagingWorker next = delegate(object sender, SeriesPagingWorkerArgs e) { seen.Add("next " + e.DataObject); };
+            SeriesGlobalContext.ME.RunButtonClick += first;
+            SeriesGlobalContext.ME.RunButtonClick += second;
+            SeriesGlobalContext.ME.NextPaging += next;
+            try
+            {
+                SeriesGlobalContext.ME.RunWorker(WorkerType.RunButtonClick, this, "Save");
+                SeriesGlobalContext.ME.RunWorker(WorkerType.LogicNextPage, this, "NextPage", 2);
+                SeriesGlobalContext.ME.RunWorker(WorkerType.ItemAdding, this, "Save");
+
+                Assert.Equal(new[] { "first Save", "second True", "next 2" }, seen);
+            }
+            finally
+            {
+                SeriesGlobalContext.ME.RunButtonClick -= first;
+                SeriesGlobalContext.ME.RunButtonClick -= second;
+                SeriesGlobalContext.ME.NextPaging -= next;
+            }
+        }
+
+        [Fact]
+        public void StartArgumentValuesMapByNameAndUnknownNamesGiveNull()
+        {
+            Assert.Equal(SeriesTypeENUM.Win8, SeriesHelper.GetSeriesType("Win8"));
+            Assert.Equal(SeriesTypeENUM.Windows8, SeriesHelper.GetSeriesType("Windows8"));
+            Assert.Equal(SeriesMasterPageType.TechL5, SeriesHelper.GetMasterPageType("TechL5"));
+            Assert.Equal(SeriesMasterPageType.NULL, SeriesHelper.GetMasterPageType("Lines"));
+        }
+    }
+}
