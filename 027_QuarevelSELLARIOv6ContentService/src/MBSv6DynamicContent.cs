@@ -113,7 +113,7 @@ namespace Quarevel.SELLARIO.v6.Content.Services
         /// Orders by the value slots named in sortItems (key: slot number, 0 for the title; value:
         /// "DESC" for descending), then by title.
         /// </summary>
-        internal static IQueryable<tblDynamicContent> Sort(IQueryable<tblDynamicContent> query, List<KeyValuePair<int, string>> sortItems)
+        public static IQueryable<tblDynamicContent> Sort(IQueryable<tblDynamicContent> query, List<KeyValuePair<int, string>> sortItems)
         {
             IOrderedQueryable<tblDynamicContent> ordered = null;
             if (sortItems != null)
@@ -194,6 +194,19 @@ namespace Quarevel.SELLARIO.v6.Content.Services
                 }
 
                 return Page(Sort(query, sortItems), pageSize, currentPage);
+            }
+        }
+
+        /// <summary>
+        /// The number of live items of the form that GetAllItems pages through without related
+        /// item and fixed columns.
+        /// </summary>
+        public static int GetAllItemsSize(Guid userGUID, int permission, string matchcode, Guid principalGUID, Guid contentTypeGUID, List<Guid> appConfigGUIDs, bool withSecurity)
+        {
+            using (sellario6contentEntities context = SELLARIOContentContext.GetContext())
+            {
+                IQueryable<tblDynamicContent> query = context.tblDynamicContent.Where(row => row.PrincipalGUID == principalGUID && row.ContentTypeGUID == contentTypeGUID && row.Status == StatusLive);
+                return Filter(context, query, userGUID, permission, matchcode, principalGUID, appConfigGUIDs, withSecurity).Count();
             }
         }
 

@@ -87,7 +87,7 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
         {
             if (e.Handled) return;
 
-            if (MBSv6AppHostServicesInstance.ME.Form != null && MBSv6AppHostServicesInstance.ME.Form.Title == "Deployment") 
+            if (MBSv6AppHostServicesInstance.ME.Form != null && MBSv6AppHostServicesInstance.ME.Form.Title == "Columns") 
             {
                 if (SelectedColumn != null)
                 {
@@ -105,7 +105,7 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
         {
             if (e.Handled) return;
 
-            if (MBSv6AppHostServicesInstance.ME.Form != null && MBSv6AppHostServicesInstance.ME.Form.Title == "Deployment") 
+            if (MBSv6AppHostServicesInstance.ME.Form != null && MBSv6AppHostServicesInstance.ME.Form.Title == "Columns") 
             {
                 if (e.Command == "Delete")
                 {
@@ -210,7 +210,7 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
             }
 
 
-            SeriesGlobalContext.ME.RunWorker(WorkerType.UserInterface, this, "#ContentItemListLoaded", this.ItemCount, MBSv6AppHostServicesInstance.ME.Form.GUID, null, 0, "");
+            SeriesGlobalContext.ME.RunWorker(WorkerType.ListLoaded, this, "#ContentItemListLoaded", this.ItemCount, MBSv6AppHostServicesInstance.ME.Form.GUID, null, 0, "");
         }
         # endregion
 

@@ -133,7 +133,7 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
                 SelectedEdition = EditionItems.Where(item => item.GUID == _Edition.GUID).FirstOrDefault();
             }
 
-            SeriesGlobalContext.ME.RunWorker(WorkerType.SeriesContextWorker, this, "#ContentItemListLoaded",
+            SeriesGlobalContext.ME.RunWorker(WorkerType.ListLoaded, this, "#ContentItemListLoaded",
                 base.ItemCount, MBSv6AppHostServicesInstance.ME.Form.GUID);
         }
         #endregion

@@ -57,7 +57,7 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
             container.InterfaceType = typeof(IMBSv6Release);
 
 
-            ISeriesMasterPage master = System.Windows.Application.Current.GetMasterPage() as ISeriesMasterPage;
+            ISeriesMasterPage master = ((SeriesApplication)System.Windows.Application.Current).GetMasterPage() as ISeriesMasterPage;
 
             if (master != null)
             {
@@ -156,7 +156,7 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
 
             // Tells the form that the list has loaded. This dereferences the current form with no
             // null check.
-            SeriesGlobalContext.ME.RunWorker(WorkerType.ToForm, this, "#ContentItemListLoaded", ItemCount, MBSv6AppHostServicesInstance.ME.Form.GUID, null, 0, "");
+            SeriesGlobalContext.ME.RunWorker(WorkerType.ListLoaded, this, "#ContentItemListLoaded", ItemCount, MBSv6AppHostServicesInstance.ME.Form.GUID, null, 0, "");
 		}
 		#endregion
 
@@ -227,7 +227,7 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
 
             // Clearing the master page action closes the edit host whether or not an item was
             // created.
-            ISeriesMasterPage master = System.Windows.Application.Current.GetMasterPage() as ISeriesMasterPage;
+            ISeriesMasterPage master = ((SeriesApplication)System.Windows.Application.Current).GetMasterPage() as ISeriesMasterPage;
 
             if (master != null)
             {

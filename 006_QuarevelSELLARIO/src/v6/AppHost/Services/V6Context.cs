@@ -185,7 +185,7 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
             }
             // This line reads Form.GUID without a null check, so loading needs a current form on
             // the app host.
-            SeriesGlobalContext.ME.RunWorker(WorkerType.GetBaseObjects, this, "#ContentItemListLoaded", this.ItemCount, MBSv6AppHostServicesInstance.ME.Form.GUID);
+            SeriesGlobalContext.ME.RunWorker(WorkerType.ListLoaded, this, "#ContentItemListLoaded", this.ItemCount, MBSv6AppHostServicesInstance.ME.Form.GUID);
         }
 
         public ObservableCollection<MBSv6System> SystemItems
@@ -412,7 +412,7 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
                 this.SelectedVersion = (from item in this.VersionItems where item.GUID == version.GUID select item).FirstOrDefault();
             }
             // As in LoadSystemTypes, this reads Form.GUID without a null check.
-            SeriesGlobalContext.ME.RunWorker(WorkerType.GetBaseObjects, this, "#ContentItemListLoaded", this.ItemCount, MBSv6AppHostServicesInstance.ME.Form.GUID);
+            SeriesGlobalContext.ME.RunWorker(WorkerType.ListLoaded, this, "#ContentItemListLoaded", this.ItemCount, MBSv6AppHostServicesInstance.ME.Form.GUID);
         }
 
         public ObservableCollection<MBSv6AppConfig> AppConfigItems
