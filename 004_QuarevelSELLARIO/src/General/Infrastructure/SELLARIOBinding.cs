@@ -19,5 +19,12 @@ namespace Quarevel.SELLARIO.General.Infrastructure
             binding.Mode = mode;
             BindingOperations.SetBinding(target, property, binding);
         }
+
+        public static void BindPropertyThis(DependencyObject target, DependencyProperty property, string path, IValueConverter converter)
+        {
+            Binding binding = new Binding(path);
+            binding.Converter = converter;
+            BindingOperations.SetBinding(target, property, binding);
+        }
     }
 }

@@ -67,6 +67,15 @@ namespace Quarevel.SELLARIO.General.Infrastructure
         }
 
         /// <summary>
+        /// True when text is a GUID in one of the formats Guid.TryParse reads.
+        /// </summary>
+        public static bool IsGUID(string text)
+        {
+            System.Guid guid;
+            return System.Guid.TryParse(text, out guid);
+        }
+
+        /// <summary>
         /// Width of the primary screen in device-independent pixels.
         /// </summary>
         public static double GetScreenWidth()
