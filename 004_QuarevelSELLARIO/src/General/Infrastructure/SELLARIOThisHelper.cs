@@ -1,5 +1,8 @@
+using System;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Media.Animation;
+using Quarevel.SELLARIO.General.Controls;
 
 namespace Quarevel.SELLARIO.General.Infrastructure
 {
@@ -89,6 +92,86 @@ namespace Quarevel.SELLARIO.General.Infrastructure
         public static double GetScreenHeight()
         {
             return SystemParameters.PrimaryScreenHeight;
+        }
+
+        /// <summary>
+        /// Animates the width to the given value in 400 ms with the easing of SELLARIOElasticAnimation,
+        /// starting after delay milliseconds.
+        /// </summary>
+        public static void DoWidthAnimation(this FrameworkElement element, double to, SELLARIOEasingType easing, bool autoReverse = false, int delay = 0)
+        {
+            Animate(element, FrameworkElement.WidthProperty, element.ActualWidth, to, 400, delay, autoReverse, SELLARIOElasticAnimation.SELLARIOGetEasing(easing));
+        }
+
+        /// <summary>
+        /// Animates the width to the given value in the given milliseconds.
+        /// </summary>
+        public static void DoWidthAnimation(this FrameworkElement element, double to, int milliseconds)
+        {
+            Animate(element, FrameworkElement.WidthProperty, element.ActualWidth, to, milliseconds, 0, false, null);
+        }
+
+        public static void DoHeightAnimation(this FrameworkElement element, double to, SELLARIOEasingType easing, bool autoReverse = false, int delay = 0)
+        {
+            Animate(element, FrameworkElement.HeightProperty, element.ActualHeight, to, 400, delay, autoReverse, SELLARIOElasticAnimation.SELLARIOGetEasing(easing));
+        }
+
+        public static void DoHeightAnimation(this FrameworkElement element, double to, int milliseconds)
+        {
+            Animate(element, FrameworkElement.HeightProperty, element.ActualHeight, to, milliseconds, 0, false, null);
+        }
+
+        /// <summary>
+        /// Fades the element to the given opacity in the given milliseconds (750 by default).
+        /// </summary>
+        public static void DoOpacityAnimation(this UIElement element, double to, int milliseconds = 750)
+        {
+            Animate(element, UIElement.OpacityProperty, element.Opacity, to, milliseconds, 0, false, null);
+        }
+
+        /// <summary>
+        /// Fades the element to the given opacity in the given milliseconds, starting after delay milliseconds.
+        /// </summary>
+        public static void DoOpacityAnimationByMilliseconds(this UIElement element, double to, int milliseconds, int delay = 0)
+        {
+            Animate(element, UIElement.OpacityProperty, element.Opacity, to, milliseconds, delay, false, null);
+        }
+
+        /// <summary>
+        /// Moves the top margin (top) or else the left margin from one value to the other in the given
+        /// milliseconds, played at the given speed ratio.
+        /// </summary>
+        public static void DoMarginAnimation(this FrameworkElement element, double from, double to, double speedRatio, int milliseconds, bool autoReverse, bool top)
+        {
+            Thickness start = element.Margin;
+            Thickness end = element.Margin;
+            if (top)
+            {
+                start.Top = from;
+                end.Top = to;
+            }
+            else
+            {
+                start.Left = from;
+                end.Left = to;
+            }
+            ThicknessAnimation animation = new ThicknessAnimation(start, end, new Duration(TimeSpan.FromMilliseconds(milliseconds)));
+            animation.SpeedRatio = speedRatio;
+            animation.AutoReverse = autoReverse;
+            element.BeginAnimation(FrameworkElement.MarginProperty, animation);
+        }
+
+        private static void Animate(UIElement element, DependencyProperty property, double from, double to, int milliseconds, int delay, bool autoReverse, IEasingFunction easing)
+        {
+            DoubleAnimation animation = new DoubleAnimation(to, new Duration(TimeSpan.FromMilliseconds(milliseconds)));
+            if (!double.IsNaN(from))
+            {
+                animation.From = from;
+            }
+            animation.BeginTime = TimeSpan.FromMilliseconds(delay);
+            animation.AutoReverse = autoReverse;
+            animation.EasingFunction = easing;
+            element.BeginAnimation(property, animation);
         }
     }
 }
