@@ -331,6 +331,8 @@ namespace Quarevel.SELLARIO.Series.Controls.Base
             // never see the exception.
             try
             {
+                SeriesWindowHelper.wd.Width = width;
+                SeriesWindowHelper.wd.Height = height;
                 SeriesWindowHelper.wd.Show();
             }
             catch (Exception exp)

@@ -20,7 +20,7 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
         #region Dependency Property
         Border brd;
         public static readonly DependencyProperty SeriesTypeProperty
-            = DependencyProperty.Register("SeriesType", typeof(SeriesTypeENUM), typeof(SeriesComboBox));
+            = DependencyProperty.Register("SeriesType", typeof(SeriesTypeENUM), typeof(SeriesComboBox), new PropertyMetadata(OnSeriesTypeChanges));
         #endregion DependencyProperty
 
         #region public property
@@ -66,8 +66,7 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
         }
 
         /// <summary>
-        /// Static callback for SeriesType changes; it is not attached to the SeriesTypeProperty
-        /// registration above.
+        /// Static callback for SeriesType changes, registered with SeriesTypeProperty above.
         /// </summary>
         private static void OnSeriesTypeChanges(DependencyObject d,
                         DependencyPropertyChangedEventArgs e)

@@ -16,6 +16,30 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
         #region private member
         private IContextMinimal ctx;
         #endregion private member
+
+        #region public property
+        /// <summary>
+        /// False hides the search panel; true shows it, and loading then hides it again while the
+        /// context holds no items.
+        /// </summary>
+        public static readonly DependencyProperty DisplaySearchProperty =
+            DependencyProperty.Register("DisplaySearch", typeof(bool), typeof(SeriesGeneralLocalSearch), new UIPropertyMetadata(true, OnDisplaySearchChanges));
+
+        public bool DisplaySearch
+        {
+            get { return (bool)GetValue(DisplaySearchProperty); }
+            set { SetValue(DisplaySearchProperty, value); }
+        }
+
+        private static void OnDisplaySearchChanges(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            SeriesGeneralLocalSearch search = d as SeriesGeneralLocalSearch;
+            if (search != null)
+            {
+                search.Visibility = (bool)e.NewValue ? Visibility.Visible : Visibility.Collapsed;
+            }
+        }
+        #endregion public property
        
         #region ctor
 
@@ -41,6 +65,9 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
         //이벤트 핸들러
         private void OnLoaded(object sender, RoutedEventArgs e)
         {
+            if (!DisplaySearch)
+                return;
+
             ctx = SeriesHelper.TryFindIContextMinimal(this);
             // With no context found, the visibility is left as it was.
             if (ctx != null)

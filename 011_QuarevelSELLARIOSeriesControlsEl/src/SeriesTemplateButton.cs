@@ -44,7 +44,7 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
         #region protected method
         /// <summary>
         /// The base click runs first. Only buttons tagged exactly "Dimension" that have a non-empty
-        /// SeriesButtonCommand are then sent to the global worker as RUN_BUTTONCLICK, with an
+        /// SeriesButtonCommand are then sent to the global worker as RunDimension, with an
         /// all-zero Guid and empty extra arguments.
         /// </summary>
         protected override void OnClick()
@@ -57,7 +57,7 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
                 {
                     if (!string.IsNullOrEmpty(this.SeriesButtonCommand))
                     {
-                        SeriesGlobalContext.ME.RunWorker(WorkerType.RUN_BUTTONCLICK, this, this.SeriesButtonCommand,null,new Guid(),null,0,string.Empty);
+                        SeriesGlobalContext.ME.RunWorker(WorkerType.RunDimension, this, this.SeriesButtonCommand,null,new Guid(),null,0,string.Empty);
                     }
                 }
             }

@@ -135,7 +135,7 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
                                     cc.Tag = CurrentHour - 2 + Time + ":00";
                                     // The zero-pad test leaves out Time, so near the 9/10 boundary
                                     // it can disagree with the hour placed in the tag.
-                                    if (CurrentHour - 2 < 10)
+                                    if (CurrentHour - 2 + Time < 10)
                                     {
                                         cc.Tag = "0" + cc.Tag;
                                     }
@@ -143,7 +143,7 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
                                 case 1:
                                     cc.Content = "00";
                                     cc.Tag = CurrentHour - 1 + Time + ":00";
-                                    if (CurrentHour - 1 < 10)
+                                    if (CurrentHour - 1 + Time < 10)
                                     {
                                         cc.Tag = "0" + cc.Tag;
                                     }
@@ -151,7 +151,7 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
                                 case 2:
                                     cc.Content = "00";
                                     cc.Tag = CurrentHour + Time + ":00";
-                                    if (CurrentHour< 10)
+                                    if (CurrentHour + Time < 10)
                                     {
                                         cc.Tag = "0" + cc.Tag;
                                     }
@@ -159,7 +159,7 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
                                 case 3:
                                     cc.Content = "00";
                                     cc.Tag = CurrentHour + 1 + Time + ":00";
-                                    if (CurrentHour + 1 < 10)
+                                    if (CurrentHour + 1 + Time < 10)
                                     {
                                         cc.Tag = "0" + cc.Tag;
                                     }
@@ -167,7 +167,7 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
                                 case 4:
                                     cc.Content = "00";
                                     cc.Tag = CurrentHour + 2 + Time + ":00";
-                                    if (CurrentHour + 2 < 10)
+                                    if (CurrentHour + 2 + Time < 10)
                                     {
                                         cc.Tag = "0" + cc.Tag;
                                     }
@@ -181,7 +181,7 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
                                 case 0:
                                     cc.Content = "15";
                                     cc.Tag = CurrentHour - 2 + Time + ":15";
-                                    if (CurrentHour - 2 < 10)
+                                    if (CurrentHour - 2 + Time < 10)
                                     {
                                         cc.Tag = "0" + cc.Tag;
                                     }
@@ -189,7 +189,7 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
                                 case 1:
                                     cc.Content = "15";
                                     cc.Tag = CurrentHour - 1 + Time + ":15";
-                                    if (CurrentHour - 1< 10)
+                                    if (CurrentHour - 1 + Time < 10)
                                     {
                                         cc.Tag = "0" + cc.Tag;
                                     }
@@ -197,7 +197,7 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
                                 case 2:
                                     cc.Content = "15";
                                     cc.Tag = CurrentHour + Time + ":15";
-                                    if (CurrentHour < 10)
+                                    if (CurrentHour + Time < 10)
                                     {
                                         cc.Tag = "0" + cc.Tag;
                                     }
@@ -205,7 +205,7 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
                                 case 3:
                                     cc.Content = "15";
                                     cc.Tag = CurrentHour + 1 + Time + ":15";
-                                    if (CurrentHour + 1 < 10)
+                                    if (CurrentHour + 1 + Time < 10)
                                     {
                                         cc.Tag = "0" + cc.Tag;
                                     }
@@ -213,7 +213,7 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
                                 case 4:
                                     cc.Content = "15";
                                     cc.Tag = CurrentHour + 2 + Time + ":15";
-                                    if (CurrentHour + 2 < 10)
+                                    if (CurrentHour + 2 + Time < 10)
                                     {
                                         cc.Tag = "0" + cc.Tag;
                                     }
@@ -230,7 +230,7 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
                                     // picking it yields the full hour ":00".
                                     cc.Content = CurrentHour - 2 + Time;
                                     cc.Tag = CurrentHour - 2 + Time + ":00";
-                                    if (CurrentHour - 2 < 10)
+                                    if (CurrentHour - 2 + Time < 10)
                                     {
                                         cc.Tag = "0" + cc.Tag;
                                     }
@@ -238,7 +238,7 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
                                 case 1:
                                     cc.Content = CurrentHour - 1 + Time;
                                     cc.Tag = CurrentHour - 1 + Time + ":00";
-                                    if (CurrentHour - 1 < 10)
+                                    if (CurrentHour - 1 + Time < 10)
                                     {
                                         cc.Tag = "0" + cc.Tag;
                                     }
@@ -246,7 +246,7 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
                                 case 2:
                                     cc.Content = CurrentHour + Time;
                                     cc.Tag = CurrentHour + Time+ ":00";
-                                    if (CurrentHour < 10)
+                                    if (CurrentHour + Time < 10)
                                     {
                                         cc.Tag = "0" + cc.Tag;
                                     }
@@ -254,7 +254,7 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
                                 case 3:
                                     cc.Content = CurrentHour + 1 + Time;
                                     cc.Tag = CurrentHour + 1 + Time + ":00";
-                                    if (CurrentHour + 1 < 10)
+                                    if (CurrentHour + 1 + Time < 10)
                                     {
                                         cc.Tag = "0" + cc.Tag;
                                     }
@@ -262,7 +262,7 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
                                 case 4:
                                     cc.Content = CurrentHour + 2 + Time;
                                     cc.Tag = CurrentHour + 2 + Time + ":00";
-                                    if (CurrentHour + 2 < 10)
+                                    if (CurrentHour + 2 + Time < 10)
                                     {
                                         cc.Tag = "0" + cc.Tag;
                                     }
@@ -276,7 +276,7 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
                                 case 0:
                                     cc.Content = "30";
                                     cc.Tag = CurrentHour - 2 + Time + ":30";
-                                    if (CurrentHour - 2 < 10)
+                                    if (CurrentHour - 2 + Time < 10)
                                     {
                                         cc.Tag = "0" + cc.Tag;
                                     }
@@ -284,7 +284,7 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
                                 case 1:
                                     cc.Content = "30";
                                     cc.Tag = CurrentHour - 1 + Time + ":30";
-                                    if (CurrentHour - 1 < 10)
+                                    if (CurrentHour - 1 + Time < 10)
                                     {
                                         cc.Tag = "0" + cc.Tag;
                                     }
@@ -292,7 +292,7 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
                                 case 2:
                                     cc.Content = "30";
                                     cc.Tag = CurrentHour + Time + ":30";
-                                    if (CurrentHour < 10)
+                                    if (CurrentHour + Time < 10)
                                     {
                                         cc.Tag = "0" + cc.Tag;
                                     }
@@ -300,7 +300,7 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
                                 case 3:
                                     cc.Content = "30";
                                     cc.Tag = CurrentHour + 1 + Time + ":30";
-                                    if (CurrentHour + 1 < 10)
+                                    if (CurrentHour + 1 + Time < 10)
                                     {
                                         cc.Tag = "0" + cc.Tag;
                                     }
@@ -308,7 +308,7 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
                                 case 4:
                                     cc.Content = "30";
                                     cc.Tag = CurrentHour + 2 + Time + ":30";
-                                    if (CurrentHour + 2 < 10)
+                                    if (CurrentHour + 2 + Time < 10)
                                     {
                                         cc.Tag = "0" + cc.Tag;
                                     }
@@ -322,7 +322,7 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
                                 case 0:
                                     cc.Content = "45";
                                     cc.Tag = CurrentHour - 2 + Time + ":45";
-                                    if (CurrentHour - 2 < 10)
+                                    if (CurrentHour - 2 + Time < 10)
                                     {
                                         cc.Tag = "0" + cc.Tag;
                                     }
@@ -330,7 +330,7 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
                                 case 1:
                                     cc.Content = "45";
                                     cc.Tag = CurrentHour - 1 + Time + ":45";
-                                    if (CurrentHour - 1 < 10)
+                                    if (CurrentHour - 1 + Time < 10)
                                     {
                                         cc.Tag = "0" + cc.Tag;
                                     }
@@ -338,7 +338,7 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
                                 case 2:
                                     cc.Content = "45";
                                     cc.Tag = CurrentHour + Time + ":45";
-                                    if (CurrentHour < 10)
+                                    if (CurrentHour + Time < 10)
                                     {
                                         cc.Tag = "0" + cc.Tag;
                                     }
@@ -346,7 +346,7 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
                                 case 3:
                                     cc.Content = "45";
                                     cc.Tag = CurrentHour + 1 + Time + ":45";
-                                    if (CurrentHour + 1 < 10)
+                                    if (CurrentHour + 1 + Time < 10)
                                     {
                                         cc.Tag = "0" + cc.Tag;
                                     }
@@ -354,7 +354,7 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
                                 case 4:
                                     cc.Content = "45";
                                     cc.Tag = CurrentHour + 2 + Time + ":45";
-                                    if (CurrentHour + 2 < 10)
+                                    if (CurrentHour + 2 + Time < 10)
                                     {
                                         cc.Tag = "0" + cc.Tag;
                                     }

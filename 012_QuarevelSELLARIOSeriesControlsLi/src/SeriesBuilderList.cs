@@ -12,7 +12,6 @@ using Quarevel.SELLARIO.General.Infrastructure;
 using Quarevel.SELLARIO.v6.AppHost.Services;
 using Quarevel.SELLARIO.v6.Content.Services;
 using Quarevel.SELLARIO.v6.Security.Services;
-using Quarevel.SELLARIO.Series.Content.Components;
 using Quarevel.SELLARIO.Series.Controls.Base;
 using Quarevel.SELLARIO.Series.Controls.Elementary;
 using Quarevel.SELLARIO.Series.Controls.List;
@@ -82,7 +81,7 @@ namespace Quarevel.SELLARIO.Series.Controls.List
         /// <summary>
         /// Builds a container without a form GUID, for lists not tied to a form.
         /// </summary>
-        public static SeriesListContainer BuildListHost(SeriesListType type, string ItemsSourceBinding, string SelectedItemBinding, string title, bool displayTitle = true, bool useGroupStyle = false)
+        public static SeriesListContainer BuildListHost(SeriesListType type, string ItemsSourceBinding, string SelectedItemBinding, string title = "", bool displayTitle = true, bool useGroupStyle = false)
         {
             SeriesListContainer sh = new SeriesListContainer();
             if(displayTitle)
