@@ -200,7 +200,7 @@ namespace Quarevel.SELLARIO.Series.BusinessComponents
                     if (masterPage != null)
                     {
                         SeriesPageLayoutBase layout = new SeriesPageLayoutBase();
-                        layout.PageType = SeriesPageType.Hierarchy;
+                        layout.PageType = SeriesPageType.Business;
                         SeriesBusinessHierarchySearchResult search = new SeriesBusinessHierarchySearchResult();
                         layout.List = search;
                         masterPage.Content = layout;
@@ -291,7 +291,7 @@ namespace Quarevel.SELLARIO.Series.BusinessComponents
                     // create List
                     SeriesListContainer list = new SeriesListContainer();
                     list.Title = "Employee";
-                    list.ListType = SeriesListType.ListBox;
+                    list.ListType = SeriesListType.ListView;
                     list.ListDataTemplate = DT1;
 
                     // Both bindings are empty strings, so the list is bound to nothing.
@@ -316,7 +316,7 @@ namespace Quarevel.SELLARIO.Series.BusinessComponents
             if (masterPage != null)
             {
                 SeriesPageLayoutBase layout = new SeriesPageLayoutBase();
-                layout.PageType = SeriesPageType.Hierarchy;
+                layout.PageType = SeriesPageType.Business;
 
                 SeriesHierarchyInformation use1 = new SeriesHierarchyInformation();
                 layout.List = use1;
@@ -338,7 +338,7 @@ namespace Quarevel.SELLARIO.Series.BusinessComponents
             if (masterPage != null)
             {
                 SeriesPageLayoutBase layout = new SeriesPageLayoutBase();
-                layout.PageType = SeriesPageType.Hierarchy;
+                layout.PageType = SeriesPageType.Business;
 
                 SeriesHierarchyCanvas use1 = new SeriesHierarchyCanvas();
                 layout.List = use1;
@@ -359,7 +359,7 @@ namespace Quarevel.SELLARIO.Series.BusinessComponents
             if (masterPage != null)
             {
                 SeriesPageLayoutBase layout = new SeriesPageLayoutBase();
-                layout.PageType = SeriesPageType.Hierarchy;
+                layout.PageType = SeriesPageType.Business;
 
                 SeriesHierarchyStrategy use1 = new SeriesHierarchyStrategy();
                 layout.List = use1;
@@ -382,7 +382,7 @@ namespace Quarevel.SELLARIO.Series.BusinessComponents
             if (masterPage != null)
             {
                 SeriesPageLayoutBase layout = new SeriesPageLayoutBase();
-                layout.PageType = SeriesPageType.Hierarchy;
+                layout.PageType = SeriesPageType.Business;
 
                 SeriesEditBusinessHierarchy use1 = new SeriesEditBusinessHierarchy();
                 layout.List = use1;
@@ -404,7 +404,7 @@ namespace Quarevel.SELLARIO.Series.BusinessComponents
             if (masterPage != null)
             {
                 SeriesPageLayoutBase layout = new SeriesPageLayoutBase();
-                layout.PageType = SeriesPageType.Hierarchy;
+                layout.PageType = SeriesPageType.Business;
 
                 SeriesEditHierarchyBusinessCanvas use1 = new SeriesEditHierarchyBusinessCanvas();
                 layout.List = use1;
@@ -807,9 +807,7 @@ namespace Quarevel.SELLARIO.Series.BusinessComponents
             set
             {
                 _ProcessItems = value;
-                // The raised name "ProcessItems" differs from the property name
-                // RelatedProcessItems.
-                NotifyPropertyChanged("ProcessItems");
+                NotifyPropertyChanged("RelatedProcessItems");
             }
         }
 
@@ -872,9 +870,7 @@ namespace Quarevel.SELLARIO.Series.BusinessComponents
             set
             {
                 _EmployeeItems = value;
-                // The raised name "EmployeeItems" differs from the property name
-                // RelatedEmployeeItems.
-                NotifyPropertyChanged("EmployeeItems");
+                NotifyPropertyChanged("RelatedEmployeeItems");
             }
         }
 
@@ -1086,7 +1082,7 @@ namespace Quarevel.SELLARIO.Series.BusinessComponents
             if (masterPage != null)
             {
                 SeriesPageLayoutBase layout = new SeriesPageLayoutBase();
-                layout.PageType = SeriesPageType.Hierarchy;
+                layout.PageType = SeriesPageType.Business;
 
                 SeriesHierarchyRelations use1 = new SeriesHierarchyRelations();
                 layout.List = use1;
@@ -1107,7 +1103,7 @@ namespace Quarevel.SELLARIO.Series.BusinessComponents
             if (masterPage != null)
             {
                 SeriesPageLayoutBase layout = new SeriesPageLayoutBase();
-                layout.PageType = SeriesPageType.Hierarchy;
+                layout.PageType = SeriesPageType.Business;
 
                 // create list
                 SeriesBusinessHierarchyOverview list  = new SeriesBusinessHierarchyOverview();

@@ -40,7 +40,7 @@ namespace Quarevel.SELLARIO.Series.BusinessComponents
             {
                 // Edit needs an Update entry in DirectUserPermissions. Otherwise the button is
                 // collapsed and frees its layout space.
-                if (GlobalSecurityConfiguration.Instance.DirectUserPermissions.Where(item => item.Permission == DTObject.Permissions.Update).FirstOrDefault() == null)
+                if (GlobalSecurityConfiguration.Instance.DirectUserPermissions.Where(item => item.Permission == DirectUserPermission.Edit_Hierarchy).FirstOrDefault() == null)
                 { btnEditHierarchy.Visibility = System.Windows.Visibility.Collapsed; }
             }
 
@@ -50,7 +50,7 @@ namespace Quarevel.SELLARIO.Series.BusinessComponents
             {
                 // Delete needs a Delete entry. Buttons are only ever hidden here, never shown, so
                 // the template's own Visibility applies when the permission exists.
-                if (GlobalSecurityConfiguration.Instance.DirectUserPermissions.Where(item => item.Permission == DTObject.Permissions.Delete).FirstOrDefault() == null)
+                if (GlobalSecurityConfiguration.Instance.DirectUserPermissions.Where(item => item.Permission == DirectUserPermission.Delete_Hierarchy).FirstOrDefault() == null)
                 { btnDeleteHierarchy.Visibility = System.Windows.Visibility.Collapsed; }
             }
 

@@ -41,7 +41,7 @@ namespace Quarevel.SELLARIO.Series.BusinessComponents
                 // Collapsed unless DirectUserPermissions holds a Create entry. The check runs only
                 // when the template is applied, so later permission changes show only after
                 // reapplying it.
-                if (GlobalSecurityConfiguration.Instance.DirectUserPermissions.Where(item => item.Permission == DTObject.Permissions.Create).FirstOrDefault() == null)
+                if (GlobalSecurityConfiguration.Instance.DirectUserPermissions.Where(item => item.Permission == DirectUserPermission.Create_Hierarchy).FirstOrDefault() == null)
                 { btnCreateHierarchy.Visibility = System.Windows.Visibility.Collapsed; }
             }
         }

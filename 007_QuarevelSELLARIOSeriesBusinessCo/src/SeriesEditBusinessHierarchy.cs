@@ -40,7 +40,7 @@ namespace Quarevel.SELLARIO.Series.BusinessComponents
                 // Without a Delete entry in DirectUserPermissions the button is collapsed. It is
                 // never made visible here, and the check reruns only when the template is
                 // reapplied.
-                if (GlobalSecurityConfiguration.Instance.DirectUserPermissions.Where(item => item.Permission == DTObject.Permissions.Delete).FirstOrDefault() == null)
+                if (GlobalSecurityConfiguration.Instance.DirectUserPermissions.Where(item => item.Permission == DirectUserPermission.Delete_Hierarchy).FirstOrDefault() == null)
                 { btnDeleteHierarchy.Visibility = System.Windows.Visibility.Collapsed; }
             }
         }

@@ -245,7 +245,7 @@ namespace Quarevel.SELLARIO.Series.Content.Components
                 // list sends nothing.
                 if (RelatedTaxonomyItems.Count >= 1)
                 {
-                    SeriesGlobalContext.ME.RunWorker(WorkerType.Broadcaster, this,
+                    SeriesGlobalContext.ME.RunWorker(WorkerType.ListTaxonomyLoaded, this,
                                                        "ListTaxonomyLoaded",
                                                         ItemGUID,
                                                         MBSv6AppHostServicesInstance.ME.Form.GUID);

@@ -94,7 +94,7 @@ namespace Quarevel.SELLARIO.Series.Content.Components
                         }
                         
 
-                        SeriesGlobalContext.ME.RunWorker(WorkerType.Client, this, "AssignItemToItemADD", dc, dc.GUID, null, 0, "");
+                        SeriesGlobalContext.ME.RunWorker(WorkerType.RelatedItemAdding, this, "AssignItemToItemADD", dc, dc.GUID, null, 0, "");
                         e.Handled = true;
                     }
                 }

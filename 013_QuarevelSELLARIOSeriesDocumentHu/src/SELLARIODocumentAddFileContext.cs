@@ -77,7 +77,7 @@ namespace Quarevel.SELLARIO.Series.DocumentHub.Components
                 if (e.Handled)
                 {
                     DocumentItems.Clear();
-                    SeriesGlobalContext.ME.RunWorker(WorkerType.INNER, this, "FilesUploaded", ReferenceGUID, ReferenceGUID);
+                    SeriesGlobalContext.ME.RunWorker(WorkerType.ItemAdded, this, "FilesUploaded", ReferenceGUID, ReferenceGUID);
                     SeriesHelper.ClearAction();
                     SeriesHelper.ClearCenter();
                 }

@@ -179,7 +179,7 @@ namespace Quarevel.SELLARIO.Series.DocumentHub.Components
         /// </summary>
         public void LoadDocuments(Guid relatedItemGUID)
         {
-            if (!General.Infrastructure.SELLARIODateTimeHelper.Check4GUID(relatedItemGUID))
+            if (!Series.Infrastructure.SeriesDateTimeHelper.Check4GUID(relatedItemGUID))
                 return;
             
             object currentSelected;

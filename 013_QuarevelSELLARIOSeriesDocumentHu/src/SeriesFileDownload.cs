@@ -88,7 +88,7 @@ namespace Quarevel.SELLARIO.Series.DocumentHub.Components
             // Passes this control to the worker, together with the FileName property rather than
             // the text box content.
             if (e.Command == "DownloadFileNow")
-                SeriesGlobalContext.ME.RunWorker(WorkerType.FILEDOWNLOAD, this, "FileDownload", this.FileName);
+                SeriesGlobalContext.ME.RunWorker(WorkerType.ItemDownloading, this, "FileDownload", this.FileName);
         }
 
         #region method
