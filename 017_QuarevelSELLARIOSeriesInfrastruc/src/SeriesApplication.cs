@@ -11,8 +11,8 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
     /// <summary>
     /// Base of the programs' App classes. OnStartup reads the start arguments, given as key=value
     /// (login=&lt;token&gt; AppType=Security SeriesType=Zune Mode=MultiDocument MasterPageType=Series),
-    /// sets the theme of the series type and, unless IsSecurityApp is set, signs in the user,
-    /// mandant and app config that the log-on token stands for. A missing or unknown token signs
+    /// sets the theme of the series type and signs in the user, mandant and app config that the
+    /// log-on token stands for. A missing or unknown token signs
     /// nobody in.
     /// </summary>
     public class SeriesApplication : Application, ISeriesApp
@@ -105,10 +105,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
 
             SeriesColors.SetTheme(SeriesType);
 
-            if (!IsSecurityApp)
-            {
-                LogOnByToken(token);
-            }
+            LogOnByToken(token);
         }
 
         /// <summary>

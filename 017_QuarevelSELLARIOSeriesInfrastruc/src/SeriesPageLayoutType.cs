@@ -13,6 +13,15 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
         Fields,
         QuadEmpty,
         DoubleUp,
-        withList
+        withList,
+        Standard,
+        Derivation,
+        ZStandard,
+        ListAction,
+        NormalView,
+        Tab,
+        NTAB,
+        Product,
+        RelatedEdit
     }
 }
