@@ -106,7 +106,7 @@ namespace Quarevel.SELLARIO.Series.Equipment
             // marketplace permission code. Duplicates make no difference because only the first
             // match is used.
             bool isGlobal = (from item in GlobalSecurityConfiguration.Instance.DirectUserPermissions
-                    where item.Permission == SeriesPermissionCode.MarketplaceApplicationPermission
+                    where item.Permission == DirectUserPermission.BrowseInMarketplace
                     select item).FirstOrDefault() != null;
 
             if (isGlobal)
@@ -175,7 +175,7 @@ namespace Quarevel.SELLARIO.Series.Equipment
             de.Height = 40;
             de.Width = 40;
             de.Margin = new Thickness(5);
-            de.VisualType = SeriesFunctionButtonTypes.BusinessHierarchy;
+            de.VisualType = SeriesFunctionButtonTypes.Hierarchy;
             mp.DimensionList.Add(de);
 
             // Favorites List
@@ -382,41 +382,41 @@ namespace Quarevel.SELLARIO.Series.Equipment
             {
                 switch (ext.ExtensibleControlType)
                 {
-                    case SeriesExtensibleControl.ElementaryNothing:
+                    case SeriesExtensibleControl.NULL:
                         break;
-                    case SeriesExtensibleControl.CoreMasterPageHeader:
+                    case SeriesExtensibleControl.MP_Header:
                         var header = SELLARIOActivator.LoadAndRunAssemblyAsControl(ext.Binary, ext.Namespace, ext.Class);
                         mp.Header = header;
                         break;
-                    case SeriesExtensibleControl.CoreMasterPageBeforeNavigation:
+                    case SeriesExtensibleControl.MP_Before_Navigation:
                         var bevor = SELLARIOActivator.LoadAndRunAssemblyAsControl(ext.Binary, ext.Namespace, ext.Class);
                         mp.BeforeNavigation = bevor;
                         break;
-                    case SeriesExtensibleControl.CoreMasterPageNavigation:
+                    case SeriesExtensibleControl.MP_Navigation:
                         var nav = SELLARIOActivator.LoadAndRunAssemblyAsControl(ext.Binary, ext.Namespace, ext.Class);
                         mp.Navigation = nav;
                         break;
-                    case SeriesExtensibleControl.CoreMasterPageAfterNavigation:
+                    case SeriesExtensibleControl.MP_After_Navigation:
                         var after = SELLARIOActivator.LoadAndRunAssemblyAsControl(ext.Binary, ext.Namespace, ext.Class);
                         mp.AfterNavigation = after;
                         break;
-                    case SeriesExtensibleControl.CoreMasterPageBeforeMenu:
+                    case SeriesExtensibleControl.MP_Before_Menu:
                         var bevormenu = SELLARIOActivator.LoadAndRunAssemblyAsControl(ext.Binary, ext.Namespace, ext.Class);
                         mp.BeforeMenu = bevormenu;
                         break;
-                    case SeriesExtensibleControl.CoreMasterPageMenu:
+                    case SeriesExtensibleControl.MP_Menu:
                         var menu = SELLARIOActivator.LoadAndRunAssemblyAsControl(ext.Binary, ext.Namespace, ext.Class);
                         mp.Menu = menu;
                         break;
-                    case SeriesExtensibleControl.CoreMasterPageAfterMenu:
+                    case SeriesExtensibleControl.MP_After_Menu:
                         var aftermenu = SELLARIOActivator.LoadAndRunAssemblyAsControl(ext.Binary, ext.Namespace, ext.Class);
                         mp.AfterMenu = aftermenu;
                         break;
-                    case SeriesExtensibleControl.CoreMasterPageAction:
+                    case SeriesExtensibleControl.MP_Action:
                         var action = SELLARIOActivator.LoadAndRunAssemblyAsControl(ext.Binary, ext.Namespace, ext.Class);
                         mp.Action = action;
                         break;
-                    case SeriesExtensibleControl.CoreMasterPageFooter:
+                    case SeriesExtensibleControl.MP_Footer:
                         var footer = SELLARIOActivator.LoadAndRunAssemblyAsControl(ext.Binary, ext.Namespace, ext.Class);
                         mp.Footer = footer;
                         break;
@@ -1242,73 +1242,73 @@ namespace Quarevel.SELLARIO.Series.Equipment
             {
                 switch (ext.ExtensibleControlType)
                 {
-                    case SeriesExtensibleControl.ElementaryNothing:
+                    case SeriesExtensibleControl.NULL:
                         break;
-                    case SeriesExtensibleControl.CorePageLayoutSearch:
+                    case SeriesExtensibleControl.PL_Search:
                         var search = SELLARIOActivator.LoadAndRunAssemblyAsControl(ext.Binary, ext.Namespace, ext.Class);
                         pl.Search = search;
                         break;
-                    case SeriesExtensibleControl.CorePageLayoutMenu:
+                    case SeriesExtensibleControl.PL_Menu:
                         var menu = SELLARIOActivator.LoadAndRunAssemblyAsControl(ext.Binary, ext.Namespace, ext.Class);
                         pl.Menu = menu;
                         break;
-                    case SeriesExtensibleControl.CorePageLayoutTaskBar:
+                    case SeriesExtensibleControl.PL_TaskBar:
                         var taskbar = SELLARIOActivator.LoadAndRunAssemblyAsControl(ext.Binary, ext.Namespace, ext.Class);
                         pl.TaskBar = taskbar;
                         break;
-                    case SeriesExtensibleControl.CorePageLayoutHeader:
+                    case SeriesExtensibleControl.PL_Header:
                         var header = SELLARIOActivator.LoadAndRunAssemblyAsControl(ext.Binary, ext.Namespace, ext.Class);
                         pl.Header = header;
                         break;
-                    case SeriesExtensibleControl.CorePageLayoutFooter:
+                    case SeriesExtensibleControl.PL_Footer:
                         var footer = SELLARIOActivator.LoadAndRunAssemblyAsControl(ext.Binary, ext.Namespace, ext.Class);
                         pl.Footer = footer;
                         break;
-                    case SeriesExtensibleControl.CorePageLayoutBeforeList:
+                    case SeriesExtensibleControl.PL_Before_List:
                         var listbevor = SELLARIOActivator.LoadAndRunAssemblyAsControl(ext.Binary, ext.Namespace, ext.Class);
                         pl.BeforeList = listbevor;
                         break;
-                    case SeriesExtensibleControl.CorePageLayoutAfterList:
+                    case SeriesExtensibleControl.PL_After_List:
                         var listafter = SELLARIOActivator.LoadAndRunAssemblyAsControl(ext.Binary, ext.Namespace, ext.Class);
                         pl.AfterList = listafter;
                         break;
-                    case SeriesExtensibleControl.CorePageLayoutList:
+                    case SeriesExtensibleControl.PL_List:
                         var list = SELLARIOActivator.LoadAndRunAssemblyAsControl(ext.Binary, ext.Namespace, ext.Class);
                         pl.List = list;
                         break;
-                    case SeriesExtensibleControl.CorePageLayoutBeforeEdit:
+                    case SeriesExtensibleControl.PL_Before_Edit:
                         var editbevor = SELLARIOActivator.LoadAndRunAssemblyAsControl(ext.Binary, ext.Namespace, ext.Class);
                         pl.BeforeEdit = editbevor;
                         break;
-                    case SeriesExtensibleControl.CorePageLayoutAfterEdit:
+                    case SeriesExtensibleControl.PL_After_Edit:
                         var editafter = SELLARIOActivator.LoadAndRunAssemblyAsControl(ext.Binary, ext.Namespace, ext.Class);
                         pl.AfterEdit = editafter;
                         break;
-                    case SeriesExtensibleControl.CorePageLayoutEdit:
+                    case SeriesExtensibleControl.PL_Edit:
                         var edit = SELLARIOActivator.LoadAndRunAssemblyAsControl(ext.Binary, ext.Namespace, ext.Class);
                         pl.Edit = edit;
                         break;
-                    case SeriesExtensibleControl.CorePageLayoutBeforeRelated:
+                    case SeriesExtensibleControl.PL_Before_Related:
                         var relbevor = SELLARIOActivator.LoadAndRunAssemblyAsControl(ext.Binary, ext.Namespace, ext.Class);
                         pl.BeforeRelated = relbevor;
                         break;
-                    case SeriesExtensibleControl.CorePageLayoutAfterRelated:
+                    case SeriesExtensibleControl.PL_After_Related:
                         var relafter = SELLARIOActivator.LoadAndRunAssemblyAsControl(ext.Binary, ext.Namespace, ext.Class);
                         pl.AfterRelated = relafter;
                         break;
-                    case SeriesExtensibleControl.CorePageLayoutRelated:
+                    case SeriesExtensibleControl.PL_Related:
                         var related = SELLARIOActivator.LoadAndRunAssemblyAsControl(ext.Binary, ext.Namespace, ext.Class);
                         pl.Related = related;
                         break;
-                    case SeriesExtensibleControl.CorePageLayoutBeforeAction:
+                    case SeriesExtensibleControl.PL_Before_Action:
                         var betbevor = SELLARIOActivator.LoadAndRunAssemblyAsControl(ext.Binary, ext.Namespace, ext.Class);
                         pl.BeforeAction = betbevor;
                         break;
-                    case SeriesExtensibleControl.CorePageLayoutAfterAction:
+                    case SeriesExtensibleControl.PL_After_Action:
                         var betafter = SELLARIOActivator.LoadAndRunAssemblyAsControl(ext.Binary, ext.Namespace, ext.Class);
                         pl.AfterAction = betafter;
                         break;
-                    case SeriesExtensibleControl.CorePageLayoutAction:
+                    case SeriesExtensibleControl.PL_Action:
                         var action = SELLARIOActivator.LoadAndRunAssemblyAsControl(ext.Binary, ext.Namespace, ext.Class);
                         pl.Action = action;
                         break;
@@ -1342,41 +1342,41 @@ namespace Quarevel.SELLARIO.Series.Equipment
             {
                 switch (ext.ExtensibleControlType)
                 {
-                    case SeriesExtensibleControl.ElementaryNothing:
+                    case SeriesExtensibleControl.NULL:
                         break;
-                    case SeriesExtensibleControl.CoreMasterPageHeader:
+                    case SeriesExtensibleControl.MP_Header:
                         var header = SELLARIOActivator.LoadAndRunAssemblyAsControl(ext.Binary, ext.Namespace, ext.Class);
                         mp.Header = header;
                         break;
-                    case SeriesExtensibleControl.CoreMasterPageBeforeNavigation:
+                    case SeriesExtensibleControl.MP_Before_Navigation:
                         var bevor = SELLARIOActivator.LoadAndRunAssemblyAsControl(ext.Binary, ext.Namespace, ext.Class);
                         mp.BeforeNavigation = bevor;
                         break;
-                    case SeriesExtensibleControl.CoreMasterPageNavigation:
+                    case SeriesExtensibleControl.MP_Navigation:
                         var nav = SELLARIOActivator.LoadAndRunAssemblyAsControl(ext.Binary, ext.Namespace, ext.Class);
                         mp.Navigation = nav;
                         break;
-                    case SeriesExtensibleControl.CoreMasterPageAfterNavigation:
+                    case SeriesExtensibleControl.MP_After_Navigation:
                         var after = SELLARIOActivator.LoadAndRunAssemblyAsControl(ext.Binary, ext.Namespace, ext.Class);
                         mp.AfterNavigation = after;
                         break;
-                    case SeriesExtensibleControl.CoreMasterPageBeforeMenu:
+                    case SeriesExtensibleControl.MP_Before_Menu:
                         var bevormenu = SELLARIOActivator.LoadAndRunAssemblyAsControl(ext.Binary, ext.Namespace, ext.Class);
                         mp.BeforeMenu = bevormenu;
                         break;
-                    case SeriesExtensibleControl.CoreMasterPageMenu:
+                    case SeriesExtensibleControl.MP_Menu:
                         var menu = SELLARIOActivator.LoadAndRunAssemblyAsControl(ext.Binary, ext.Namespace, ext.Class);
                         mp.Menu = menu;
                         break;
-                    case SeriesExtensibleControl.CoreMasterPageAfterMenu:
+                    case SeriesExtensibleControl.MP_After_Menu:
                         var aftermenu = SELLARIOActivator.LoadAndRunAssemblyAsControl(ext.Binary, ext.Namespace, ext.Class);
                         mp.AfterMenu = aftermenu;
                         break;
-                    case SeriesExtensibleControl.CoreMasterPageAction:
+                    case SeriesExtensibleControl.MP_Action:
                         var action = SELLARIOActivator.LoadAndRunAssemblyAsControl(ext.Binary, ext.Namespace, ext.Class);
                         mp.Action = action;
                         break;
-                    case SeriesExtensibleControl.CoreMasterPageFooter:
+                    case SeriesExtensibleControl.MP_Footer:
                         var footer = SELLARIOActivator.LoadAndRunAssemblyAsControl(ext.Binary, ext.Namespace, ext.Class);
                         mp.Footer = footer;
                         break;
@@ -1411,15 +1411,15 @@ namespace Quarevel.SELLARIO.Series.Equipment
                 // skipped here even if it carries a control type.
                 switch (ext.ExtensibleEventType)
                 {
-                    case SeriesExtensibleFormEvent.Nothing:
+                    case SeriesExtensibleFormEvent.NULL:
                         break;
-                    case SeriesExtensibleFormEvent.Method:
+                    case SeriesExtensibleFormEvent.FormLoadingSync:
                         // Method events run synchronously while the page layout is loading. A slow
                         // or throwing plug-in method blocks or aborts this loop, and the entries
                         // after it are not processed.
                         SELLARIOActivator.LoadAndRunAssemblyAsMethod(ext.Binary, ext.Namespace, ext.Class, ext.Method);
                         break;
-                    case SeriesExtensibleFormEvent.Inline:
+                    case SeriesExtensibleFormEvent.FormLoadingAsync:
                         var disp = Application.Current.MainWindow.Dispatcher;
                         // Inline events are not run here. They are queued on the main window's
                         // dispatcher at SystemIdle priority, so the plug-in method runs only after
@@ -1454,12 +1454,12 @@ namespace Quarevel.SELLARIO.Series.Equipment
             {
                 switch (ext.ExtensibleEventType)
                 {
-                    case SeriesExtensibleFormEvent.Nothing:
+                    case SeriesExtensibleFormEvent.NULL:
                         break;
-                    case SeriesExtensibleFormEvent.OnPageLoadedMethod:
+                    case SeriesExtensibleFormEvent.FormLoadedSync:
                         SELLARIOActivator.LoadAndRunAssemblyAsMethod(ext.Binary, ext.Namespace, ext.Class, ext.Method);
                         break;
-                    case SeriesExtensibleFormEvent.OnPageLoadedInline:
+                    case SeriesExtensibleFormEvent.FormLoadedAsync:
                         break;
                     default:
                         break;

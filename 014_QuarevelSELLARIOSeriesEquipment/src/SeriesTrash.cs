@@ -117,7 +117,7 @@ namespace Quarevel.SELLARIO.Series.Equipment
                     if (form != null)
                     {
                         // security references for every group and level of the form
-                        List<Guid> groupGUIDS = SELLARIOGroup.GetAllGroupsByRelatedForm(mandantGUID, form.GUID).Select(grp => grp.GUID).ToList();
+                        List<Guid> groupGUIDS = SELLARIOGroup.GetAllGroupsByRelatedForm(mandantGUID, form.GUID, null).Select(grp => grp.GUID).ToList();
                         List<Guid> levelGUIDS = SELLARIOLevel.GetAllLevelsByForm(mandantGUID, form.GUID).Select(lev => lev.GUID).ToList();
 
                         // One reference for each group and level pair, for example 2 groups and 3

@@ -247,7 +247,7 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
 
                 // Reads the Form's GUID without a null check; the constructor calls this method,
                 // so creating the context expects a form to be active.
-                SeriesGlobalContext.ME.RunWorker(WorkerType.SetWorkerInformation, this, "#ContentItemListLoaded", ItemCount, MBSv6AppHostServicesInstance.ME.Form.GUID, null, 0, string.Empty);
+                SeriesGlobalContext.ME.RunWorker(WorkerType.ListLoaded, this, "#ContentItemListLoaded", ItemCount, MBSv6AppHostServicesInstance.ME.Form.GUID, null, 0, string.Empty);
             }
         #endregion
 

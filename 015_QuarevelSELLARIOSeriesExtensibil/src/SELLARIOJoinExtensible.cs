@@ -129,9 +129,9 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
         private Guid _ReferenceGUID;
         private Guid _AppConfigGUID;
         private string _ExtensibleControlTypeValue = string.Empty;
-        private SeriesExtensibleControl _ExtensibleControl = SeriesExtensibleControl.None;
+        private SeriesExtensibleControl _ExtensibleControl = SeriesExtensibleControl.NULL;
         private string _ExtensibleEventValue = string.Empty;
-        private SeriesExtensibleFormEvent _ExtensibleEvent = SeriesExtensibleFormEvent.None;
+        private SeriesExtensibleFormEvent _ExtensibleEvent = SeriesExtensibleFormEvent.NULL;
         /// <summary>
         /// None of the queries below assign Date, so every row shows the local time at which it was
         /// built.

@@ -16,6 +16,13 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
         MasterPage,
         StandAlone,
         DB,
-        File
+        File,
+        Minimalistic,
+        QuarevelStandard,
+        LightMode,
+        Service,
+        // The file- and database-hosted modes under the names the navigation reads.
+        XML = File,
+        Core = DB
     }
 }

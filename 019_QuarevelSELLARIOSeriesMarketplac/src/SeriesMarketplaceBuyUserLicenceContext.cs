@@ -293,7 +293,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                 Guid mandant = GlobalSecurityConfiguration.Instance.CurrentMandant.GUID;
                 // A direct user permission for the marketplace develop context is required.
                 // Without it, the screen is cleared.
-                var pp = GlobalSecurityConfiguration.Instance.DirectUserPermissions.Where(item => item.Permission == SELLARIOUserPermissions.PtPIPDomain_MarketplaceDevelopContext).FirstOrDefault();
+                var pp = GlobalSecurityConfiguration.Instance.DirectUserPermissions.Where(item => item.Permission == DirectUserPermission.BuyUser).FirstOrDefault();
                 if (pp == null)
                 {
                     e.Handled = true;

@@ -91,7 +91,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                         else
                         {
                             string msg = "In order to use the online marketplace your must be older than 18 years.";
-                            SeriesGlobalContext.ME.RunWorker(WorkerType.UserInformation, this, msg, null, Guid.Empty, null, 0, "");
+                            SeriesGlobalContext.ME.RunWorker(WorkerType.AppMessage, this, msg, null, Guid.Empty, null, 0, "");
                         }
                         // This runs whether or not the age check passed, so an underage user also
                         // gets the message and then the marketplace entry.

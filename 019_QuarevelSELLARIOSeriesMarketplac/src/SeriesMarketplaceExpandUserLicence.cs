@@ -10,6 +10,7 @@ using Quarevel.SELLARIO.Series.Controls.Base;
 using Quarevel.SELLARIO.Series.Infrastructure;
 using Quarevel.SELLARIO.Series.Infrastructure.OnlineServices;
 using Quarevel.SELLARIO.v6.Security.Services;
+using MBSDTO = Quarevel.SELLARIO.General.Infrastructure.MBSDTO;
 
 namespace Quarevel.SELLARIO.Series.MarketplaceComponents {
     /// <summary>
@@ -290,7 +291,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents {
             // Buying requires the OnlineSystemBuyMoreUsers permission among the direct user
             // permissions. Without it the screen is closed and no message is shown.
             var p = (from item in GlobalSecurityConfiguration.Instance.DirectUserPermissions
-                         where item.Permission == SELLARIOBasePermission.OnlineSystemBuyMoreUsers
+                         where item.Permission == DirectUserPermission.BuyUser
                          select item).FirstOrDefault();
             if (p is null)
             {

@@ -74,20 +74,20 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
             {
                 // The account button's two checks run in order and the second pair overwrites the
                 // first, so its final visibility depends only on MPViewPublicProductionSoftware.
-                if (GlobalSecurityConfiguration.Instance.DirectUserPermissions.Where(item => (int)item.Permission == (int)SELLARIOSecurityPermissionEnum.MPViewOnlineUserAccountPermission).FirstOrDefault() == null)
+                if (GlobalSecurityConfiguration.Instance.DirectUserPermissions.Where(item => (int)item.Permission == (int)DirectUserPermission.BuyProducts).FirstOrDefault() == null)
                 {
                     myAccountButton.Visibility = Visibility.Collapsed;
                 }
-                if (GlobalSecurityConfiguration.Instance.DirectUserPermissions.Where(item => (int)item.Permission == (int)SELLARIOSecurityPermissionEnum.MPViewOnlineUserAccountPermission).FirstOrDefault() != null)
+                if (GlobalSecurityConfiguration.Instance.DirectUserPermissions.Where(item => (int)item.Permission == (int)DirectUserPermission.BuyProducts).FirstOrDefault() != null)
                 {
                     myAccountButton.Visibility = Visibility.Visible;
                 }
 
-                if (GlobalSecurityConfiguration.Instance.DirectUserPermissions.Where(item => (int)item.Permission == (int)SELLARIOSecurityPermissionEnum.MPViewPublicProductionSoftware).FirstOrDefault() == null)
+                if (GlobalSecurityConfiguration.Instance.DirectUserPermissions.Where(item => (int)item.Permission == (int)DirectUserPermission.SellProducts).FirstOrDefault() == null)
                 {
                     myAccountButton.Visibility = Visibility.Collapsed;
                 }
-                if (GlobalSecurityConfiguration.Instance.DirectUserPermissions.Where(item => (int)item.Permission == (int)SELLARIOSecurityPermissionEnum.MPViewPublicProductionSoftware).FirstOrDefault() != null)
+                if (GlobalSecurityConfiguration.Instance.DirectUserPermissions.Where(item => (int)item.Permission == (int)DirectUserPermission.SellProducts).FirstOrDefault() != null)
                 {
                     myAccountButton.Visibility = Visibility.Visible;
                 }
@@ -98,7 +98,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
             SeriesButton myCardButton = Template.FindName("myCardButton", this) as SeriesButton;
             if (myCardButton != null)
             {
-                if (GlobalSecurityConfiguration.Instance.DirectUserPermissions.Where(item => (int)item.Permission == (int)SELLARIOSecurityPermissionEnum.MPViewOnlineUserAccountPermission).FirstOrDefault() == null)
+                if (GlobalSecurityConfiguration.Instance.DirectUserPermissions.Where(item => (int)item.Permission == (int)DirectUserPermission.BuyProducts).FirstOrDefault() == null)
                 {
                     myCardButton.Visibility = Visibility.Collapsed;
                 }
@@ -108,7 +108,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
             if (myProductsButton != null)
             {
 
-                if (GlobalSecurityConfiguration.Instance.DirectUserPermissions.Where(item => (int)item.Permission == (int)SELLARIOSecurityPermissionEnum.MPViewMyProducts).FirstOrDefault() == null)
+                if (GlobalSecurityConfiguration.Instance.DirectUserPermissions.Where(item => (int)item.Permission == (int)DirectUserPermission.BuildProducts).FirstOrDefault() == null)
                 {
                     myProductsButton.Visibility = Visibility.Collapsed;
                 }
@@ -117,7 +117,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
             SeriesButton myBuyerAccountButton = Template.FindName("myBuyerAccountButton", this) as SeriesButton;
             if (myBuyerAccountButton != null)
             {
-                if (GlobalSecurityConfiguration.Instance.DirectUserPermissions.Where(item => (int)item.Permission == (int)SELLARIOSecurityPermissionEnum.MPViewOnlineUserAccountPermission).FirstOrDefault() == null)
+                if (GlobalSecurityConfiguration.Instance.DirectUserPermissions.Where(item => (int)item.Permission == (int)DirectUserPermission.BuyProducts).FirstOrDefault() == null)
                 {
                     myBuyerAccountButton.Visibility = Visibility.Collapsed;
                 }
@@ -126,7 +126,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
             SeriesButton mySellerAccountButton = Template.FindName("mySellerAccountButton", this) as SeriesButton;
             if (mySellerAccountButton != null)
             {
-                if (GlobalSecurityConfiguration.Instance.DirectUserPermissions.Where(item => (int)item.Permission == (int)SELLARIOSecurityPermissionEnum.MPViewPublicProductionSoftware).FirstOrDefault() == null)
+                if (GlobalSecurityConfiguration.Instance.DirectUserPermissions.Where(item => (int)item.Permission == (int)DirectUserPermission.SellProducts).FirstOrDefault() == null)
                 {
                     mySellerAccountButton.Visibility = Visibility.Collapsed;
                 }

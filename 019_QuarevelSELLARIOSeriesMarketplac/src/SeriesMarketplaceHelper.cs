@@ -14,6 +14,7 @@ using Quarevel.SELLARIO.Series.Controls.Base;
 using Quarevel.SELLARIO.Series.Controls.Elementary;
 using Quarevel.SELLARIO.Series.Controls.List;
 using Quarevel.SELLARIO.Series.Equipment;
+using SELLARIOBaseObject = Quarevel.SELLARIO.General.Infrastructure.SELLARIOBaseObject;
 
 namespace Quarevel.SELLARIO.Series.MarketplaceComponents
 {
@@ -535,7 +536,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                 // The User tab is only built when the current user directly holds the
                 // OnlineAccountPanel permission. Holding it more than once makes no difference,
                 // because only the first match is used.
-                var plugin = GlobalSecurityConfiguration.Instance.DirectUserPermissions.Where(item => item.Permission == (long)SeriesMarketplacePermissionEnum.OnlineAccountPanel).FirstOrDefault();
+                var plugin = GlobalSecurityConfiguration.Instance.DirectUserPermissions.Where(item => item.Permission == DirectUserPermission.BuyUser).FirstOrDefault();
                 if (plugin != null)
                 {
                     TabUser = new Controls.Elementary.SeriesTabPage();

@@ -22,8 +22,8 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
 	public class SeriesMarketplaceProductPublish : SeriesControlBase
 	{
         private SeriesMarketplaceProductionContext _ctx;
-        private Quarevel.SELLARIO.v6.Extensible.Services.MBSv6MPSolution _Solution;
-        public Quarevel.SELLARIO.v6.Extensible.Services.MBSv6MPSolution Solution
+        private Quarevel.SELLARIO.Series.Infrastructure.OnlineServices.MBSv6MPSolution _Solution;
+        public Quarevel.SELLARIO.Series.Infrastructure.OnlineServices.MBSv6MPSolution Solution
         {
             get { return _Solution; }
             set { _Solution = value; }
@@ -102,7 +102,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                     // The expander header already shows the title, so the list's own title stays
                     // empty.
                     slc.Title = string.Empty;
-                    slc.ListType = SeriesListType.List;
+                    slc.ListType = SeriesListType.ListView;
                     slc.ItemsSourceBinding = item.ItemsSource;
                     slc.SelectedItemBinding = item.SelectedItem;
                     e.Content = slc;

@@ -10,6 +10,7 @@ using Quarevel.SELLARIO.Series.Controls.Base;
 using Quarevel.SELLARIO.Series.Controls.Elementary;
 using Quarevel.SELLARIO.Series.Controls.Edit;
 using Quarevel.SELLARIO.v6.Extensible.Services;
+using Quarevel.SELLARIO.Series.Infrastructure.OnlineServices;
 
 namespace Quarevel.SELLARIO.Series.MarketplaceComponents
 {

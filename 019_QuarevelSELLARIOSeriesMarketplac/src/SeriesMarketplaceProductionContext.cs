@@ -6,13 +6,13 @@ using System;
 
 namespace Quarevel.SELLARIO.Series.MarketplaceComponents
 {
-    public partial class SeriesMarketplaceProductionContext : SeriesContext
+    public partial class SeriesMarketplaceProductionContext : SeriesBaseContext
     {
         /// <summary>
         /// Runs the three setup steps in a fixed order after the base context exists, so anything
         /// they read from the base is already set for this mandant and user.
         /// </summary>
-        public SeriesMarketplaceProductionContext(int mandant, int user)
+        public SeriesMarketplaceProductionContext(Guid mandant, Guid user)
             : base(mandant, user)
         {
             // Initialize, SetEvents and SetFilter are empty here, so building this context adds
@@ -52,7 +52,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
             set
             {
                 _account = value;
-                OnPropertyChanged("Account");
+                NotifyPropertyChanged("Account");
             }
         }
 
@@ -70,7 +70,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
             set
             {
                 this._changeinstruction = value;
-                OnPropertyChanged("ChangeInstruction");
+                NotifyPropertyChanged("ChangeInstruction");
             }
         }
 
@@ -90,7 +90,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
             set
             {
                 _buyerinvoice = value;
-                OnPropertyChanged("BuyerInvoice");
+                NotifyPropertyChanged("BuyerInvoice");
             }
         }
 
@@ -104,7 +104,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
             set
             {
                 _buyerorder = value;
-                OnPropertyChanged("BuyerOrder");
+                NotifyPropertyChanged("BuyerOrder");
             }
         }
 
@@ -118,14 +118,14 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
             set
             {
                 _salesinformations = value;
-                OnPropertyChanged("SalesInformation");
+                NotifyPropertyChanged("SalesInformation");
             }
         }
 
 
         /// <summary>
         /// The property name VendorDownload differs from its backing field _download. Any binding
-        /// must use the property name that is passed to OnPropertyChanged.
+        /// must use the property name that is passed to NotifyPropertyChanged.
         /// </summary>
         public IMBSBaseObject VendorDownload
         {
@@ -136,7 +136,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
             set
             {
                 _download = value;
-                OnPropertyChanged("VendorDownload");
+                NotifyPropertyChanged("VendorDownload");
             }
         }
 
@@ -149,7 +149,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
             set
             {
                 _buyerdownload = value;
-                OnPropertyChanged("BuyerDownload");
+                NotifyPropertyChanged("BuyerDownload");
             }
         }
 
@@ -162,7 +162,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
             set
             {
                 _sellerinvoice = value;
-                OnPropertyChanged("SellerInvoice");
+                NotifyPropertyChanged("SellerInvoice");
             }
         }
 
@@ -181,7 +181,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
             set
             {
                 this._orderitem = value;
-                OnPropertyChanged(nameof(OrderItem));
+                NotifyPropertyChanged(nameof(OrderItem));
             }
         }
 
@@ -195,7 +195,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
             set
             {
                 this._product = value;
-                OnPropertyChanged(nameof(Product));
+                NotifyPropertyChanged(nameof(Product));
             }
         }
 

@@ -28,7 +28,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
         /// </summary>
         public override List<IMBSBaseObject> Search(String matchcode, IDataQueryPackage dqp)
         {
-            IContextMinimal context = SeriesHelper.GetContext();
+            IContextMinimal context = SeriesHelper.GetFrameContext() as IContextMinimal;
             SetFilter(matchcode);
             // Asks for the Complete filter parameter set, so a search returns fully filled objects
             // rather than a reduced browser set.
@@ -47,7 +47,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
         /// </summary>
         public override List<IMBSBaseObject> Load(List<IMBSBaseObject> input, IDataQueryPackage dqp, bool recursive = true)
         {
-            IContextMinimal context = SeriesHelper.GetContext();
+            IContextMinimal context = SeriesHelper.GetFrameContext() as IContextMinimal;
             dqp.Where = "Mandant=[Mandant] & InstanceType=" + (int)MBSv6InstanceTypeEnum.Instance;
 
             List<IMBSBaseObject> result = base.Load(input, dqp, recursive);
@@ -60,7 +60,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
         /// </summary>
         public override List<IMBSBaseObject> SearchRelated(IMBSBaseObject parentItem, IDataQueryPackage dqp, string filterparameterset = "BrowserRelation")
         {
-            IContextMinimal context = SeriesHelper.GetContext();
+            IContextMinimal context = SeriesHelper.GetFrameContext() as IContextMinimal;
             dqp.Where = "Mandant=[Mandant] & InstanceType=" + (int)MBSv6InstanceTypeEnum.Instance;
             List<IMBSBaseObject> result = base.SearchRelated(parentItem, dqp, filterparameterset);
             return result;
@@ -79,9 +79,9 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
         {
             // Duplicate permissions in the list just set the same flag again. An empty list leaves
             // every flag as it was.
-            foreach (DTODirectPermission rights in GlobalSecurityConfiguration.Instance.CurrentUserPermissions)
+            foreach (DTODirectPermission rights in GlobalSecurityConfiguration.Instance.DirectUserPermissions)
             {
-                switch (rights.Permission)
+                switch ((long)rights.Permission)
                 {
                     case (long)SeriesBackbonePermissionsEnum.AddChild:
                         query.AllowAddChild = true;

@@ -246,7 +246,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                         HelperPaymentDate = DateTime.Now.Date;
                         PaymentDate = string.Empty;
 
-                        SeriesGlobalContext.ME.RunWorker(WorkerType.ProbablyRunTest, ctx, failure, null, System.Guid.Empty, null, 0, string.Empty);
+                        SeriesGlobalContext.ME.RunWorker(WorkerType.AppMessage, ctx, failure, null, System.Guid.Empty, null, 0, string.Empty);
                         e.Handled = true;
                         return;
                     }

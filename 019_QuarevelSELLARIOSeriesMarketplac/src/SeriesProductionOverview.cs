@@ -11,6 +11,7 @@ using Quarevel.SELLARIO.Series.Infrastructure;
 using Quarevel.SELLARIO.v6.AppHost.Services;
 using Quarevel.SELLARIO.v6.Extensible.Services;
 using Quarevel.SELLARIO.v6.Security.Services;
+using MBSv6MPSolution = Quarevel.SELLARIO.Series.Infrastructure.OnlineServices.MBSv6MPSolution;
 
 namespace Quarevel.SELLARIO.Series.MarketplaceComponents {
 	/// <summary>
@@ -103,7 +104,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents {
 				// the context breaks the binding without a compile error.
 				L3.ItemsSourceBinding = "SolutionItems"; //Logik oben oder dortig imperativ / funktional
 				L3.SelectedItemBinding = "SelectedSolution";
-				L3.ListType = SeriesListType.Listing;
+				L3.ListType = SeriesListType.ListView;
 				L3.ListDataTemplate = SeriesHelper.GetDataTemplateByString(MBSv6MPSolution.GetListTemplate());
 				SeriesOut.List = L3;
 				SeriesMarketplaceProductionDefine Eo = new SeriesMarketplaceProductionDefine();
@@ -136,7 +137,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents {
 				L3.Title = "Solutions";
 				L3.ItemsSourceBinding = "SolutionItems"; //Logik oben oder dortig imperativ / funktional
 				L3.SelectedItemBinding = "SelectedSolution";
-				L3.ListType = SeriesListType.Listing;
+				L3.ListType = SeriesListType.ListView;
 				L3.ListDataTemplate = SeriesHelper.GetDataTemplateByString(MBSv6MPSolution.GetListTemplate());
 				SeriesOut.List = L3;
 				SeriesMarketplaceProductionPlan Eo = new SeriesMarketplaceProductionPlan();
@@ -159,7 +160,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents {
 				L3.Title = "Solutions";
 				L3.ItemsSourceBinding = "SolutionItems"; //Logik oben oder dortig imperativ / funktional
 				L3.SelectedItemBinding = "SelectedSolution";
-				L3.ListType = SeriesListType.Listing;
+				L3.ListType = SeriesListType.ListView;
 				L3.ListDataTemplate = SeriesHelper.GetDataTemplateByString(MBSv6MPSolution.GetListTemplate());
 				SeriesOut.List = L3;
 				SeriesMarketplaceProductionProductPricing Eo = new SeriesMarketplaceProductionProductPricing();
@@ -179,7 +180,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents {
 				L3.Title = "Solutions";
 				L3.ItemsSourceBinding = "SolutionItems"; //Logik oben oder dortig imperativ / funktional
 				L3.SelectedItemBinding = "SelectedSolution";
-				L3.ListType = SeriesListType.Listing;
+				L3.ListType = SeriesListType.ListView;
 				L3.ListDataTemplate = SeriesHelper.GetDataTemplateByString(MBSv6MPSolution.GetListTemplate());
 				SeriesOut.List = L3;
 
@@ -202,7 +203,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents {
 				L3.Title = "Solutions";
 				L3.ItemsSourceBinding = "SolutionItems"; //Logik oben oder dortig imperativ / funktional
 				L3.SelectedItemBinding = "SelectedSolution";
-				L3.ListType = SeriesListType.Listing;
+				L3.ListType = SeriesListType.ListView;
 				L3.ListDataTemplate = SeriesHelper.GetDataTemplateByString(MBSv6MPSolution.GetListTemplate());
 				SeriesOut.List = L3;
 
@@ -232,7 +233,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents {
 				L3.Title = "Solutions";
 				L3.ItemsSourceBinding = "SolutionItems"; //Logik oben oder dortig imperativ / funktional
 				L3.SelectedItemBinding = "SelectedSolution";
-				L3.ListType = SeriesListType.Listing;
+				L3.ListType = SeriesListType.ListView;
 				L3.ListDataTemplate = SeriesHelper.GetDataTemplateByString(MBSv6MPSolution.GetListTemplate());
 				SeriesOut.List = L3;
 				SeriesMarketplaceProductionPublish Eo = new SeriesMarketplaceProductionPublish();

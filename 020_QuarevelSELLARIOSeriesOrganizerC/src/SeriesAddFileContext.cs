@@ -70,7 +70,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
             if (e.Command == "CreateNewItemNow")
             {
                 SELLARIOFile im;
-                if (CurrentOrganizer == OrganizerItemTypes.SELLARIOWorkingfile)
+                if (CurrentOrganizer == OrganizerItemTypes.Document)
                 {
                     if (AddedFile != null)
                     {
@@ -82,50 +82,50 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
                             // The current user GUID is passed twice, once as the user and once in
                             // the last argument; the type name is sent as the item's category
                             // string.
-                            im = SELLARIOFile.UploadFile(AddedFile.OriginalFullFileName, GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, GlobalSecurityConfiguration.Instance.CurrentUser.GUID, OrganizerItemTypes.SELLARIOWorkingfile.ToString(), string.Empty, GlobalSecurityConfiguration.Instance.CurrentUser.GUID);
+                            im = SELLARIOFile.UploadFile(AddedFile.OriginalFullFileName, GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, GlobalSecurityConfiguration.Instance.CurrentUser.GUID, OrganizerItemTypes.Document.ToString(), string.Empty, GlobalSecurityConfiguration.Instance.CurrentUser.GUID);
                             // The staged file is cleared before the worker runs, so a second click
                             // cannot upload the same file again.
                             AddedFile = null;
-                            SeriesGlobalContext.ME.RunWorker(WorkerType.AddOrganizerItemByContext, this,CurrentOrganizer.ToString(), im, im.GUID);
+                            SeriesGlobalContext.ME.RunWorker(WorkerType.ItemAdded, this,CurrentOrganizer.ToString(), im, im.GUID);
                         }
                     }
                 }
 
-                if (CurrentOrganizer == OrganizerItemTypes.SELLARIOImage)
+                if (CurrentOrganizer == OrganizerItemTypes.Image)
                 {
                     if (AddedFile != null)
                     {
                         if ( SeriesHelper.AllowedImageTypes.Contains(AddedFile.FileExtension.Replace(".", string.Empty)))
                         {
-                            im = SELLARIOFile.UploadFile(AddedFile.OriginalFullFileName, GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, GlobalSecurityConfiguration.Instance.CurrentUser.GUID, OrganizerItemTypes.SELLARIOImage.ToString(), string.Empty, GlobalSecurityConfiguration.Instance.CurrentUser.GUID);
+                            im = SELLARIOFile.UploadFile(AddedFile.OriginalFullFileName, GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, GlobalSecurityConfiguration.Instance.CurrentUser.GUID, OrganizerItemTypes.Image.ToString(), string.Empty, GlobalSecurityConfiguration.Instance.CurrentUser.GUID);
                             AddedFile = null;
-                            SeriesGlobalContext.ME.RunWorker(WorkerType.AddOrganizerItemByContext, this, CurrentOrganizer.ToString(), im, im.GUID); 
+                            SeriesGlobalContext.ME.RunWorker(WorkerType.ItemAdded, this, CurrentOrganizer.ToString(), im, im.GUID); 
                         }
                     }
                 }
 
-                if (CurrentOrganizer == OrganizerItemTypes.SELLARIOVideo)
+                if (CurrentOrganizer == OrganizerItemTypes.Video)
                 {
                     if (AddedFile != null)
                     {
                         if ( SeriesHelper.AllowedVideoTypes.Contains(AddedFile.FileExtension.Replace(".", string.Empty)))
                         {
-                            im = SELLARIOFile.UploadFile(AddedFile.OriginalFullFileName, GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, GlobalSecurityConfiguration.Instance.CurrentUser.GUID, OrganizerItemTypes.SELLARIOVideo.ToString(), string.Empty, GlobalSecurityConfiguration.Instance.CurrentUser.GUID);
+                            im = SELLARIOFile.UploadFile(AddedFile.OriginalFullFileName, GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, GlobalSecurityConfiguration.Instance.CurrentUser.GUID, OrganizerItemTypes.Video.ToString(), string.Empty, GlobalSecurityConfiguration.Instance.CurrentUser.GUID);
                             AddedFile = null;
-                            SeriesGlobalContext.ME.RunWorker(WorkerType.AddOrganizerItemByContext, this, CurrentOrganizer.ToString(), im, im.GUID); 
+                            SeriesGlobalContext.ME.RunWorker(WorkerType.ItemAdded, this, CurrentOrganizer.ToString(), im, im.GUID); 
                         }
                     }
                 }
 
-                if (CurrentOrganizer == OrganizerItemTypes.SELLARIOAudio)
+                if (CurrentOrganizer == OrganizerItemTypes.Audio)
                 {
                     if (AddedFile != null)
                     {
                         if ( SeriesHelper.AllowedAudioTypes.Contains(AddedFile.FileExtension.Replace(".", string.Empty)))
                         {
-                            im = SELLARIOFile.UploadFile(AddedFile.OriginalFullFileName, GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, GlobalSecurityConfiguration.Instance.CurrentUser.GUID, OrganizerItemTypes.SELLARIOAudio.ToString(), string.Empty, GlobalSecurityConfiguration.Instance.CurrentUser.GUID);
+                            im = SELLARIOFile.UploadFile(AddedFile.OriginalFullFileName, GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, GlobalSecurityConfiguration.Instance.CurrentUser.GUID, OrganizerItemTypes.Audio.ToString(), string.Empty, GlobalSecurityConfiguration.Instance.CurrentUser.GUID);
                             AddedFile = null;
-                            SeriesGlobalContext.ME.RunWorker(WorkerType.AddOrganizerItemByContext, this, CurrentOrganizer.ToString(), im, im.GUID);
+                            SeriesGlobalContext.ME.RunWorker(WorkerType.ItemAdded, this, CurrentOrganizer.ToString(), im, im.GUID);
                         }
                     }
                 }

@@ -62,7 +62,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
                         GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, GlobalSecurityConfiguration.Instance.CurrentUser.GUID,
                         CurrentOrganizer.ToString(), Item.Prop1, Item.Prop2, Item.Prop3, Item.Prop4, Item.Prop5, Item.Prop6, Item.Prop7);
                     Item = null;
-                    SeriesGlobalContext.ME.RunWorker(WorkerType.AddOrganizerItemByContext,this,CurrentOrganizer.ToString());
+                    SeriesGlobalContext.ME.RunWorker(WorkerType.ItemAdded,this,CurrentOrganizer.ToString());
                 }
                 // Setting Center to null closes the entry view; the event is marked handled only
                 // after that, so other contexts still see it if no master page is found.

@@ -66,7 +66,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
                     // Item is cleared after creation, so a repeated confirm skips creation and
                     // only closes the view.
                     Item = null;
-                    SeriesGlobalContext.ME.RunWorker(WorkerType.AddOrganizerItemByContext,this,CurrentOrganizer.ToString());
+                    SeriesGlobalContext.ME.RunWorker(WorkerType.ItemAdded,this,CurrentOrganizer.ToString());
                 }
 
                 var sm = SeriesHelper.GetMasterPage() as ISeriesMasterPage;

@@ -66,7 +66,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
                         GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, GlobalSecurityConfiguration.Instance.CurrentUser.GUID,
                         CurrentOrganizer.ToString(), Item.Prop1, Item.Prop2, Item.Prop3, Item.Prop4, Item.Prop5, Item.Prop6, Item.Prop7);
                     Item = null;
-                    SeriesGlobalContext.ME.RunWorker(WorkerType.AddOrganizerItemByContext, this, CurrentOrganizer.ToString());
+                    SeriesGlobalContext.ME.RunWorker(WorkerType.ItemAdded, this, CurrentOrganizer.ToString());
                 }
 
                 // Dispose is skipped when no master page exists, which leaves the handler

@@ -93,6 +93,10 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
     }
     #endregion Public Properties
     /// <summary>
+    /// Path of the temporary audio copy written on play, so stopping can delete it again.
+    /// </summary>
+    private string Filename = string.Empty;
+    /// <summary>
     /// Subscribes to the shared singleton events. Each of these is removed again in Dispose, and
     /// both lists must be kept in step or the singleton keeps calling a discarded instance.
     /// </summary>
@@ -222,7 +226,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
       // scoped to the current mandant; the other types go through the organizer store by GUID.
       if (e.Command == ("DeleteSelectedItemNow"))
       {
-        if (CurrentOrganizer == OrganizerItemTypes.DOCUMENT)
+        if (CurrentOrganizer == OrganizerItemTypes.Document)
         {
           if (SelectedDocument != null)
           {
@@ -230,7 +234,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
             LoadDocuments();
           }
         }
-        if (CurrentOrganizer == OrganizerItemTypes.IMAGE)
+        if (CurrentOrganizer == OrganizerItemTypes.Image)
         {
           if (SelectedImage != null)
           {
@@ -238,7 +242,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
             LoadImages();
           }
         }
-        if (CurrentOrganizer == OrganizerItemTypes.VIDEO)
+        if (CurrentOrganizer == OrganizerItemTypes.Video)
         {
           if (SelectedVideo != null)
           {
@@ -246,7 +250,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
             LoadVideos();
           }
         }
-        if (CurrentOrganizer == OrganizerItemTypes.AUDIO)
+        if (CurrentOrganizer == OrganizerItemTypes.Audio)
         {
           if (SelectedAudio != null)
           {
@@ -254,7 +258,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
             LoadAudios();
           }
         }
-        if (CurrentOrganizer == OrganizerItemTypes.CONTACT)
+        if (CurrentOrganizer == OrganizerItemTypes.Contact)
         {
           if (SelectedContact != null)
           {
@@ -262,7 +266,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
             LoadContacts();
           }
         }
-        if (CurrentOrganizer == OrganizerItemTypes.APPOINTMENT)
+        if (CurrentOrganizer == OrganizerItemTypes.Appointment)
         {
           if (SelectedAppointment != null)
           {
@@ -270,7 +274,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
             LoadAppointments();
           }
         }
-        if (CurrentOrganizer == OrganizerItemTypes.TASK)
+        if (CurrentOrganizer == OrganizerItemTypes.Task)
         {
           if (SelectedTask != null)
           {
@@ -278,7 +282,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
             LoadTasks();
           }
         }
-        if (CurrentOrganizer == OrganizerItemTypes.REMINDER)
+        if (CurrentOrganizer == OrganizerItemTypes.Reminder)
         {
           if (SelectedReminder != null)
           {
@@ -286,7 +290,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
             LoadReminders();
           }
         }
-        if (CurrentOrganizer == OrganizerItemTypes.NOTE)
+        if (CurrentOrganizer == OrganizerItemTypes.Note)
         {
           if (SelectedNote != null)
           {
@@ -294,7 +298,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
             LoadNotes();
           }
         }
-        if (CurrentOrganizer == OrganizerItemTypes.LINK)
+        if (CurrentOrganizer == OrganizerItemTypes.Hyperlink)
         {
           if (SelectedLink != null)
           {
@@ -304,7 +308,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
         }
         // A conversation is removed by deleting every message loaded in TalkItems, which holds the
         // children of the selected thread.
-        if (CurrentOrganizer == OrganizerItemTypes.CONVERSATION)
+        if (CurrentOrganizer == OrganizerItemTypes.Conversation)
         {
           if (SelectedConversation != null)
           {
@@ -317,7 +321,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
         }
         // A journal is removed by deleting every loaded entry in EntryItems, the children of the
         // selected journal.
-        if (CurrentOrganizer == OrganizerItemTypes.JOURNAL)
+        if (CurrentOrganizer == OrganizerItemTypes.Journal)
         {
           if (SelectedJournal != null)
           {
@@ -372,7 +376,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
       // "true" only at 100 %. The list reloads even when no task is selected.
       if (e.Command == ("MarkOrganizerTaskTo25"))
       {
-        if (CurrentOrganizer == OrganizerItemTypes.TASK)
+        if (CurrentOrganizer == OrganizerItemTypes.Task)
         {
           if (SelectedTask != null)
           {
@@ -386,7 +390,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
       }
       if (e.Command == ("MarkOrganizerTaskTo50"))
       {
-        if (CurrentOrganizer == OrganizerItemTypes.TASK)
+        if (CurrentOrganizer == OrganizerItemTypes.Task)
         {
           if (SelectedTask != null)
           {
@@ -400,7 +404,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
       }
       if (e.Command == ("MarkOrganizerTaskTo75"))
       {
-        if (CurrentOrganizer == OrganizerItemTypes.TASK)
+        if (CurrentOrganizer == OrganizerItemTypes.Task)
         {
           if (SelectedTask != null)
           {
@@ -414,7 +418,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
       }
       if (e.Command == ("MarkOrganizerTaskAsDone"))
       {
-        if (CurrentOrganizer == OrganizerItemTypes.TASK)
+        if (CurrentOrganizer == OrganizerItemTypes.Task)
         {
           if (SelectedTask != null)
           {
@@ -430,7 +434,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
       // by their parent's Title.
       if (e.Command == ("CreateNewJournalEntry"))
       {
-        SELLARIOOrganizerItem.CreateItem(NewJournalEntry, NewJournalText, GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, GlobalSecurityConfiguration.Instance.CurrentUser.GUID, OrganizerItemTypes.JOURNAL.ToString());
+        SELLARIOOrganizerItem.CreateItem(NewJournalEntry, NewJournalText, GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, GlobalSecurityConfiguration.Instance.CurrentUser.GUID, OrganizerItemTypes.Journal.ToString());
         NewJournalEntry = string.Empty;
         NewJournalText = string.Empty;
         LoadJournals();
@@ -438,7 +442,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
       }
       if (e.Command == ("CreateNewNoteEntry"))
       {
-        SELLARIOOrganizerItem.CreateItem(NewJournalEntry, NewJournalText, GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, GlobalSecurityConfiguration.Instance.CurrentUser.GUID, OrganizerItemTypes.NOTE.ToString());
+        SELLARIOOrganizerItem.CreateItem(NewJournalEntry, NewJournalText, GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, GlobalSecurityConfiguration.Instance.CurrentUser.GUID, OrganizerItemTypes.Note.ToString());
         NewJournalEntry = string.Empty;
         NewJournalText = string.Empty;
         LoadNotes();
@@ -453,7 +457,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
           if (SELLARIOThisHelper.IsGUID(Recipient))
           {
             Guid gRecipient = new Guid(Recipient);
-            SELLARIOOrganizerItem.CreateItem(NewJournalEntry, NewJournalText, GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, GlobalSecurityConfiguration.Instance.CurrentUser.GUID, OrganizerItemTypes.CONVERSATION.ToString(), gRecipient.ToString());
+            SELLARIOOrganizerItem.CreateItem(NewJournalEntry, NewJournalText, GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, GlobalSecurityConfiguration.Instance.CurrentUser.GUID, OrganizerItemTypes.Conversation.ToString(), gRecipient.ToString());
             NewJournalEntry = string.Empty;
             NewJournalText = string.Empty;
             Recipient = string.Empty;
@@ -464,9 +468,6 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
       }
 
 
-      // Path of the temporary audio copy. It is local to this call, so each command invocation
-      // starts with it empty.
-      string Filename = string.Empty;
       // Plays the selected audio by writing its bytes to a "Music" folder under the execution
       // path. The file is named GUID plus stored extension, for example "<guid>.mp3".
       if (e.Command == ("StartPlayingAudioAtOrganizer"))
@@ -538,7 +539,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
       if (e.Command == ("FileDownload"))
       {
         SELLARIOFile Item;
-        if (CurrentOrganizer == OrganizerItemTypes.DOCUMENT)
+        if (CurrentOrganizer == OrganizerItemTypes.Document)
         {
           if (SelectedDocument != null)
           {
@@ -547,7 +548,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
             e.Handled = true;
           }
         }
-        if (CurrentOrganizer == OrganizerItemTypes.AUDIO)
+        if (CurrentOrganizer == OrganizerItemTypes.Audio)
         {
           if (SelectedAudio != null)
           {
@@ -556,7 +557,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
             e.Handled = true;
           }
         }
-        if (CurrentOrganizer == OrganizerItemTypes.VIDEO)
+        if (CurrentOrganizer == OrganizerItemTypes.Video)
         {
           if (SelectedVideo != null)
           {
@@ -565,7 +566,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
             e.Handled = true;
           }
         }
-        if (CurrentOrganizer == OrganizerItemTypes.IMAGE)
+        if (CurrentOrganizer == OrganizerItemTypes.Image)
         {
           if (SelectedImage != null)
           {
@@ -588,7 +589,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
           }
           catch (Exception ex)
           {
-            SeriesGlobalContext.ME.RunWorker(WorkerType.MessageBox, view, ("Please select a folder;"), null, Guid.Empty, null, 0);
+            SeriesGlobalContext.ME.RunWorker(WorkerType.SimpleMessage, view, ("Please select a folder;"), null, Guid.Empty, null, 0);
           }
         }
         if (view.GetOpenFile())
@@ -599,7 +600,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
           }
           catch (Exception ex)
           {
-            SeriesGlobalContext.ME.RunWorker(WorkerType.MessageBox, view, (""), null, Guid.Empty, null, 0);
+            SeriesGlobalContext.ME.RunWorker(WorkerType.SimpleMessage, view, (""), null, Guid.Empty, null, 0);
           }
         }
       }
@@ -613,61 +614,61 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
       if (e.Handled) return;
       switch (CurrentOrganizer)
       {
-        case OrganizerItemTypes.DOCUMENT:
+        case OrganizerItemTypes.Document:
           LoadDocuments();
           e.Handled = true;
           break;
-        case OrganizerItemTypes.AUDIO:
+        case OrganizerItemTypes.Audio:
           LoadAudios();
           e.Handled = true;
           break;
-        case OrganizerItemTypes.IMAGE:
+        case OrganizerItemTypes.Image:
           LoadImages();
           e.Handled = true;
           break;
-        case OrganizerItemTypes.VIDEO:
+        case OrganizerItemTypes.Video:
           LoadVideos();
           e.Handled = true;
           break;
-        case OrganizerItemTypes.CONTACT:
+        case OrganizerItemTypes.Contact:
           LoadContacts();
           e.Handled = true;
           break;
-        case OrganizerItemTypes.APPOINTMENT:
+        case OrganizerItemTypes.Appointment:
           LoadAppointments();
           e.Handled = true;
           break;
-        case OrganizerItemTypes.TASK:
+        case OrganizerItemTypes.Task:
           LoadTasks();
           e.Handled = true;
           break;
-        case OrganizerItemTypes.REMINDER:
+        case OrganizerItemTypes.Reminder:
           LoadReminders();
           e.Handled = true;
           break;
-        case OrganizerItemTypes.LINK:
+        case OrganizerItemTypes.Hyperlink:
           LoadLinks();
           e.Handled = true;
           break;
-        case OrganizerItemTypes.JOURNAL:
+        case OrganizerItemTypes.Journal:
           LoadJournals();
           e.Handled = true;
           break;
-        case OrganizerItemTypes.NOTE:
+        case OrganizerItemTypes.Note:
           LoadNotes();
           e.Handled = true;
           break;
-        case OrganizerItemTypes.ANNOUNCEMENT:
+        case OrganizerItemTypes.Announcement:
           LoadAnnouncements();
           e.Handled = true;
           break;
-        case OrganizerItemTypes.CONVERSATION:
+        case OrganizerItemTypes.Conversation:
           LoadConversations();
           e.Handled = true;
           break;
-        case OrganizerItemTypes.RATING:
+        case OrganizerItemTypes.Rating:
           break;
-        case OrganizerItemTypes.TAXONOMY:
+        case OrganizerItemTypes.Taxonomy:
           break;
       }
     }
@@ -752,69 +753,69 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
       Control content = null;
       switch (CurrentOrganizer)
       {
-        case OrganizerItemTypes.DOCUMENT:
+        case OrganizerItemTypes.Document:
           // PrincipalGUID and UserGUID are nullable; .Value throws InvalidOperationException when
           // either is unset.
           SeriesAddFileContext ac1 = new SeriesAddFileContext(this.PrincipalGUID.Value, this.UserGUID.Value);
           ac1.CurrentOrganizer = CurrentOrganizer;
           content = new SeriesOrganizerCreateDocument(ac1);
           break;
-        case OrganizerItemTypes.AUDIO:
+        case OrganizerItemTypes.Audio:
           SeriesAddFileContext ac2 = new SeriesAddFileContext(this.PrincipalGUID.Value, this.UserGUID.Value);
           ac2.CurrentOrganizer = CurrentOrganizer;
           content = new SeriesOrganizerCreateAudio(ac2);
           break;
-        case OrganizerItemTypes.IMAGE:
+        case OrganizerItemTypes.Image:
           SeriesAddFileContext ac3 = new SeriesAddFileContext(this.PrincipalGUID.Value, this.UserGUID.Value);
           ac3.CurrentOrganizer = CurrentOrganizer;
           content = new SeriesOrganizerCreateImage(ac3);
           break;
-        case OrganizerItemTypes.VIDEO:
+        case OrganizerItemTypes.Video:
           SeriesAddFileContext ac4 = new SeriesAddFileContext(this.PrincipalGUID.Value, this.UserGUID.Value);
           ac4.CurrentOrganizer = CurrentOrganizer;
           content = new SeriesOrganizerCreateVideo(ac4);
           break;
-        case OrganizerItemTypes.ANNOUNCEMENT:
+        case OrganizerItemTypes.Announcement:
           content = new SeriesOrganizerCreateAnnouncement();
           break;
-        case OrganizerItemTypes.APPOINTMENT:
+        case OrganizerItemTypes.Appointment:
           SeriesAddAppointmentContext ac5 = new SeriesAddAppointmentContext(this.PrincipalGUID.Value, this.UserGUID.Value);
           ac5.CurrentOrganizer = CurrentOrganizer;
           content = new SeriesOrganizerCreateAppointment(ac5);
           break;
-        case OrganizerItemTypes.CONTACT:
+        case OrganizerItemTypes.Contact:
           SeriesAddContactContext ac8 = new SeriesAddContactContext(this.PrincipalGUID.Value, this.UserGUID.Value);
           ac8.CurrentOrganizer = CurrentOrganizer;
           content = new SeriesOrganizerCreateContact(ac8);
           break;
-        case OrganizerItemTypes.LINK:
+        case OrganizerItemTypes.Hyperlink:
           SeriesAddHyperlinkContext ac9 = new SeriesAddHyperlinkContext(this.PrincipalGUID.Value, this.UserGUID.Value);
           ac9.CurrentOrganizer = CurrentOrganizer;
           content = new SeriesOrganizerCreateHyperlink(ac9);
           break;
-        case OrganizerItemTypes.REMINDER:
+        case OrganizerItemTypes.Reminder:
           SeriesAddReminderContext ac10 = new SeriesAddReminderContext(this.PrincipalGUID.Value, this.UserGUID.Value);
           ac10.CurrentOrganizer = CurrentOrganizer;
           content = new SeriesOrganizerCreateReminder(ac10);
           break;
-        case OrganizerItemTypes.TASK:
+        case OrganizerItemTypes.Task:
           SeriesAddTaskContext ac11 = new SeriesAddTaskContext(this.PrincipalGUID.Value, this.UserGUID.Value);
           ac11.CurrentOrganizer = CurrentOrganizer;
           content = new SeriesOrganizerCreateTask(ac11);
           break;
-        case OrganizerItemTypes.NOTE:
+        case OrganizerItemTypes.Note:
           content = new SeriesOrganizerCreateNote();
           break;
-        case OrganizerItemTypes.JOURNAL:
+        case OrganizerItemTypes.Journal:
           content = new SeriesOrganizerCreateJournal();
           break;
-        case OrganizerItemTypes.CONVERSATION:
+        case OrganizerItemTypes.Conversation:
           content = new SeriesOrganizerCreateConversation();
           break;
-        case OrganizerItemTypes.RATING:
+        case OrganizerItemTypes.Rating:
           content = new SeriesOrganizerCreateRating();
           break;
-        case OrganizerItemTypes.TAXONOMY:
+        case OrganizerItemTypes.Taxonomy:
           content = new SeriesOrganizerCreateTaxonomy();
           break;
       }
@@ -838,63 +839,63 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
       Control content = null;
       switch (CurrentOrganizer)
       {
-        case OrganizerItemTypes.ANNOUNCEMENT:
+        case OrganizerItemTypes.Announcement:
           if (SelectedAnnouncement == null) return;
           layout.ItemTitle = SelectedAnnouncement.Title;
           break;
-        case OrganizerItemTypes.APPOINTMENT:
+        case OrganizerItemTypes.Appointment:
           if (SelectedAppointment == null) return;
           layout.ItemTitle = SelectedAppointment.Title;
           break;
-        case OrganizerItemTypes.AUDIO:
+        case OrganizerItemTypes.Audio:
           if (SelectedAudio == null) return;
           layout.ItemTitle = SelectedAudio.Title;
           break;
-        case OrganizerItemTypes.CONTACT:
+        case OrganizerItemTypes.Contact:
           if (SelectedContact == null) return;
           layout.ItemTitle = SelectedContact.Title;
           break;
-        case OrganizerItemTypes.CONVERSATION:
+        case OrganizerItemTypes.Conversation:
           if (SelectedConversation == null) return;
           layout.ItemTitle = SelectedConversation.Title;
           break;
-        case OrganizerItemTypes.DOCUMENT:
+        case OrganizerItemTypes.Document:
           if (SelectedDocument == null) return;
           layout.ItemTitle = SelectedDocument.Title;
           break;
-        case OrganizerItemTypes.LINK:
+        case OrganizerItemTypes.Hyperlink:
           if (SelectedLink == null) return;
           layout.ItemTitle = SelectedLink.Title;
           break;
-        case OrganizerItemTypes.IMAGE:
+        case OrganizerItemTypes.Image:
           if (SelectedImage == null) return;
           layout.ItemTitle = SelectedImage.Title;
           break;
-        case OrganizerItemTypes.JOURNAL:
+        case OrganizerItemTypes.Journal:
           if (SelectedJournal == null) return;
           layout.ItemTitle = SelectedJournal.Title;
           break;
-        case OrganizerItemTypes.NOTE:
+        case OrganizerItemTypes.Note:
           if (SelectedNote == null) return;
           layout.ItemTitle = SelectedNote.Title;
           break;
-        case OrganizerItemTypes.RATING:
+        case OrganizerItemTypes.Rating:
           if (SelectedRating == null) return;
           layout.ItemTitle = SelectedRating.Title;
           break;
-        case OrganizerItemTypes.REMINDER:
+        case OrganizerItemTypes.Reminder:
           if (SelectedReminder == null) return;
           layout.ItemTitle = SelectedReminder.Title;
           break;
-        case OrganizerItemTypes.TASK:
+        case OrganizerItemTypes.Task:
           if (SelectedTask == null) return;
           layout.ItemTitle = SelectedTask.Title;
           break;
-        case OrganizerItemTypes.TAXONOMY:
+        case OrganizerItemTypes.Taxonomy:
           if (SelectedTaxonomy == null) return;
           layout.ItemTitle = SelectedTaxonomy.Title;
           break;
-        case OrganizerItemTypes.VIDEO:
+        case OrganizerItemTypes.Video:
           if (SelectedVideo == null) return;
           layout.ItemTitle = SelectedVideo.Title;
           break;
@@ -944,7 +945,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
       // Cleared in place rather than replaced, so bindings to DocumentItems keep the same
       // collection.
       DocumentItems.Clear();
-      SELLARIOFile[] items = SELLARIOFile.GetAllItemsByReference(GlobalSecurityConfiguration.Instance.CurrentUser.GUID, GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, OrganizerItemTypes.DOCUMENT.ToString(), this.PageSize, this.CurrentPage, this.Matchcode);
+      SELLARIOFile[] items = SELLARIOFile.GetAllItemsByReference(GlobalSecurityConfiguration.Instance.CurrentUser.GUID, GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, OrganizerItemTypes.Document.ToString(), this.PageSize, this.CurrentPage, this.Matchcode);
       foreach (SELLARIOFile item in items)
       {
         DocumentItems.Add(item);
@@ -953,7 +954,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
 
       // The total count uses the same filter as the page query, so PageCount matches the filtered
       // list.
-      int count = SELLARIOFile.GetAllItemsSizeByReference(GlobalSecurityConfiguration.Instance.CurrentUser.GUID, GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, OrganizerItemTypes.DOCUMENT.ToString(), this.Matchcode);
+      int count = SELLARIOFile.GetAllItemsSizeByReference(GlobalSecurityConfiguration.Instance.CurrentUser.GUID, GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, OrganizerItemTypes.Document.ToString(), this.Matchcode);
       this.ItemCount = count;
       // Page count rounds up. For example, 23 items at page size 10 give 2 full pages plus 1, so
       // 3; 20 items give 2; 0 items give 0. A PageSize of 0 throws DivideByZeroException.
@@ -990,14 +991,14 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
       }
 
       ImageItems.Clear();
-      SELLARIOFile[] items = SELLARIOFile.GetAllItemsByReference(GlobalSecurityConfiguration.Instance.CurrentUser.GUID, GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, OrganizerItemTypes.IMAGE.ToString(), this.PageSize, this.CurrentPage, this.Matchcode);
+      SELLARIOFile[] items = SELLARIOFile.GetAllItemsByReference(GlobalSecurityConfiguration.Instance.CurrentUser.GUID, GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, OrganizerItemTypes.Image.ToString(), this.PageSize, this.CurrentPage, this.Matchcode);
       foreach (SELLARIOFile item in items)
       {
         ImageItems.Add(item);
       }
       if (gSelected != Guid.Empty) SelectedImage = ImageItems.Where(item => item.GUID == gSelected).FirstOrDefault();
 
-      int count = SELLARIOFile.GetAllItemsSizeByReference(GlobalSecurityConfiguration.Instance.CurrentUser.GUID, GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, OrganizerItemTypes.IMAGE.ToString(), this.Matchcode);
+      int count = SELLARIOFile.GetAllItemsSizeByReference(GlobalSecurityConfiguration.Instance.CurrentUser.GUID, GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, OrganizerItemTypes.Image.ToString(), this.Matchcode);
       this.ItemCount = count;
       int page = this.ItemCount / this.PageSize;
       if (ItemCount % PageSize != 0)
@@ -1033,14 +1034,14 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
       }
 
       VideoItems.Clear();
-      SELLARIOFile[] items = SELLARIOFile.GetAllItemsByReference(GlobalSecurityConfiguration.Instance.CurrentUser.GUID, GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, OrganizerItemTypes.VIDEO.ToString(), this.PageSize, this.CurrentPage, this.Matchcode);
+      SELLARIOFile[] items = SELLARIOFile.GetAllItemsByReference(GlobalSecurityConfiguration.Instance.CurrentUser.GUID, GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, OrganizerItemTypes.Video.ToString(), this.PageSize, this.CurrentPage, this.Matchcode);
       foreach (SELLARIOFile item in items)
       {
         VideoItems.Add(item);
       }
       if (gSelected != Guid.Empty) SelectedVideo = VideoItems.Where(item => item.GUID == gSelected).FirstOrDefault();
 
-      int count = SELLARIOFile.GetAllItemsSizeByReference(GlobalSecurityConfiguration.Instance.CurrentUser.GUID, GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, OrganizerItemTypes.VIDEO.ToString(), this.Matchcode);
+      int count = SELLARIOFile.GetAllItemsSizeByReference(GlobalSecurityConfiguration.Instance.CurrentUser.GUID, GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, OrganizerItemTypes.Video.ToString(), this.Matchcode);
       this.ItemCount = count;
       int page = this.ItemCount / this.PageSize;
       if (ItemCount % PageSize != 0)
@@ -1076,14 +1077,14 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
       }
 
       AudioItems.Clear();
-      SELLARIOFile[] items = SELLARIOFile.GetAllItemsByReference(GlobalSecurityConfiguration.Instance.CurrentUser.GUID, GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, OrganizerItemTypes.AUDIO.ToString(), this.PageSize, this.CurrentPage, this.Matchcode);
+      SELLARIOFile[] items = SELLARIOFile.GetAllItemsByReference(GlobalSecurityConfiguration.Instance.CurrentUser.GUID, GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, OrganizerItemTypes.Audio.ToString(), this.PageSize, this.CurrentPage, this.Matchcode);
       foreach (SELLARIOFile item in items)
       {
         AudioItems.Add(item);
       }
       if (gSelected != Guid.Empty) SelectedAudio = AudioItems.Where(item => item.GUID == gSelected).FirstOrDefault();
 
-      int count = SELLARIOFile.GetAllItemsSizeByReference(GlobalSecurityConfiguration.Instance.CurrentUser.GUID, GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, OrganizerItemTypes.AUDIO.ToString(), this.Matchcode);
+      int count = SELLARIOFile.GetAllItemsSizeByReference(GlobalSecurityConfiguration.Instance.CurrentUser.GUID, GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, OrganizerItemTypes.Audio.ToString(), this.Matchcode);
       this.ItemCount = count;
       int page = this.ItemCount / this.PageSize;
       if (ItemCount % PageSize != 0)
@@ -1128,7 +1129,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
     private void LoadContacts()
     {
       ContactItems.Clear();
-      SELLARIOOrganizerItem[] items = SELLARIOOrganizerItem.GetAllItems(this.PrincipalGUID.Value, this.UserGUID.Value, CurrentOrganizer.ToString(), this.PageSize, this.CurrentPage, this.Matchcode);
+      SELLARIOOrganizerItem[] items = SELLARIOOrganizerItem.GetAllItems(this.PrincipalGUID.Value, this.UserGUID.Value, CurrentOrganizer.ToString(), this.PageSize, this.CurrentPage, this.Matchcode).ToArray();
       foreach (SELLARIOOrganizerItem item in items)
       {
         ContactItems.Add(item);
@@ -1180,7 +1181,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
     {
       SelectedJournal = null;
       JournalItems.Clear();
-      SELLARIOOrganizerItem[] items = SELLARIOOrganizerItem.GetMainItems(this.PrincipalGUID.Value, this.UserGUID.Value, CurrentOrganizer.ToString(), this.PageSize, this.CurrentPage, this.Matchcode);
+      SELLARIOOrganizerItem[] items = SELLARIOOrganizerItem.GetMainItems(this.PrincipalGUID.Value, this.UserGUID.Value, CurrentOrganizer.ToString(), this.PageSize, this.CurrentPage, this.Matchcode).ToArray();
       foreach (SELLARIOOrganizerItem item in items)
       {
         JournalItems.Add(item);
@@ -1205,7 +1206,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
       EntryItems.Clear();
       if (SelectedJournal != null)
       {
-        SELLARIOOrganizerItem[] items = SELLARIOOrganizerItem.GetChildItems(this.PrincipalGUID.Value, this.UserGUID.Value, CurrentOrganizer.ToString(), SelectedJournal.Title);
+        SELLARIOOrganizerItem[] items = SELLARIOOrganizerItem.GetChildItems(this.PrincipalGUID.Value, this.UserGUID.Value, CurrentOrganizer.ToString(), SelectedJournal.Title).ToArray();
         foreach (SELLARIOOrganizerItem item in items)
         {
           EntryItems.Add(item);
@@ -1229,7 +1230,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
     private void LoadAppointments()
     {
       AppointmentItems.Clear();
-      SELLARIOOrganizerItem[] items = SELLARIOOrganizerItem.GetAllItems(this.PrincipalGUID.Value, this.UserGUID.Value, CurrentOrganizer.ToString(), this.PageSize, this.CurrentPage, this.Matchcode);
+      SELLARIOOrganizerItem[] items = SELLARIOOrganizerItem.GetAllItems(this.PrincipalGUID.Value, this.UserGUID.Value, CurrentOrganizer.ToString(), this.PageSize, this.CurrentPage, this.Matchcode).ToArray();
       foreach (SELLARIOOrganizerItem item in items)
       {
         AppointmentItems.Add(item);
@@ -1299,7 +1300,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
     private void LoadConversations()
     {
       ConversationItems.Clear();
-      SELLARIOOrganizerItem[] items = SELLARIOOrganizerItem.GetMainItems(this.PrincipalGUID.Value, this.UserGUID.Value, CurrentOrganizer.ToString(), this.PageSize, this.CurrentPage, this.Matchcode);
+      SELLARIOOrganizerItem[] items = SELLARIOOrganizerItem.GetMainItems(this.PrincipalGUID.Value, this.UserGUID.Value, CurrentOrganizer.ToString(), this.PageSize, this.CurrentPage, this.Matchcode).ToArray();
       foreach (SELLARIOOrganizerItem item in items)
       {
         ConversationItems.Add(item);
@@ -1321,7 +1322,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
       TalkItems.Clear();
       if (SelectedConversation != null)
       {
-        SELLARIOOrganizerItem[] items = SELLARIOOrganizerItem.GetChildItems(this.PrincipalGUID.Value, this.UserGUID.Value, CurrentOrganizer.ToString(), SelectedConversation.Title);
+        SELLARIOOrganizerItem[] items = SELLARIOOrganizerItem.GetChildItems(this.PrincipalGUID.Value, this.UserGUID.Value, CurrentOrganizer.ToString(), SelectedConversation.Title).ToArray();
         foreach (SELLARIOOrganizerItem item in items)
         {
           TalkItems.Add(item);
@@ -1345,7 +1346,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
     private void LoadLinks()
     {
       LinkItems.Clear();
-      SELLARIOOrganizerItem[] items = SELLARIOOrganizerItem.GetAllItems(this.PrincipalGUID.Value, this.UserGUID.Value, CurrentOrganizer.ToString(), this.PageSize, this.CurrentPage, this.Matchcode);
+      SELLARIOOrganizerItem[] items = SELLARIOOrganizerItem.GetAllItems(this.PrincipalGUID.Value, this.UserGUID.Value, CurrentOrganizer.ToString(), this.PageSize, this.CurrentPage, this.Matchcode).ToArray();
       foreach (SELLARIOOrganizerItem item in items)
       {
         LinkItems.Add(item);
@@ -1376,7 +1377,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
     private void LoadNotes()
     {
       NoteItems.Clear();
-      SELLARIOOrganizerItem[] items = SELLARIOOrganizerItem.GetAllItems(this.PrincipalGUID.Value, this.UserGUID.Value, CurrentOrganizer.ToString(), this.PageSize, this.CurrentPage, this.Matchcode);
+      SELLARIOOrganizerItem[] items = SELLARIOOrganizerItem.GetAllItems(this.PrincipalGUID.Value, this.UserGUID.Value, CurrentOrganizer.ToString(), this.PageSize, this.CurrentPage, this.Matchcode).ToArray();
       foreach (SELLARIOOrganizerItem item in items)
       {
         NoteItems.Add(item);
@@ -1407,7 +1408,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
     private void LoadTasks()
     {
       TaskItems.Clear();
-      SELLARIOOrganizerItem[] items = SELLARIOOrganizerItem.GetAllItems(this.PrincipalGUID.Value, this.UserGUID.Value, CurrentOrganizer.ToString(), this.PageSize, this.CurrentPage, this.Matchcode);
+      SELLARIOOrganizerItem[] items = SELLARIOOrganizerItem.GetAllItems(this.PrincipalGUID.Value, this.UserGUID.Value, CurrentOrganizer.ToString(), this.PageSize, this.CurrentPage, this.Matchcode).ToArray();
       foreach (SELLARIOOrganizerItem item in items)
       {
         TaskItems.Add(item);
@@ -1438,7 +1439,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
     private void LoadReminders()
     {
       ReminderItems.Clear();
-      SELLARIOOrganizerItem[] items = SELLARIOOrganizerItem.GetAllItems(this.PrincipalGUID.Value, this.UserGUID.Value, CurrentOrganizer.ToString(), this.PageSize, this.CurrentPage, this.Matchcode);
+      SELLARIOOrganizerItem[] items = SELLARIOOrganizerItem.GetAllItems(this.PrincipalGUID.Value, this.UserGUID.Value, CurrentOrganizer.ToString(), this.PageSize, this.CurrentPage, this.Matchcode).ToArray();
       foreach (SELLARIOOrganizerItem item in items)
       {
         ReminderItems.Add(item);
@@ -1469,7 +1470,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
     private void LoadRatings()
     {
       RatingItems.Clear();
-      SELLARIOOrganizerItem[] items = SELLARIOOrganizerItem.GetAllItems(this.PrincipalGUID.Value, this.UserGUID.Value, CurrentOrganizer.ToString(), this.PageSize, this.CurrentPage, this.Matchcode);
+      SELLARIOOrganizerItem[] items = SELLARIOOrganizerItem.GetAllItems(this.PrincipalGUID.Value, this.UserGUID.Value, CurrentOrganizer.ToString(), this.PageSize, this.CurrentPage, this.Matchcode).ToArray();
       foreach (SELLARIOOrganizerItem item in items)
       {
         RatingItems.Add(item);
@@ -1500,7 +1501,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
     private void LoadTaxonomys()
     {
       TaxonomyItems.Clear();
-      SELLARIOOrganizerItem[] items = SELLARIOOrganizerItem.GetAllItems(this.PrincipalGUID.Value, this.UserGUID.Value, CurrentOrganizer.ToString(), this.PageSize, this.CurrentPage, this.Matchcode);
+      SELLARIOOrganizerItem[] items = SELLARIOOrganizerItem.GetAllItems(this.PrincipalGUID.Value, this.UserGUID.Value, CurrentOrganizer.ToString(), this.PageSize, this.CurrentPage, this.Matchcode).ToArray();
       foreach (SELLARIOOrganizerItem item in items)
       {
         TaxonomyItems.Add(item);
@@ -1531,7 +1532,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
     private void LoadAnnouncements()
     {
       AnnouncementItems.Clear();
-      SELLARIOOrganizerItem[] items = SELLARIOOrganizerItem.GetAllItems(this.PrincipalGUID.Value, this.UserGUID.Value, CurrentOrganizer.ToString(), this.PageSize, this.CurrentPage, this.Matchcode);
+      SELLARIOOrganizerItem[] items = SELLARIOOrganizerItem.GetAllItems(this.PrincipalGUID.Value, this.UserGUID.Value, CurrentOrganizer.ToString(), this.PageSize, this.CurrentPage, this.Matchcode).ToArray();
       foreach (SELLARIOOrganizerItem item in items)
       {
         AnnouncementItems.Add(item);
@@ -1551,77 +1552,77 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
     /// </summary>
     public static bool DisplayAnnouncements()
     {
-      DisplayTemplate("my Announcements", "AnnouncementItems", "SelectedAnnouncement", typeof(IMBSAnnouncement), OrganizerItemTypes.ANNOUNCEMENT);
+      DisplayTemplate("my Announcements", "AnnouncementItems", "SelectedAnnouncement", typeof(IMBSAnnouncement), OrganizerItemTypes.Announcement);
       return true;
     }
     public static bool DisplayTaxonomy()
     {
-      DisplayTemplate("my Taxonomy", "TaxonomyItems", "SelectedTaxonomy", typeof(IMBSTaxonomy), OrganizerItemTypes.TAXONOMY);
+      DisplayTemplate("my Taxonomy", "TaxonomyItems", "SelectedTaxonomy", typeof(IMBSTaxonomy), OrganizerItemTypes.Taxonomy);
       return true;
     }
     public static bool DisplayRating()
     {
-      DisplayTemplate("my Ratings", "RatingItems", "SelectedRating", typeof(IMBSRating), OrganizerItemTypes.RATING);
+      DisplayTemplate("my Ratings", "RatingItems", "SelectedRating", typeof(IMBSRating), OrganizerItemTypes.Rating);
       return true;
     }
     public static bool DisplayReminder()
     {
-      DisplayTemplate("my Reminder", "ReminderItems", "SelectedReminder", typeof(IMBSReminder), OrganizerItemTypes.REMINDER);
+      DisplayTemplate("my Reminder", "ReminderItems", "SelectedReminder", typeof(IMBSReminder), OrganizerItemTypes.Reminder);
       return true;
     }
     public static bool DisplayTasks()
     {
-      DisplayTemplate("my Tasks", "TaskItems", "SelectedTask", typeof(IMBSTask), OrganizerItemTypes.TASK);
+      DisplayTemplate("my Tasks", "TaskItems", "SelectedTask", typeof(IMBSTask), OrganizerItemTypes.Task);
       return true;
     }
     public static bool DisplayNotes()
     {
-      DisplayTemplate("my Notes", "NoteItems", "SelectedNote", typeof(IMBSNotes), OrganizerItemTypes.NOTE);
+      DisplayTemplate("my Notes", "NoteItems", "SelectedNote", typeof(IMBSNotes), OrganizerItemTypes.Note);
       return true;
     }
     public static bool DisplayHyperlinks()
     {
-      DisplayTemplate("my Hyperlinks", "LinkItems", "SelectedLink", typeof(IMBSLink), OrganizerItemTypes.LINK);
+      DisplayTemplate("my Hyperlinks", "LinkItems", "SelectedLink", typeof(IMBSLink), OrganizerItemTypes.Hyperlink);
       return true;
     }
     public static bool DisplayConversations()
     {
-      DisplayTemplate("my Conversations", "ConversationItems", "SelectedConversation", typeof(IMBSConversation), OrganizerItemTypes.CONVERSATION);
+      DisplayTemplate("my Conversations", "ConversationItems", "SelectedConversation", typeof(IMBSConversation), OrganizerItemTypes.Conversation);
       return true;
     }
     public static bool DisplayAppointment()
     {
-      DisplayTemplate("my Appointments", "AppointmentItems", "SelectedAppointment", typeof(IMBSAppointment), OrganizerItemTypes.APPOINTMENT);
+      DisplayTemplate("my Appointments", "AppointmentItems", "SelectedAppointment", typeof(IMBSAppointment), OrganizerItemTypes.Appointment);
       return true;
     }
     public static bool DisplayJournal()
     {
-      DisplayTemplate("my Journal", "JournalItems", "SelectedJournal", typeof(IMBSJournal), OrganizerItemTypes.JOURNAL);
+      DisplayTemplate("my Journal", "JournalItems", "SelectedJournal", typeof(IMBSJournal), OrganizerItemTypes.Journal);
       return true;
     }
     public static bool DisplayAudio()
     {
-      DisplayTemplate("my Audio files", "AudioItems", "SelectedAudio", typeof(IMBSAudio), OrganizerItemTypes.AUDIO);
+      DisplayTemplate("my Audio files", "AudioItems", "SelectedAudio", typeof(IMBSAudio), OrganizerItemTypes.Audio);
       return true;
     }
     public static bool DisplayVideos()
     {
-      DisplayTemplate("my Video files", "VideoItems", "SelectedVideo", typeof(IMBSVideo), OrganizerItemTypes.VIDEO);
+      DisplayTemplate("my Video files", "VideoItems", "SelectedVideo", typeof(IMBSVideo), OrganizerItemTypes.Video);
       return true;
     }
     public static bool DisplayImages()
     {
-      DisplayTemplate("my Image files", "ImageItems", "SelectedImage", typeof(IMBSImage), OrganizerItemTypes.IMAGE);
+      DisplayTemplate("my Image files", "ImageItems", "SelectedImage", typeof(IMBSImage), OrganizerItemTypes.Image);
       return true;
     }
     public static bool DisplayContacts()
     {
-      DisplayTemplate("my Contacts", "ContactItems", "SelectedContact", typeof(IMBSContact), OrganizerItemTypes.CONTACT);
+      DisplayTemplate("my Contacts", "ContactItems", "SelectedContact", typeof(IMBSContact), OrganizerItemTypes.Contact);
       return true;
     }
     public static bool DisplayDocuments()
     {
-      DisplayTemplate("my Documents", "DocumentItems", "SelectedDocument", typeof(IMBSDocument), OrganizerItemTypes.DOCUMENT);
+      DisplayTemplate("my Documents", "DocumentItems", "SelectedDocument", typeof(IMBSDocument), OrganizerItemTypes.Document);
       return true;
     }
     #endregion Announcement
@@ -1632,7 +1633,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
     /// </summary>
     private void SaveAndReload()
     {
-      if (CurrentOrganizer == OrganizerItemTypes.DOCUMENT)
+      if (CurrentOrganizer == OrganizerItemTypes.Document)
       {
         if (SelectedDocument != null)
         {
@@ -1640,7 +1641,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
         }
         LoadDocuments();
       }
-      if (CurrentOrganizer == OrganizerItemTypes.IMAGE)
+      if (CurrentOrganizer == OrganizerItemTypes.Image)
       {
         if (SelectedImage != null)
         {
@@ -1648,7 +1649,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
         }
         LoadImages();
       }
-      if (CurrentOrganizer == OrganizerItemTypes.VIDEO)
+      if (CurrentOrganizer == OrganizerItemTypes.Video)
       {
         if (SelectedVideo != null)
         {
@@ -1656,7 +1657,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
         }
         LoadVideos();
       }
-      if (CurrentOrganizer == OrganizerItemTypes.AUDIO)
+      if (CurrentOrganizer == OrganizerItemTypes.Audio)
       {
         if (SelectedAudio != null)
         {
@@ -1664,7 +1665,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
         }
         LoadAudios();
       }
-      if (CurrentOrganizer == OrganizerItemTypes.CONTACT)
+      if (CurrentOrganizer == OrganizerItemTypes.Contact)
       {
         if (SelectedContact != null)
         {
@@ -1676,7 +1677,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
         }
         LoadContacts();
       }
-      if (CurrentOrganizer == OrganizerItemTypes.APPOINTMENT)
+      if (CurrentOrganizer == OrganizerItemTypes.Appointment)
       {
         if (SelectedAppointment != null)
         {
@@ -1684,7 +1685,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
         }
         LoadAppointments();
       }
-      if (CurrentOrganizer == OrganizerItemTypes.TASK)
+      if (CurrentOrganizer == OrganizerItemTypes.Task)
       {
         if (SelectedTask != null)
         {
@@ -1692,7 +1693,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
         }
         LoadTasks();
       }
-      if (CurrentOrganizer == OrganizerItemTypes.REMINDER)
+      if (CurrentOrganizer == OrganizerItemTypes.Reminder)
       {
         if (SelectedReminder != null)
         {
@@ -1700,7 +1701,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
         }
         LoadReminders();
       }
-      if (CurrentOrganizer == OrganizerItemTypes.NOTE)
+      if (CurrentOrganizer == OrganizerItemTypes.Note)
       {
         if (SelectedNote != null)
         {
@@ -1708,7 +1709,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
         }
         LoadNotes();
       }
-      if (CurrentOrganizer == OrganizerItemTypes.LINK)
+      if (CurrentOrganizer == OrganizerItemTypes.Hyperlink)
       {
         if (SelectedLink != null)
         {
@@ -1726,48 +1727,48 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
       base.Load();
       switch (CurrentOrganizer)
       {
-        case OrganizerItemTypes.DOCUMENT:
+        case OrganizerItemTypes.Document:
           LoadDocuments();
           break;
-        case OrganizerItemTypes.AUDIO:
+        case OrganizerItemTypes.Audio:
           LoadAudios();
           break;
-        case OrganizerItemTypes.IMAGE:
+        case OrganizerItemTypes.Image:
           LoadImages();
           break;
-        case OrganizerItemTypes.VIDEO:
+        case OrganizerItemTypes.Video:
           LoadVideos();
           break;
-        case OrganizerItemTypes.ANNOUNCEMENT:
+        case OrganizerItemTypes.Announcement:
           LoadAnnouncements();
           break;
-        case OrganizerItemTypes.APPOINTMENT:
+        case OrganizerItemTypes.Appointment:
           LoadAppointments();
           break;
-        case OrganizerItemTypes.CONTACT:
+        case OrganizerItemTypes.Contact:
           LoadContacts();
           break;
-        case OrganizerItemTypes.LINK:
+        case OrganizerItemTypes.Hyperlink:
           LoadLinks();
           break;
-        case OrganizerItemTypes.REMINDER:
+        case OrganizerItemTypes.Reminder:
           LoadReminders();
           break;
-        case OrganizerItemTypes.TASK:
+        case OrganizerItemTypes.Task:
           LoadTasks();
           break;
-        case OrganizerItemTypes.NOTE:
+        case OrganizerItemTypes.Note:
           LoadNotes();
           break;
-        case OrganizerItemTypes.JOURNAL:
+        case OrganizerItemTypes.Journal:
           LoadJournals();
           break;
-        case OrganizerItemTypes.CONVERSATION:
+        case OrganizerItemTypes.Conversation:
           LoadConversations();
           break;
-        case OrganizerItemTypes.RATING:
+        case OrganizerItemTypes.Rating:
           break;
-        case OrganizerItemTypes.TAXONOMY:
+        case OrganizerItemTypes.Taxonomy:
           break;
       }
     }
@@ -1813,7 +1814,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
 
       // List and edit hosts bind by property name, so the names passed in must match the
       // collection and selection properties of this class.
-      SeriesListContainer list = SeriesBuilderList.BuildListHost(SeriesListType.OrdinaryList, ItemsSourceBinding, SelectedItemBinding);
+      SeriesListContainer list = SeriesBuilderList.BuildListHost(SeriesListType.ListView, ItemsSourceBinding, SelectedItemBinding);
       list.ListDataTemplate = aa;
       _pl.List = list;
       SeriesEditContainer edit = SeriesBuilderEdit.BuildEditHost(editType, "Edit");
@@ -1823,22 +1824,22 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
       // into Related.
       switch (CurrentOrganizer)
       {
-        case OrganizerItemTypes.ANNOUNCEMENT:
+        case OrganizerItemTypes.Announcement:
           break;
-        case OrganizerItemTypes.APPOINTMENT:
+        case OrganizerItemTypes.Appointment:
           _pl.PageLayoutType = SeriesPageLayoutType.DoubleUp;
           SeriesOrganizerAppointmentRelated relatedAA = new SeriesOrganizerAppointmentRelated();
           _pl.Edit = relatedAA;
           _pl.Related = edit;
           break;
-        case OrganizerItemTypes.AUDIO:
+        case OrganizerItemTypes.Audio:
           _pl.PageLayoutType = SeriesPageLayoutType.DoubleUp;
           SeriesOrganizerAudioRelated relatedAB = new SeriesOrganizerAudioRelated();
           _pl.Edit = relatedAB;
           _pl.Related = edit;
           break;
         // Contacts split the edit fields across two equal star-sized columns, left and right.
-        case OrganizerItemTypes.CONTACT:
+        case OrganizerItemTypes.Contact:
           _pl.PageLayoutType = SeriesPageLayoutType.DoubleUp;
           SeriesOrganizerContactRelated relatedAE = new SeriesOrganizerContactRelated();
           _pl.Edit = relatedAE;
@@ -1862,9 +1863,9 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
           break;
         // Conversation and journal show the child list in the Edit slot without a selection
         // binding, and the matching create form in Related for replies and new entries.
-        case OrganizerItemTypes.CONVERSATION:
+        case OrganizerItemTypes.Conversation:
           SeriesListContainer lTalk = new SeriesListContainer();
-          lTalk.ListType = SeriesListType.OrdinaryList;
+          lTalk.ListType = SeriesListType.ListView;
           lTalk.Title = "Conversations";
           lTalk.ItemsSourceBinding = "TalkItems";
           lTalk.SelectedItemBinding = "";
@@ -1874,25 +1875,25 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
           SeriesOrganizerCreateConversation relatedBA = new SeriesOrganizerCreateConversation();
           _pl.Related = relatedBA;
           break;
-        case OrganizerItemTypes.DOCUMENT:
+        case OrganizerItemTypes.Document:
           SeriesOrganizerDocumentMetadata relatedBB = new SeriesOrganizerDocumentMetadata();
           _pl.Related = relatedBB;
           break;
-        case OrganizerItemTypes.LINK:
+        case OrganizerItemTypes.Hyperlink:
           _pl.PageLayoutType = SeriesPageLayoutType.DoubleUp;
           SeriesOrganizerLinkRelated relatedBF = new SeriesOrganizerLinkRelated();
           _pl.Edit = relatedBF;
           _pl.Related = edit;
           break;
-        case OrganizerItemTypes.IMAGE:
+        case OrganizerItemTypes.Image:
           _pl.PageLayoutType = SeriesPageLayoutType.DoubleUp;
           SeriesOrganizerImageRelated relatedBG = new SeriesOrganizerImageRelated();
           _pl.Edit = relatedBG;
           _pl.Related = edit;
           break;
-        case OrganizerItemTypes.JOURNAL:
+        case OrganizerItemTypes.Journal:
           lTalk = new SeriesListContainer();
-          lTalk.ListType = SeriesListType.OrdinaryList;
+          lTalk.ListType = SeriesListType.ListView;
           lTalk.Title = "Entries";
           lTalk.ItemsSourceBinding = "EntryItems";
           lTalk.SelectedItemBinding = "";
@@ -1902,27 +1903,27 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
           SeriesOrganizerCreateJournal relatedBH = new SeriesOrganizerCreateJournal();
           _pl.Related = relatedBH;
           break;
-        case OrganizerItemTypes.NOTE:
+        case OrganizerItemTypes.Note:
           SeriesOrganizerCreateNote relatedBI = new SeriesOrganizerCreateNote();
           _pl.Related = relatedBI;
           break;
-        case OrganizerItemTypes.RATING:
+        case OrganizerItemTypes.Rating:
           break;
-        case OrganizerItemTypes.REMINDER:
+        case OrganizerItemTypes.Reminder:
           _pl.PageLayoutType = SeriesPageLayoutType.DoubleUp;
           SeriesOrganizerReminderRelated relatedBM = new SeriesOrganizerReminderRelated();
           _pl.Edit = relatedBM;
           _pl.Related = edit;
           break;
-        case OrganizerItemTypes.TASK:
+        case OrganizerItemTypes.Task:
           _pl.PageLayoutType = SeriesPageLayoutType.DoubleUp;
           SeriesOrganizerTaskRelated relatedBN = new SeriesOrganizerTaskRelated();
           _pl.Edit = relatedBN;
           _pl.Related = edit;
           break;
-        case OrganizerItemTypes.TAXONOMY:
+        case OrganizerItemTypes.Taxonomy:
           break;
-        case OrganizerItemTypes.VIDEO:
+        case OrganizerItemTypes.Video:
           _pl.PageLayoutType = SeriesPageLayoutType.DoubleUp;
           SeriesOrganizerVideoRelated relatedBO = new SeriesOrganizerVideoRelated();
           _pl.Edit = relatedBO;
@@ -1944,40 +1945,40 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
     {
       switch (CurrentOrganizer)
       {
-        case OrganizerItemTypes.DOCUMENT:
+        case OrganizerItemTypes.Document:
           break;
-        case OrganizerItemTypes.AUDIO:
+        case OrganizerItemTypes.Audio:
           break;
-        case OrganizerItemTypes.IMAGE:
+        case OrganizerItemTypes.Image:
           break;
-        case OrganizerItemTypes.VIDEO:
+        case OrganizerItemTypes.Video:
           break;
-        case OrganizerItemTypes.CONTACT:
+        case OrganizerItemTypes.Contact:
           break;
-        case OrganizerItemTypes.APPOINTMENT:
+        case OrganizerItemTypes.Appointment:
           break;
-        case OrganizerItemTypes.TASK:
+        case OrganizerItemTypes.Task:
           break;
-        case OrganizerItemTypes.REMINDER:
+        case OrganizerItemTypes.Reminder:
           break;
-        case OrganizerItemTypes.LINK:
+        case OrganizerItemTypes.Hyperlink:
           break;
-        case OrganizerItemTypes.JOURNAL:
+        case OrganizerItemTypes.Journal:
           menu.SaveVisibility = System.Windows.Visibility.Collapsed;
           menu.NewVisibility = System.Windows.Visibility.Collapsed;
           break;
-        case OrganizerItemTypes.NOTE:
+        case OrganizerItemTypes.Note:
           menu.NewVisibility = System.Windows.Visibility.Collapsed;
           break;
-        case OrganizerItemTypes.ANNOUNCEMENT:
+        case OrganizerItemTypes.Announcement:
           break;
-        case OrganizerItemTypes.CONVERSATION:
+        case OrganizerItemTypes.Conversation:
           menu.SaveVisibility = System.Windows.Visibility.Collapsed;
           menu.NewVisibility = System.Windows.Visibility.Collapsed;
           break;
-        case OrganizerItemTypes.RATING:
+        case OrganizerItemTypes.Rating:
           break;
-        case OrganizerItemTypes.TAXONOMY:
+        case OrganizerItemTypes.Taxonomy:
           break;
         default:
           break;

@@ -84,7 +84,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
 
                     // The list is reloaded once after all files, filtered to "Document", even when
                     // every file failed.
-                    SeriesGlobalContext.ME.RunWorker(WorkerType.LoadDataByExtensionFilter, this, "Document", null, Guid.Empty, null, 0, "");
+                    SeriesGlobalContext.ME.RunWorker(WorkerType.ListFiltering, this, "Document", null, Guid.Empty, null, 0, "");
 
                     e.Handled = true;
                 }

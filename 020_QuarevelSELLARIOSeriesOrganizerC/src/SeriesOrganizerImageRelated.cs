@@ -124,7 +124,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
 
 
                     // The image list is reloaded once after the loop, filtered to "Image".
-                    SeriesGlobalContext.ME.RunWorker(WorkerType.LoadDataByExtensionFilter, this, "Image", null, Guid.Empty, null, 0, "");
+                    SeriesGlobalContext.ME.RunWorker(WorkerType.ListFiltering, this, "Image", null, Guid.Empty, null, 0, "");
 
                     e.Handled = true;
                 }

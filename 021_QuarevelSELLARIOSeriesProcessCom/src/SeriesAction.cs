@@ -33,7 +33,7 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
 
         public static readonly DependencyProperty ItemTypeProperty =
            DependencyProperty.Register("ItemType", typeof(SeriesWorkflowItemType), typeof(SeriesAction),
-           new UIPropertyMetadata(SeriesWorkflowItemType.Step));
+           new UIPropertyMetadata(SeriesWorkflowItemType.Activity));
         public SeriesWorkflowItemType ItemType
         {
             get { return (SeriesWorkflowItemType)GetValue(ItemTypeProperty); }

@@ -24,8 +24,9 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
             appConfigGUID = appConfig;
 
             // Must run before LoadProcesss so the base context has a selected item while the list
-            // is being filled.
-            SelectedItem = new MBSv6BusinessProcess();
+            // is being filled. The add form binds SelectedItem, the create commands read
+            // NewProcess, so both name the same process.
+            SelectedItem = NewProcess;
 
             LoadProcesss();
 
@@ -133,7 +134,7 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
         public MBSv6BusinessProcess NewProcess
         {
             get { return _NewProcess; }
-            set { _NewProcess = value; NotifyPropertyChanged("NewProcess"); }
+            set { _NewProcess = value; SelectedItem = value; NotifyPropertyChanged("NewProcess"); }
         }//        public MBSv6BusinessProcess NewProcess
 
         private ObservableCollection<MBSv6BusinessProcess> _ProcessItems = new ObservableCollection<MBSv6BusinessProcess>();

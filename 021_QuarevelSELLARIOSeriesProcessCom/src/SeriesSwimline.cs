@@ -392,8 +392,8 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
 
 
 
-                        SeriesWorkflowItem.SetTop(step, item.Top);
-                        SeriesWorkflowItem.SetLeft(step, item.Left);
+                        Canvas.SetTop(step, item.Top);
+                        Canvas.SetLeft(step, item.Left);
 
                         // Steps use z-index 99999 so they stay above the connection lines at 4999.
                         System.Windows.Controls.Panel.SetZIndex(step, 99999);
@@ -430,8 +430,8 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
                 item.Step = ite;
                 Point ji = e.GetPosition(canvas);
                 // The cursor position becomes the step's top-left corner, not its centre.
-                SeriesWorkflowItem.SetTop(item, ji.Y);
-                SeriesWorkflowItem.SetLeft(item, ji.X);
+                Canvas.SetTop(item, ji.Y);
+                Canvas.SetLeft(item, ji.X);
                 item.MouseDown += this.FeMouseDown;
                 item.MouseMove += this.FeMouseMove;
                 item.MouseUp += this.FeMouseUp;
@@ -506,8 +506,8 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
                 {
                     System.Windows.Controls.Panel.SetZIndex(fe, 99999);
                     // Reposition Side
-                    SeriesWorkflowItem.SetLeft(fe, SeriesWorkflowItem.GetLeft(fe) + (currentPos.X - _oldPoint.X));
-                    SeriesWorkflowItem.SetTop(fe, SeriesWorkflowItem.GetTop(fe) + (currentPos.Y - _oldPoint.Y));
+                    Canvas.SetLeft(fe, Canvas.GetLeft(fe) + (currentPos.X - _oldPoint.X));
+                    Canvas.SetTop(fe, Canvas.GetTop(fe) + (currentPos.Y - _oldPoint.Y));
                 }
             }
 
@@ -540,8 +540,8 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
                 SeriesWorkflowItem step = fe as SeriesWorkflowItem;
                 if (step != null)
                 {
-                    step.Step.Left = (int)SeriesWorkflowItem.GetLeft(step);
-                    step.Step.Top = (int)SeriesWorkflowItem.GetTop(step);
+                    step.Step.Left = (int)Canvas.GetLeft(step);
+                    step.Step.Top = (int)Canvas.GetTop(step);
                     MBSv6ProcessItem.UpdateItem(step.Step);
 
                     DrawConnections(false);                    
@@ -763,7 +763,7 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
                 TransformGroup group = fe.RenderTransform as TransformGroup;
                 if (group != null)
                 {
-                    double left = SeriesWorkflowItem.GetLeft(fe);
+                    double left = Canvas.GetLeft(fe);
 
 
                     if (group.Children.Count == 1)
@@ -823,7 +823,7 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
                 TransformGroup group = fe.RenderTransform as TransformGroup;
                 if (group != null)
                 {
-                    double top = SeriesWorkflowItem.GetTop(fe);
+                    double top = Canvas.GetTop(fe);
                     if (group.Children.Count == 1)
                     {
 
@@ -880,7 +880,7 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
             {
                 finalLeft = canvas.ActualWidth - fe.Width;
             }
-            SeriesWorkflowItem.SetLeft(fe, finalLeft);
+            Canvas.SetLeft(fe, finalLeft);
         }
 
 
@@ -898,7 +898,7 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
             {
                 finalTop = canvas.ActualHeight - fe.Height;
             }
-            SeriesWorkflowItem.SetTop(fe, finalTop);
+            Canvas.SetTop(fe, finalTop);
         }
         #endregion
 

@@ -48,7 +48,7 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
             DependencyProperty.Register("ItemType"
             , typeof(SeriesWorkflowItemType)
             , typeof(SeriesWorkflowItem)
-            , new UIPropertyMetadata(SeriesWorkflowItemType.RoundedRectangle));
+            , new UIPropertyMetadata(SeriesWorkflowItemType.Activity));
         public SeriesWorkflowItemType ItemType
         {
             get { return (SeriesWorkflowItemType)GetValue(ItemTypeProperty); }
@@ -206,13 +206,13 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
             {
                 // Maps the stored ItemTypeValue string to the enum by name. With no match,
                 // FirstOrDefault gives the enum's zero value. A null Step throws and falls back to
-                // RoundedRectangle.
+                // Activity.
                 this.ItemType = Enum.GetValues(typeof(SeriesWorkflowItemType))
                     .Cast<SeriesWorkflowItemType>()
                     .Where(item => item.ToString() == this.Step.ItemTypeValue)
                     .FirstOrDefault();
             }
-            catch { this.ItemType = SeriesWorkflowItemType.RoundedRectangle; }
+            catch { this.ItemType = SeriesWorkflowItemType.Activity; }
 
             System.Diagnostics.Debugger.Launch();
             Path arrow = Template.FindName("Arrow", this) as Path;

@@ -4,6 +4,7 @@ using System.Windows.Controls;
 using System.Windows.Threading;
 
 using Quarevel.SELLARIO.General.Infrastructure;
+using Quarevel.SELLARIO.Series.Infrastructure;
 using Quarevel.SELLARIO.Series.Controls.Base;
 
 namespace Quarevel.SELLARIO.Series.Profile
@@ -80,7 +81,7 @@ namespace Quarevel.SELLARIO.Series.Profile
         {
             // Date and time use the current culture's short formats. For example, the weekday
             // name, then ", ", then the short date.
-            this.Date = SELLARIODateTimeHelper.TheDayNameOfWeek(DateTime.Now) + ", " + DateTime.Now.ToShortDateString();
+            this.Date = SeriesDateTimeHelper.TheDayNameOfWeek(DateTime.Now) + ", " + DateTime.Now.ToShortDateString();
             this.Time = DateTime.Now.ToShortTimeString();
         }
         #endregion

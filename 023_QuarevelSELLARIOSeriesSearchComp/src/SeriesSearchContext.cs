@@ -16,6 +16,7 @@ using Quarevel.SELLARIO.Series.Infrastructure.OnlineServices;
 using Quarevel.SELLARIO.General.Infrastructure;
 using Quarevel.SELLARIO.Series.Controls.Elementary;
 using Quarevel.SELLARIO.Series.Controls.Base;
+using MBSDTO = Quarevel.SELLARIO.General.Infrastructure.MBSDTO;
 
 namespace Quarevel.SELLARIO.Series.SearchComponents
 {
@@ -445,14 +446,14 @@ namespace Quarevel.SELLARIO.Series.SearchComponents
             // if the selected user created it or modified it.
             if (this.SelectedCreatedUser != null)
             {
-                items = items.Where<MBSv6DynamicSearch>(delegate(MBSv6DynamicSearch item) { return item.CreatedBy == this.SelectedCreatedUser.GUID || item.ModyfiedBy == this.SelectedCreatedUser.GUID; }).ToList();
+                items = items.Where<MBSv6DynamicSearch>(delegate(MBSv6DynamicSearch item) { return item.CreatedBy == this.SelectedCreatedUser.GUID || item.ModifiedBy == this.SelectedCreatedUser.GUID; }).ToList();
             }
 
             if (this.SelectedCreatedDate != null)
             {
                 // Compares the full DateTime values, so an item matches only if a timestamp equals
                 // the selected entry exactly.
-                items = items.Where<MBSv6DynamicSearch>(delegate(MBSv6DynamicSearch item) { return item.CreatedAt == this.SelectedCreatedDate.Date || item.ModyfiedAt == this.SelectedCreatedDate.Date; }).ToList();
+                items = items.Where<MBSv6DynamicSearch>(delegate(MBSv6DynamicSearch item) { return item.CreatedAt == this.SelectedCreatedDate.Date || item.ModifiedAt == this.SelectedCreatedDate.Date; }).ToList();
             }
 
             // Even positions go to ResultItems1 and odd positions to ResultItems2. For 5 items,
@@ -1625,7 +1626,7 @@ namespace Quarevel.SELLARIO.Series.SearchComponents
             _CreatedDateItems.Clear();
             _ModifiedDateItems.Clear();
             days.AddRange(items.Select<MBSv6DynamicSearch, DateTime>(item => item.CreatedAt).Distinct<DateTime>());
-            days.AddRange(items.Select<MBSv6DynamicSearch, DateTime>(item => item.ModyfiedAt).Distinct<DateTime>());
+            days.AddRange(items.Select<MBSv6DynamicSearch, DateTime>(item => item.ModifiedAt).Distinct<DateTime>());
             // The two per-field distinct lists can overlap, so the merged list is made distinct
             // again. An item created and modified at the same instant yields one entry.
             foreach (DateTime day in days.Distinct<DateTime>())
@@ -1739,7 +1740,7 @@ namespace Quarevel.SELLARIO.Series.SearchComponents
             List<Guid> users = new List<Guid>();
             users.Clear();
             users.AddRange(items.Select<MBSv6DynamicSearch, Guid>(item => item.CreatedBy).Distinct<Guid>());
-            users.AddRange(items.Select<MBSv6DynamicSearch, Guid>(item => item.ModyfiedBy).Distinct<Guid>());
+            users.AddRange(items.Select<MBSv6DynamicSearch, Guid>(item => item.ModifiedBy).Distinct<Guid>());
             _CreatedUserItems.Clear();
             _ModifiedUserItems.Clear();
             foreach (Guid fup in users.Distinct<Guid>())

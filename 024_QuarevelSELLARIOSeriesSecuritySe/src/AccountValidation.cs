@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Quarevel.SELLARIO.General.Infrastructure;
+using Quarevel.SELLARIO.Series.Infrastructure;
 using Quarevel.SELLARIO.Series.Controls.Base;
 using Quarevel.SELLARIO.Series.Controls.Elementary;
 using Quarevel.SELLARIO.Series.SecurityServices.Properties;
@@ -14,7 +15,7 @@ namespace Quarevel.SELLARIO.Series.SecurityServices
 {
     internal class AccountValidation
     {
-        private static SELLARIOSecureHashing hash = new SELLARIOSecureHashing(SELLARIOHashType.SHA256);
+        private static SELLARIOSecureHashing hash = new SELLARIOSecureHashing(SELLARIOHashType.SHA2);
         private static string ToUpdateLicence = string.Empty;
         private static string remoteConstruatedKey = string.Empty;
         private static SELLARIOLicenceFile remoteLicence;
@@ -34,7 +35,7 @@ namespace Quarevel.SELLARIO.Series.SecurityServices
 
             #region read local file
 
-            if (!SELLARIOFileCryptography.DecrypeFileDES(localFilename, localFilename + ".xml"))
+            if (!SELLARIOFileCryptography.DecryptFileDES(localFilename, localFilename + ".xml"))
             {
                 return;
             }
@@ -58,7 +59,7 @@ namespace Quarevel.SELLARIO.Series.SecurityServices
 
             #region validate data
 
-            if (!SELLARIOFileCryptography.DecrypeFileDES(identifier + ".rxml", identifier + ".hxml"))
+            if (!SELLARIOFileCryptography.DecryptFileDES(identifier + ".rxml", identifier + ".hxml"))
             {
                 System.Windows.MessageBox.Show("The file is corrupt. Please contact 'support@licence.example'.");
                 return;
@@ -131,7 +132,7 @@ namespace Quarevel.SELLARIO.Series.SecurityServices
 
             DateTime YHeToDate = new DateTime(Convert.ToInt32(remoteLicence.YHeTo.Substring(2, 4)), Convert.ToInt32(remoteLicence.YHeTo.Substring(0, 2)), 28);
 
-            int DaysInMonth = SELLARIODateTimeHelper.GetDaysInMonth(YHeToDate);
+            int DaysInMonth = SeriesDateTimeHelper.GetDaysInMonth(YHeToDate);
 
             DateTime fromDate = new DateTime(Convert.ToInt32(remoteLicence.YuFrM.Substring(2, 4)), Convert.ToInt32(remoteLicence.YuFrM.Substring(0, 2)), 1);
 
@@ -252,7 +253,7 @@ namespace Quarevel.SELLARIO.Series.SecurityServices
                         {
                             string email = "first.last_" + u + "_@" + domain;
 
-                            if (listOfPrincipals.Where(item => item.EMail == email).FirstOrDefault() != null)
+                            if (listOfPrincipals.Where(user => user.EMail == email).FirstOrDefault() != null)
                             {
                                 System.Windows.MessageBox.Show("There are principal with the same email in the current dbPrincipal store. Change e-mails from each dbPrincipal in store and try again.", "Information", MessageBoxButton.OK, MessageBoxImage.Asterisk);
 

@@ -12,7 +12,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure.OnlineServices {
 	/// </summary>
 	[WebServiceBinding(Name="OnlineServicesSoap", Namespace="http://tempuri.org/")]
 	[System.Xml.Serialization.XmlInclude(typeof(SELLARIOBaseObject))]
-	public class OnlineServices : SoapHttpClientProtocol {
+	public partial class OnlineServices : SoapHttpClientProtocol {
 
 		public OnlineServices() {
 			this.Url = "http://localhost/OnlineServices/OnlineServices.asmx";

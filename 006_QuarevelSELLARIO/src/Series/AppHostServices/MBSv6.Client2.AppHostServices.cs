@@ -109,7 +109,7 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
                 {
                     // Returns to the form the designer was opened from; nothing is shown when no
                     // form is set.
-                    SeriesGlobalContext.ME.RunWorker(WorkerType.ShowForm, this, "MenuSelected", f, ((SELLARIOBaseObject)f).GUID, null, 0, string.Empty);
+                    SeriesGlobalContext.ME.RunWorker(WorkerType.MenuSelected, this, "MenuSelected", f, ((SELLARIOBaseObject)f).GUID, null, 0, string.Empty);
                 }
 
                 e.Handled = true;
@@ -199,8 +199,7 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
             }
 
             pl.Header = new SeriesPageDesignerDropItem(SeriesExtensibleControl.PL_Header);
-            // The Search slot is built from PL_Content, not from a search constant.
-            pl.Search = new SeriesPageDesignerDropItem(SeriesExtensibleControl.PL_Content);
+            pl.Search = new SeriesPageDesignerDropItem(SeriesExtensibleControl.PL_Search);
             pl.Menu = new SeriesPageDesignerDropItem(SeriesExtensibleControl.PL_Menu);
             pl.TaskBar = new SeriesPageDesignerDropItem(SeriesExtensibleControl.PL_TaskBar);
             pl.BeforeList = new SeriesPageDesignerDropItem(SeriesExtensibleControl.PL_Before_List);
@@ -405,7 +404,7 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
             if (this.pl != null)
             {
                 this.pl.Header = new SeriesPageDesignerDropItem(SeriesExtensibleControl.PL_Header);
-                this.pl.Search = new SeriesPageDesignerDropItem(SeriesExtensibleControl.PL_Content);
+                this.pl.Search = new SeriesPageDesignerDropItem(SeriesExtensibleControl.PL_Search);
                 this.pl.Menu = new SeriesPageDesignerDropItem(SeriesExtensibleControl.PL_Menu);
                 this.pl.TaskBar = new SeriesPageDesignerDropItem(SeriesExtensibleControl.PL_TaskBar);
                 this.pl.BeforeList = new SeriesPageDesignerDropItem(SeriesExtensibleControl.PL_Before_List);
@@ -490,8 +489,21 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
     {
         private SeriesAppHostRegisterContext ctx;
 
+        private static ControlTemplate _template;
+
         public SeriesRegisterApp()
         {
+            if (_template == null)
+            {
+                _template = SeriesControlTemplates.Build("Control",
+                    "<StackPanel Margin='10' xmlns:inf='clr-namespace:Quarevel.SELLARIO.Series.Infrastructure;assembly=Quarevel.SELLARIO.Series.Infrastructure'>" +
+                    "<TextBlock Text='Register Application' FontSize='20' Margin='0,0,0,10' />" +
+                    "<TextBlock Text='Title' /><TextBox Text='{Binding Title, UpdateSourceTrigger=PropertyChanged}' />" +
+                    "<TextBlock Text='Description' /><TextBox Text='{Binding Description}' AcceptsReturn='True' MinHeight='60' />" +
+                    "<Button Content='Register' Command='{x:Static inf:SeriesCommands.OK}' HorizontalAlignment='Left' Margin='0,10,0,0' Padding='10,3' />" +
+                    "</StackPanel>");
+            }
+            this.Template = _template;
             this.Loaded += new RoutedEventHandler(OnLoaded);
         }
 
@@ -523,10 +535,17 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
 
         private void OnCanLogIn(object sender, CanExecuteRoutedEventArgs e)
         {
+            SeriesAppHostRegisterContext context = GetContext();
+            e.CanExecute = context != null && context.CanRegister;
         }
 
         private void OnRegister(object sender, ExecutedRoutedEventArgs e)
         {
+            SeriesAppHostRegisterContext context = GetContext();
+            if (context != null)
+            {
+                context.Register();
+            }
         }
 
         private SeriesAppHostRegisterContext GetContext()

@@ -177,7 +177,7 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
                 SelectedFarm = FarmItems.Where(item => item.GUID == _Farm.GUID).FirstOrDefault();
             }
 
-            SeriesGlobalContext.ME.RunWorker(WorkerType.SeriesContextWorker, this, "#ContentItemListLoaded",
+            SeriesGlobalContext.ME.RunWorker(WorkerType.ListLoaded, this, "#ContentItemListLoaded",
                 base.ItemCount, v6.AppHost.Services.MBSv6AppHostServicesInstance.ME.Form.GUID);
         }
         #endregion

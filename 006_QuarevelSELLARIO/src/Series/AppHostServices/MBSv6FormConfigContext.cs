@@ -445,7 +445,7 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
 
             if (this.SelectedForm != null)
             {
-                foreach (SELLARIOGroup agroups in SELLARIOGroup.GetAllGroupsByRelatedForm(this.PrincipalGUID.Value, this.SelectedForm.GUID))
+                foreach (SELLARIOGroup agroups in SELLARIOGroup.GetAllGroupsByRelatedForm(this.PrincipalGUID.Value, this.SelectedForm.GUID, this.UserGUID))
                 {
                     _GroupItems.Add(agroups);
                 }

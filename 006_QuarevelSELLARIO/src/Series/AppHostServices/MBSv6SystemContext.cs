@@ -49,7 +49,7 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
         private MBSv6Farm       _SelectedFarm;
         private MBSv6SystemType _SelectedSystemType;
 
-        private Quarevel.SELLARIO.Series.Controls.Edit.SeriesEditContainer container = Series.Controls.Edit.SeriesBuilderEdit.BuildEditHost(typeof(MBSv6.AppHost.Services.IMBSv6System), "Edit");
+        private Quarevel.SELLARIO.Series.Controls.Edit.SeriesEditContainer container = Series.Controls.Edit.SeriesBuilderEdit.BuildEditHost(typeof(v6.AppHost.Services.IMBSv6System), "Edit");
 
 		#region COnstructor/Destructor
 		public MBSv6SystemContext(Guid principalGUID, Guid userGUID)
@@ -92,9 +92,9 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
                     dc.SelectedSystem = new MBSv6System();
                     container.EditType = "Add";
                     container.DataContext = dc;
-                    container.InterfaceType = typeof(MBSv6.AppHost.Services.IMBSv6System);
+                    container.InterfaceType = typeof(v6.AppHost.Services.IMBSv6System);
 
-                    ISeriesMasterPage master = System.Windows.Application.Current.GetMasterPage() as ISeriesMasterPage;
+                    ISeriesMasterPage master = ((SeriesApplication)System.Windows.Application.Current).GetMasterPage() as ISeriesMasterPage;
 
                     if (master != null)
                     {
@@ -224,7 +224,7 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
                 SelectedSystem = SystemItems.Where(item => item.GUID == _guid).FirstOrDefault();
             }
 
-            SeriesGlobalContext.ME.RunWorker(WorkerType.ToForm, this, "#ContentItemListLoaded", ItemCount, MBSv6.AppHost.Services.MBSv6AppHostServicesInstance.ME.Form.GUID, null, 0, "");
+            SeriesGlobalContext.ME.RunWorker(WorkerType.ListLoaded, this, "#ContentItemListLoaded", ItemCount, v6.AppHost.Services.MBSv6AppHostServicesInstance.ME.Form.GUID, null, 0, "");
 		}
 		#endregion
 
@@ -398,7 +398,7 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
                 }
             }
 
-            ISeriesMasterPage master = System.Windows.Application.Current.GetMasterPage() as ISeriesMasterPage;
+            ISeriesMasterPage master = ((SeriesApplication)System.Windows.Application.Current).GetMasterPage() as ISeriesMasterPage;
 
             if (master != null)
             {

@@ -184,7 +184,7 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
 
             // Reports the count to the status area; Form is read without a null check, so it must
             // be set whenever this runs.
-            SeriesGlobalContext.ME.RunWorker(WorkerType.Status, this, "#ContentItemListLoaded", base.ItemCount, MBSv6AppHostServicesInstance.ME.Form.GUID);
+            SeriesGlobalContext.ME.RunWorker(WorkerType.ListLoaded, this, "#ContentItemListLoaded", base.ItemCount, MBSv6AppHostServicesInstance.ME.Form.GUID);
         }
         #endregion
 

@@ -1,0 +1,10 @@
+namespace Quarevel.SELLARIO.Series.Infrastructure
+{
+    /// <summary>
+    /// Builds the self service view.
+    /// </summary>
+    public interface ISeriesSelfServiceApp
+    {
+        void BuildSelfService();
+    }
+}

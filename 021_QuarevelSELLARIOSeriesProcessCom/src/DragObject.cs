@@ -1,0 +1,9 @@
+namespace Quarevel.SELLARIO.Series.ProcessComponents
+{
+    /// <summary>
+    /// Data object a ToolBoxItem hands to DragDrop.DoDragDrop for a copy drag.
+    /// </summary>
+    public class DragObject
+    {
+    }
+}

@@ -1,0 +1,426 @@
+using System;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Windows.Input;
+using Quarevel.SELLARIO.General.Infrastructure;
+using Quarevel.SELLARIO.Series.Controls.Base;
+using Quarevel.SELLARIO.Series.Controls.Edit;
+using Quarevel.SELLARIO.Series.Controls.List;
+using Quarevel.SELLARIO.Series.Infrastructure;
+using Quarevel.SELLARIO.v6.AppHost.Services;
+using Quarevel.SELLARIO.v6.Process.Services;
+
+namespace Quarevel.SELLARIO.Series.ProcessComponents
+{
+    /// <summary>
+    /// View model of the process pages: the process tree, the roles, steps, connections and forms
+    /// of the selected process, and the running and finished instances of the user. It answers the
+    /// process menu events (NewProcess, UpdateProcess, DeleteProcess, NewStep, SaveStep) and
+    /// BusinessProcessOverview, which opens the overview of the selected process.
+    /// Assigning SelectedProcess, even to itself, reloads roles, steps and connections before
+    /// "SelectedProcess" is raised, which is how the designers redraw.
+    /// </summary>
+    public class SeriesProcessContext : SeriesBaseContext, ISeriesProcessContext
+    {
+        private Guid appConfigGUID;
+
+        /// <summary>
+        /// One add dialog serves processes and steps; _AddType tells Add_CMD which one is open.
+        /// </summary>
+        private SeriesEditContainer container = new SeriesEditContainer();
+        private string _AddType = string.Empty;
+
+        /// <summary>
+        /// The viewer of the instance page built by BuildCurrentProcessInstanceView.
+        /// </summary>
+        private SeriesProcessInstanceViewer instanceViewer;
+
+        public SeriesProcessContext(Guid principalGUID, Guid userGUID, Guid appConfig) : base(principalGUID, userGUID)
+        {
+            appConfigGUID = appConfig;
+            SeriesGlobalContext.ME.RunButtonClick += OnButtonClick;
+            LoadProcesss();
+        }
+
+        private void OnButtonClick(object sender, SeriesButtonWorkerArgs e)
+        {
+            if (e.Handled) return;
+
+            if (e.Command == "NewProcess")
+            {
+                Guid? parentGUID = null;
+                if (SelectedProcess != null) parentGUID = SelectedProcess.GUID;
+                _AddType = "Process";
+                OpenAddDialog(typeof(IMBSv6AddBusinessProcess), new SeriesAddProcessContext(PrincipalGUID.Value, UserGUID.Value, parentGUID, appConfigGUID), "Create new Process");
+                e.Handled = true;
+            }
+            if (e.Command == "UpdateProcess")
+            {
+                if (SelectedProcess != null)
+                {
+                    MBSv6BusinessProcess.UpdateItem(SelectedProcess);
+                    LoadProcesss();
+                }
+                e.Handled = true;
+            }
+            if (e.Command == "DeleteProcess")
+            {
+                if (SelectedProcess != null)
+                {
+                    MBSv6BusinessProcess.DeleteItem(SelectedProcess.GUID, SelectedProcess.MandantGUID);
+                    SelectedProcess = null;
+                    LoadProcesss();
+                }
+                e.Handled = true;
+            }
+            if (e.Command == "BusinessProcessOverview")
+            {
+                if (SelectedProcess != null)
+                {
+                    DisplayProcessOverview();
+                }
+                e.Handled = true;
+            }
+            if (e.Command == "NewStep")
+            {
+                Guid? processGUID = null;
+                if (SelectedProcess != null) processGUID = SelectedProcess.GUID;
+                _AddType = "Step";
+                OpenAddDialog(typeof(IMBSv6AddStep), new SeriesAddStepContext(PrincipalGUID.Value, UserGUID.Value, processGUID), "Create new Step");
+                e.Handled = true;
+            }
+            if (e.Command == "SaveStep")
+            {
+                MBSv6ProcessItem step = SelectedStep as MBSv6ProcessItem;
+                if (step != null)
+                {
+                    MBSv6ProcessItem.UpdateItem(step);
+                    LoadSteps();
+                }
+                e.Handled = true;
+            }
+        }
+
+        private void OpenAddDialog(Type interfaceType, SeriesBaseContext context, string title)
+        {
+            container.CommandBindings.Clear();
+            CommandBinding addCommand = new CommandBinding(SeriesCommands.Add);
+            addCommand.Executed += new ExecutedRoutedEventHandler(Add_CMD);
+            container.CommandBindings.Add(addCommand);
+
+            container.InterfaceType = interfaceType;
+            container.EditType = "Add";
+            container.DataContext = context;
+            container.Title = title;
+            container.IsManualMode = true;
+            SeriesHelper.SetAction(container);
+        }
+
+        /// <summary>
+        /// Creates what the add dialog holds. A process needs a title; a step needs a title and a
+        /// chosen process and is created as an activity of the chosen role.
+        /// </summary>
+        private void Add_CMD(object sender, ExecutedRoutedEventArgs e)
+        {
+            if (_AddType == "Process")
+            {
+                SeriesAddProcessContext context = container.DataContext as SeriesAddProcessContext;
+                if (context != null)
+                {
+                    MBSv6BusinessProcess item = context.SelectedItem as MBSv6BusinessProcess;
+                    if (item != null && !String.IsNullOrEmpty(item.Title))
+                    {
+                        Guid? parentGUID = null;
+                        if (context.ChosenProcess != null) parentGUID = context.ChosenProcess.GUID;
+                        MBSv6BusinessProcess.CreateItem(item.Title, item.Description, parentGUID, PrincipalGUID.Value, appConfigGUID);
+                    }
+                }
+                LoadProcesss();
+            }
+            if (_AddType == "Step")
+            {
+                SeriesAddStepContext context = container.DataContext as SeriesAddStepContext;
+                if (context != null)
+                {
+                    MBSv6ProcessItem item = context.SelectedItem as MBSv6ProcessItem;
+                    if (item != null && !String.IsNullOrEmpty(item.Title) && context.ChosenProcess != null)
+                    {
+                        Guid? roleGUID = null;
+                        if (context.ChosenRole != null) roleGUID = context.ChosenRole.GUID;
+                        MBSv6ProcessItem.CreateItem(item.Title, item.Description, context.ChosenProcess.GUID, roleGUID, PrincipalGUID.Value, null, SeriesWorkflowItemType.Activity.ToString());
+                    }
+                }
+                LoadSteps();
+            }
+            _AddType = string.Empty;
+            SeriesHelper.SetAction(null);
+        }
+
+        #region Processes
+
+        private ObservableCollection<MBSv6BusinessProcess> _ProcessItems = new ObservableCollection<MBSv6BusinessProcess>();
+        public ObservableCollection<MBSv6BusinessProcess> ProcessItems
+        {
+            get { return _ProcessItems; }
+            set { _ProcessItems = value; NotifyPropertyChanged("ProcessItems"); }
+        }
+
+        private MBSv6BusinessProcess _SelectedProcess;
+        public MBSv6BusinessProcess SelectedProcess
+        {
+            get { return _SelectedProcess; }
+            set
+            {
+                _SelectedProcess = value;
+                LoadRoles();
+                LoadSteps();
+                LoadConnections();
+                NotifyPropertyChanged("SelectedProcess");
+            }
+        }
+
+        /// <summary>
+        /// Reloads the top-level processes (the tree takes the children from each item) and
+        /// reselects the previous process by GUID.
+        /// </summary>
+        public void LoadProcesss()
+        {
+            Guid selected = Guid.Empty;
+            if (SelectedProcess != null) selected = SelectedProcess.GUID;
+
+            _ProcessItems.Clear();
+            foreach (MBSv6BusinessProcess item in MBSv6BusinessProcess.GetAllMainItems(PrincipalGUID.Value, ""))
+            {
+                _ProcessItems.Add(item);
+            }
+            if (selected != Guid.Empty)
+            {
+                SelectedProcess = MBSv6BusinessProcess.GetItem(selected, PrincipalGUID.Value);
+            }
+        }
+
+        #endregion
+
+        #region Roles, steps, connections and forms of the selected process
+
+        private ObservableCollection<IMBSBaseObject> _RoleItems = new ObservableCollection<IMBSBaseObject>();
+        public ObservableCollection<IMBSBaseObject> RoleItems
+        {
+            get { return _RoleItems; }
+            set { _RoleItems = value; NotifyPropertyChanged("RoleItems"); }
+        }
+
+        private IMBSBaseObject _SelectedRole;
+        public IMBSBaseObject SelectedRole
+        {
+            get { return _SelectedRole; }
+            set { _SelectedRole = value; NotifyPropertyChanged("SelectedRole"); }
+        }
+
+        public void LoadRoles()
+        {
+            _RoleItems.Clear();
+            if (SelectedProcess == null) return;
+            foreach (MBSv6Role role in MBSv6Role.GetAllItems(PrincipalGUID.Value, SelectedProcess.GUID, ""))
+            {
+                _RoleItems.Add(role);
+            }
+        }
+
+        /// <summary>
+        /// The steps are the context's Items, so the related "Steps" list of the process page shows
+        /// them.
+        /// </summary>
+        public ObservableCollection<IMBSBaseObject> StepItems
+        {
+            get { return Items; }
+            set { Items = value; NotifyPropertyChanged("StepItems"); }
+        }
+
+        private IMBSBaseObject _SelectedStep;
+        public IMBSBaseObject SelectedStep
+        {
+            get { return _SelectedStep; }
+            set { _SelectedStep = value; NotifyPropertyChanged("SelectedStep"); }
+        }
+
+        public void LoadSteps()
+        {
+            StepItems.Clear();
+            if (SelectedProcess == null) return;
+            foreach (MBSv6ProcessItem step in MBSv6ProcessItem.GetAllItems(PrincipalGUID.Value, SelectedProcess.GUID, null, null))
+            {
+                StepItems.Add(step);
+            }
+        }
+
+        private ObservableCollection<IMBSBaseObject> _ConnectionItems = new ObservableCollection<IMBSBaseObject>();
+        public ObservableCollection<IMBSBaseObject> ConnectionItems
+        {
+            get { return _ConnectionItems; }
+            set { _ConnectionItems = value; NotifyPropertyChanged("ConnectionItems"); }
+        }
+
+        public void LoadConnections()
+        {
+            _ConnectionItems.Clear();
+            if (SelectedProcess == null) return;
+            foreach (MBSv6Connection conn in MBSv6Connection.GetAllItems(PrincipalGUID.Value, SelectedProcess.GUID))
+            {
+                _ConnectionItems.Add(conn);
+            }
+        }
+
+        private ObservableCollection<IMBSBaseObject> _FormItems = new ObservableCollection<IMBSBaseObject>();
+        public ObservableCollection<IMBSBaseObject> FormItems
+        {
+            get { return _FormItems; }
+            set { _FormItems = value; NotifyPropertyChanged("FormItems"); }
+        }
+
+        /// <summary>
+        /// Loads the forms linked to the top-level steps of the open process, once each, from the
+        /// shared step list that the step views fill before they call this.
+        /// </summary>
+        public void LoadForms()
+        {
+            _FormItems.Clear();
+            var formGUIDs = MBSv6ProcessInstance.ME.ProcessSteps
+                .Where(step => step.ParentStepGUID == null && step.FormGUID.HasValue)
+                .Select(step => step.FormGUID.Value).Distinct();
+            foreach (Guid formGUID in formGUIDs)
+            {
+                MBSv6Form form = MBSv6Form.GetItem(formGUID, PrincipalGUID.Value);
+                if (form != null)
+                {
+                    _FormItems.Add(form);
+                }
+            }
+        }
+
+        #endregion
+
+        #region Process instances
+
+        private ObservableCollection<MBSv6BusinessProcessInstance> _ProcessInstanceItems = new ObservableCollection<MBSv6BusinessProcessInstance>();
+        public ObservableCollection<MBSv6BusinessProcessInstance> ProcessInstanceItems
+        {
+            get { return _ProcessInstanceItems; }
+            set { _ProcessInstanceItems = value; NotifyPropertyChanged("ProcessInstanceItems"); }
+        }
+
+        private ObservableCollection<MBSv6BusinessProcessInstance> _FinishInstanceItems = new ObservableCollection<MBSv6BusinessProcessInstance>();
+        public ObservableCollection<MBSv6BusinessProcessInstance> FinishInstanceItems
+        {
+            get { return _FinishInstanceItems; }
+            set { _FinishInstanceItems = value; NotifyPropertyChanged("FinishInstanceItems"); }
+        }
+
+        /// <summary>
+        /// Selecting an instance opens its process in the instance viewer.
+        /// </summary>
+        private MBSv6BusinessProcessInstance _SelectedProcessInstance;
+        public MBSv6BusinessProcessInstance SelectedProcessInstance
+        {
+            get { return _SelectedProcessInstance; }
+            set
+            {
+                _SelectedProcessInstance = value;
+                if (value != null)
+                {
+                    SelectedProcess = MBSv6BusinessProcess.GetItem(value.ProcessGUID, PrincipalGUID.Value);
+                    if (instanceViewer != null)
+                    {
+                        instanceViewer.InstanceGUID = value.GUID;
+                        instanceViewer.Process = SelectedProcess;
+                        if (instanceViewer.Panel != null) instanceViewer.LoadProcess();
+                    }
+                }
+                NotifyPropertyChanged("SelectedProcessInstance");
+            }
+        }
+
+        /// <summary>
+        /// Instances of the user that are not done.
+        /// </summary>
+        public void LoadProcessInstances()
+        {
+            _ProcessInstanceItems.Clear();
+            foreach (MBSv6BusinessProcessInstance item in MBSv6BusinessProcessInstance.GetAllItems(PrincipalGUID.Value, UserGUID.Value).Where(item => item.IsDone != true))
+            {
+                _ProcessInstanceItems.Add(item);
+            }
+        }
+
+        /// <summary>
+        /// Instances of the user that are done.
+        /// </summary>
+        public void LoadProcessFinishInstances()
+        {
+            _FinishInstanceItems.Clear();
+            foreach (MBSv6BusinessProcessInstance item in MBSv6BusinessProcessInstance.GetAllItems(PrincipalGUID.Value, UserGUID.Value).Where(item => item.IsDone == true))
+            {
+                _FinishInstanceItems.Add(item);
+            }
+        }
+
+        /// <summary>
+        /// Shows the running instances of the user with the viewer of the selected one. The context
+        /// must already be the frame's context.
+        /// </summary>
+        public void BuildCurrentProcessInstanceView()
+        {
+            LoadProcessInstances();
+            LoadProcessFinishInstances();
+
+            ISeriesMasterPage masterPage = SeriesHelper.GetMasterPage() as ISeriesMasterPage;
+            if (masterPage == null) return;
+
+            SeriesPageLayoutBase layout = new SeriesPageLayoutBase();
+            layout.PageType = SeriesPageType.Process;
+            SeriesListContainer list = SeriesBuilderList.BuildListHost(SeriesListType.ListView, "ProcessInstanceItems", "SelectedProcessInstance", "Process Instances");
+            list.ListDataTemplate = MBSv6BusinessProcessInstance.GetDataTemplate();
+            layout.List = list;
+            instanceViewer = new SeriesProcessInstanceViewer();
+            layout.Edit = instanceViewer;
+            masterPage.Content = layout;
+        }
+
+        #endregion
+
+        #region Pages
+
+        public static void DisplayProcessOverview()
+        {
+            ISeriesMasterPage masterPage = SeriesHelper.GetMasterPage() as ISeriesMasterPage;
+            if (masterPage != null)
+            {
+                SeriesPageLayoutBase layout = new SeriesPageLayoutBase();
+                layout.PageType = SeriesPageType.Process;
+                layout.List = new SeriesBusinessProcessOverview();
+                masterPage.Content = layout;
+            }
+        }
+
+        public static void DisplayProcessEdit()
+        {
+            ISeriesMasterPage masterPage = SeriesHelper.GetMasterPage() as ISeriesMasterPage;
+            if (masterPage != null)
+            {
+                SeriesPageLayoutBase layout = new SeriesPageLayoutBase();
+                layout.PageType = SeriesPageType.Process;
+                layout.List = new SeriesActivityDesigner();
+                masterPage.Content = layout;
+                SeriesInstance.SE.BackwardNavigation = "BusinessProcessOverview";
+            }
+        }
+
+        #endregion
+
+        public override void Dispose()
+        {
+            base.Dispose();
+            SeriesGlobalContext.ME.RunButtonClick -= OnButtonClick;
+        }
+    }
+}

@@ -1,0 +1,98 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using Quarevel.SELLARIO.Series.Infrastructure;
+using Quarevel.SELLARIO.v6.AppHost.Services;
+
+namespace Quarevel.SELLARIO.Series.SecurityServices
+{
+    /// <summary>
+    /// Base of the contexts of the security console's management pages. It answers the page task
+    /// bar's New, Save and Delete (item workers "New", "Save", "Delete") while the host shows the
+    /// form it was built for; Dispose detaches it from the workers.
+    /// </summary>
+    public abstract class SeriesSecurityBaseContext : SeriesBaseContext
+    {
+        private readonly string _FormTitle;
+
+        protected SeriesSecurityBaseContext(Guid principalGUID, Guid userGUID, string formTitle)
+            : base(principalGUID, userGUID)
+        {
+            _FormTitle = formTitle;
+            SeriesGlobalContext.ME.ItemAdding += new SeriesItemWorker(OnItemAdding);
+            SeriesGlobalContext.ME.ItemUpdating += new SeriesItemWorker(OnItemUpdating);
+            SeriesGlobalContext.ME.ItemDeleting += new SeriesItemWorker(OnItemDeleting);
+        }
+
+        /// <summary>
+        /// The other contexts of the console stay subscribed, so only the one of the form shown
+        /// acts, and only on a worker no one has handled yet.
+        /// </summary>
+        private bool IsForThisPage(SeriesItemWorkerArgs e, string command)
+        {
+            return !e.Handled && e.Command == command
+                && MBSv6AppHostServicesInstance.ME.Form != null
+                && MBSv6AppHostServicesInstance.ME.Form.Title == _FormTitle;
+        }
+
+        private void OnItemAdding(object sender, SeriesItemWorkerArgs e)
+        {
+            if (IsForThisPage(e, "New"))
+            {
+                e.Handled = NewItem();
+            }
+        }
+
+        private void OnItemUpdating(object sender, SeriesItemWorkerArgs e)
+        {
+            if (IsForThisPage(e, "Save"))
+            {
+                e.Handled = SaveItem();
+            }
+        }
+
+        private void OnItemDeleting(object sender, SeriesItemWorkerArgs e)
+        {
+            if (IsForThisPage(e, "Delete"))
+            {
+                e.Handled = DeleteItem();
+            }
+        }
+
+        /// <summary>
+        /// Creates an item and selects it; true when done. Principals and users carry a licence
+        /// key and are created through registration instead, so their pages create nothing.
+        /// </summary>
+        protected virtual bool NewItem()
+        {
+            return false;
+        }
+
+        protected abstract bool SaveItem();
+
+        protected abstract bool DeleteItem();
+
+        /// <summary>
+        /// Refills a list in place, so bindings keep the same collection; null empties it.
+        /// </summary>
+        protected static void Fill<T>(ObservableCollection<T> target, IEnumerable<T> items)
+        {
+            target.Clear();
+            if (items != null)
+            {
+                foreach (T item in items)
+                {
+                    target.Add(item);
+                }
+            }
+        }
+
+        public override void Dispose()
+        {
+            base.Dispose();
+            SeriesGlobalContext.ME.ItemAdding -= new SeriesItemWorker(OnItemAdding);
+            SeriesGlobalContext.ME.ItemUpdating -= new SeriesItemWorker(OnItemUpdating);
+            SeriesGlobalContext.ME.ItemDeleting -= new SeriesItemWorker(OnItemDeleting);
+        }
+    }
+}

@@ -1,0 +1,5 @@
+namespace Quarevel.SELLARIO.Series.Infrastructure.Localization
+{
+    // Imported by the process components (SeriesWorkflowItem.xaml.cs);
+    // none of its types is used yet, so it declares none.
+}
