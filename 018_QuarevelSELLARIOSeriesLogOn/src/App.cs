@@ -362,7 +362,7 @@ namespace Quarevel.SELLARIO.Series.LogOn
                     // BuildCommands, so its header gets no command entries.
                     SeriesLayoutHelper.SeriesBuild_PL_Header(pl, null, null, null, false, true, true, true, false, false);
                     DataTemplate dt = SeriesHelper.GetDataTemplateByString(SELLARIOPrincipal.GetListTemplate());
-                    SeriesLayoutHelper.SeriesBuild_PL_List(pl, MBSv6AppHostServicesInstance.ME.Form, SeriesListType.Plain, dt, itemsSourceLink, selectedItemLink, true, false);
+                    SeriesLayoutHelper.SeriesBuild_PL_List(pl, MBSv6AppHostServicesInstance.ME.Form, SeriesListType.ListView, dt, itemsSourceLink, selectedItemLink, true, false);
                     SeriesLayoutHelper.SeriesBuild_PL_Edit(pl, typeof(IMBSv6Principal), null, false);
                     // _hierarchicalAppConfigGUIDS is passed by ref, so any of these calls may
                     // replace the field itself for every later page.
@@ -415,7 +415,7 @@ namespace Quarevel.SELLARIO.Series.LogOn
 
                     SeriesLayoutHelper.SeriesBuild_PL_Header(pl, commands, null, null, false, true, true, true, false, false);
                     DataTemplate dt = SeriesHelper.GetDataTemplateByString(SELLARIOGroup.GetListTemplate());
-                    SeriesLayoutHelper.SeriesBuild_PL_List(pl, MBSv6AppHostServicesInstance.ME.Form, SeriesListType.Plain, dt, itemsSourceLink, selectedItemLink, true, false);
+                    SeriesLayoutHelper.SeriesBuild_PL_List(pl, MBSv6AppHostServicesInstance.ME.Form, SeriesListType.ListView, dt, itemsSourceLink, selectedItemLink, true, false);
                     SeriesLayoutHelper.SeriesBuild_PL_Edit(pl, typeof(IMBSv6Group), null, false);
                     SeriesLayoutHelper.SeriesBuild_PL_Related(pl, null, ref _hierarchicalAppConfigGUIDS, rList, false, "Wrapping", "Related", false, false);
                     pl.Title = MBSv6AppHostServicesInstance.ME.Form.Title;
@@ -453,7 +453,7 @@ namespace Quarevel.SELLARIO.Series.LogOn
                     DataTemplate dt = SeriesHelper.GetDataTemplateByString(SELLARIOUser.GetListTemplate());
                     // Only this page passes true as the last list argument and as the fifth
                     // related-list argument; the other pages pass false.
-                    SeriesLayoutHelper.SeriesBuild_PL_List(pl, MBSv6AppHostServicesInstance.ME.Form, SeriesListType.Plain, dt, itemsSourceLink, selectedItemLink, true, true);
+                    SeriesLayoutHelper.SeriesBuild_PL_List(pl, MBSv6AppHostServicesInstance.ME.Form, SeriesListType.ListView, dt, itemsSourceLink, selectedItemLink, true, true);
                     SeriesLayoutHelper.SeriesBuild_PL_Edit(pl, typeof(IMBSv6User), null, false);
                     SeriesLayoutHelper.SeriesBuild_PL_Related(pl, null, ref _hierarchicalAppConfigGUIDS, rList, true, "Wrapping", "Related", false, false);
 
@@ -495,7 +495,7 @@ namespace Quarevel.SELLARIO.Series.LogOn
 
                     SeriesLayoutHelper.SeriesBuild_PL_Header(pl, commands, null, null, false, true, true, true, false, false);
                     DataTemplate dt = SeriesHelper.GetDataTemplateByString(SELLARIOPermission.GetListTemplate());
-                    SeriesLayoutHelper.SeriesBuild_PL_List(pl, MBSv6AppHostServicesInstance.ME.Form, SeriesListType.Plain, dt, itemsSourceLink, selectedItemLink, true, false);
+                    SeriesLayoutHelper.SeriesBuild_PL_List(pl, MBSv6AppHostServicesInstance.ME.Form, SeriesListType.ListView, dt, itemsSourceLink, selectedItemLink, true, false);
                     SeriesLayoutHelper.SeriesBuild_PL_Edit(pl, typeof(IMBSv6Permission), null, false);
                     SeriesLayoutHelper.SeriesBuild_PL_Related(pl, null, ref _hierarchicalAppConfigGUIDS, rList, false, "Wrapping", "Related", false, false);
                     pl.Title = MBSv6AppHostServicesInstance.ME.Form.Title;
@@ -541,7 +541,7 @@ namespace Quarevel.SELLARIO.Series.LogOn
 
                     SeriesLayoutHelper.SeriesBuild_PL_Header(pl, commands, null, null, false, true, true, true, false, false);
                     DataTemplate dt = SeriesHelper.GetDataTemplateByString(SELLARIOLevel.GetListTemplate());
-                    SeriesLayoutHelper.SeriesBuild_PL_List(pl, MBSv6AppHostServicesInstance.ME.Form, SeriesListType.Plain, dt, itemsSourceLink, selectedItemLink, true, false);
+                    SeriesLayoutHelper.SeriesBuild_PL_List(pl, MBSv6AppHostServicesInstance.ME.Form, SeriesListType.ListView, dt, itemsSourceLink, selectedItemLink, true, false);
                     SeriesLayoutHelper.SeriesBuild_PL_Edit(pl, typeof(IMBSv6Level), null, false);
                     SeriesLayoutHelper.SeriesBuild_PL_Related(pl, null, ref _hierarchicalAppConfigGUIDS, rList, false, "Wrapping", "Related", false, false);
                     pl.Title = MBSv6AppHostServicesInstance.ME.Form.Title;

@@ -113,6 +113,7 @@ namespace Series.Management
                 SeriesGlobalContext.ME.MenuSelected += new SeriesMenuWorker(OnMenuSelected);
                 SeriesGlobalContext.ME.RunDimension += new SeriesDimensionWorker(OnDimensionClicked);
                 SeriesGlobalContext.ME.RunButtonClick += new SeriesButtonWorker(OnGlobalButtonClick);
+                SeriesGlobalContext.ME.RunRelatedTask += new SeriesTaskWorker(OnRelatedTask);
 
                 // This check reads SELLARIOContentContext.Server, which LoadServerConfiguration set, so
                 // it must run after that call.
@@ -466,6 +467,21 @@ namespace Series.Management
             }
         }
 
+        /// <summary>
+        /// The assign button of a related list's task bar opens the assign view for the list's
+        /// form in the center.
+        /// </summary>
+        void OnRelatedTask(object sender, SeriesTaskWorkerArgs e)
+        {
+            if (e.Handled) return;
+
+            if (e.Command.StartsWith("AssignRelated_"))
+            {
+                SeriesHelper.SetCenter(new SeriesContentAssignRelatedItem(e.GUID));
+                e.Handled = true;
+            }
+        }
+
         #region MasterPage apply stuff
 
         void OnMasterPageApplyTemplated(object sender, LayoutEventArgs e)
@@ -567,7 +583,7 @@ namespace Series.Management
             }
             else
             {
-                SeriesLayoutHelper.SeriesBuild_PL_List(_pl, form, SeriesListType.MultiSelectDragDrop,
+                SeriesLayoutHelper.SeriesBuild_PL_List(_pl, form, SeriesListType.ListView,
                     _dt, "Items", "SelectedItem", false, false);
             }
 
@@ -655,7 +671,7 @@ namespace Series.Management
             }
             else
             {
-                SeriesLayoutHelper.SeriesBuild_PL_List(_pl, form, SeriesListType.MultiSelectDragDrop,
+                SeriesLayoutHelper.SeriesBuild_PL_List(_pl, form, SeriesListType.ListView,
                     _dt, "Items", "SelectedItem", false, false);
             }
 
@@ -1224,7 +1240,7 @@ namespace Series.Management
             _ctxProfile = new SeriesProfileContext(_principalGUID, _userGUID);
             _ctxProfile.SelectedUser = GlobalSecurityConfiguration.Instance.CurrentUser;
             _ctxProfile.SelectedItem = GlobalSecurityConfiguration.Instance.CurrentUser;
-            _pl = SeriesLayoutHelper.SeriesBuildPL(SeriesPageLayoutType.Standard, _ctxProfile, SeriesPageType.Profile);
+            _pl = SeriesLayoutHelper.SeriesBuildPL(SeriesPageLayoutType.Standard, _ctxProfile, SeriesPageType.UserProfile);
             // Profile
 
             pl_menu_events = new List<KeyValuePair<string, string>>();
@@ -1352,7 +1368,7 @@ namespace Series.Management
 
         #region 3rd Party
 
-        private void BuildSelfService()
+        public void BuildSelfService()
         {
             SeriesSelfServiceHost ssh = new SeriesSelfServiceHost();
             ssh.Margin = new Thickness(65, 25, 45, 15);

@@ -947,7 +947,7 @@ namespace Quarevel.SELLARIO.Series.Setup
             }
             SELLARIOUser.SetPassword(user1.GUID, password);
             // The test users only receive the user-level permission, without any admin rights.
-            SELLARIOUser.AssignUserDirectPermission(user1.GUID, DirectUserPermission.Test_Anm_Anwender_keinerlei_Administratorenrechte);
+            SELLARIOUser.AssignUserDirectPermission(user1.GUID, DirectUserPermission.BrowseInMarketplace);
 
             var user1Online = SeriesOnlineHelper.WebProxy().GetOnlineAccount(user1.GUID);
             user1Online.UserName = "user1";
@@ -963,7 +963,7 @@ namespace Quarevel.SELLARIO.Series.Setup
                 SELLARIOLogging.WriteError("User 2 wurde nicht erzeugt", "Local User 2");
             }
             SELLARIOUser.SetPassword(user2.GUID, password);
-            SELLARIOUser.AssignUserDirectPermission(user2.GUID, DirectUserPermission.Test_Anm_Anwender_keinerlei_Administratorenrechte);
+            SELLARIOUser.AssignUserDirectPermission(user2.GUID, DirectUserPermission.BrowseInMarketplace);
 
             var user2Online = SeriesOnlineHelper.WebProxy().GetOnlineAccount(user2.GUID);
             user2Online.UserName = "user2";
@@ -1002,17 +1002,17 @@ namespace Quarevel.SELLARIO.Series.Setup
             SELLARIOPermission pPlugIns = SELLARIOPermission.CreateItem("Manage plug ins", "Enables you to add or remove custom controls or custom events.", 1500);
             // assign
             // admin
-            SELLARIOUser.AssignUserDirectPermission(SeriesSetupContext.Admin.GUID, DirectUserPermission.Test_Anm_Anwender_keinerlei_Administratorenrechte);//300
-            SELLARIOUser.AssignUserDirectPermission(SeriesSetupContext.Admin.GUID, DirectUserPermission.Security_Admin_Rechte_im_Sicherheitsdatenbank);//340
-            SELLARIOUser.AssignUserDirectPermission(SeriesSetupContext.Admin.GUID, DirectUserPermission.Business_Admin_Rechte_im_Geschaeftsdatenbank);//320
-            SELLARIOUser.AssignUserDirectPermission(SeriesSetupContext.Admin.GUID, DirectUserPermission.Storage_Admin_Rechte_im_Datensicherungs_Datenbank);//380
-            SELLARIOUser.AssignUserDirectPermission(SeriesSetupContext.Admin.GUID, DirectUserPermission.Farm_Admin_full_access);//360
-            SELLARIOUser.AssignUserDirectPermission(SeriesSetupContext.Admin.GUID, DirectUserPermission.Archive_Admin_Rechte_im_Archivdatenbank);//200
-            SELLARIOUser.AssignUserDirectPermission(SeriesSetupContext.Admin.GUID, DirectUserPermission.Organizer_Admin_Rechte_im_Navigationsdatenbank);//250
-            SELLARIOUser.AssignUserDirectPermission(SeriesSetupContext.Admin.GUID, DirectUserPermission.Globalization_Admin_Rechte_in_Globalisierungsdatenbank);//280
-            SELLARIOUser.AssignUserDirectPermission(SeriesSetupContext.Admin.GUID, DirectUserPermission.Application_Admin_Rechte_auf_Anwendungsdefinition);//100
-            SELLARIOUser.AssignUserDirectPermission(SeriesSetupContext.Admin.GUID, DirectUserPermission.Process_Admin_Rechte_auf_Prozessdatenbank);//150
-            SELLARIOUser.AssignUserDirectPermission(SeriesSetupContext.Admin.GUID, DirectUserPermission.Search_Admin_Rechte_im_Suchdatenbank);//180
+            SELLARIOUser.AssignUserDirectPermission(SeriesSetupContext.Admin.GUID, DirectUserPermission.BrowseInMarketplace);//300
+            SELLARIOUser.AssignUserDirectPermission(SeriesSetupContext.Admin.GUID, DirectUserPermission.BuildProducts);//340
+            SELLARIOUser.AssignUserDirectPermission(SeriesSetupContext.Admin.GUID, DirectUserPermission.BuyProducts);//320
+            SELLARIOUser.AssignUserDirectPermission(SeriesSetupContext.Admin.GUID, DirectUserPermission.BuyUser);//380
+            SELLARIOUser.AssignUserDirectPermission(SeriesSetupContext.Admin.GUID, DirectUserPermission.SellProducts);//360
+            SELLARIOUser.AssignUserDirectPermission(SeriesSetupContext.Admin.GUID, DirectUserPermission.Create_Hierarchy);//200
+            SELLARIOUser.AssignUserDirectPermission(SeriesSetupContext.Admin.GUID, DirectUserPermission.Edit_Hierarchy);//250
+            SELLARIOUser.AssignUserDirectPermission(SeriesSetupContext.Admin.GUID, DirectUserPermission.Delete_Hierarchy);//280
+            SELLARIOUser.AssignUserDirectPermission(SeriesSetupContext.Admin.GUID, DirectUserPermission.Create_Process);//100
+            SELLARIOUser.AssignUserDirectPermission(SeriesSetupContext.Admin.GUID, DirectUserPermission.Edit_Process);//150
+            SELLARIOUser.AssignUserDirectPermission(SeriesSetupContext.Admin.GUID, DirectUserPermission.Delete_Process);//180
             // permission 2 level
             SELLARIOLevel ownerLevel = SELLARIOLevel.CreateItem("Owner", "");
             SELLARIOPermission.AssignPermission2Level(pReadModuls.GUID, ownerLevel.GUID);
