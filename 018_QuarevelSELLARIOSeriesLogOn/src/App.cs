@@ -135,6 +135,16 @@ namespace Quarevel.SELLARIO.Series.LogOn
 
                     DefineAppStructure();
                     break;
+                case "RegisterUser":
+                    GlobalAppConfig.Title = "Register User";
+                    MBSv6AppHostServicesInstance.ME.AppConfig = GlobalAppConfig;
+                    ctl = new SeriesRegisterUser();
+                    break;
+                case "RegisterPrincipal":
+                    GlobalAppConfig.Title = "Register Principal";
+                    MBSv6AppHostServicesInstance.ME.AppConfig = GlobalAppConfig;
+                    ctl = new SeriesRegisterPrincipal();
+                    break;
                 default:
                     GlobalAppConfig.Title = "Log On";
                     SeriesHelper.GetApplication().ApplicationTitle = "Series 609 Security LogOn";

@@ -106,7 +106,9 @@ namespace Quarevel.SELLARIO.Series.SecurityServices
         public override void OnApplyTemplate()
         {
             base.OnApplyTemplate();
-            ctx = new SeriesRegisterContext(GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, GlobalSecurityConfiguration.Instance.CurrentUser.GUID);
+            // A new user registers before anyone is signed in.
+            ctx = new SeriesRegisterContext(GlobalSecurityConfiguration.Instance.CurrentMandant == null ? Guid.Empty : GlobalSecurityConfiguration.Instance.CurrentMandant.GUID,
+                                            GlobalSecurityConfiguration.Instance.CurrentUser == null ? Guid.Empty : GlobalSecurityConfiguration.Instance.CurrentUser.GUID);
             DataContext = ctx;
 
         }
