@@ -27,7 +27,7 @@ namespace Quarevel.SELLARIO.Series.AppHostAdministration
             LoadServerConfiguration();
             base.OnStartup(e);
 
-            SeriesInstance.SE.AppHostingMode = SeriesHostingMode.StandAlone;
+            SeriesInstance.SE.AppHostingMode = SeriesHostingMode.Manual;
             ApplicationTitle = "Series 609 App Host Administration";
 
             // The registration screens build their contexts from the signed-in mandant and user.

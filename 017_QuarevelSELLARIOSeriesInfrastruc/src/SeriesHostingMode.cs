@@ -14,7 +14,6 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
         Local,
         Manual,
         MasterPage,
-        StandAlone,
         DB,
         File,
         Minimalistic,

@@ -69,7 +69,7 @@ namespace Quarevel.SELLARIO.Series.LogOn
                 IsSecurityApp = true;
                 base.OnStartup(e);
 
-                SeriesInstance.SE.AppHostingMode = SeriesHostingMode.StandAlone;
+                SeriesInstance.SE.AppHostingMode = SeriesHostingMode.Manual;
                 SeriesHelper.GetApplication().ApplicationTitle = "Series 609 Platform Security";
 
                 // The handlers are attached after base.OnStartup but before StartUp. Any Modul or
