@@ -60,7 +60,7 @@ namespace Quarevel.SELLARIO.Series.SecurityServices
 
         private void OnCanLogIn(object sender, CanExecuteRoutedEventArgs e)
         {
-
+            e.CanExecute = true;
         }
 
         private void OnRegister(object sender, ExecutedRoutedEventArgs e)
