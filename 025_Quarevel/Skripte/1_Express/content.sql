@@ -40,15 +40,17 @@ CREATE TABLE [dbo].[tblDynamicContent] (
 )
 
 CREATE TABLE [dbo].[tblReferences] (
-    [LeftGUID] uniqueidentifier NOT NULL PRIMARY KEY,
-    [RightGUID] uniqueidentifier NOT NULL PRIMARY KEY,
-    [RelatedContentTypeGUID] uniqueidentifier NOT NULL PRIMARY KEY,
-    [PredicateGUID] uniqueidentifier NULL
+    [LeftGUID] uniqueidentifier NOT NULL,
+    [RightGUID] uniqueidentifier NOT NULL,
+    [RelatedContentTypeGUID] uniqueidentifier NOT NULL,
+    [PredicateGUID] uniqueidentifier NULL,
+    PRIMARY KEY ([LeftGUID], [RightGUID], [RelatedContentTypeGUID])
 )
 
 CREATE TABLE [dbo].[tblTaxonomyReference] (
-    [ContentGUID] uniqueidentifier NOT NULL PRIMARY KEY,
-    [TaxonomyGUID] uniqueidentifier NOT NULL PRIMARY KEY,
+    [ContentGUID] uniqueidentifier NOT NULL,
+    [TaxonomyGUID] uniqueidentifier NOT NULL,
     [Name] nvarchar(max) NOT NULL,
-    [TableGUID] uniqueidentifier NOT NULL PRIMARY KEY
+    [TableGUID] uniqueidentifier NOT NULL,
+    PRIMARY KEY ([ContentGUID], [TaxonomyGUID], [TableGUID])
 )

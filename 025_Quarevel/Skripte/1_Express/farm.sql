@@ -1,8 +1,9 @@
 USE [###databasename###]
 
 CREATE TABLE [dbo].[tblAppConfigPrincipal] (
-    [ApplicationConfigGUID] uniqueidentifier NOT NULL PRIMARY KEY,
-    [PrincipalGUID] uniqueidentifier NOT NULL PRIMARY KEY
+    [ApplicationConfigGUID] uniqueidentifier NOT NULL,
+    [PrincipalGUID] uniqueidentifier NOT NULL,
+    PRIMARY KEY ([ApplicationConfigGUID], [PrincipalGUID])
 )
 
 CREATE TABLE [dbo].[tblAppModulFormConfig] (
@@ -158,10 +159,11 @@ CREATE TABLE [dbo].[tblForm] (
 )
 
 CREATE TABLE [dbo].[tblFormRelated] (
-    [FormGUID] uniqueidentifier NOT NULL PRIMARY KEY,
-    [RelatedFormGUID] uniqueidentifier NOT NULL PRIMARY KEY,
-    [PrincipalGUID] uniqueidentifier NOT NULL PRIMARY KEY,
-    [AppConfigGUID] uniqueidentifier NOT NULL PRIMARY KEY
+    [FormGUID] uniqueidentifier NOT NULL,
+    [RelatedFormGUID] uniqueidentifier NOT NULL,
+    [PrincipalGUID] uniqueidentifier NOT NULL,
+    [AppConfigGUID] uniqueidentifier NOT NULL,
+    PRIMARY KEY ([FormGUID], [RelatedFormGUID], [PrincipalGUID], [AppConfigGUID])
 )
 
 CREATE TABLE [dbo].[tblModul] (

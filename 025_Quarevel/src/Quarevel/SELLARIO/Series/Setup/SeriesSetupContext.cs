@@ -752,6 +752,8 @@ namespace Quarevel.SELLARIO.Series.Setup
             // The security schema goes through RunADOSqlQuery, while the other databases use
             // RunADOSqlScript.
             SELLARIOSqlScript.RunADOSqlQuery(SeriesSetupContext.Server, "sellario6security", System.IO.File.ReadAllText(@SELLARIOFileIO.GetExecutionPath() + "\\Skripte\\1_Express\\security.sql"));
+            // The procedure behind the model's GetSecurity4Object function import; CREATE PROCEDURE must begin its own batch.
+            SELLARIOSqlScript.RunADOSqlScript(SeriesSetupContext.Server, "sellario6security", SELLARIOSecurityReference.GetSecurityProcedure());
             SELLARIOSqlScript.RunADOSqlScript(SeriesSetupContext.Server, "sellario6security", SeriesSetupContext.GetCreateUserStatement("sellario6security"));
 
             SELLARIOLogging.WriteLog("Security finished", "Server Installation");
