@@ -178,6 +178,15 @@ namespace Quarevel.SELLARIO.Series.Equipment
             de.VisualType = SeriesFunctionButtonTypes.Hierarchy;
             mp.DimensionList.Add(de);
 
+            SeriesTemplateButton dc = new SeriesTemplateButton();
+            dc.SeriesButtonCommand = "Documents";
+            dc.Title = "Documents";
+            dc.Tag = "Dimension";
+            dc.Height = 40;
+            dc.Width = 40;
+            dc.Margin = new Thickness(5);
+            mp.DimensionList.Add(dc);
+
             // Favorites List
             var fav1 = new SeriesTemplateButton();
             fav1.SeriesButtonCommand = "Favorites";

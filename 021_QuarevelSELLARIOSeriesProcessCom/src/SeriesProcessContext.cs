@@ -15,7 +15,8 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
     /// <summary>
     /// View model of the process pages: the process tree, the roles, steps, connections and forms
     /// of the selected process, and the running and finished instances of the user. It answers the
-    /// process menu events (NewProcess, UpdateProcess, DeleteProcess, NewStep, SaveStep) and
+    /// process menu events (NewProcess, UpdateProcess, DeleteProcess, NewRole, SaveRole, NewStep,
+    /// SaveStep) and
     /// BusinessProcessOverview, which opens the overview of the selected process.
     /// Assigning SelectedProcess, even to itself, reloads roles, steps and connections before
     /// "SelectedProcess" is raised, which is how the designers redraw.
@@ -25,7 +26,8 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
         private Guid appConfigGUID;
 
         /// <summary>
-        /// One add dialog serves processes and steps; _AddType tells Add_CMD which one is open.
+        /// One add dialog serves processes, roles and steps; _AddType tells Add_CMD which one is
+        /// open.
         /// </summary>
         private SeriesEditContainer container = new SeriesEditContainer();
         private string _AddType = string.Empty;
@@ -81,6 +83,24 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
                 }
                 e.Handled = true;
             }
+            if (e.Command == "NewRole")
+            {
+                Guid? processGUID = null;
+                if (SelectedProcess != null) processGUID = SelectedProcess.GUID;
+                _AddType = "Role";
+                OpenAddDialog(typeof(IMBSv6AddRole), new SeriesAddRoleContext(PrincipalGUID.Value, UserGUID.Value, processGUID), "Create new Role");
+                e.Handled = true;
+            }
+            if (e.Command == "SaveRole")
+            {
+                MBSv6Role role = SelectedRole as MBSv6Role;
+                if (role != null)
+                {
+                    MBSv6Role.UpdateItem(role);
+                    LoadRoles();
+                }
+                e.Handled = true;
+            }
             if (e.Command == "NewStep")
             {
                 Guid? processGUID = null;
@@ -117,8 +137,9 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
         }
 
         /// <summary>
-        /// Creates what the add dialog holds. A process needs a title; a step needs a title and a
-        /// chosen process and is created as an activity of the chosen role.
+        /// Creates what the add dialog holds. A process needs a title; a role needs a title and a
+        /// chosen process; a step needs a title and a chosen process and is created as an activity
+        /// of the chosen role.
         /// </summary>
         private void Add_CMD(object sender, ExecutedRoutedEventArgs e)
         {
@@ -136,6 +157,19 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
                     }
                 }
                 LoadProcesss();
+            }
+            if (_AddType == "Role")
+            {
+                SeriesAddRoleContext context = container.DataContext as SeriesAddRoleContext;
+                if (context != null)
+                {
+                    MBSv6Role item = context.SelectedItem as MBSv6Role;
+                    if (item != null && !String.IsNullOrEmpty(item.Title) && context.ChosenProcess != null)
+                    {
+                        MBSv6Role.CreateItem(item.Title, item.Description, context.ChosenProcess.GUID, PrincipalGUID.Value);
+                    }
+                }
+                LoadRoles();
             }
             if (_AddType == "Step")
             {

@@ -56,5 +56,68 @@ namespace Quarevel.SELLARIO.v6.Process.Services
             }
             return new List<MBSv6Role>();
         }
+
+        /// <summary>
+        /// Inserts a role of a process under a new GUID and reads it back; without a context or
+        /// on a failure (logged by stack trace) the result is null.
+        /// </summary>
+        public static MBSv6Role CreateItem(string name, string description, Guid processGUID, Guid principalGUID)
+        {
+            try
+            {
+                Guid guid = Guid.NewGuid();
+
+                using (sellario6processEntities context = MBSv6ProcessContext.GetContext())
+                {
+                    if (context != null)
+                    {
+                        tblRole newRole = new tblRole();
+                        newRole.GUID = guid;
+                        newRole.Name = name;
+                        newRole.Description = description;
+                        newRole.PrincipalGUID = principalGUID;
+                        newRole.ProcessGUID = processGUID;
+
+                        context.tblRoles.AddObject(newRole);
+                        context.SaveChanges();
+                    }
+                }
+
+                return GetAllItems(principalGUID, processGUID).Where(item => item.GUID == guid).FirstOrDefault();
+            }
+            catch (Exception ex)
+            {
+                SELLARIOErrorLogging.CreateOrAppendFileWithSimpleText("errors", "txt", ex.StackTrace.ToString());
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Writes Title and Description of the role found by GUID; the process stays as created.
+        /// Without a context or row the failure is logged and the result is null.
+        /// </summary>
+        public static MBSv6Role UpdateItem(MBSv6Role item)
+        {
+            using (sellario6processEntities context = MBSv6ProcessContext.GetContext())
+            {
+                if (context != null)
+                {
+                    tblRole query = context.tblRoles.Where(query2 => query2.GUID == item.GUID).FirstOrDefault();
+
+                    if (query != null)
+                    {
+                        query.Name = item.Title;
+                        query.Description = item.Description;
+
+                        context.SaveChanges();
+
+                        return GetAllItems(item.MandantGUID, query.ProcessGUID).Where(role => role.GUID == item.GUID).FirstOrDefault();
+                    }
+                }
+            }
+
+            SELLARIOErrorLogging.CreateOrAppendFileWithSimpleText("errors", "txt", "Fehler beim Update.");
+            return null;
+        }
     }
 }

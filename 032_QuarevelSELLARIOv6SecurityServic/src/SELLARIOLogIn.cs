@@ -101,6 +101,18 @@ namespace Quarevel.SELLARIO.v6.Security.Services
 
         internal static void DeleteLogIn(Guid guid)
         {
+            using (sellario6securityEntities sellarioSecurity = SELLARIOSecurityContext.GetContext())
+            {
+                if (sellarioSecurity != null)
+                {
+                    var sellarioLogIn = sellarioSecurity.tblLogIns.Where(query => query.GUID == guid).FirstOrDefault();
+                    if (sellarioLogIn != null)
+                    {
+                        sellarioSecurity.tblLogIns.DeleteObject(sellarioLogIn);
+                        sellarioSecurity.SaveChanges();
+                    }
+                }
+            }
         }
     }
 

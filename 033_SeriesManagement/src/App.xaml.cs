@@ -76,6 +76,10 @@ namespace Series.Management
 
         private List<MBSv6Form> _relatedForms;
         private List<MBSv6Form> _relatedParentFilter;
+
+        // The extensibility contexts stay subscribed to the global item events, so one per form
+        // title is kept and reused.
+        private Dictionary<string, SeriesBaseContext> _ctxExtensibility = new Dictionary<string, SeriesBaseContext>();
         #endregion
 
         
@@ -185,6 +189,9 @@ namespace Series.Management
 
             MBSv6Form form = e.DataObject as MBSv6Form;
             if (form == null) return;
+
+            // The extensibility editors of 015 answer to their form titles, not to a form type.
+            if (BuildExtensibility(form)) return;
 
             // The layout is chosen by the type of the host's current form, not by the selected
             // form. An unknown type builds nothing.
@@ -618,6 +625,71 @@ namespace Series.Management
             if (_mp.Action != null)
                 _mp.Action = null;
         }
+        /// <summary>
+        /// Opens the editor of a form titled like a 015 extensibility context: its list and the
+        /// type-based edit fields of the matching interface. Other titles return false.
+        /// </summary>
+        private bool BuildExtensibility(MBSv6Form form)
+        {
+            SeriesBaseContext ctx = null;
+            Type editType = typeof(IMBSExtensibleMethod);
+            string listTemplate = SELLARIOExtensibleObject.GetListTemplateCustomEvent();
+            string itemsSource = "ExtensibleItems", selectedItem = "SelectedExtensible";
+
+            if (form.Title == "Master Page" || form.Title == "Page Layout")
+            {
+                // This context detaches itself once another form is active, so it is made anew.
+                ctx = new SELLARIOCustomTemplateContext(_principalGUID, _userGUID, form.Title);
+                editType = typeof(ISeriesCustomTemplate);
+                listTemplate = SeriesCustomTemplate.GetListTemplate();
+                itemsSource = "TemplateItems";
+                selectedItem = "SelectedTemplate";
+            }
+            else if (!_ctxExtensibility.TryGetValue(form.Title ?? string.Empty, out ctx))
+            {
+                switch (form.Title)
+                {
+                    case "Custom Controls":
+                        ctx = new SELLARIOCustomControlsContext(_principalGUID, _userGUID);
+                        break;
+                    case "Custom Events":
+                        ctx = new SELLARIOCustomEventsContext(_principalGUID, _userGUID);
+                        break;
+                    case "Custom Methods":
+                        ctx = new SELLARIOCustomMethodsContext(_principalGUID, _userGUID);
+                        break;
+                    case "Custom Apps":
+                        ctx = new SELLARIOCustomAppsContext(_principalGUID, _userGUID);
+                        break;
+                    case "Custom Self Service":
+                        ctx = new SELLARIOCustomSelfServiceContext(_principalGUID, _userGUID);
+                        break;
+                    default:
+                        return false;
+                }
+                _ctxExtensibility.Add(form.Title, ctx);
+            }
+
+            if (form.Title == "Custom Controls")
+            {
+                editType = typeof(IMBSExtensibleControl);
+                listTemplate = SELLARIOExtensibleObject.GetListTemplateCustomControl();
+            }
+            if (form.Title == "Custom Events") editType = typeof(IMBSExtensibleEvent);
+            if (form.Title == "Custom Self Service") editType = typeof(IMBSExtensibleSelfService);
+
+            _pl = SeriesLayoutHelper.SeriesBuildPL(SeriesPageLayoutType.Standard, ctx, SeriesPageType.Overview);
+            _pl.Margin = new Thickness(65, 25, 25, 15);
+            _pl.Header = form.Title;
+            SeriesLayoutHelper.SeriesBuild_PL_Header(_pl, null, null, null, false, true, true, true, false, false);
+            SeriesLayoutHelper.SeriesBuild_PL_List(_pl, form, SeriesListType.ListView, SeriesHelper.GetDataTemplateByString(listTemplate), itemsSource, selectedItem, true, false);
+            SeriesLayoutHelper.SeriesBuild_PL_Edit(_pl, editType, null, true);
+
+            _mp.Action = null;
+            _mp.Content = _pl;
+            return true;
+        }
+
         /// <summary>
         /// This works like BuildForm, but no Loaded or template handlers are attached, so the
         /// extensible controls are not initialised for lists.

@@ -704,11 +704,32 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
         /// </summary>
         private void RegisterCommands()
         {
+            // Cleared first so that a repeated "New" does not bind OnAdd twice on the container.
+            container.CommandBindings.Clear();
+
+            CommandBinding addBinding = new CommandBinding(SeriesCommands.Add);
+            addBinding.Executed += new ExecutedRoutedEventHandler(OnAdd);
+            container.CommandBindings.Add(addBinding);
         }
 
         private void OnAdd(object sender, ExecutedRoutedEventArgs e)
         {
+            // The new form lives in the edit panel's MBSv6FormContext, not in this instance.
+            var c = container.DataContext as MBSv6FormContext;
+            if (c != null && c.SelectedForm != null && !string.IsNullOrEmpty(c.SelectedForm.Title))
+            {
+                // Without a choice the form gets the page layout and list type of SeriesCreateForm.
+                string pageLayout = c.SelectedPageLayout != null ? c.SelectedPageLayout.Title : "Columns";
+                string listType = c.SelectedListType != null ? c.SelectedListType.Title : "ListView";
 
+                MBSv6Form.CreateItem(c.SelectedForm.Title, c.SelectedForm.Description, c.SelectedFormType, this.PrincipalGUID.Value, pageLayout, listType, "");
+            }
+
+            var masterPage = ((SeriesApplication)Application.Current).GetMasterPage() as ISeriesMasterPage;
+            if (masterPage != null)
+            {
+                masterPage.Action = null;
+            }
         }
 
         #endregion
