@@ -10,6 +10,7 @@ using Xunit;
 
 namespace Quarevel.SELLARIO.Series.Tests
 {
+    [Collection("ManualModeCollections")]
     public class AppHostContentServicesTests
     {
         [Fact]

@@ -10,7 +10,7 @@ namespace Quarevel.SELLARIO.Series.Equipment
 {
     /// <summary>
     /// View model for the navigation bar: holds the modules the current user may open and announces
-    /// module switches.
+    /// module switches, and the forms of the host's current module, whose choice opens the form.
     /// </summary>
     public class SeriesNavigationContext : SeriesBaseContext
     {
@@ -20,10 +20,14 @@ namespace Quarevel.SELLARIO.Series.Equipment
             // The subscription lives on a shared instance and is never removed, so that instance
             // keeps this context alive and reloads it on every module list change.
             MBSv6ManualModeCollections.ME.PropertyChanged += new PropertyChangedEventHandler(OnAppHostPropertyChanged);
+            // The same handler follows the host's module, however it was chosen, to list its forms.
+            MBSv6AppHostServicesInstance.ME.PropertyChanged += new PropertyChangedEventHandler(OnAppHostPropertyChanged);
         }
 
         private MBSv6Modul _SelectedModul;
         private ObservableCollection<MBSv6Modul> _Moduls = new ObservableCollection<MBSv6Modul>();
+        private MBSv6Form _SelectedForm;
+        private ObservableCollection<MBSv6Form> _Forms = new ObservableCollection<MBSv6Form>();
 
         public ObservableCollection<MBSv6Modul> Moduls
         {
@@ -56,11 +60,56 @@ namespace Quarevel.SELLARIO.Series.Equipment
             }
         }
 
+        public ObservableCollection<MBSv6Form> Forms
+        {
+            get { return _Forms; }
+        }
+
+        /// <summary>
+        /// Choosing a form makes it the host's form, which the application shows. As for
+        /// SelectedModul, null (the list being refilled) only sets the field.
+        /// </summary>
+        public MBSv6Form SelectedForm
+        {
+            get { return _SelectedForm; }
+            set
+            {
+                _SelectedForm = value;
+                if (value != null)
+                {
+                    MBSv6AppHostServicesInstance.ME.Form = value;
+                    NotifyPropertyChanged("SelectedForm");
+                }
+            }
+        }
+
         private void OnAppHostPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             if (e.PropertyName == "Moduls")
             {
                 Load();
+            }
+
+            if (e.PropertyName == "Modul")
+            {
+                LoadForms();
+            }
+        }
+
+        /// <summary>
+        /// Manual mode lists the current module's forms from the shared manual list; the other
+        /// modes open forms through the menu's favourites, so the list stays empty there.
+        /// </summary>
+        private void LoadForms()
+        {
+            Forms.Clear();
+            MBSv6Modul mod = MBSv6AppHostServicesInstance.ME.Modul;
+            if (mod != null && SeriesInstance.SE.AppHostingMode == SeriesHostingMode.Manual)
+            {
+                foreach (MBSv6Form form in MBSv6ManualModeCollections.ME.GetFormsByModul(mod.GUID))
+                {
+                    Forms.Add(form);
+                }
             }
         }
 
@@ -102,6 +151,7 @@ namespace Quarevel.SELLARIO.Series.Equipment
 					}
 				}
 			}
+			LoadForms();
         }
     
     }

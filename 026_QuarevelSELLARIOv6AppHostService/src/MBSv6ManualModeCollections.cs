@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.ComponentModel;
@@ -45,6 +47,23 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
         public ObservableCollection<MBSv6Form> Forms
         {
             get { return _Forms; }
+        }
+
+        /// <summary>
+        /// The forms of one module, in the order they were added: those whose ParentGUID is the
+        /// module's GUID, as MBSv6Form.BuildItem links a form to its module.
+        /// </summary>
+        public List<MBSv6Form> GetFormsByModul(Guid modulGUID)
+        {
+            List<MBSv6Form> forms = new List<MBSv6Form>();
+            foreach (MBSv6Form form in _Forms)
+            {
+                if (form.ParentGUID == modulGUID)
+                {
+                    forms.Add(form);
+                }
+            }
+            return forms;
         }
 
         private void OnModulsChanged(object sender, NotifyCollectionChangedEventArgs e)
