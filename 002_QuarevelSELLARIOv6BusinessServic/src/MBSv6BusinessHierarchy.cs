@@ -746,7 +746,7 @@ namespace Quarevel.SELLARIO.v6.Business.Services
              "<HierarchicalDataTemplate  " +
              "xmlns='http://schemas.microsoft.com/winfx/2006/xaml/presentation'  " +
              "xmlns:x='http://schemas.microsoft.com/winfx/2006/xaml'  " +
-             "xmlns:business='clr-namespace:Quarevel.SELLARIO.v6.Business.Services;assembly=Quarevel.SELLARIO.v6.Business.Services'  " +
+             "xmlns:business='clr-namespace:Quarevel.SELLARIO.v6.Business.Services;assembly=Quarevel.SELLARIO.Series.Infrastructure'  " +
              "xmlns:infra='clr-namespace:Quarevel.SELLARIO.Series.Infrastructure;assembly=Quarevel.SELLARIO.Series.Infrastructure'  " +
              "DataType='{x:Type business:MBSv6BusinessHierarchy}' " +
              "ItemsSource='{Binding Path=ChildItemsCollection}'>" +

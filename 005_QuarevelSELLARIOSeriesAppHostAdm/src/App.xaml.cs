@@ -1,6 +1,10 @@
+using System;
+using System.ComponentModel;
 using System.Windows;
 using Quarevel.SELLARIO.Series.AppHostServices;
+using Quarevel.SELLARIO.Series.Controls.Base;
 using Quarevel.SELLARIO.Series.Controls.Elementary;
+using Quarevel.SELLARIO.Series.Equipment;
 using Quarevel.SELLARIO.Series.Infrastructure;
 using Quarevel.SELLARIO.v6.AppHost.Services;
 using Quarevel.SELLARIO.v6.Security.Services;
@@ -9,13 +13,15 @@ namespace Quarevel.SELLARIO.Series.AppHostAdministration
 {
     /// <summary>
     /// App host administration. The log-on starts it with the login token of the Administration
-    /// deployment (welcome screen: register application, create modul, create form) or with
-    /// AppType=RegisterApp (straight to the application registration).
+    /// deployment (welcome screen: register application, create modul, create form, in a master
+    /// page whose modules lead to the administration forms) or with AppType=RegisterApp (straight
+    /// to the application registration).
     /// </summary>
     public partial class App : SeriesApplication
     {
         private AdminWelcomeForm welcomeForm = null;
         private SeriesBoxFrame frame = new SeriesBoxFrame();
+        private SeriesMasterPageBase mp = null;
 
         protected override void OnStartup(StartupEventArgs e)
         {
@@ -50,9 +56,160 @@ namespace Quarevel.SELLARIO.Series.AppHostAdministration
 
             frame.Content = ctl;
             frame.Title = ApplicationTitle;
-            frame.Show(900, 500);
+            if (Type == "RegisterApp")
+            {
+                frame.Show(900, 500);
+            }
+            else
+            {
+                // As in the security console: the contexts of the forms read the host's app
+                // config, and a change of the host's module or form changes the page.
+                MBSv6AppHostServicesInstance.ME.AppConfig = GlobalAppConfig;
+                MBSv6AppHostServicesInstance.ME.PropertyChanged += new PropertyChangedEventHandler(OnAppHostPropertyChanged);
+                DefineAppStructure();
+            }
 
             welcomeForm.Close();
+        }
+
+        /// <summary>
+        /// The modules and forms of the administration (Manual hosting mode). The form titles are
+        /// the ones the app host contexts compare with the host's form, and DisplayForm uses them.
+        /// </summary>
+        private void DefineAppStructure()
+        {
+            var modul1 = MBSv6Modul.BuildItem("Farm and Systems", "", "FSM", GlobalAppConfig.ApplicationGUID, GlobalAppConfig.MandantGUID);
+            MBSv6ManualModeCollections.ME.Moduls.Add(modul1);
+            MBSv6ManualModeCollections.ME.Forms.Add(MBSv6Form.BuildItem("Farm", "", modul1.GUID, GlobalAppConfig.MandantGUID));
+            MBSv6ManualModeCollections.ME.Forms.Add(MBSv6Form.BuildItem("System", "", modul1.GUID, GlobalAppConfig.MandantGUID));
+            MBSv6ManualModeCollections.ME.Forms.Add(MBSv6Form.BuildItem("Version", "", modul1.GUID, GlobalAppConfig.MandantGUID));
+            MBSv6ManualModeCollections.ME.Forms.Add(MBSv6Form.BuildItem("Edition", "", modul1.GUID, GlobalAppConfig.MandantGUID));
+            MBSv6ManualModeCollections.ME.Forms.Add(MBSv6Form.BuildItem("Release", "", modul1.GUID, GlobalAppConfig.MandantGUID));
+
+            var modul2 = MBSv6Modul.BuildItem("Forms", "", "FM", GlobalAppConfig.ApplicationGUID, GlobalAppConfig.MandantGUID);
+            MBSv6ManualModeCollections.ME.Moduls.Add(modul2);
+            MBSv6ManualModeCollections.ME.Forms.Add(MBSv6Form.BuildItem("Form", "", modul2.GUID, GlobalAppConfig.MandantGUID));
+            MBSv6ManualModeCollections.ME.Forms.Add(MBSv6Form.BuildItem("Columns", "", modul2.GUID, GlobalAppConfig.MandantGUID));
+
+            var modul3 = MBSv6Modul.BuildItem("Taxonomy", "", "TM", GlobalAppConfig.ApplicationGUID, GlobalAppConfig.MandantGUID);
+            MBSv6ManualModeCollections.ME.Moduls.Add(modul3);
+            MBSv6ManualModeCollections.ME.Forms.Add(MBSv6Form.BuildItem("Taxonomy", "", modul3.GUID, GlobalAppConfig.MandantGUID));
+            MBSv6ManualModeCollections.ME.Forms.Add(MBSv6Form.BuildItem("Predicate", "", modul3.GUID, GlobalAppConfig.MandantGUID));
+
+            var modul4 = MBSv6Modul.BuildItem("Principal Logins", "", "PLM", GlobalAppConfig.ApplicationGUID, GlobalAppConfig.MandantGUID);
+            MBSv6ManualModeCollections.ME.Moduls.Add(modul4);
+            MBSv6ManualModeCollections.ME.Forms.Add(MBSv6Form.BuildItem("LogIn", "", modul4.GUID, GlobalAppConfig.MandantGUID));
+
+            // The welcome screen stays in its frame, where its buttons find it, as the start
+            // content of the master page.
+            mp = SeriesLayoutHelper.SeriesBuildMP(MasterPageType, Visibility.Collapsed, Visibility.Collapsed, Visibility.Collapsed, Visibility.Collapsed, Visibility.Visible, Visibility.Visible, Visibility.Visible);
+            SeriesLayoutHelper.SeriesStandardControl(mp);
+            mp.Content = frame;
+            mp.Show(900, 500);
+        }
+
+        void OnAppHostPropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            // A chosen module shows the routing view, which lists the module's forms; choosing
+            // one of them sets the host's form.
+            if (e.PropertyName == "Modul" && MBSv6AppHostServicesInstance.ME.Modul != null)
+            {
+                mp.Content = SeriesInstanceEquipment.ME.Routing;
+            }
+
+            if (e.PropertyName == "Form")
+            {
+                DisplayForm();
+            }
+        }
+
+        /// <summary>
+        /// Builds the page of the host's form, chosen by its exact title, with the context that
+        /// answers the item events while that title is shown. Other titles leave the window as it
+        /// is. The contexts are built for the signed-in mandant and user.
+        /// </summary>
+        private void DisplayForm()
+        {
+            MBSv6Form form = MBSv6AppHostServicesInstance.ME.Form;
+            if (form == null) return;
+
+            Guid principalGUID = GlobalSecurityConfiguration.Instance.CurrentMandant.GUID;
+            Guid userGUID = GlobalSecurityConfiguration.Instance.CurrentUser.GUID;
+
+            switch (form.Title)
+            {
+                case "Farm":
+                    DisplayPage(new MBSv6FarmContext(principalGUID, userGUID), "FarmItems", "SelectedFarm", SeriesListType.ListView,
+                        SeriesHelper.GetDataTemplateByString(MBSv6Farm.GetListTemplate()), typeof(IMBSv6Farm));
+                    break;
+                case "System":
+                    DisplayPage(new MBSv6SystemContext(principalGUID, userGUID), "SystemItems", "SelectedSystem", SeriesListType.ListView,
+                        SeriesHelper.GetDataTemplateByString(MBSv6System.GetListTemplate()), typeof(IMBSv6System));
+                    break;
+                case "Version":
+                    DisplayPage(new MBSv6VersionContext(principalGUID, userGUID), "VersionItems", "SelectedVersion", SeriesListType.ListView,
+                        SeriesHelper.GetDataTemplateByString(MBSv6Version.GetListTemplate()), typeof(IMBSv6Version));
+                    break;
+                case "Edition":
+                    DisplayPage(new MBSv6EditionContext(principalGUID, userGUID), "EditionItems", "SelectedEdition", SeriesListType.ListView,
+                        SeriesHelper.GetDataTemplateByString(MBSv6Edition.GetListTemplate()), typeof(IMBSv6Edition));
+                    break;
+                case "Release":
+                    DisplayPage(new MBSv6ReleaseContext(principalGUID, userGUID), "ReleaseItems", "SelectedRelease", SeriesListType.ListView,
+                        SeriesHelper.GetDataTemplateByString(MBSv6Release.GetListTemplate()), typeof(IMBSv6Release));
+                    break;
+                case "Form":
+                    // The form configuration context holds the host's form and the forms related
+                    // to it; it has no list of all forms.
+                    DisplayPage(new MBSv6FormConfigContext(principalGUID, userGUID), "RelatedFormItems", "SelectedForm", SeriesListType.ListView,
+                        null, typeof(IMBSv6Form));
+                    break;
+                case "Columns":
+                    DisplayPage(new MBSv6ColumnContext(principalGUID, userGUID), "ColumnItems", "SelectedColumn", SeriesListType.ListView,
+                        null, typeof(IMBSv6Column));
+                    break;
+                case "Taxonomy":
+                    // The context lists the main taxonomies; the tree shows their children.
+                    DisplayPage(new MBSv6TaxonomyContext(principalGUID, userGUID), "TaxonomyItems", "SelectedTaxonomy", SeriesListType.TreeView,
+                        MBSv6Taxonomy.GetHierarchicalDataTemplate(), typeof(IMBSv6Taxonomy));
+                    break;
+                case "Predicate":
+                    DisplayPage(new MBSv6PredicateContext(principalGUID, userGUID), "PredicateItems", "SelectedPredicate", SeriesListType.ListView,
+                        null, typeof(IMBSv6Predicate));
+                    break;
+                case "LogIn":
+                    DisplayPage(new MBSv6PrincipalAppLoginContext(principalGUID, userGUID), "PrincipalAppLoginItems", "SelectedPrincipalAppLogin", SeriesListType.ListView,
+                        null, typeof(IMBSv6PrincipalAppLogin));
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// The page of one form: list and edit interface over the given context, the layout taken
+        /// from the master page type as in the security console. A null template gives the
+        /// standard one.
+        /// </summary>
+        private void DisplayPage(MBSv6ContextBase context, string itemsSourceLink, string selectedItemLink, SeriesListType listType, DataTemplate dt, Type editType)
+        {
+            SeriesPageLayoutType layout = SeriesPageLayoutType.ZStandard;
+            if (MasterPageType == SeriesMasterPageType.TechL5)
+            {
+                layout = SeriesPageLayoutType.Standard;
+            }
+            else if (MasterPageType == SeriesMasterPageType.TechL6)
+            {
+                layout = SeriesPageLayoutType.Derivation;
+            }
+
+            SeriesPageLayoutBase pl = SeriesLayoutHelper.SeriesBuildPL(layout, context, SeriesPageType.Overview);
+            SeriesLayoutHelper.SeriesBuild_PL_Header(pl, null, null, null, false, true, true, true, false, false);
+            SeriesLayoutHelper.SeriesBuild_PL_List(pl, MBSv6AppHostServicesInstance.ME.Form, listType, dt, itemsSourceLink, selectedItemLink, true, false);
+            SeriesLayoutHelper.SeriesBuild_PL_Edit(pl, editType, null, false);
+            pl.Title = MBSv6AppHostServicesInstance.ME.Form.Title;
+            pl.Margin = new Thickness(30, 20, 30, 20);
+
+            mp.Content = pl;
+            SeriesWindowHelper.wd.Content = mp;
         }
 
         private void LoadServerConfiguration()

@@ -449,7 +449,7 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
 @"<HierarchicalDataTemplate   
 xmlns='http://schemas.microsoft.com/winfx/2006/xaml/presentation'  
 xmlns:x='http://schemas.microsoft.com/winfx/2006/xaml'  
-xmlns:process='clr-namespace:Quarevel.SELLARIO.v6.AppHost.Services;assembly=Quarevel.SELLARIO.v6.AppHost.Services'  
+xmlns:process='clr-namespace:Quarevel.SELLARIO.v6.AppHost.Services;assembly=Quarevel.SELLARIO.Series.Infrastructure'  
 xmlns:infra='clr-namespace:Quarevel.SELLARIO.Series.Infrastructure;assembly=Quarevel.SELLARIO.Series.Infrastructure'  
 DataType='{x:Type process:MBSv6Taxonomy}' ItemsSource='{Binding Path=ChildItemsCollection}'>
 <TextBlock Text='{Binding Title}' FontSize='14' Foreground='{x:Static infra:SeriesColors.GlobalForeground}' VerticalAlignment='Center' />
