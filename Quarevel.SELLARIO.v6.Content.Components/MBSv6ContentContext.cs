@@ -49,14 +49,6 @@ namespace Quarevel.SELLARIO.v6.Content.Components
             Load();
         }
 
-        /// <summary>
-        /// The form whose items this context holds.
-        /// </summary>
-        public Guid FormGUID
-        {
-            get { return _FormGUID; }
-        }
-
         private bool IsItemSecurityActive
         {
             get { return MBSv6AppHostServicesInstance.ME.AppConfig != null && MBSv6AppHostServicesInstance.ME.AppConfig.IsItemSecurityActive; }
@@ -137,7 +129,7 @@ namespace Quarevel.SELLARIO.v6.Content.Components
         /// <summary>
         /// The number of pages needed for the items, at least one.
         /// </summary>
-        public static int GetPageCount(int itemCount, int pageSize)
+        private static int GetPageCount(int itemCount, int pageSize)
         {
             if (pageSize <= 0 || itemCount <= 0) return 1;
             return (itemCount + pageSize - 1) / pageSize;

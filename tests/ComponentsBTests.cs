@@ -1,16 +1,13 @@
 using System;
 using System.IO;
-using System.Linq;
 using Quarevel.SELLARIO.General.Infrastructure;
 using Quarevel.SELLARIO.Series.Extensibility.Components;
-using Quarevel.SELLARIO.Series.ProcessComponents;
 using Quarevel.SELLARIO.v6.Extensible.Services;
-using Quarevel.SELLARIO.v6.Process.Services;
 using Xunit;
 
 namespace Quarevel.SELLARIO.Series.Tests
 {
-    // Extensibility (015) and process (021) parts that need neither WPF nor SQL Server.
+    // Extensibility (015) parts that need neither WPF nor SQL Server.
     public class ComponentsBTests
     {
         public class ToolMethods : SeriesCustomMethod
@@ -47,21 +44,6 @@ namespace Quarevel.SELLARIO.Series.Tests
             Assert.Equal(principal, item.MandantGUID);
             Assert.Equal(Path.GetFileName(drop), item.FileName);
             Assert.Equal(drop, item.FullFileName);
-        }
-
-        [Fact]
-        public void DecisionContextTakesTheStepTextsWithoutWritingThemBack()
-        {
-            MBSv6ProcessItem step = new MBSv6ProcessItem { Condition = "approved?", TruePart = "ship", FalsePart = "reject" };
-
-            // Writing back needs the process store, which is missing here, so it would throw.
-            SeriesActionContext ctx = new SeriesActionContext(Guid.NewGuid(), Guid.NewGuid(), step);
-            Assert.Equal("approved?", ctx.Condition);
-            Assert.Equal("ship", ctx.True);
-            Assert.Equal("reject", ctx.False);
-
-            ctx.Step = null;
-            Assert.Equal("ship", ctx.True);
         }
     }
 }

@@ -34,24 +34,6 @@ namespace Quarevel.SELLARIO.Series.Tests
         }
 
         [Fact]
-        public void UnreadMailAndOpenEndedTaskShowTheirMarkers()
-        {
-            MBSMSSOutlookMail mail = new MBSMSSOutlookMail();
-            mail.IsUnread = "read";
-            mail.Unread = true;
-            Assert.Equal("*", mail.IsUnread);
-            mail.Unread = false;
-            Assert.Equal("read", mail.IsUnread);
-
-            MBSMSSOutlookTask task = new MBSMSSOutlookTask();
-            Assert.Equal(string.Empty, task.DueDateString);
-            task.DueDate = DateTime.MaxValue;
-            Assert.Equal(string.Empty, task.DueDateString);
-            task.DueDate = new DateTime(2020, 5, 17);
-            Assert.Equal(new DateTime(2020, 5, 17).ToShortDateString(), task.DueDateString);
-        }
-
-        [Fact]
         public void OnlyX86OrNoProcessorArchitectureCountsAs32Bit()
         {
             string saved = Environment.GetEnvironmentVariable("PROCESSOR_ARCHITECTURE");

@@ -15,8 +15,8 @@ namespace Quarevel.SELLARIO.Series.Controls.Edit
     /// One field of an edit form: the Title above an editor chosen by EditControlType. Choices
     /// (combo box kinds, document files, categories, predicates) bind ItemsSourceBinding and
     /// SelectedItemBinding (a choice with only TextBinding becomes an editable combo box bound by
-    /// text), a check box binds IsChecked and every text kind binds Text to TextBinding; a Button runs ButtonEvent as its command, or the routed series command named
-    /// by SeriesButtonType.
+    /// text), a check box binds IsChecked and every text kind binds Text to TextBinding; a Button
+    /// runs ButtonEvent as its command, or the routed series command named by SeriesButtonType.
     /// </summary>
     public class SeriesEditControl : SeriesControlBase
     {

@@ -133,8 +133,6 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
                                 case 0:
                                     cc.Content = "00";
                                     cc.Tag = CurrentHour - 2 + Time + ":00";
-                                    // The zero-pad test leaves out Time, so near the 9/10 boundary
-                                    // it can disagree with the hour placed in the tag.
                                     if (CurrentHour - 2 + Time < 10)
                                     {
                                         cc.Tag = "0" + cc.Tag;

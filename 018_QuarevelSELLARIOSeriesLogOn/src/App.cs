@@ -107,7 +107,8 @@ namespace Quarevel.SELLARIO.Series.LogOn
 
         /// <summary>
         /// Type chooses the content and Mode chooses the window. Only Type "Security" builds the
-        /// module structure; every other value falls through to the log-on host.
+        /// module structure; RegisterUser and RegisterPrincipal show their registration screen; every
+        /// other value falls through to the log-on host.
         /// </summary>
         void StartUp(string[] args)
         {

@@ -11,20 +11,13 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
     /// </summary>
     public class SeriesDataQuery
     {
+        // The matchcode of the last SetFilter; empty when none was set.
         private string _Filter = string.Empty;
 
         public bool AllowAddChild { get; set; }
         public bool AllowEdit { get; set; }
         public bool AllowSaveAs { get; set; }
         public bool AllowDelete { get; set; }
-
-        /// <summary>
-        /// The matchcode of the last SetFilter; empty when none was set.
-        /// </summary>
-        public string Filter
-        {
-            get { return _Filter; }
-        }
 
         /// <summary>
         /// Starts with no rights and no filter.
@@ -44,8 +37,8 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
         }
 
         /// <summary>
-        /// Loads the current context with Filter as its matchcode and gives its items; empty when
-        /// there is no context.
+        /// Loads the current context with the matchcode of the last SetFilter and gives its items;
+        /// empty when there is no context.
         /// </summary>
         public virtual List<IMBSBaseObject> Search(string matchcode, IDataQueryPackage dqp)
         {
@@ -53,7 +46,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
             IContextMinimal context = SeriesHelper.GetFrameContext() as IContextMinimal;
             if (context == null)
                 return result;
-            context.Matchcode = Filter;
+            context.Matchcode = _Filter;
             context.Load();
             result.AddRange(context.Items);
             return result;

@@ -11,12 +11,12 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                 "<TextBlock Text='{Binding SelectedDownload2Activate.Title}' FontWeight='Bold' Margin='3' />" +
                 "<TextBlock Text='{Binding SelectedDownload2Activate.InvoiceNo}' Margin='3' />" +
                 "<TextBlock Text='{Binding SelectedDownload2Activate.InvoiceDate}' Margin='3' />" +
-                "<s:SeriesButton Title='activate download' SeriesButtonCommand='ActivateDownload4CustomerNOW' Margin='3' HorizontalAlignment='Left' />" +
+                "<el:SeriesButton Title='activate download' SeriesButtonCommand='ActivateDownload4CustomerNOW' Margin='3' HorizontalAlignment='Left' />" +
             "</StackPanel>";
 
         public SeriesMarketplaceProductionActivateDownload4Buyer()
         {
-            Template = SeriesMarketplaceTemplate.Get(Content);
+            Template = Quarevel.SELLARIO.Series.Controls.Base.SeriesControlTemplates.Build("Control", Content);
         }
     }
 }

@@ -9,14 +9,14 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
         private const string Content =
             "<StackPanel Margin='5'>" +
                 "<TextBlock Text='Marketplace Support' FontWeight='Bold' Margin='3' />" +
-                "<s:SeriesButton Title='support request' SeriesButtonCommand='#StartSupportRequest' Margin='3' HorizontalAlignment='Left' />" +
-                "<s:SeriesButton Title='second level support' SeriesButtonCommand='#Start2LevelSupport' Margin='3' HorizontalAlignment='Left' />" +
-                "<s:SeriesButton Title='third level support' SeriesButtonCommand='#Start3LevelSupport' Margin='3' HorizontalAlignment='Left' />" +
+                "<el:SeriesButton Title='support request' SeriesButtonCommand='#StartSupportRequest' Margin='3' HorizontalAlignment='Left' />" +
+                "<el:SeriesButton Title='second level support' SeriesButtonCommand='#Start2LevelSupport' Margin='3' HorizontalAlignment='Left' />" +
+                "<el:SeriesButton Title='third level support' SeriesButtonCommand='#Start3LevelSupport' Margin='3' HorizontalAlignment='Left' />" +
             "</StackPanel>";
 
         public SeriesMarketplaceStartSupport()
         {
-            Template = SeriesMarketplaceTemplate.Get(Content);
+            Template = Quarevel.SELLARIO.Series.Controls.Base.SeriesControlTemplates.Build("Control", Content);
         }
     }
 }

@@ -8,7 +8,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
     {
         private const string Content =
             "<DockPanel Margin='5'>" +
-                "<s:SeriesButton DockPanel.Dock='Bottom' Title='recalculate' SeriesButtonCommand='SaveChangesOnCard' Margin='3' HorizontalAlignment='Left' />" +
+                "<el:SeriesButton DockPanel.Dock='Bottom' Title='recalculate' SeriesButtonCommand='SaveChangesOnCard' Margin='3' HorizontalAlignment='Left' />" +
                 "<ItemsControl ItemsSource='{Binding CardEntryItems}'>" +
                     "<ItemsControl.ItemTemplate><DataTemplate>" +
                         "<StackPanel Orientation='Horizontal'>" +
@@ -22,7 +22,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
 
         public SeriesMarketplaceStoreCard()
         {
-            Template = SeriesMarketplaceTemplate.Get(Content);
+            Template = Quarevel.SELLARIO.Series.Controls.Base.SeriesControlTemplates.Build("Control", Content);
         }
     }
 }

@@ -12,7 +12,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                     "<TextBlock Text='{Binding SelectedProduct.ProductTitle}' Margin='3' FontWeight='Bold' />" +
                     "<TextBlock Text='{Binding SelectedProduct.Price}' Margin='3' />" +
                     "<TextBlock Text='net' Margin='3' /><TextBlock Text='{Binding PriceExklMwSt}' Margin='3' />" +
-                    "<s:SeriesButton Title='add to card' SeriesButtonCommand='AddProductToCard' Margin='3' />" +
+                    "<el:SeriesButton Title='add to card' SeriesButtonCommand='AddProductToCard' Margin='3' />" +
                 "</StackPanel>" +
                 "<StackPanel DockPanel.Dock='Top' Orientation='Horizontal'><TextBlock Text='Results:' Margin='3' /><TextBlock Text='{Binding ResultCount}' Margin='3' /></StackPanel>" +
                 "<UniformGrid Rows='1'>" +
@@ -24,7 +24,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
 
         public SeriesMarketplaceStoreCategoryResult()
         {
-            Template = SeriesMarketplaceTemplate.Get(Content);
+            Template = Quarevel.SELLARIO.Series.Controls.Base.SeriesControlTemplates.Build("Control", Content);
         }
     }
 }

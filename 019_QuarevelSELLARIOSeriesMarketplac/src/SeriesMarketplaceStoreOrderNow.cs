@@ -21,15 +21,15 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                 "<TextBlock Text='{Binding PaymentDate}' Margin='3' />" +
                 "<TextBlock Text='{Binding Summary}' FontWeight='Bold' Margin='3' />" +
                 "<StackPanel Orientation='Horizontal'>" +
-                    "<s:SeriesButton Title='buy now' SeriesButtonCommand='PurchaseProducts4MarketplaceNow' Margin='3' />" +
-                    "<s:SeriesButton Title='cancel' SeriesButtonCommand='CancelPurchase' Margin='3' />" +
+                    "<el:SeriesButton Title='buy now' SeriesButtonCommand='PurchaseProducts4MarketplaceNow' Margin='3' />" +
+                    "<el:SeriesButton Title='cancel' SeriesButtonCommand='CancelPurchase' Margin='3' />" +
                 "</StackPanel>" +
             "</StackPanel>";
 
         public SeriesMarketplaceStoreOrderNow(SeriesMarketplaceResultContext context)
         {
             DataContext = context;
-            Template = SeriesMarketplaceTemplate.Get(Content);
+            Template = Quarevel.SELLARIO.Series.Controls.Base.SeriesControlTemplates.Build("Control", Content);
         }
     }
 }

@@ -15,7 +15,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
 
         public SeriesMarketplaceStoreOrderSummary()
         {
-            Template = SeriesMarketplaceTemplate.Get(Content);
+            Template = Quarevel.SELLARIO.Series.Controls.Base.SeriesControlTemplates.Build("Control", Content);
         }
     }
 }

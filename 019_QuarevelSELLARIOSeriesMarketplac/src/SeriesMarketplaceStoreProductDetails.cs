@@ -12,12 +12,12 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                 "<TextBlock Text='{Binding SelectedProduct.ProductDescription}' TextWrapping='Wrap' Margin='3' />" +
                 "<TextBlock Text='{Binding SelectedProduct.Price}' Margin='3' />" +
                 "<TextBlock Text='net' Margin='3' /><TextBlock Text='{Binding PriceExklMwSt}' Margin='3' />" +
-                "<s:SeriesButton Title='add to card' SeriesButtonCommand='AddProductToCard' Margin='3' HorizontalAlignment='Left' />" +
+                "<el:SeriesButton Title='add to card' SeriesButtonCommand='AddProductToCard' Margin='3' HorizontalAlignment='Left' />" +
             "</StackPanel>";
 
         public SeriesMarketplaceStoreProductDetails()
         {
-            Template = SeriesMarketplaceTemplate.Get(Content);
+            Template = Quarevel.SELLARIO.Series.Controls.Base.SeriesControlTemplates.Build("Control", Content);
         }
     }
 }

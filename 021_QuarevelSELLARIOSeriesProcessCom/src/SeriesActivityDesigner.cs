@@ -24,8 +24,6 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
             set { _Process = value; }
         }
 
-        public SeriesActivityDesigner() { }
-
         static SeriesActivityDesigner()
         {
             DefaultStyleKeyProperty.OverrideMetadata(typeof(SeriesActivityDesigner), new FrameworkPropertyMetadata(typeof(SeriesActivityDesigner)));

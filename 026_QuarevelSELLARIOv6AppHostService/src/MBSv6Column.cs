@@ -43,13 +43,6 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
             set { _SelectedItemBinding = value; }
         }
 
-        private string _InternalColumnName = string.Empty;
-        public string InternalColumnName
-        {
-            get { return _InternalColumnName; }
-            set { _InternalColumnName = value; }
-        }
-
         private UIPropertyTypeENUM _PropertyType = UIPropertyTypeENUM.Add;
         public UIPropertyTypeENUM PropertyType
         {
@@ -117,7 +110,6 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
             item.TextBinding = column.TextBinding;
             item.ItemsSourceBinding = column.ItemsSourceBinding;
             item.SelectedItemBinding = column.SelectedItemBinding;
-            item.InternalColumnName = column.InternalColumnName;
             item.PropertyType = ParseEnum<UIPropertyTypeENUM>(column.PropertyType, UIPropertyTypeENUM.Add);
             item.ControlType = ParseEnum<TextControlTypeENUM>(column.ControlType, TextControlTypeENUM.TextBox);
             item.ColumnCategory = string.IsNullOrEmpty(column.Category) ? "Standard" : column.Category;

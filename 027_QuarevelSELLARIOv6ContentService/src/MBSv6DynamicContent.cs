@@ -113,7 +113,7 @@ namespace Quarevel.SELLARIO.v6.Content.Services
         /// Orders by the value slots named in sortItems (key: slot number, 0 for the title; value:
         /// "DESC" for descending), then by title.
         /// </summary>
-        public static IQueryable<tblDynamicContent> Sort(IQueryable<tblDynamicContent> query, List<KeyValuePair<int, string>> sortItems)
+        private static IQueryable<tblDynamicContent> Sort(IQueryable<tblDynamicContent> query, List<KeyValuePair<int, string>> sortItems)
         {
             IOrderedQueryable<tblDynamicContent> ordered = null;
             if (sortItems != null)

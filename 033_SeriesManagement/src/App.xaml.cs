@@ -527,7 +527,7 @@ namespace Series.Management
         /// <summary>
         /// Builds a generic page layout for a form. Package settings are used only when exactly one
         /// package matches; zero or several matches fall back to the Standard layout and the
-        /// MultiSelectDragDrop list.
+        /// ListView list.
         /// </summary>
         private void BuildForm(MBSv6Form form,string cmd)
         {

@@ -32,11 +32,6 @@ namespace Quarevel.SELLARIO.Series.Infrastructure.OnlineServices {
 			return (string)results[0];
 		}
 
-		[SoapDocumentMethod("http://tempuri.org/BuyOnlinePrincipalByLocalUser")]
-		public void BuyOnlinePrincipalByLocalUser(string title, string description, int code) {
-			this.Invoke("BuyOnlinePrincipalByLocalUser", new object[] {title, description, code});
-		}
-
 		[SoapDocumentMethod("http://tempuri.org/GetToken")]
 		public SeriesResponseToken GetToken(SeriesRequestToken requestToken) {
 			object[] results = this.Invoke("GetToken", new object[] {requestToken});

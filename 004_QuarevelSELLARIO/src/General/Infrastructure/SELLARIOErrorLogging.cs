@@ -8,14 +8,12 @@ namespace Quarevel.SELLARIO.General.Infrastructure
     /// </summary>
     public static class SELLARIOErrorLogging
     {
-        private static readonly object _Lock = new object();
-
         /// <summary>
         /// Appends the text as one line to filename.extension in the execution folder, creating the file when absent.
         /// </summary>
         public static void CreateOrAppendFileWithSimpleText(string filename, string extension, string text)
         {
-            CreateAndAppendSimpleTextFile(Path.Combine(SELLARIOFileIO.GetExecutionPath(), filename + "." + extension), text);
+            SELLARIOFileIO.CreateFile(text, SELLARIOFileIO.GetExecutionPath(), filename, extension);
         }
 
         /// <summary>
@@ -23,10 +21,7 @@ namespace Quarevel.SELLARIO.General.Infrastructure
         /// </summary>
         public static void CreateAndAppendSimpleTextFile(string path, string text)
         {
-            lock (_Lock)
-            {
-                File.AppendAllText(path, text + Environment.NewLine);
-            }
+            File.AppendAllText(path, text + Environment.NewLine);
         }
 
         /// <summary>

@@ -6,7 +6,5 @@ namespace Quarevel.SELLARIO.General.Infrastructure
     public enum SELLARIOFontSize
     {
         Normal,
-        Small,
-        Large,
     }
 }

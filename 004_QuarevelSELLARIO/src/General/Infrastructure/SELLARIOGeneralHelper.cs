@@ -13,7 +13,7 @@ namespace Quarevel.SELLARIO.General.Infrastructure
         /// Walks up from child (not counting child itself) and returns the first parent of type T, or
         /// null when there is none.
         /// </summary>
-        public static T TryFindParent<T>(DependencyObject child) where T : DependencyObject
+        public static T TryFindParent<T>(DependencyObject child) where T : class
         {
             DependencyObject parent = GetParentObject(child);
             while (parent != null)
@@ -33,17 +33,7 @@ namespace Quarevel.SELLARIO.General.Infrastructure
         /// </summary>
         public static ISelectableContainer TryFindSelectableContainer(DependencyObject child)
         {
-            DependencyObject parent = GetParentObject(child);
-            while (parent != null)
-            {
-                ISelectableContainer container = parent as ISelectableContainer;
-                if (container != null)
-                {
-                    return container;
-                }
-                parent = GetParentObject(parent);
-            }
-            return null;
+            return TryFindParent<ISelectableContainer>(child);
         }
 
         /// <summary>

@@ -6,6 +6,5 @@ namespace Quarevel.SELLARIO.General.Infrastructure
     public enum SELLARIOItemTheme
     {
         Light,
-        Dark,
     }
 }

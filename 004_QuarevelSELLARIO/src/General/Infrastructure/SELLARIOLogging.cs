@@ -8,9 +8,7 @@ namespace Quarevel.SELLARIO.General.Infrastructure
     /// </summary>
     public static class SELLARIOLogging
     {
-        private static readonly object _Lock = new object();
-
-        public static string LogFilePath
+        private static string LogFilePath
         {
             get { return Path.Combine(SELLARIOFileIO.GetExecutionPath(), "SELLARIO.log"); }
         }
@@ -28,10 +26,7 @@ namespace Quarevel.SELLARIO.General.Infrastructure
         private static void Write(string kind, string message, string title)
         {
             string line = string.Format("{0:yyyy-MM-dd HH:mm:ss}\t{1}\t{2}\t{3}", DateTime.Now, kind, title, message);
-            lock (_Lock)
-            {
-                File.AppendAllText(LogFilePath, line + Environment.NewLine);
-            }
+            SELLARIOErrorLogging.CreateAndAppendSimpleTextFile(LogFilePath, line);
         }
     }
 }

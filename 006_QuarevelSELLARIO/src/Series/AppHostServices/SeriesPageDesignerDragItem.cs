@@ -31,11 +31,6 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
             this.MouseMove += new MouseEventHandler(OnMouseMove);
         }
 
-        public SELLARIOExtensibleObject ExtensibleObject
-        {
-            get { return _ExtensibleObject; }
-        }
-
         private void OnMouseMove(object sender, MouseEventArgs e)
         {
             if (e.LeftButton == MouseButtonState.Pressed && _ExtensibleObject != null)
