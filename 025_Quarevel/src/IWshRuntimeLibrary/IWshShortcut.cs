@@ -7,7 +7,10 @@ namespace IWshRuntimeLibrary
 	/// <summary>
 	/// TypeIdentifier marks an embedded interop type, which is matched to the Windows Script Host
 	/// shortcut interface by this GUID, so the GUID must stay as it is.
+	/// It lists only the members the setup calls, so it is declared as a dispinterface: calls go
+	/// through IDispatch by DispId, not through vtable slots.
 	/// </summary>
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	[ComImport, TypeIdentifier, DefaultMember("FullName"), Guid("F935DC23-1CF0-11D0-ADB9-00C04FD58A0B")]
 	public interface IWshShortcut
 	{

@@ -71,6 +71,7 @@ namespace Quarevel.SELLARIO.Series.Setup
             set
             {
                 this._ErrorMessage = value;
+                this.NotifyPropertyChanged("ErrorMessage");
             }
         }
 
