@@ -39,6 +39,12 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
     /// any of them do anything.
     /// </summary>
     private static OrganizerItemTypes CurrentOrganizer;
+    /// <summary>
+    /// Add context of the create form shown last. A form left open keeps it subscribed, and it
+    /// would answer the next form's "CreateNewItemNow" first, so DisplayCreateNewWindow disposes
+    /// it. Static like CurrentOrganizer, because the page's context may have been replaced since.
+    /// </summary>
+    private static SeriesBaseContext _AddContext;
     #endregion Private Fields
     #region Public Properties
     private string _Matchcode = string.Empty;
@@ -749,6 +755,9 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
       if (mp == null) return;
 
 
+      if (_AddContext != null) _AddContext.Dispose();
+      _AddContext = null;
+
       SeriesNewWindow layout = new SeriesNewWindow();
       Control content = null;
       switch (CurrentOrganizer)
@@ -758,21 +767,25 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
           // either is unset.
           SeriesAddFileContext ac1 = new SeriesAddFileContext(this.PrincipalGUID.Value, this.UserGUID.Value);
           ac1.CurrentOrganizer = CurrentOrganizer;
+          _AddContext = ac1;
           content = new SeriesOrganizerCreateDocument(ac1);
           break;
         case OrganizerItemTypes.Audio:
           SeriesAddFileContext ac2 = new SeriesAddFileContext(this.PrincipalGUID.Value, this.UserGUID.Value);
           ac2.CurrentOrganizer = CurrentOrganizer;
+          _AddContext = ac2;
           content = new SeriesOrganizerCreateAudio(ac2);
           break;
         case OrganizerItemTypes.Image:
           SeriesAddFileContext ac3 = new SeriesAddFileContext(this.PrincipalGUID.Value, this.UserGUID.Value);
           ac3.CurrentOrganizer = CurrentOrganizer;
+          _AddContext = ac3;
           content = new SeriesOrganizerCreateImage(ac3);
           break;
         case OrganizerItemTypes.Video:
           SeriesAddFileContext ac4 = new SeriesAddFileContext(this.PrincipalGUID.Value, this.UserGUID.Value);
           ac4.CurrentOrganizer = CurrentOrganizer;
+          _AddContext = ac4;
           content = new SeriesOrganizerCreateVideo(ac4);
           break;
         case OrganizerItemTypes.Announcement:
@@ -781,26 +794,31 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
         case OrganizerItemTypes.Appointment:
           SeriesAddAppointmentContext ac5 = new SeriesAddAppointmentContext(this.PrincipalGUID.Value, this.UserGUID.Value);
           ac5.CurrentOrganizer = CurrentOrganizer;
+          _AddContext = ac5;
           content = new SeriesOrganizerCreateAppointment(ac5);
           break;
         case OrganizerItemTypes.Contact:
           SeriesAddContactContext ac8 = new SeriesAddContactContext(this.PrincipalGUID.Value, this.UserGUID.Value);
           ac8.CurrentOrganizer = CurrentOrganizer;
+          _AddContext = ac8;
           content = new SeriesOrganizerCreateContact(ac8);
           break;
         case OrganizerItemTypes.Hyperlink:
           SeriesAddHyperlinkContext ac9 = new SeriesAddHyperlinkContext(this.PrincipalGUID.Value, this.UserGUID.Value);
           ac9.CurrentOrganizer = CurrentOrganizer;
+          _AddContext = ac9;
           content = new SeriesOrganizerCreateHyperlink(ac9);
           break;
         case OrganizerItemTypes.Reminder:
           SeriesAddReminderContext ac10 = new SeriesAddReminderContext(this.PrincipalGUID.Value, this.UserGUID.Value);
           ac10.CurrentOrganizer = CurrentOrganizer;
+          _AddContext = ac10;
           content = new SeriesOrganizerCreateReminder(ac10);
           break;
         case OrganizerItemTypes.Task:
           SeriesAddTaskContext ac11 = new SeriesAddTaskContext(this.PrincipalGUID.Value, this.UserGUID.Value);
           ac11.CurrentOrganizer = CurrentOrganizer;
+          _AddContext = ac11;
           content = new SeriesOrganizerCreateTask(ac11);
           break;
         case OrganizerItemTypes.Note:

@@ -30,8 +30,9 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
             if (f == null)
                 return;
             // The frame must hold this context before the overview is shown, because the related
-            // controls read it from the frame.
-            f.SetContext(ctx, false);
+            // controls read it from the frame. The frame's context before, an organizer one too
+            // when the organizer is opened again, is disposed, so it no longer answers the buttons.
+            f.SetContext(ctx, true);
 
             SeriesOrganizerRoutingOverview soro = new SeriesOrganizerRoutingOverview();
             spl.List = soro;
