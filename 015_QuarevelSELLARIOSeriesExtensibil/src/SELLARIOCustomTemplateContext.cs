@@ -136,6 +136,9 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
                         this.container.EditType = "Add";
                         this.container.DataContext = cont;
                         this.container.InterfaceType = typeof(ISeriesCustomTemplate);
+                        // Outside Manual hosting (the client runs in DB mode) the container builds
+                        // the interface's fields only when IsManualMode is set.
+                        this.container.IsManualMode = true;
                         SeriesHelper.SetAction(this.container);
                         e.Handled = true;
                     }
