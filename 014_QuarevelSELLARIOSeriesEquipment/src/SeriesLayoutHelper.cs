@@ -1469,6 +1469,9 @@ namespace Quarevel.SELLARIO.Series.Equipment
                         SELLARIOActivator.LoadAndRunAssemblyAsMethod(ext.Binary, ext.Namespace, ext.Class, ext.Method);
                         break;
                     case SeriesExtensibleFormEvent.FormLoadedAsync:
+                        // Queued at SystemIdle like the loading async events, so the method runs
+                        // after the loaded page is laid out and drawn.
+                        Application.Current.MainWindow.Dispatcher.BeginInvoke(DispatcherPriority.SystemIdle, (Action)delegate { SELLARIOActivator.LoadAndRunAssemblyAsMethod(ext.Binary, ext.Namespace, ext.Class, ext.Method); });
                         break;
                     default:
                         break;

@@ -190,6 +190,10 @@ namespace Series.Management
             MBSv6Form form = e.DataObject as MBSv6Form;
             if (form == null) return;
 
+            // The content context of the form before stays subscribed to the task bar's item
+            // requests and, for the same form, would answer them first, so it goes with its page.
+            if (_ctx != null) _ctx.Dispose();
+
             // The extensibility editors of 015 answer to their form titles, not to a form type.
             if (BuildExtensibility(form)) return;
 
@@ -506,6 +510,9 @@ namespace Series.Management
 
         void OnPageLayoutApplyTemplate(object sender, LayoutEventArgs e)
         {
+            // The template is applied before the page layout is loaded, so the custom events of
+            // the form's loading run here.
+            SeriesLayoutHelper.InitializePageLayoutExtensibleEventsByPageLayoutLoading(_pl);
         }
 
         /// <summary>
@@ -638,8 +645,11 @@ namespace Series.Management
 
             if (form.Title == "Master Page" || form.Title == "Page Layout")
             {
-                // This context detaches itself once another form is active, so it is made anew.
+                // This context detaches itself once another form is active, so it is made anew;
+                // the one of the same form before would answer its item requests first.
+                if (_ctxExtensibility.TryGetValue(form.Title, out ctx)) ctx.Dispose();
                 ctx = new SELLARIOCustomTemplateContext(_principalGUID, _userGUID, form.Title);
+                _ctxExtensibility[form.Title] = ctx;
                 editType = typeof(ISeriesCustomTemplate);
                 listTemplate = SeriesCustomTemplate.GetListTemplate();
                 itemsSource = "TemplateItems";
