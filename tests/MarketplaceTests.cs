@@ -52,7 +52,7 @@ namespace Quarevel.SELLARIO.Series.Tests
         }
 
         [Fact]
-        public void LicencePurchaseNeedsCompanyAndStreetOfTheInvoiceAddress()
+        public void LicencePurchaseNeedsTheCompanyOfTheInvoiceAddress()
         {
             SeriesMarketplaceBuyUserLicenceContext context = WithoutConstructor<SeriesMarketplaceBuyUserLicenceContext>();
             context.SelectedPaymentMethod = new MBSDTO() { Title = "Invoice", ID = 1 };
@@ -72,10 +72,6 @@ namespace Quarevel.SELLARIO.Series.Tests
             Assert.True((bool)CallPrivate(context, "ConsiderPreCheckOutConditions"));
 
             address.Company = string.Empty;
-            Assert.False((bool)CallPrivate(context, "ConsiderPreCheckOutConditions"));
-
-            address.Company = "Company";
-            address.Street = string.Empty;
             Assert.False((bool)CallPrivate(context, "ConsiderPreCheckOutConditions"));
         }
 

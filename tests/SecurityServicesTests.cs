@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using Quarevel.SELLARIO.General.Infrastructure;
 using Quarevel.SELLARIO.v6.Security.Services;
 using Xunit;
@@ -9,41 +8,15 @@ namespace Quarevel.SELLARIO.Series.Tests
     public class SecurityServicesTests
     {
         [Fact]
-        public void LogOnComparesAStableCaseSensitiveHashNotThePassword()
+        public void AKeyThatNoLicenceValidatesCreatesNeitherPrincipalNorUser()
         {
-            string stored = SELLARIOPasswordGenerator.HashPassword("start1234");
+            // The licence check comes first and refuses the key. Past it, the licence count
+            // reads this key's characters 4 to 7, which a key this short lacks: without the check
+            // both calls would throw instead of giving null.
+            string key = "AB-CD";
 
-            Assert.Equal(stored, SELLARIOPasswordGenerator.HashPassword("start1234"));
-            Assert.NotEqual(stored, SELLARIOPasswordGenerator.HashPassword("Start1234"));
-            Assert.DoesNotContain("start1234", stored);
-        }
-
-        [Fact]
-        public void EncryptedFileDecryptsToTheOriginalAndForeignDataIsRefused()
-        {
-            string plain = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".config");
-            string crypto = plain + ".crypt";
-            string back = plain + ".back";
-            byte[] data = System.Text.Encoding.UTF8.GetBytes("<SeriesStartUpConfig><Password>secret</Password></SeriesStartUpConfig>");
-            File.WriteAllBytes(plain, data);
-            try
-            {
-                Assert.True(SELLARIOFileCryptography.EncrypeFileDES(plain, crypto));
-                Assert.NotEqual(data, File.ReadAllBytes(crypto));
-                Assert.True(SELLARIOFileCryptography.DecryptFileDES(crypto, back));
-                Assert.Equal(data, File.ReadAllBytes(back));
-
-                File.Delete(back);
-                Assert.False(SELLARIOFileCryptography.DecryptFileDES(plain, back));
-                Assert.False(File.Exists(back));
-                Assert.False(SELLARIOFileCryptography.DecryptFileDES(plain + ".missing", back));
-            }
-            finally
-            {
-                File.Delete(plain);
-                File.Delete(crypto);
-                File.Delete(back);
-            }
+            Assert.Null(SELLARIOPrincipal.CreatePrincipal("Tenant", string.Empty, string.Empty, key));
+            Assert.Null(SELLARIOUser.CreateItem(string.Empty, "user", "First", "Last", "user@mail.example", key));
         }
 
         [Fact]

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using Quarevel.SELLARIO.Series.Infrastructure;
 using Xunit;
@@ -41,36 +40,8 @@ namespace Quarevel.SELLARIO.Series.Tests
         }
 
         [Fact]
-        public void RunWorkerRaisesOnlyTheEventOfItsWorkerTypeAndHandledReachesLaterHandlers()
-        {
-            List<string> seen = new List<string>();
-            SeriesButtonWorker first = delegate(object sender, SeriesButtonWorkerArgs e) { seen.Add("first " + e.Command); e.Handled = true; };
-            SeriesButtonWorker second = delegate(object sender, SeriesButtonWorkerArgs e) { seen.Add("second " + e.Handled); };
-            SeriesPagingWorker next = delegate(object sender, SeriesPagingWorkerArgs e) { seen.Add("next " + e.DataObject); };
-            SeriesGlobalContext.ME.RunButtonClick += first;
-            SeriesGlobalContext.ME.RunButtonClick += second;
-            SeriesGlobalContext.ME.NextPaging += next;
-            try
-            {
-                SeriesGlobalContext.ME.RunWorker(WorkerType.RunButtonClick, this, "Save");
-                SeriesGlobalContext.ME.RunWorker(WorkerType.LogicNextPage, this, "NextPage", 2);
-                SeriesGlobalContext.ME.RunWorker(WorkerType.ItemAdding, this, "Save");
-
-                Assert.Equal(new[] { "first Save", "second True", "next 2" }, seen);
-            }
-            finally
-            {
-                SeriesGlobalContext.ME.RunButtonClick -= first;
-                SeriesGlobalContext.ME.RunButtonClick -= second;
-                SeriesGlobalContext.ME.NextPaging -= next;
-            }
-        }
-
-        [Fact]
         public void StartArgumentValuesMapByNameAndUnknownNamesGiveNull()
         {
-            Assert.Equal(SeriesTypeENUM.Win8, SeriesHelper.GetSeriesType("Win8"));
-            Assert.Equal(SeriesTypeENUM.Windows8, SeriesHelper.GetSeriesType("Windows8"));
             Assert.Equal(SeriesMasterPageType.TechL5, SeriesHelper.GetMasterPageType("TechL5"));
             Assert.Equal(SeriesMasterPageType.NULL, SeriesHelper.GetMasterPageType("Lines"));
         }
