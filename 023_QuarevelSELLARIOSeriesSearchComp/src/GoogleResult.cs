@@ -1,11 +1,10 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Net;
 using System.Text;
 using System.Threading;
-using System.Web.Script.Serialization;
+using Google.API.Search;
 
 namespace Quarevel.SELLARIO.Series.SearchComponents
 {
@@ -18,7 +17,7 @@ namespace Quarevel.SELLARIO.Series.SearchComponents
     public class GoogleResult
     {
         /// <summary>The services' address; the service name and the query are appended.</summary>
-        public static string ServiceAddress = "http://ajax.googleapis.com/ajax/services/search/";
+        private const string ServiceAddress = "http://ajax.googleapis.com/ajax/services/search/";
 
         /// <summary>The services answer at most 8 hits per request and 64 per query.</summary>
         private const int HitsPerRequest = 8;
@@ -131,38 +130,23 @@ namespace Quarevel.SELLARIO.Series.SearchComponents
             return results;
         }
 
-        public static string BuildQuery(string service, string matchcode, int start, string parameters)
+        private static string BuildQuery(string service, string matchcode, int start, string parameters)
         {
             return ServiceAddress + service + "?v=1.0&q=" + Uri.EscapeDataString(matchcode) + "&rsz=" + HitsPerRequest + "&start=" + start + parameters;
         }
 
         /// <summary>Reads responseData.results[] of an answer of any of the services.</summary>
-        public static List<GoogleResult> Parse(string json)
+        private static List<GoogleResult> Parse(string json)
         {
             List<GoogleResult> results = new List<GoogleResult>();
-            IDictionary<string, object> answer = new JavaScriptSerializer().DeserializeObject(json) as IDictionary<string, object>;
-            object data;
-            if (answer == null || !answer.TryGetValue("responseData", out data) || !(data is IDictionary<string, object>))
+            foreach (IDictionary<string, object> fields in GoogleSearchAnswer.Results(json))
             {
-                return results;
-            }
-            object items;
-            if (!((IDictionary<string, object>)data).TryGetValue("results", out items) || !(items is IEnumerable))
-            {
-                return results;
-            }
-            foreach (object item in (IEnumerable)items)
-            {
-                IDictionary<string, object> fields = item as IDictionary<string, object>;
-                if (fields != null)
-                {
-                    GoogleResult result = new GoogleResult();
-                    result.Title = Field(fields, "titleNoFormatting", "title");
-                    result.Description = Field(fields, "contentNoFormatting", "content");
-                    result.Url = Field(fields, "unescapedUrl", "url", "postUrl");
-                    result.PlayUrl = Field(fields, "playUrl", "originalContextUrl");
-                    results.Add(result);
-                }
+                GoogleResult result = new GoogleResult();
+                result.Title = Field(fields, "titleNoFormatting", "title");
+                result.Description = Field(fields, "contentNoFormatting", "content");
+                result.Url = Field(fields, "unescapedUrl", "url", "postUrl");
+                result.PlayUrl = Field(fields, "playUrl", "originalContextUrl");
+                results.Add(result);
             }
             return results;
         }

@@ -1,6 +1,7 @@
 // Stand-in for the Google.API.Search client library (GimageSearchClient), which no package registry
-// serves. Only the members that the project calls; it asks an image search service over HTTP and
-// reads the thumbnail addresses from its JSON answer.
+// serves. Only the members that the project calls; it asks the image search service over HTTP and
+// reads the thumbnail addresses from its JSON answer. GoogleSearchAnswer reads that answer, the
+// same for every search service: GoogleResult (023) reads the other services' answers with it.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -12,7 +13,7 @@ namespace Google.API.Search
     public class GimageSearchClient
     {
         /// <summary>The search service's address; the query is appended as ?v=1.0&amp;q=...&amp;rsz=...</summary>
-        public static string ServiceAddress = "http://ajax.googleapis.com/ajax/services/search/images";
+        private const string ServiceAddress = "http://ajax.googleapis.com/ajax/services/search/images";
 
         private readonly string _Referrer;
 
@@ -33,6 +34,7 @@ namespace Google.API.Search
             return search.EndInvoke(asyncResult);
         }
 
+        /// <summary>The thumbnails (tbUrl) of at most resultCount hits.</summary>
         public IList<IImageResult> Search(string keyword, int resultCount)
         {
             List<IImageResult> results = new List<IImageResult>();
@@ -40,15 +42,26 @@ namespace Google.API.Search
             {
                 client.Headers[HttpRequestHeader.Referer] = _Referrer;
                 string json = client.DownloadString(ServiceAddress + "?v=1.0&q=" + Uri.EscapeDataString(keyword) + "&rsz=" + resultCount);
-                results.AddRange(Parse(json, resultCount));
+                foreach (IDictionary<string, object> fields in GoogleSearchAnswer.Results(json))
+                {
+                    object url;
+                    if (fields.TryGetValue("tbUrl", out url) && results.Count < resultCount)
+                    {
+                        results.Add(new ImageResult(new ThumbnailImage(Convert.ToString(url))));
+                    }
+                }
             }
             return results;
         }
+    }
 
-        /// <summary>Reads responseData.results[].tbUrl of the service's answer.</summary>
-        public static IList<IImageResult> Parse(string json, int resultCount)
+    /// <summary>The answer of the search services (web, news, blogs, books, images, video).</summary>
+    public static class GoogleSearchAnswer
+    {
+        /// <summary>The fields of each hit in responseData.results[]; none when the answer has no results.</summary>
+        public static List<IDictionary<string, object>> Results(string json)
         {
-            List<IImageResult> results = new List<IImageResult>();
+            List<IDictionary<string, object>> results = new List<IDictionary<string, object>>();
             IDictionary<string, object> answer = new JavaScriptSerializer().DeserializeObject(json) as IDictionary<string, object>;
             object data;
             if (answer == null || !answer.TryGetValue("responseData", out data) || !(data is IDictionary<string, object>))
@@ -63,10 +76,9 @@ namespace Google.API.Search
             foreach (object item in (IEnumerable)items)
             {
                 IDictionary<string, object> fields = item as IDictionary<string, object>;
-                object url;
-                if (fields != null && fields.TryGetValue("tbUrl", out url) && results.Count < resultCount)
+                if (fields != null)
                 {
-                    results.Add(new ImageResult(new ThumbnailImage(Convert.ToString(url))));
+                    results.Add(fields);
                 }
             }
             return results;
@@ -80,7 +92,7 @@ namespace Google.API.Search
 
     public class ThumbnailImage
     {
-        public ThumbnailImage(string url)
+        internal ThumbnailImage(string url)
         {
             Url = url;
         }
