@@ -1,12 +1,12 @@
 // Stand-in for the Team Foundation version control client library
 // (Microsoft.TeamFoundation.VersionControl.Client), which no package registry serves; the TFS server
-// is a server of its own. Only the members that the project calls. The stand-in repository holds no
+// is a server of its own. Only the members that the project calls, plain: the repository holds no
 // items and no workspaces.
 using System;
 
 namespace Microsoft.TeamFoundation.VersionControl.Client
 {
-    public enum RecursionType { None = 0, OneLevel = 1, Full = 120 }
+    public enum RecursionType { Full = 120 }
 
     public enum ItemType { Any = 0, Folder = 1, File = 2 }
 
@@ -14,7 +14,7 @@ namespace Microsoft.TeamFoundation.VersionControl.Client
     {
         public ItemSet GetItems(string path)
         {
-            return GetItems(path, RecursionType.None);
+            return new ItemSet(new Item[0]);
         }
 
         public ItemSet GetItems(string path, RecursionType recursion)

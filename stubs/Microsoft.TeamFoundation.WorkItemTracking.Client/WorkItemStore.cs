@@ -1,7 +1,7 @@
 // Stand-in for the Team Foundation work item tracking client library
 // (Microsoft.TeamFoundation.WorkItemTracking.Client), which no package registry serves; the TFS
-// server is a server of its own. Only the members that the project calls. The stand-in store holds
-// no team projects and no work items.
+// server is a server of its own. Only the members that the project calls, plain: the store holds no
+// team projects and no work items.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -17,38 +17,25 @@ namespace Microsoft.TeamFoundation.WorkItemTracking.Client
     {
         public WorkItemStore(TfsTeamProjectCollection teamProjectCollection)
         {
-            _TeamProjectCollection = teamProjectCollection;
-            Projects = new ProjectCollection(new List<Project>());
+            Projects = new ProjectCollection();
         }
-
-        private readonly TfsTeamProjectCollection _TeamProjectCollection;
 
         public ProjectCollection Projects { get; private set; }
 
-        /// <summary>The work items that a WIQL query with the given @-values finds.</summary>
+        /// <summary>The work items that a WIQL query with the given @-values finds: none.</summary>
         public WorkItemCollection Query(string wiql, IDictionary<string, string> context)
         {
             return new WorkItemCollection(new List<WorkItem>());
         }
     }
 
-    public class ProjectCollection : ReadOnlyCollection<Project>
+    public class ProjectCollection
     {
-        internal ProjectCollection(IList<Project> list) : base(list) { }
+        internal ProjectCollection() { }
 
         public Project this[string projectName]
         {
-            get
-            {
-                foreach (Project project in this)
-                {
-                    if (project.Name == projectName)
-                    {
-                        return project;
-                    }
-                }
-                throw new ArgumentException("No team project named " + projectName);
-            }
+            get { throw new ArgumentException("No team project named " + projectName); }
         }
     }
 
