@@ -43,9 +43,9 @@ namespace Quarevel.SELLARIO.Series.BusinessComponents
 
             // subscribe to needed events
             SeriesGlobalContext.ME.TreeViewItemSelected += OnTreeViewItemSelected;
-            // The handlers are attached to the global SeriesGlobalContext.ME instance and are
-            // never detached in this class. That instance keeps this context reachable, and its
-            // handlers keep firing as long as the instance lives.
+            // The handlers are attached to the global SeriesGlobalContext.ME instance until
+            // Dispose detaches them, which the frame does when the next page's context replaces
+            // this one.
             SeriesGlobalContext.ME.RunButtonClick      += OnButtonClick;
             SeriesGlobalContext.ME.RelatedItemAdding   += OnRelatedItemAdding;
 
@@ -1360,5 +1360,17 @@ namespace Quarevel.SELLARIO.Series.BusinessComponents
         }
 
         #endregion
+
+        /// <summary>
+        /// Detaches the global handlers, so a replaced business page no longer takes the clicks
+        /// of the next one.
+        /// </summary>
+        public override void Dispose()
+        {
+            base.Dispose();
+            SeriesGlobalContext.ME.TreeViewItemSelected -= OnTreeViewItemSelected;
+            SeriesGlobalContext.ME.RunButtonClick      -= OnButtonClick;
+            SeriesGlobalContext.ME.RelatedItemAdding   -= OnRelatedItemAdding;
+        }
     }
 }

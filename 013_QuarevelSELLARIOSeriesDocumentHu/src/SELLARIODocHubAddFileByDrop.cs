@@ -38,6 +38,7 @@ namespace Quarevel.SELLARIO.Series.DocumentHub.Components
             this._ContentType = contentType;
             
             this.Loaded += OnLoaded;
+            this.Unloaded += OnUnloaded;
         }
         
         static SELLARIODocHubAddFileByDrop()
@@ -93,6 +94,17 @@ namespace Quarevel.SELLARIO.Series.DocumentHub.Components
                 }
 
             }
+        }
+
+        /// <summary>
+        /// A drop area that left the screen (its page replaced, the center cleared after the
+        /// upload) releases its context, so an older, emptied list cannot take the next
+        /// "AddRelatedDocumentItems" from the drop area shown now.
+        /// </summary>
+        void OnUnloaded(object sender, RoutedEventArgs e)
+        {
+            if (ctx != null)
+                ctx.Dispose();
         }
                
 

@@ -166,8 +166,7 @@ namespace Quarevel.SELLARIO.Series.DocumentHub.Components
                 {
                     //Delete Document
                     SELLARIOFile.DeleteItem(this.SelectedDocument.GUID, this.SelectedDocument.MandantGUID);
-                    // This needs a record chosen earlier through OnItemSelected, since
-                    // _itemGUID.Value throws while it is null.
+                    // _itemGUID is the record of the last LoadDocuments.
                     LoadDocuments(_itemGUID.Value);
                 }
             }
@@ -181,6 +180,9 @@ namespace Quarevel.SELLARIO.Series.DocumentHub.Components
         {
             if (!Series.Infrastructure.SeriesDateTimeHelper.Check4GUID(relatedItemGUID))
                 return;
+            // Remembered for the reload after a delete, also when the list was loaded directly
+            // rather than through OnItemSelected.
+            _itemGUID = relatedItemGUID;
             
             object currentSelected;
             // The placeholder object is not a SELLARIOFile, so the cast below yields null when

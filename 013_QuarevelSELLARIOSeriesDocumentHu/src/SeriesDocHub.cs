@@ -7,7 +7,7 @@ namespace Quarevel.SELLARIO.Series.DocumentHub.Components
     /// <summary>
     /// The document hub of the document search page: the search input, the drop area that uploads
     /// files without a related record, and the result list, all working on the page layout's
-    /// SeriesDocumentSearchContext.
+    /// SeriesDocumentSearchContext. Once the page is replaced the hub disposes its parts.
     /// </summary>
     public class SeriesDocHub : SeriesControlBase
     {
@@ -33,6 +33,12 @@ namespace Quarevel.SELLARIO.Series.DocumentHub.Components
                     "</DockPanel>");
             }
             this.Template = _template;
+            this.Unloaded += OnUnloaded;
+        }
+
+        private void OnUnloaded(object sender, System.Windows.RoutedEventArgs e)
+        {
+            Dispose();
         }
 
         public override void OnApplyTemplate()

@@ -47,7 +47,8 @@ namespace Quarevel.SELLARIO.Series.DocumentHub.Components
             this.PropertyChanged += OnBaseContextPropertyChanged;
             this.HierarchicalAppConfigGUIDs = ((SeriesApplication)Application.Current)._hierarchicalAppConfigGUIDS;
 
-            // Paging events come from the global context and are never removed in the shown code.
+            // Paging events come from the global context; Dispose removes them when the frame
+            // replaces this context.
             SeriesGlobalContext.ME.NextPaging += OnForwardPaging;
             SeriesGlobalContext.ME.PrePaging += OnBackwardPaging;
         }
@@ -131,6 +132,13 @@ namespace Quarevel.SELLARIO.Series.DocumentHub.Components
                 pageCount++;
             }
             this.PageCount = pageCount;
+        }
+
+        public override void Dispose()
+        {
+            base.Dispose();
+            SeriesGlobalContext.ME.NextPaging -= OnForwardPaging;
+            SeriesGlobalContext.ME.PrePaging -= OnBackwardPaging;
         }
     }
 }

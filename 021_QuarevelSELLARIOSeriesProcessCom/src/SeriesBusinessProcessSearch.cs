@@ -20,7 +20,8 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
 
         /// <summary>
         /// The template lists the processes of the frame's SeriesProcessContext; its buttons send
-        /// "NewProcess" and "BusinessProcessOverview" (the overview of the selected process).
+        /// "NewProcess", "BusinessProcessOverview" (the overview of the selected process) and
+        /// "BusinessProcessDesigner" (the designer page).
         /// </summary>
         public SeriesBusinessProcessSearch()
         {
@@ -31,7 +32,8 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
                     "<TextBlock DockPanel.Dock='Top' Text='Processes' FontSize='24' Margin='0,0,0,10' />" +
                     "<StackPanel DockPanel.Dock='Top' Orientation='Horizontal' Margin='0,0,0,10'>" +
                     "<el:SeriesFunctionButton x:Name='btnCreateProcess' Title='new Process' SeriesButtonCommand='NewProcess' Margin='0,0,5,0' />" +
-                    "<el:SeriesFunctionButton Title='open' SeriesButtonCommand='BusinessProcessOverview' />" +
+                    "<el:SeriesFunctionButton Title='open' SeriesButtonCommand='BusinessProcessOverview' Margin='0,0,5,0' />" +
+                    "<el:SeriesFunctionButton Title='designer' SeriesButtonCommand='BusinessProcessDesigner' />" +
                     "</StackPanel>" +
                     "<ListBox ItemsSource='{Binding ProcessItems}' SelectedItem='{Binding SelectedProcess}' DisplayMemberPath='Title' />" +
                     "</DockPanel>");

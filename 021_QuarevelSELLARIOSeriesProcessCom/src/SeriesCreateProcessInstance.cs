@@ -24,6 +24,7 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
         public SeriesCreateProcessInstance()
         {
             this.Loaded += new RoutedEventHandler(OnLoaded);
+            this.Unloaded += new RoutedEventHandler(OnUnloaded);
         }
 
         static SeriesCreateProcessInstance()
@@ -34,6 +35,18 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
         private void OnLoaded(object sender, RoutedEventArgs e)
         {
 
+        }
+
+        /// <summary>
+        /// Once the form leaves the center its context is detached, so it cannot start its instance
+        /// again for a later form's click.
+        /// </summary>
+        private void OnUnloaded(object sender, RoutedEventArgs e)
+        {
+            if (this.ctx != null)
+            {
+                this.ctx.Dispose();
+            }
         }
 
         public override void OnApplyTemplate()

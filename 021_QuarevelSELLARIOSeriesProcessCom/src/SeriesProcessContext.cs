@@ -5,6 +5,7 @@ using System.Windows.Input;
 using Quarevel.SELLARIO.General.Infrastructure;
 using Quarevel.SELLARIO.Series.Controls.Base;
 using Quarevel.SELLARIO.Series.Controls.Edit;
+using Quarevel.SELLARIO.Series.Controls.Elementary;
 using Quarevel.SELLARIO.Series.Controls.List;
 using Quarevel.SELLARIO.Series.Infrastructure;
 using Quarevel.SELLARIO.v6.AppHost.Services;
@@ -16,8 +17,10 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
     /// View model of the process pages: the process tree, the roles, steps, connections and forms
     /// of the selected process, and the running and finished instances of the user. It answers the
     /// process menu events (NewProcess, UpdateProcess, DeleteProcess, NewRole, SaveRole, NewStep,
-    /// SaveStep) and
-    /// BusinessProcessOverview, which opens the overview of the selected process.
+    /// SaveStep), BusinessProcessOverview and BusinessProcessEdit, which open the overview and the
+    /// step editor of the selected process, BusinessProcessDesigner (the application's designer
+    /// page) and NewProcessInstance (the form that starts an instance). A command that finds
+    /// nothing to act on stays unhandled.
     /// Assigning SelectedProcess, even to itself, reloads roles, steps and connections before
     /// "SelectedProcess" is raised, which is how the designers redraw.
     /// </summary>
@@ -62,8 +65,8 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
                 {
                     MBSv6BusinessProcess.UpdateItem(SelectedProcess);
                     LoadProcesss();
+                    e.Handled = true;
                 }
-                e.Handled = true;
             }
             if (e.Command == "DeleteProcess")
             {
@@ -72,15 +75,38 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
                     MBSv6BusinessProcess.DeleteItem(SelectedProcess.GUID, SelectedProcess.MandantGUID);
                     SelectedProcess = null;
                     LoadProcesss();
+                    e.Handled = true;
                 }
-                e.Handled = true;
             }
             if (e.Command == "BusinessProcessOverview")
             {
                 if (SelectedProcess != null)
                 {
                     DisplayProcessOverview();
+                    e.Handled = true;
                 }
+            }
+            if (e.Command == "BusinessProcessEdit")
+            {
+                if (SelectedProcess != null)
+                {
+                    DisplayProcessEdit();
+                    e.Handled = true;
+                }
+            }
+            if (e.Command == "BusinessProcessDesigner")
+            {
+                // The designer page of the application brings its own context into the frame.
+                ISeriesProcessApp processApp = SeriesHelper.GetSeriesProcessApp();
+                if (processApp != null)
+                {
+                    processApp.BuildProcess();
+                    e.Handled = true;
+                }
+            }
+            if (e.Command == "NewProcessInstance")
+            {
+                DisplayCreateProcessInstance();
                 e.Handled = true;
             }
             if (e.Command == "NewRole")
@@ -98,8 +124,8 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
                 {
                     MBSv6Role.UpdateItem(role);
                     LoadRoles();
+                    e.Handled = true;
                 }
-                e.Handled = true;
             }
             if (e.Command == "NewStep")
             {
@@ -116,8 +142,8 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
                 {
                     MBSv6ProcessItem.UpdateItem(step);
                     LoadSteps();
+                    e.Handled = true;
                 }
-                e.Handled = true;
             }
         }
 
@@ -417,6 +443,7 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
             layout.List = list;
             instanceViewer = new SeriesProcessInstanceViewer();
             layout.Edit = instanceViewer;
+            layout.Menu = new SeriesButton() { Title = "new Process Instance", SeriesButtonCommand = "NewProcessInstance" };
             masterPage.Content = layout;
         }
 
@@ -434,6 +461,15 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
                 layout.List = new SeriesBusinessProcessOverview();
                 masterPage.Content = layout;
             }
+        }
+
+        /// <summary>
+        /// The form that starts an instance lies in the center; its context clears the center and
+        /// reloads the instance lists of the frame's context once the instance is stored.
+        /// </summary>
+        public static void DisplayCreateProcessInstance()
+        {
+            SeriesHelper.SetCenter(new SeriesCreateProcessInstance());
         }
 
         public static void DisplayProcessEdit()

@@ -567,5 +567,16 @@ namespace Quarevel.SELLARIO.Series.Profile
         }
         #endregion
 
+        /// <summary>
+        /// Detaches the global handlers, so a replaced profile page no longer answers the clicks
+        /// of the next one.
+        /// </summary>
+        public override void Dispose()
+        {
+            base.Dispose();
+            SeriesGlobalContext.ME.ItemUpdating -= new SeriesItemWorker(OnItemUpdating);
+            SeriesGlobalContext.ME.RunButtonClick -= new SeriesButtonWorker(OnButtonClick);
+        }
+
     }
 }

@@ -27,6 +27,7 @@ namespace Quarevel.SELLARIO.Series.Profile
         public SeriesProfilePreview()
         {
             this.Loaded += new RoutedEventHandler(OnLoaded);
+            this.Unloaded += new RoutedEventHandler(OnUnloaded);
         }
 
         static SeriesProfilePreview()
@@ -59,6 +60,18 @@ namespace Quarevel.SELLARIO.Series.Profile
         private void OnLoaded(object sender, RoutedEventArgs e)
         {
             this.RegisterCommands();
+        }
+
+        /// <summary>
+        /// Once the preview leaves the master page its context is detached, so it does not answer
+        /// the profile commands of the pages shown later.
+        /// </summary>
+        private void OnUnloaded(object sender, RoutedEventArgs e)
+        {
+            if (ctx != null)
+            {
+                ctx.Dispose();
+            }
         }
 
         /// <summary>

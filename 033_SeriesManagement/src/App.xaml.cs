@@ -298,6 +298,8 @@ namespace Series.Management
                 if (_mp != null)
                 {
                     BuildUserProfile2();
+                    // The preview, whose Profile button raises "UserProfile", sits beside the overview.
+                    _mp.Action = new SeriesProfilePreview();
                 }
             }
             if (e.Command == "UserProfile")
@@ -1158,7 +1160,7 @@ namespace Series.Management
             // replaced, and the visible content is left as it was.
             var frame = _mp.GetFrame();
             if (frame == null) return;
-            frame.SetContext(_ctxHierarchy, false);
+            frame.SetContext(_ctxHierarchy, true);
 
             SeriesBusinessHierarchySearch list = new SeriesBusinessHierarchySearch();
             _pl.List = list;
@@ -1186,6 +1188,7 @@ namespace Series.Management
         public void BuildProcess()
         {
             _ctxProcess = new SeriesProcessContext(_principalGUID, _userGUID, _appConfigGUID);
+            _mp.GetFrame().SetContext(_ctxProcess, true);
 
             _pl = SeriesLayoutHelper.SeriesBuildPL(SeriesPageLayoutType.Standard, _ctxProcess, SeriesPageType.Process);
 
@@ -1235,7 +1238,7 @@ namespace Series.Management
                 if (frame != null)
                 {
                     SeriesProcessContext context = new SeriesProcessContext(GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, GlobalSecurityConfiguration.Instance.CurrentUser.GUID, MBSv6AppHostServicesInstance.ME.AppConfig.GUID);
-                    frame.SetContext(context, false);
+                    frame.SetContext(context, true);
                     context.BuildCurrentProcessInstanceView();
                 }
 
@@ -1251,7 +1254,7 @@ namespace Series.Management
 
             var frame = _mp.GetFrame();
             if (frame == null) return;
-            frame.SetContext(_ctxProcess, false);
+            frame.SetContext(_ctxProcess, true);
 
             SeriesBusinessProcessSearch list = new SeriesBusinessProcessSearch();
             _pl.List = list;
@@ -1270,6 +1273,7 @@ namespace Series.Management
                 var frame = _mp.GetFrame();
                 if (frame == null) return;
                 frame.SetContext(_ctxProcess, true);
+                SeriesProcessContext.DisplayProcessOverview();
             }
         }
 
@@ -1285,7 +1289,7 @@ namespace Series.Management
 
             var frame = _mp.GetFrame();
             if (frame == null) return;
-            frame.SetContext(_ctxProfile, false);
+            frame.SetContext(_ctxProfile, true);
 
             SeriesHRSearch list = new SeriesHRSearch();
             _pl.List = list;
@@ -1310,6 +1314,7 @@ namespace Series.Management
         private void BuildUserProfile()
         {
             _ctxProfile = new SeriesProfileContext(_principalGUID, _userGUID);
+            _mp.GetFrame().SetContext(_ctxProfile, true);
             _ctxProfile.SelectedUser = GlobalSecurityConfiguration.Instance.CurrentUser;
             _ctxProfile.SelectedItem = GlobalSecurityConfiguration.Instance.CurrentUser;
             _pl = SeriesLayoutHelper.SeriesBuildPL(SeriesPageLayoutType.Standard, _ctxProfile, SeriesPageType.UserProfile);
@@ -1406,7 +1411,7 @@ namespace Series.Management
 
             var frame = _mp.GetFrame();
             if (frame == null) return;
-            frame.SetContext(_ctxSearch, false);
+            frame.SetContext(_ctxSearch, true);
 
             SeriesFacettedSearch list = new SeriesFacettedSearch();
             _pl.List = list;
@@ -1420,6 +1425,7 @@ namespace Series.Management
             MBSv6Form current = MBSv6AppHostServicesInstance.ME.Form;
 
             _ctxDoc = new SeriesDocumentSearchContext(_principalGUID, _userGUID);
+            _mp.GetFrame().SetContext(_ctxDoc, true);
 
             _pl = SeriesLayoutHelper.SeriesBuildPL(SeriesPageLayoutType.Standard, _ctxDoc, SeriesPageType.DocumentSearch);
 
