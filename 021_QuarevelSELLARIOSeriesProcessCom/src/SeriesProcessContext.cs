@@ -9,6 +9,7 @@ using Quarevel.SELLARIO.Series.Controls.Elementary;
 using Quarevel.SELLARIO.Series.Controls.List;
 using Quarevel.SELLARIO.Series.Infrastructure;
 using Quarevel.SELLARIO.v6.AppHost.Services;
+using Quarevel.SELLARIO.v6.Business.Services;
 using Quarevel.SELLARIO.v6.Process.Services;
 
 namespace Quarevel.SELLARIO.Series.ProcessComponents
@@ -63,6 +64,12 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
             {
                 if (SelectedProcess != null)
                 {
+                    // The parent and the business structure chosen in the edit form are copied
+                    // onto the process only now, as the business context does for its parent.
+                    SelectedProcess.ParentGUID = null;
+                    if (SelectedParentProcess != null) SelectedProcess.ParentGUID = SelectedParentProcess.GUID;
+                    SelectedProcess.BusinessHierarchyGUID = null;
+                    if (SelectedBusinessHierarchy != null) SelectedProcess.BusinessHierarchyGUID = SelectedBusinessHierarchy.GUID;
                     MBSv6BusinessProcess.UpdateItem(SelectedProcess);
                     LoadProcesss();
                     e.Handled = true;
@@ -232,6 +239,13 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
             set
             {
                 _SelectedProcess = value;
+                SelectedParentProcess = null;
+                SelectedBusinessHierarchy = null;
+                if (value != null)
+                {
+                    if (value.ParentGUID.HasValue) SelectedParentProcess = ParentProcessItems.Where(item => item.GUID == value.ParentGUID.Value).FirstOrDefault();
+                    if (value.BusinessHierarchyGUID.HasValue) SelectedBusinessHierarchy = BusinessHierarchyItems.Where(item => item.GUID == value.BusinessHierarchyGUID.Value).FirstOrDefault();
+                }
                 LoadRoles();
                 LoadSteps();
                 LoadConnections();
@@ -253,10 +267,54 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
             {
                 _ProcessItems.Add(item);
             }
+            _ParentProcessItems.Clear();
+            foreach (MBSv6BusinessProcess item in MBSv6BusinessProcess.GetAllItems(PrincipalGUID.Value, ""))
+            {
+                _ParentProcessItems.Add(item);
+            }
             if (selected != Guid.Empty)
             {
                 SelectedProcess = MBSv6BusinessProcess.GetItem(selected, PrincipalGUID.Value);
             }
+        }
+
+        /// <summary>
+        /// The choices of the edit form (IMBSv6BusinessProcess): every process as parent, and the
+        /// business structures.
+        /// </summary>
+        private ObservableCollection<MBSv6BusinessProcess> _ParentProcessItems = new ObservableCollection<MBSv6BusinessProcess>();
+        public ObservableCollection<MBSv6BusinessProcess> ParentProcessItems
+        {
+            get { return _ParentProcessItems; }
+            set { _ParentProcessItems = value; NotifyPropertyChanged("ParentProcessItems"); }
+        }
+
+        private MBSv6BusinessProcess _SelectedParentProcess;
+        public MBSv6BusinessProcess SelectedParentProcess
+        {
+            get { return _SelectedParentProcess; }
+            set { _SelectedParentProcess = value; NotifyPropertyChanged("SelectedParentProcess"); }
+        }
+
+        private ObservableCollection<MBSv6BusinessHierarchy> _BusinessHierarchyItems;
+        public ObservableCollection<MBSv6BusinessHierarchy> BusinessHierarchyItems
+        {
+            get
+            {
+                if (_BusinessHierarchyItems == null)
+                {
+                    _BusinessHierarchyItems = new ObservableCollection<MBSv6BusinessHierarchy>(MBSv6BusinessHierarchy.GetAllItems(PrincipalGUID.Value, ""));
+                }
+                return _BusinessHierarchyItems;
+            }
+            set { _BusinessHierarchyItems = value; NotifyPropertyChanged("BusinessHierarchyItems"); }
+        }
+
+        private MBSv6BusinessHierarchy _SelectedBusinessHierarchy;
+        public MBSv6BusinessHierarchy SelectedBusinessHierarchy
+        {
+            get { return _SelectedBusinessHierarchy; }
+            set { _SelectedBusinessHierarchy = value; NotifyPropertyChanged("SelectedBusinessHierarchy"); }
         }
 
         #endregion

@@ -1347,10 +1347,33 @@ namespace Series.Management
             SeriesProfileUserInfo userInfo = new SeriesProfileUserInfo();
 
             SeriesLayoutHelper.SeriesBuild_PL_UserProfile(_pl, information, userInfo, null, relatedCalendars, relatedDocuments);
+            _pl.Unloaded += new RoutedEventHandler(OnUserProfileUnloaded);
 
             _mp.Action = null;
             _mp.Content = _pl;
 
+        }
+        /// <summary>
+        /// The organizer and document lists of the profile page carry their own contexts, which
+        /// listen to the related-item events; once the page is replaced their containers dispose
+        /// them, so the lists of a later profile page answer their own New and Delete.
+        /// </summary>
+        void OnUserProfileUnloaded(object sender, RoutedEventArgs e)
+        {
+            SeriesPageLayoutBase pageLayout = sender as SeriesPageLayoutBase;
+            if (pageLayout == null) return;
+
+            List<MBSv6RelatedList> lists = new List<MBSv6RelatedList>();
+            if (pageLayout.Lists != null) lists.AddRange(pageLayout.Lists);
+            if (pageLayout.RelatedLists != null) lists.AddRange(pageLayout.RelatedLists);
+            foreach (MBSv6RelatedList list in lists)
+            {
+                SeriesExpanderBase expander = list.List as SeriesExpanderBase;
+                if (expander != null && expander.Content is SeriesListContainer)
+                {
+                    ((SeriesListContainer)expander.Content).Dispose();
+                }
+            }
         }
         private void BuildUserProfile2()
         {
