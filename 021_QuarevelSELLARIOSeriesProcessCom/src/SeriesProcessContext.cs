@@ -5,9 +5,11 @@ using System.Windows.Input;
 using Quarevel.SELLARIO.General.Infrastructure;
 using Quarevel.SELLARIO.Series.Controls.Base;
 using Quarevel.SELLARIO.Series.Controls.Edit;
+using Quarevel.SELLARIO.Series.Controls.Elementary;
 using Quarevel.SELLARIO.Series.Controls.List;
 using Quarevel.SELLARIO.Series.Infrastructure;
 using Quarevel.SELLARIO.v6.AppHost.Services;
+using Quarevel.SELLARIO.v6.Business.Services;
 using Quarevel.SELLARIO.v6.Process.Services;
 
 namespace Quarevel.SELLARIO.Series.ProcessComponents
@@ -16,8 +18,10 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
     /// View model of the process pages: the process tree, the roles, steps, connections and forms
     /// of the selected process, and the running and finished instances of the user. It answers the
     /// process menu events (NewProcess, UpdateProcess, DeleteProcess, NewRole, SaveRole, NewStep,
-    /// SaveStep) and
-    /// BusinessProcessOverview, which opens the overview of the selected process.
+    /// SaveStep), BusinessProcessOverview and BusinessProcessEdit, which open the overview and the
+    /// step editor of the selected process, BusinessProcessDesigner (the application's designer
+    /// page) and NewProcessInstance (the form that starts an instance). A command that finds
+    /// nothing to act on stays unhandled.
     /// Assigning SelectedProcess, even to itself, reloads roles, steps and connections before
     /// "SelectedProcess" is raised, which is how the designers redraw.
     /// </summary>
@@ -60,10 +64,16 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
             {
                 if (SelectedProcess != null)
                 {
+                    // The parent and the business structure chosen in the edit form are copied
+                    // onto the process only now, as the business context does for its parent.
+                    SelectedProcess.ParentGUID = null;
+                    if (SelectedParentProcess != null) SelectedProcess.ParentGUID = SelectedParentProcess.GUID;
+                    SelectedProcess.BusinessHierarchyGUID = null;
+                    if (SelectedBusinessHierarchy != null) SelectedProcess.BusinessHierarchyGUID = SelectedBusinessHierarchy.GUID;
                     MBSv6BusinessProcess.UpdateItem(SelectedProcess);
                     LoadProcesss();
+                    e.Handled = true;
                 }
-                e.Handled = true;
             }
             if (e.Command == "DeleteProcess")
             {
@@ -72,15 +82,38 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
                     MBSv6BusinessProcess.DeleteItem(SelectedProcess.GUID, SelectedProcess.MandantGUID);
                     SelectedProcess = null;
                     LoadProcesss();
+                    e.Handled = true;
                 }
-                e.Handled = true;
             }
             if (e.Command == "BusinessProcessOverview")
             {
                 if (SelectedProcess != null)
                 {
                     DisplayProcessOverview();
+                    e.Handled = true;
                 }
+            }
+            if (e.Command == "BusinessProcessEdit")
+            {
+                if (SelectedProcess != null)
+                {
+                    DisplayProcessEdit();
+                    e.Handled = true;
+                }
+            }
+            if (e.Command == "BusinessProcessDesigner")
+            {
+                // The designer page of the application brings its own context into the frame.
+                ISeriesProcessApp processApp = SeriesHelper.GetSeriesProcessApp();
+                if (processApp != null)
+                {
+                    processApp.BuildProcess();
+                    e.Handled = true;
+                }
+            }
+            if (e.Command == "NewProcessInstance")
+            {
+                DisplayCreateProcessInstance();
                 e.Handled = true;
             }
             if (e.Command == "NewRole")
@@ -98,8 +131,8 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
                 {
                     MBSv6Role.UpdateItem(role);
                     LoadRoles();
+                    e.Handled = true;
                 }
-                e.Handled = true;
             }
             if (e.Command == "NewStep")
             {
@@ -116,8 +149,8 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
                 {
                     MBSv6ProcessItem.UpdateItem(step);
                     LoadSteps();
+                    e.Handled = true;
                 }
-                e.Handled = true;
             }
         }
 
@@ -206,6 +239,13 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
             set
             {
                 _SelectedProcess = value;
+                SelectedParentProcess = null;
+                SelectedBusinessHierarchy = null;
+                if (value != null)
+                {
+                    if (value.ParentGUID.HasValue) SelectedParentProcess = ParentProcessItems.Where(item => item.GUID == value.ParentGUID.Value).FirstOrDefault();
+                    if (value.BusinessHierarchyGUID.HasValue) SelectedBusinessHierarchy = BusinessHierarchyItems.Where(item => item.GUID == value.BusinessHierarchyGUID.Value).FirstOrDefault();
+                }
                 LoadRoles();
                 LoadSteps();
                 LoadConnections();
@@ -227,10 +267,54 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
             {
                 _ProcessItems.Add(item);
             }
+            _ParentProcessItems.Clear();
+            foreach (MBSv6BusinessProcess item in MBSv6BusinessProcess.GetAllItems(PrincipalGUID.Value, ""))
+            {
+                _ParentProcessItems.Add(item);
+            }
             if (selected != Guid.Empty)
             {
                 SelectedProcess = MBSv6BusinessProcess.GetItem(selected, PrincipalGUID.Value);
             }
+        }
+
+        /// <summary>
+        /// The choices of the edit form (IMBSv6BusinessProcess): every process as parent, and the
+        /// business structures.
+        /// </summary>
+        private ObservableCollection<MBSv6BusinessProcess> _ParentProcessItems = new ObservableCollection<MBSv6BusinessProcess>();
+        public ObservableCollection<MBSv6BusinessProcess> ParentProcessItems
+        {
+            get { return _ParentProcessItems; }
+            set { _ParentProcessItems = value; NotifyPropertyChanged("ParentProcessItems"); }
+        }
+
+        private MBSv6BusinessProcess _SelectedParentProcess;
+        public MBSv6BusinessProcess SelectedParentProcess
+        {
+            get { return _SelectedParentProcess; }
+            set { _SelectedParentProcess = value; NotifyPropertyChanged("SelectedParentProcess"); }
+        }
+
+        private ObservableCollection<MBSv6BusinessHierarchy> _BusinessHierarchyItems;
+        public ObservableCollection<MBSv6BusinessHierarchy> BusinessHierarchyItems
+        {
+            get
+            {
+                if (_BusinessHierarchyItems == null)
+                {
+                    _BusinessHierarchyItems = new ObservableCollection<MBSv6BusinessHierarchy>(MBSv6BusinessHierarchy.GetAllItems(PrincipalGUID.Value, ""));
+                }
+                return _BusinessHierarchyItems;
+            }
+            set { _BusinessHierarchyItems = value; NotifyPropertyChanged("BusinessHierarchyItems"); }
+        }
+
+        private MBSv6BusinessHierarchy _SelectedBusinessHierarchy;
+        public MBSv6BusinessHierarchy SelectedBusinessHierarchy
+        {
+            get { return _SelectedBusinessHierarchy; }
+            set { _SelectedBusinessHierarchy = value; NotifyPropertyChanged("SelectedBusinessHierarchy"); }
         }
 
         #endregion
@@ -417,6 +501,7 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
             layout.List = list;
             instanceViewer = new SeriesProcessInstanceViewer();
             layout.Edit = instanceViewer;
+            layout.Menu = new SeriesButton() { Title = "new Process Instance", SeriesButtonCommand = "NewProcessInstance" };
             masterPage.Content = layout;
         }
 
@@ -434,6 +519,15 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
                 layout.List = new SeriesBusinessProcessOverview();
                 masterPage.Content = layout;
             }
+        }
+
+        /// <summary>
+        /// The form that starts an instance lies in the center; its context clears the center and
+        /// reloads the instance lists of the frame's context once the instance is stored.
+        /// </summary>
+        public static void DisplayCreateProcessInstance()
+        {
+            SeriesHelper.SetCenter(new SeriesCreateProcessInstance());
         }
 
         public static void DisplayProcessEdit()

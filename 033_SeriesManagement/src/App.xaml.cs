@@ -302,6 +302,8 @@ namespace Series.Management
                 if (_mp != null)
                 {
                     BuildUserProfile2();
+                    // The preview, whose Profile button raises "UserProfile", sits beside the overview.
+                    _mp.Action = new SeriesProfilePreview();
                 }
             }
             if (e.Command == "UserProfile")
@@ -1168,7 +1170,7 @@ namespace Series.Management
             // replaced, and the visible content is left as it was.
             var frame = _mp.GetFrame();
             if (frame == null) return;
-            frame.SetContext(_ctxHierarchy, false);
+            frame.SetContext(_ctxHierarchy, true);
 
             SeriesBusinessHierarchySearch list = new SeriesBusinessHierarchySearch();
             _pl.List = list;
@@ -1196,6 +1198,7 @@ namespace Series.Management
         public void BuildProcess()
         {
             _ctxProcess = new SeriesProcessContext(_principalGUID, _userGUID, _appConfigGUID);
+            _mp.GetFrame().SetContext(_ctxProcess, true);
 
             _pl = SeriesLayoutHelper.SeriesBuildPL(SeriesPageLayoutType.Standard, _ctxProcess, SeriesPageType.Process);
 
@@ -1245,7 +1248,7 @@ namespace Series.Management
                 if (frame != null)
                 {
                     SeriesProcessContext context = new SeriesProcessContext(GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, GlobalSecurityConfiguration.Instance.CurrentUser.GUID, MBSv6AppHostServicesInstance.ME.AppConfig.GUID);
-                    frame.SetContext(context, false);
+                    frame.SetContext(context, true);
                     context.BuildCurrentProcessInstanceView();
                 }
 
@@ -1261,7 +1264,7 @@ namespace Series.Management
 
             var frame = _mp.GetFrame();
             if (frame == null) return;
-            frame.SetContext(_ctxProcess, false);
+            frame.SetContext(_ctxProcess, true);
 
             SeriesBusinessProcessSearch list = new SeriesBusinessProcessSearch();
             _pl.List = list;
@@ -1280,6 +1283,7 @@ namespace Series.Management
                 var frame = _mp.GetFrame();
                 if (frame == null) return;
                 frame.SetContext(_ctxProcess, true);
+                SeriesProcessContext.DisplayProcessOverview();
             }
         }
 
@@ -1295,7 +1299,7 @@ namespace Series.Management
 
             var frame = _mp.GetFrame();
             if (frame == null) return;
-            frame.SetContext(_ctxProfile, false);
+            frame.SetContext(_ctxProfile, true);
 
             SeriesHRSearch list = new SeriesHRSearch();
             _pl.List = list;
@@ -1320,6 +1324,7 @@ namespace Series.Management
         private void BuildUserProfile()
         {
             _ctxProfile = new SeriesProfileContext(_principalGUID, _userGUID);
+            _mp.GetFrame().SetContext(_ctxProfile, true);
             _ctxProfile.SelectedUser = GlobalSecurityConfiguration.Instance.CurrentUser;
             _ctxProfile.SelectedItem = GlobalSecurityConfiguration.Instance.CurrentUser;
             _pl = SeriesLayoutHelper.SeriesBuildPL(SeriesPageLayoutType.Standard, _ctxProfile, SeriesPageType.UserProfile);
@@ -1352,10 +1357,33 @@ namespace Series.Management
             SeriesProfileUserInfo userInfo = new SeriesProfileUserInfo();
 
             SeriesLayoutHelper.SeriesBuild_PL_UserProfile(_pl, information, userInfo, null, relatedCalendars, relatedDocuments);
+            _pl.Unloaded += new RoutedEventHandler(OnUserProfileUnloaded);
 
             _mp.Action = null;
             _mp.Content = _pl;
 
+        }
+        /// <summary>
+        /// The organizer and document lists of the profile page carry their own contexts, which
+        /// listen to the related-item events; once the page is replaced their containers dispose
+        /// them, so the lists of a later profile page answer their own New and Delete.
+        /// </summary>
+        void OnUserProfileUnloaded(object sender, RoutedEventArgs e)
+        {
+            SeriesPageLayoutBase pageLayout = sender as SeriesPageLayoutBase;
+            if (pageLayout == null) return;
+
+            List<MBSv6RelatedList> lists = new List<MBSv6RelatedList>();
+            if (pageLayout.Lists != null) lists.AddRange(pageLayout.Lists);
+            if (pageLayout.RelatedLists != null) lists.AddRange(pageLayout.RelatedLists);
+            foreach (MBSv6RelatedList list in lists)
+            {
+                SeriesExpanderBase expander = list.List as SeriesExpanderBase;
+                if (expander != null && expander.Content is SeriesListContainer)
+                {
+                    ((SeriesListContainer)expander.Content).Dispose();
+                }
+            }
         }
         private void BuildUserProfile2()
         {
@@ -1416,7 +1444,7 @@ namespace Series.Management
 
             var frame = _mp.GetFrame();
             if (frame == null) return;
-            frame.SetContext(_ctxSearch, false);
+            frame.SetContext(_ctxSearch, true);
 
             SeriesFacettedSearch list = new SeriesFacettedSearch();
             _pl.List = list;
@@ -1430,6 +1458,7 @@ namespace Series.Management
             MBSv6Form current = MBSv6AppHostServicesInstance.ME.Form;
 
             _ctxDoc = new SeriesDocumentSearchContext(_principalGUID, _userGUID);
+            _mp.GetFrame().SetContext(_ctxDoc, true);
 
             _pl = SeriesLayoutHelper.SeriesBuildPL(SeriesPageLayoutType.Standard, _ctxDoc, SeriesPageType.DocumentSearch);
 
