@@ -19,6 +19,9 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
         private SeriesMarketplaceBuyUserLicenceContext ctx;
         public SeriesMarketplaceBuyUserLicence()
 		{
+            // The context listens to the global button event; it is disposed when the screen
+            // leaves the center, or an older one would answer the next screen's buttons.
+            Unloaded += delegate { Dispose(); };
 		}
 
         static SeriesMarketplaceBuyUserLicence()
@@ -42,6 +45,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
         public override void Dispose()
         {
             base.Dispose();
+            if (ctx != null) ctx.Dispose();
         }
 	}
 }

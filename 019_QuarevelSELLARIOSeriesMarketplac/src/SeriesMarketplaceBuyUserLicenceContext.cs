@@ -311,11 +311,11 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                 var mandant1 = GlobalSecurityConfiguration.Instance.CurrentMandant.GUID;
                 Decimal bk;
 
-                // The budget must cover the total. Summary is a double and is converted to Decimal
-                // for the comparison.
+                // The budget of the online account must cover the total. Summary is a double and is
+                // converted to Decimal for the comparison.
                 if (SelectedPaymentMethod.Title == "Online Budget")
                 {
-                    bk = SeriesOnlineHelper.WebProxy().GetBankAmountByAccount(user1);
+                    bk = SeriesOnlineHelper.WebProxy().GetBankAmountByAccount(SeriesMarketplaceSingle.ME.OnlineAccount.GUID);
                     if (bk < (Decimal)Summary)
                     {
                         MessageBox.Show("Your do not have enouph online budget to buy this User Licence using Online Budget.", "Marketplace Online Budget", MessageBoxButton.OK, MessageBoxImage.Error);

@@ -308,9 +308,9 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents {
             var guid_user = GlobalSecurityConfiguration.Instance.CurrentUser.GUID;
             var guid_principal = GlobalSecurityConfiguration.Instance.CurrentMandant.GUID;
 
-            // Online Budget Validation
+            // Online Budget Validation: the budget of the online account
             if (this.SelectedPaymentMethod.Title == "Online Budget") {
-              var bankamount = SeriesOnlineHelper.WebProxy().GetBankAmountByAccount(guid_user);
+              var bankamount = SeriesOnlineHelper.WebProxy().GetBankAmountByAccount(SeriesMarketplaceSingle.ME.OnlineAccount.GUID);
               if (bankamount < (decimal)this.Summary)
               {
                 MessageBox.Show("You do not have enough online budget to buy / expand this User Licence using Online Budget.", "Marketplace Online Budget",
@@ -334,10 +334,9 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents {
               }
             }
 
-            // Friendly-User check
-            var guid_account = SeriesMarketplaceSingle.ME.OnlineAccount.GUID;
+            // Friendly-User check of the current user
             var token = SeriesOnlineHelper.BuildToken(SeriesRequestAction.IsFriendlyUser);
-            var b = SeriesOnlineHelper.WebProxy().IsFriendlyUser(guid_account, guid_principal, token);
+            var b = SeriesOnlineHelper.WebProxy().IsFriendlyUser(guid_user, guid_principal, token);
             // This check runs for both payment methods. It is done after the budget and invoice
             // checks, just before the order is sent.
             if (b == false)
@@ -471,6 +470,9 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents {
         //Constructor
         public SeriesMarketplaceExpandUserLicense(Guid userGUID) {
             UserGUID = userGUID;
+            // The context listens to the global button event; it is disposed when the screen
+            // leaves the center, or an older one would answer the next screen's buttons.
+            Unloaded += delegate { Dispose(); };
         }
 
         static SeriesMarketplaceExpandUserLicense() {
@@ -497,6 +499,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents {
         public override void Dispose()
         {
             base.Dispose();
+            if (ctx != null) ctx.Dispose();
         }
 
     }

@@ -18,13 +18,26 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
 	public class SeriesMarketplaceHeader : SeriesControlBase
 	{
         /// <summary>
-        /// Subscribes to the global button event for the life of the control; nothing here ever
-        /// unsubscribes.
+        /// Listens to the global button event only while the header is on screen: every page builds
+        /// its own header, and an older one would answer first ("#DisplaySearch" with its own,
+        /// empty text box).
         /// </summary>
         public SeriesMarketplaceHeader()
 		{
-            SeriesGlobalContext.ME.RunButtonClick +=new SeriesButtonWorker(OnButtonClick);
+            Loaded += new RoutedEventHandler(OnLoaded);
+            Unloaded += new RoutedEventHandler(OnUnloaded);
 		}
+
+        private void OnLoaded(object sender, RoutedEventArgs e)
+        {
+            SeriesGlobalContext.ME.RunButtonClick -= new SeriesButtonWorker(OnButtonClick);
+            SeriesGlobalContext.ME.RunButtonClick += new SeriesButtonWorker(OnButtonClick);
+        }
+
+        private void OnUnloaded(object sender, RoutedEventArgs e)
+        {
+            SeriesGlobalContext.ME.RunButtonClick -= new SeriesButtonWorker(OnButtonClick);
+        }
 
         static SeriesMarketplaceHeader()
         {
@@ -47,9 +60,23 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                // Marked handled only when the helper reports that the account view was shown.
                e.Handled= SeriesMarketplaceHelper.DisplayOnlineAccountView();
             }
+            if (e.Command == "#DisplayBuyerAccount")
+            {
+                e.Handled = SeriesMarketplaceHelper.DisplayBuyerView();
+            }
+            if (e.Command == "#DisplaySellerAccount")
+            {
+                e.Handled = SeriesMarketplaceHelper.DisplaySellerView();
+            }
             if (e.Command == "#DisplayCard")
             {
                 SeriesMarketplaceHelper.DisplayCard();
+                e.Handled = true;
+            }
+            // The store and the wishlist are opened by their marketplace entry commands.
+            if (e.Command == "MPStore" || e.Command == "MPWishList")
+            {
+                SeriesMarketplaceHelper.DisplayMarketplaceEntry(e.Command);
                 e.Handled = true;
             }
             // Search reads the text box from the template; if it is absent the click stays

@@ -277,24 +277,31 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                 // the context.
                 context.SelectedItem = new SELLARIOBaseObject();
                 SeriesMarketplaceAccount SeriesMarketplaceAccount = new SeriesMarketplaceAccount();
-                SeriesHelper.SetContent(SeriesMarketplaceAccount);
+                // The account is shown on a page with the marketplace header, so the buyer and
+                // seller pages, the store and the cart stay one click away.
+                SeriesPageLayoutBase layout_page = SeriesMarketplaceSingle.ME.GetStandardPageLayout();
+                layout_page.Margin = new Thickness(65, 15, 25, 15);
+                layout_page.Header = GetHeader();
+                layout_page.List = SeriesMarketplaceAccount;
+                SeriesHelper.SetContent(layout_page);
                 return true;
             }
         }
 
         /// <summary>
         /// Builds the seller or developer page straight into the master page. It returns false when
-        /// there is no master page, no frame, or no online account.
+        /// there is no master page, no frame, or no online account. The header's seller account
+        /// button opens it.
         /// </summary>
-        private static bool DisplaySellerView()
+        public static bool DisplaySellerView()
         { 
             SeriesMasterPageBase master = SeriesHelper.GetMasterPage() as SeriesMasterPageBase;
             if (master == null) return false;
             ISeriesFrame frame = master.GetFrame();
             if (frame == null) return false;
-            // Reads frame.Context directly and installs a new context through frame.SetContext,
-            // rather than through the SeriesHelper frame context calls.
-            SeriesMarketplaceAccountContext context = frame.Context as SeriesMarketplaceAccountContext;
+            // Reads the frame's context through GetContext (SetContext never fills frame.Context), so
+            // an account context already shown is reused and not left subscribed beside a new one.
+            SeriesMarketplaceAccountContext context = frame.GetContext() as SeriesMarketplaceAccountContext;
             if (context == null)
             {
                 context = new SeriesMarketplaceAccountContext(GlobalSecurityConfiguration.Instance.CurrentMandant.GUID,
@@ -407,9 +414,10 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
         
         /// <summary>
         /// Builds the buyer's account page. It looks up the account by user GUID only, unlike the
-        /// seller view, which also passes the mandant and the domain.
+        /// seller view, which also passes the mandant and the domain. The header's buyer account
+        /// button opens it.
         /// </summary>
-        private static bool DisplayBuyerView()
+        public static bool DisplayBuyerView()
         {
            
             SeriesMarketplaceAccountContext context = SeriesHelper.GetFrameContext() as SeriesMarketplaceAccountContext;
@@ -478,7 +486,8 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                     IsDeleteVisible = false,
                 });
 
-                // This wishlist list container is set up, but it is not attached to any page here.
+                // The wishlist entries are the list of the wishlist tab; the selected one is shown
+                // in the details beside it.
                 SeriesListContainer WishlistEntries = new SeriesListContainer();
                 WishlistEntries.DisplayPagingBar = false;
                 WishlistEntries.IsRelatedList = true;
@@ -486,12 +495,12 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                 WishlistEntries.Title = "my Wishlist";
                 WishlistEntries.ItemsSourceBinding = "WishlistItems";
                 WishlistEntries.SelectedItemBinding = "SelectedWishlist";
-                WishlistEntries.ListDataTemplate = SeriesHelper.GetDataTemplateByString(SeriesMarketplaceHelper.GetSellerInvoiceTemplate());
+                WishlistEntries.ListDataTemplate = SeriesHelper.GetStandardDataTemplate();
 
 
                 Controls.Elementary.SeriesTabPage TabWishlist = new Controls.Elementary.SeriesTabPage();
                 TabWishlist.Title = "Wishlist";
-                layout_page_wish.List = TabWishlist;
+                layout_page_wish.List = WishlistEntries;
                 TabWishlist.Content = layout_page_wish;
 
                 SeriesMarketplacePersonalMarketplaceAgreements SeriesMarketplacePersonalMarketplaceAgreements = new SeriesMarketplacePersonalMarketplaceAgreements();
@@ -558,7 +567,14 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                     // commands on these pages.
                     SeriesButton search = new SeriesButton("buy new user", "#BuyNewUserAccount");
                     search.Margin = new Thickness(3);
-                    layout_page_user.Search = search;
+                    // The licence of the user selected in the list is expanded by the second button.
+                    SeriesButton expand = new SeriesButton("expand user licence", "#ExpandUserLicenceDuration");
+                    expand.Margin = new Thickness(3);
+                    StackPanel UserButtons = new StackPanel();
+                    UserButtons.Orientation = Orientation.Horizontal;
+                    UserButtons.Children.Add(search);
+                    UserButtons.Children.Add(expand);
+                    layout_page_user.Search = UserButtons;
                     TabUser.Content = layout_page_user;
                 }
 
@@ -852,6 +868,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                 if (SeriesMarketplaceSingle.ME.OnlineAccount == null) return;
 
                 SeriesMarketplaceResultContext context = SeriesHelper.GetFrameContext() as SeriesMarketplaceResultContext;
+                bool isNew = (context == null);
                 if (context == null)
                 {
                     context = new SeriesMarketplaceResultContext(GlobalSecurityConfiguration.Instance.CurrentMandant.GUID,
@@ -862,13 +879,22 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                     SeriesMarketplaceAccountPicker.SetAccount();
                 }
                 context.Account = SeriesMarketplaceSingle.ME.OnlineAccount;
-                // Takes the matchcode given by the caller. An empty default means that
-                // LoadStandardProducts runs with no search term.
+                // Takes the matchcode given by the caller; a changed, non-empty matchcode starts the
+                // search of the context itself.
                 context.Matchcode = matchcode;
-                // Products are loaded before the context is installed, so the page is bound to
-                // data that is already filled.
-                context.LoadStandardProducts();
-                SeriesHelper.SetFrameContext(context, true);
+                // Only a new context without a search term gets the standard products. A context
+                // already shown keeps what it holds: a search, a category's products, the results
+                // to return to with the back arrow or after a purchase.
+                if (isNew && string.IsNullOrEmpty(matchcode))
+                {
+                    context.LoadStandardProducts();
+                }
+                // Only a new context is installed: SetFrameContext(ctx, true) disposes the frame's
+                // old context, which must not be the one shown again.
+                if (isNew)
+                {
+                    SeriesHelper.SetFrameContext(context, true);
+                }
 
                 SeriesPageLayoutBase pagelayout = new SeriesPageLayoutBase();
                 pagelayout.PageType = SeriesPageType.MarketplaceSearch;
@@ -890,12 +916,20 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
 
         /// <summary>
         /// Builds the cart page. It does not check for an online account and only needs a master
-        /// page.
+        /// page. The cart is the result context's: when another page's context is shown (the
+        /// account pages), a result context is installed, which reads the shared cart.
         /// </summary>
         public static void DisplayCard()
         {
             SeriesMasterPageBase master = SeriesHelper.GetMasterPage() as SeriesMasterPageBase;
             if (master == null) return;
+            if (!(SeriesHelper.GetFrameContext() is SeriesMarketplaceResultContext))
+            {
+                SeriesMarketplaceResultContext context = new SeriesMarketplaceResultContext(GlobalSecurityConfiguration.Instance.CurrentMandant.GUID,
+                    GlobalSecurityConfiguration.Instance.CurrentUser.GUID);
+                context.Account = SeriesMarketplaceSingle.ME.OnlineAccount;
+                SeriesHelper.SetFrameContext(context, true);
+            }
 
             SeriesPageLayoutBase pagelayout = new SeriesPageLayoutBase();
             pagelayout.PageType = SeriesPageType.Standard;

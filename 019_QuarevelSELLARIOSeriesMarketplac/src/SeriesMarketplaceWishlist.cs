@@ -39,6 +39,10 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents {
 		void OnUnload(object sender, RoutedEventArgs e) {
 			SeriesGlobalContext.ME.RunButtonClick -=
 				new SeriesButtonWorker(OnStoreClick);
+			// The own context is unsubscribed too unless the frame took it (the frame disposes
+			// the context it replaces); left subscribed, it would answer the marketplace's
+			// buttons with its own stale cart.
+			if (SeriesHelper.GetFrameContext() != ctx) ctx.Dispose();
 		}
 
 		static SeriesMarketplaceWishlist() {

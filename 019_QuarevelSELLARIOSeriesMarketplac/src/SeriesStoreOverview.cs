@@ -35,6 +35,9 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents {
 			ISeriesFrame fr = SeriesHelper.TryFindIFrame(this);
 			if (fr == null) return;
 			fr.SetContext(ctx, false);
+			// A frame that already holds a result context (DisplayStore puts one there) keeps it;
+			// the own context is then unsubscribed, or it would answer the store's buttons first.
+			if (fr.GetContext() != ctx) ctx.Dispose();
 		}
 	}
 }

@@ -118,6 +118,7 @@ namespace Series.Management
                 SeriesGlobalContext.ME.RunDimension += new SeriesDimensionWorker(OnDimensionClicked);
                 SeriesGlobalContext.ME.RunButtonClick += new SeriesButtonWorker(OnGlobalButtonClick);
                 SeriesGlobalContext.ME.RunRelatedTask += new SeriesTaskWorker(OnRelatedTask);
+                SeriesGlobalContext.ME.AppMessage += new SeriesApplicationWorker(OnAppMessage);
 
                 // This check reads SELLARIOContentContext.Server, which LoadServerConfiguration set, so
                 // it must run after that call.
@@ -472,6 +473,15 @@ namespace Series.Management
                 // it is.
                 _mp.Action = sp;
             }
+        }
+
+        /// <summary>
+        /// Shows the messages that the parts raise for the user (the marketplace's age check and
+        /// credit check, the profile's errors).
+        /// </summary>
+        void OnAppMessage(object sender, SeriesApplicationWorkerArgs e)
+        {
+            MessageBox.Show(e.Command);
         }
 
         /// <summary>
@@ -1376,7 +1386,7 @@ namespace Series.Management
         public void DisplayMarketplaceStore()
         {
 
-            SeriesMarketplaceHelper.DisplayMarketplaceEntry("MPSearchResult");
+            SeriesMarketplaceHelper.DisplayMarketplaceEntry("MPStore");
         }
 
         public void DisplayMarketplace()
