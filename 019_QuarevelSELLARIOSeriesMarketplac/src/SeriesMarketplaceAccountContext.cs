@@ -884,6 +884,9 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
 
                     LoadUsers();
                     LoadOnlineRequests();
+
+                    // The account's fields (the credit balance just read) are shown again.
+                    NotifyPropertyChanged("Account");
                 }
                 e.Handled = true;
             }
