@@ -83,7 +83,7 @@ namespace Quarevel.SELLARIO.Series.Tests
         public void QueryRightsFollowOnlyTheUsersDirectPermissions()
         {
             DTODirectPermission edit = new DTODirectPermission();
-            edit.Permission = (DirectUserPermission)SeriesBackbonePermissionsEnum.Edit;
+            edit.Permission = DirectUserPermission.Edit_Hierarchy;
             DTODirectPermission other = new DTODirectPermission();
             other.Permission = DirectUserPermission.BuyProducts;
             GlobalSecurityConfiguration.Instance.DirectUserPermissions.Add(edit);

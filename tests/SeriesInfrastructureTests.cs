@@ -67,9 +67,44 @@ namespace Quarevel.SELLARIO.Series.Tests
         }
 
         [Fact]
+        public void MessagesOfTheControlsAndTheTaskBarsOptionsReachTheEventsThatAnswerThem()
+        {
+            List<string> seen = new List<string>();
+            SeriesApplicationWorker message = delegate(object sender, SeriesApplicationWorkerArgs e) { seen.Add("message " + e.Command); };
+            SeriesOptionWorker options = delegate(object sender, SeriesOptionWorkerArgs e) { seen.Add("options " + e.Command); };
+            SeriesGlobalContext.ME.AppMessage += message;
+            SeriesGlobalContext.ME.ItemOptions += options;
+            try
+            {
+                SeriesGlobalContext.ME.RunWorker(WorkerType.SimpleMessage, this, "Please select a folder;");
+                SeriesGlobalContext.ME.RunWorker(WorkerType.ShowErrorMsgWindow, this, "Form is null.");
+                SeriesGlobalContext.ME.RunWorker(WorkerType.AppHostWriteLog, this, "Error while loading the image.");
+                SeriesGlobalContext.ME.RunWorker(WorkerType.Process_StateMachine_StateServiceConfig, this, "FormOption");
+
+                Assert.Equal(new[] { "message Please select a folder;", "message Form is null.", "message Error while loading the image.", "options FormOption" }, seen);
+            }
+            finally
+            {
+                SeriesGlobalContext.ME.AppMessage -= message;
+                SeriesGlobalContext.ME.ItemOptions -= options;
+            }
+        }
+
+        [Fact]
+        public void PickerListsShowEachValueOnceUnderItsFirstName()
+        {
+            Assert.Equal(new[] { "NULL", "Zune", "Glass", "Metro", "Windows8", "Google", "Slate", "Transparent", "Neo", "light", "dark", "SeriesSetup", "Unknown" },
+                SeriesHelper.GetEnumNames(typeof(SeriesTypeENUM)));
+            Assert.Equal(new[] { "NULL", "Series", "Mono", "Slate", "Metro", "Zune", "Windows8", "Neo", "Google", "MasterPageWithoutSecurity" },
+                SeriesHelper.GetEnumNames(typeof(SeriesMasterPageType)));
+            Assert.Equal(new[] { "None", "ReadOnly", "Edit", "InVisible", "Add", "OnlyAdd" },
+                SeriesHelper.GetEnumNames(typeof(Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM)));
+        }
+
+        [Fact]
         public void StartArgumentValuesMapByNameAndUnknownNamesGiveNull()
         {
-            Assert.Equal(SeriesTypeENUM.Win8, SeriesHelper.GetSeriesType("Win8"));
+            Assert.Equal(SeriesTypeENUM.Windows8, SeriesHelper.GetSeriesType("Win8"));
             Assert.Equal(SeriesTypeENUM.Windows8, SeriesHelper.GetSeriesType("Windows8"));
             Assert.Equal(SeriesMasterPageType.TechL5, SeriesHelper.GetMasterPageType("TechL5"));
             Assert.Equal(SeriesMasterPageType.NULL, SeriesHelper.GetMasterPageType("Lines"));

@@ -229,10 +229,14 @@ namespace Quarevel.SELLARIO.Series.Controls.Base
             // current mode, not the one seen at construction.
             SeriesType = SeriesInstance.SE.SeriesType;            
 
+            // Each window case is named by the window it opens and is the same value as one series
+            // type (see SeriesTypeENUM). The setup's own type opens the titled window of the
+            // no-argument start, dark the framed window of NavigationFullWindow.
             switch (SeriesType)
             {
 
 
+                case SeriesTypeENUM.SeriesSetup:
                 case SeriesTypeENUM.ActionTenthWindow:
                     SeriesWindowHelper.wd = new InteractiveDesignWindow();
 
@@ -308,6 +312,7 @@ namespace Quarevel.SELLARIO.Series.Controls.Base
 
                     Application.Current.MainWindow = SeriesWindowHelper.wd;
                     break;
+                case SeriesTypeENUM.dark:
                 case SeriesTypeENUM.NavigationFullWindow:
                     SeriesWindowHelper.wd = new InteractiveDesignWindow();
 

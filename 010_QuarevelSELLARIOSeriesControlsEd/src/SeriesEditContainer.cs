@@ -250,11 +250,12 @@ namespace Quarevel.SELLARIO.Series.Controls.Edit
                 {
                     SeriesEditControl ca = new SeriesEditControl();                   
                     ca.EditControlType = TextControlTypeENUM.ButtonText;
-                    // Only an exact empty string selects the built-in Save button. Any other value
+                    // Only an exact empty string selects the built-in button, which sends the Add
+                    // command that the add forms' contexts bind on this container. Any other value
                     // is passed on as ButtonEvent.
                     if (ButtonCommand == string.Empty)
                     {
-                        ca.SeriesButtonType = SeriesButtonTypeENUM.Save;
+                        ca.SeriesButtonType = SeriesButtonTypeENUM.Add;
                     }
                     else {
                         ca.ButtonEvent = ButtonCommand;
@@ -287,7 +288,7 @@ namespace Quarevel.SELLARIO.Series.Controls.Edit
                     SeriesEditControl ca = new SeriesEditControl();                    
                     ca.EditControlType = TextControlTypeENUM.ButtonText;
                     if (ButtonCommand == string.Empty) {
-                        ca.SeriesButtonType = SeriesButtonTypeENUM.Save;
+                        ca.SeriesButtonType = SeriesButtonTypeENUM.Add;
                     }
                     else {
                         ca.ButtonEvent = ButtonCommand;

@@ -516,18 +516,11 @@ namespace Quarevel.SELLARIO.Series.Equipment
             SeriesPageType pagetype = SeriesPageType.ElementaryNoType)
         {
             SeriesPageLayoutBase pl = new SeriesPageLayoutBase();
-            // A page type and a layout type are mutually exclusive here. When a page type other
-            // than ElementaryNoType is given, PageLayoutType is left at its default and only
-            // PageType is set.
-            if (pagetype == SeriesPageType.ElementaryNoType)
-            {
-                pl.PageLayoutType = type;
-            }
-            else
-            {
-                pl.PageType = pagetype;
-            }
-            // The context is set last, after the layout or page type, so the initialization sees
+            // The layout chosen by the caller is kept for every page type; ElementaryNoType is
+            // also the page type a new layout already has.
+            pl.PageLayoutType = type;
+            pl.PageType = pagetype;
+            // The context is set last, after the layout and page type, so the initialization sees
             // the type the layout was built with.
             pl.InitializeIContext(ctx);
             return pl;
@@ -584,10 +577,17 @@ namespace Quarevel.SELLARIO.Series.Equipment
             }
 
             // Only the listed page types receive the task bar. For every other page type the bar
-            // is built and then dropped, and pl.TaskBar keeps its earlier value.
+            // is built and then dropped, and pl.TaskBar keeps its earlier value. The Core names
+            // are those of the page types the programs pass (see SeriesPageType); the process,
+            // profile and marketplace pages are listed under their own names.
             switch (pl.PageType)
             {
                 case SeriesPageType.ElementaryNoType:
+                    pl.TaskBar = sl;
+                    break;
+                case SeriesPageType.Process:
+                case SeriesPageType.UserProfile:
+                case SeriesPageType.Custom:
                     pl.TaskBar = sl;
                     break;
                 case SeriesPageType.CoreInformation:

@@ -8,9 +8,11 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
         NULL = 0,
         MultiDocument,
         SingleDocument,
-        Switch,
-        AdHoc,
-        Secondary,
-        Single
+        // The names the programs' window switches use: the log-on's Switch and the client's
+        // Secondary build the master page, AdHoc and Single the single frame.
+        Switch = MultiDocument,
+        AdHoc = SingleDocument,
+        Secondary = MultiDocument,
+        Single = SingleDocument
     }
 }

@@ -196,7 +196,6 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
                 #region Theme Windows8
 
                 case SeriesTypeENUM.Windows8:
-                case SeriesTypeENUM.Win8:
 
                     // Win8Green goes in the background slot and Win8Gray in the
                     // inverted-foreground slot.

@@ -30,7 +30,8 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
                 , "PeopleBox"
                 , "RatingBox"
                 , "PriorityBox"
-                
+                , "DocumentFile"
+                , "Category"
                 , "HyperlinkBox"
                 , "HyperlinkBlock"
                 };
@@ -1461,13 +1462,13 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
         {
             // FirstOrDefault returns default(SeriesTypeENUM), the member with value 0, when no
             // name matches. Enumerating a known enum type does not throw, so an unknown name never
-            // reaches the catch value.
+            // reaches the catch value. Every name of a value matches, so "Win8" gives Windows8.
             try
             {
                 return 
-                    (from item in typeof(SeriesTypeENUM).GetEnumValues().Cast<SeriesTypeENUM>()
-                     where item.ToString() == seriesType
-                     select item).FirstOrDefault();
+                    (from item in typeof(SeriesTypeENUM).GetEnumNames()
+                     where item == seriesType
+                     select (SeriesTypeENUM)Enum.Parse(typeof(SeriesTypeENUM), item)).FirstOrDefault();
             }
             catch
             {
@@ -1483,18 +1484,30 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
         public static SeriesMasterPageType GetMasterPageType(string masterPageType)
         {
             // An unmatched name yields the zero-valued member from FirstOrDefault, not the value
-            // in the catch block.
+            // in the catch block. Every name of a value matches, so "TechL5" gives its master page.
             try
             {
                 return
-                    (from item in typeof(SeriesMasterPageType).GetEnumValues().Cast<SeriesMasterPageType>()
-                     where item.ToString() == masterPageType
-                     select item).FirstOrDefault();
+                    (from item in typeof(SeriesMasterPageType).GetEnumNames()
+                     where item == masterPageType
+                     select (SeriesMasterPageType)Enum.Parse(typeof(SeriesMasterPageType), item)).FirstOrDefault();
             }
             catch
             {
                 return SeriesMasterPageType.Zune;
             }
+        }
+
+        /// <summary>
+        /// The names of an enum for a list the user picks from: each value once, under the name
+        /// declared first for it, so that a name declared later for the same value (Win8 for
+        /// Windows8) is not offered twice.
+        /// </summary>
+        public static string[] GetEnumNames(Type enumType)
+        {
+            return enumType.GetFields(BindingFlags.Public | BindingFlags.Static)
+                .GroupBy(field => field.GetRawConstantValue())
+                .Select(group => group.First().Name).ToArray();
         }
 
         /// <summary>

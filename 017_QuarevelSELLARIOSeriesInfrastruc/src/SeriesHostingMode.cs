@@ -15,13 +15,15 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
         Manual,
         MasterPage,
         DB,
-        File,
-        Minimalistic,
-        QuarevelStandard,
-        LightMode,
-        Service,
-        // The file- and database-hosted modes under the names the navigation reads.
+        // The modes under the names the parts test: the management client's database-hosted
+        // mode is also its file-hosted (File, XML), core and standard mode; the setup's master
+        // page mode is its minimal, light mode; the consoles' manual mode is their service mode.
+        File = DB,
         XML = File,
-        Core = DB
+        Core = DB,
+        QuarevelStandard = DB,
+        Minimalistic = MasterPage,
+        LightMode = MasterPage,
+        Service = Manual
     }
 }

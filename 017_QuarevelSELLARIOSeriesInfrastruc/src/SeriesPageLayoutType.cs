@@ -17,11 +17,13 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
         Standard,
         Derivation,
         ZStandard,
-        ListAction,
         NormalView,
         Tab,
         NTAB,
         Product,
-        RelatedEdit
+        RelatedEdit,
+        // The name under which SeriesBuild_PL_List shows the list as a wrapping list: the
+        // layout the consoles build for the TechL6 master page.
+        ListAction = Derivation
     }
 }

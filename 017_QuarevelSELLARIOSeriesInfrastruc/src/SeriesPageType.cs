@@ -22,9 +22,16 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
         Standard,
         MarketplaceSearch,
         ElementaryNoType,
-        CoreInformation,
-        CoreInformationAction,
-        CoreDocumentation,
-        CoreDocumentationAction
+
+        /// <summary>
+        /// The names under which SeriesLayoutHelper.SeriesBuild_PL_Header keeps the task bar of
+        /// the pages the programs build: the overviews of the consoles (Overview), the form pages
+        /// with their commands (Generic), the document search (DocumentSearch) and the business
+        /// hierarchy with its events (Edit).
+        /// </summary>
+        CoreInformation = Overview,
+        CoreInformationAction = Generic,
+        CoreDocumentation = DocumentSearch,
+        CoreDocumentationAction = Edit
     }
 }

@@ -17,23 +17,35 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
         Neo = 160,
         light = 321,
         dark = 643,
-        Win8 = 1001,
         SeriesSetup = 1002,
+        /// <summary>
+        /// The type of a control until it reads the application's type.
+        /// </summary>
         Unknown = 1003,
-        ActionTenthWindow = 1004,
-        HeaderPopupWindow = 1005,
-        ListBackgroundWindow = 1006,
-        NavigationHomeWindow = 1007,
-        NavigationToolbarWindow = 1008,
-        NavigationUnknown = 1009,
-        TransparentDesignWindow = 1010,
-        TenthDesignWindow = 1011,
-        NavigationQuarterWindow = 1012,
-        NavigationFullWindow = 1013,
-        NonInteractiveAppBackgroundWindow = 1014,
-        WIN8STORE = 1015,
-        GLASS = 1016,
-        GoogleDark = 1017,
-        Trans = 1018
+
+        /// <summary>
+        /// Other names of the types above. The controls name some types differently (Win8,
+        /// WIN8STORE, GLASS, GoogleDark, Trans), and SeriesControlBase.Show names each type by the
+        /// window it opens: the glass window for Glass, the transparent window for Transparent,
+        /// the white one for light, NavigationUnknown (which opens none) for Unknown, and the
+        /// other cases in the order of the types. They are declared after the types, so a list
+        /// of one name per value (SeriesHelper.GetEnumNames) shows the type names.
+        /// </summary>
+        Win8 = Windows8,
+        WIN8STORE = Windows8,
+        GLASS = Glass,
+        GoogleDark = Google,
+        Trans = Transparent,
+        ActionTenthWindow = NULL,
+        HeaderPopupWindow = Zune,
+        ListBackgroundWindow = Glass,
+        NavigationHomeWindow = Metro,
+        NavigationToolbarWindow = Windows8,
+        NavigationUnknown = Unknown,
+        TransparentDesignWindow = Transparent,
+        TenthDesignWindow = Google,
+        NavigationQuarterWindow = Slate,
+        NavigationFullWindow = Neo,
+        NonInteractiveAppBackgroundWindow = light
     }
 }

@@ -97,19 +97,21 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
         LanguageSelected,
         ComponentInitialized,
         RefreshMessage,
-        SimpleMessage,
-        ShowErrorMsgWindow,
-        AppHostWriteLog,
         /// <summary>
-        /// Other names of the members above, so they raise the same events.
+        /// Other names of the members above, so they raise the same events. The messages the
+        /// controls send (SimpleMessage, ShowErrorMsgWindow, AppHostWriteLog) are application
+        /// messages; the task bar's options button raises the ItemOptions that it answers.
         /// </summary>
+        SimpleMessage = AppMessage,
+        ShowErrorMsgWindow = AppMessage,
+        AppHostWriteLog = AppMessage,
         LogicPrePage = PrePaging,
         LogicNextPage = NextPaging,
         LogicClickPage = PageClicked,
         Service_ORGA_NewForm = ItemAdding,
         ProcessHost_ServiceOperation_Update = ItemUpdating,
         ProcessHost_ServiceOperation_Delete = ItemDeleting,
-        Process_StateMachine_StateServiceConfig = FormOptions,
+        Process_StateMachine_StateServiceConfig = ItemOptions,
         ListBusinessRunner = ListFiltering,
         ConfigCheck = AppMessage,
         BusyError = AppMessage,

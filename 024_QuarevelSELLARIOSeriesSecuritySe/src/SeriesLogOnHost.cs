@@ -471,9 +471,12 @@ public class SeriesLogOnHost :
         get
         {
             _SeriesTypes.Clear();
-            string[] Stypes = Enum.GetNames(typeof(SeriesTypeENUM));
+            string[] Stypes = SeriesHelper.GetEnumNames(typeof(SeriesTypeENUM));
             foreach (string stype in Stypes)
             {
+                // Unknown is the type of a control that has not read the application's yet; a
+                // program started with it would open no window.
+                if (stype == "Unknown") continue;
                 SELLARIOBaseObject o = new SELLARIOBaseObject();
                 o.Title = stype;
                 _SeriesTypes.Add(o);
@@ -506,7 +509,7 @@ public class SeriesLogOnHost :
         get
         {
             _MasterPageTypes.Clear();
-            string[] Stypes = Enum.GetNames(typeof(SeriesMasterPageType));
+            string[] Stypes = SeriesHelper.GetEnumNames(typeof(SeriesMasterPageType));
             foreach (string stype in Stypes)
             {
                 SELLARIOBaseObject o = new SELLARIOBaseObject();

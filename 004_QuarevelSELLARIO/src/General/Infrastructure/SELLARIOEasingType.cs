@@ -1,16 +1,14 @@
 namespace Quarevel.SELLARIO.General.Infrastructure
 {
     /// <summary>
-    /// Easing kinds for the animation helpers. The plain names ease in and out; the suffixed ones
-    /// name their easing mode.
+    /// Easing kinds for the animation helpers. SELLARIOElasticAnimation eases every kind in and
+    /// out; the suffixed names are other names of the plain kinds.
     /// </summary>
     public enum SELLARIOEasingType
     {
         BackEase,
-        BackEaseOut,
         BounceEase,
         CircleEase,
-        CircleEaseInOut,
         CubicEase,
         ElasticEase,
         ExponentialEase,
@@ -19,5 +17,7 @@ namespace Quarevel.SELLARIO.General.Infrastructure
         QuarticEase,
         QuinticEase,
         SineEase,
+        BackEaseOut = BackEase,
+        CircleEaseInOut = CircleEase,
     }
 }

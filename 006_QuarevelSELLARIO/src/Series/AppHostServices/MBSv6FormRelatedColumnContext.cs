@@ -81,7 +81,7 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
             _EditTypeItems.Clear();
             // Each edit type is a placeholder object carrying only the enum name as Title, so a
             // choice is identified by its Title string.
-            foreach (String item in Enum.GetNames(typeof(UIPropertyTypeENUM)))
+            foreach (String item in SeriesHelper.GetEnumNames(typeof(UIPropertyTypeENUM)))
             {
                 SELLARIOBaseObject obj = new SELLARIOBaseObject();
                 obj.Title = item;
