@@ -52,6 +52,29 @@ namespace Quarevel.SELLARIO.Series.Tests
         }
 
         [Fact]
+        public void CheckoutStopsWithAHintWhenAnAddressFieldIsMissing()
+        {
+            SeriesMarketplaceResultContext context = WithoutConstructor<SeriesMarketplaceResultContext>();
+            context.CardEntryItems = new ObservableCollection<MBSv6OnlineCardEntry> { Line(1, 10m) };
+            MBSv6OnlineInvoiceAddress address = new MBSv6OnlineInvoiceAddress();
+            address.Contact = "Contact";
+            address.Street = "Street";
+            address.No = "1";
+            address.Code = "12345";
+            address.City = "City";
+            address.EMail = "buyer@mail.example";
+            context.InvoiceAddress = address;
+            context.IsInvoicePayment = true;
+
+            Assert.False((bool)CallPrivate(context, "CheckPreCheckOutConditions"));
+            Assert.Contains("Phone", context.PaymentMethod);
+
+            address.Phone = "0123";
+            context.IsInvoicePayment = true;
+            Assert.True((bool)CallPrivate(context, "CheckPreCheckOutConditions"));
+        }
+
+        [Fact]
         public void LicencePurchaseNeedsCompanyAndStreetOfTheInvoiceAddress()
         {
             SeriesMarketplaceBuyUserLicenceContext context = WithoutConstructor<SeriesMarketplaceBuyUserLicenceContext>();

@@ -111,6 +111,8 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
 
                 // ======= Security ======
                 SeriesMarketplaceSaleBuyOnlineMoneyNOW control = new SeriesMarketplaceSaleBuyOnlineMoneyNOW();
+                // The center lies outside the frame, so the dialog gets this account from here.
+                control.DataContext = this;
                 SeriesHelper.SetCenter(control);
                 e.Handled = true;
             }
@@ -1477,6 +1479,8 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
             if (Account != null)
             {
                 Account.CreditBalance = SeriesOnlineHelper.WebProxy().GetBankAmountByAccount(Account.GUID);
+                // The account object raises no change of its own, so the shown balance follows here.
+                NotifyPropertyChanged("Account");
             }
                 
         }  

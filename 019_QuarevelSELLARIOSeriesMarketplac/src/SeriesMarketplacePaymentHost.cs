@@ -34,8 +34,10 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
 
             if (e.Command == "ClosePaymentHost")
             {
-                // Closing removes whatever is in the centre area, not only this host.
+                // Closing removes whatever is in the centre area, not only this host, which then
+                // stops listening.
                 SeriesHelper.ClearCenter();
+                Dispose();
                 e.Handled = true;
             }
         }

@@ -34,9 +34,12 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                 return;
             if (e.Command == "BuyNewCoins")
             {
-                // Opens the payment host in the centre area of the page.
+                // Opens the payment host in the centre area of the page, for the same account, in
+                // place of the dialog holding this control, which therefore stops listening.
                 SeriesMarketplacePaymentHost inner = new SeriesMarketplacePaymentHost();
+                inner.DataContext = DataContext;
                 SeriesHelper.SetCenter(inner);
+                Dispose();
                 e.Handled = true;
             }
         }

@@ -255,9 +255,16 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                 if (page == null) return;
 
                 SeriesResponseToken sendToken = SeriesOnlineHelper.BuildToken(SeriesRequestAction.PurchaseCard);
-                // Sends the current address and all cart lines. The cart is cleared afterwards,
-                // whatever the response says.
+                // Sends the current address and all cart lines. As with ExpandUserAccount, an empty
+                // answer is the server's acceptance; any other answer refuses the purchase, which
+                // is shown in the order form, and the cart stays as it is.
                 string response = SeriesOnlineHelper.WebProxy().PurchaseCard(SeriesMarketplaceSingle.ME.OnlineAccount.GUID, this.InvoiceAddress, this.CardEntryItems.ToArray(), sendToken);
+                if (response != String.Empty)
+                {
+                    PaymentMethod = response;
+                    e.Handled = true;
+                    return;
+                }
 
                 // Mail versenden
                 SELLARIOMail.SendMarketplaceMail("Purchase: Products on Card",
@@ -271,6 +278,8 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                 // reload bought entries.
                 this.CardEntryItems.Clear();
                 SeriesMarketplaceSingle.ME.CardEntries.Clear();
+                // The bought cart's invoice is done; the next cart gets a new one on its first add.
+                SeriesMarketplaceSingle.ME.Invoice = null;
                 SeriesMarketplaceHelper.DisplaySearchResult(string.Empty);
                 SeriesHelper.ClearCenter();
                 page.IsEnabled = true;
@@ -434,8 +443,14 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
         {
             // InvoiceAddress is read without a null check. The Account setter, run at the start of
             // every click, always creates it.
-            if (CardEntryItems.Count == 0
-                || string.IsNullOrEmpty(this.InvoiceAddress.Contact)
+            if (CardEntryItems.Count == 0)
+            {
+                return false;
+            }
+
+            // The address comes from the online account, so a missing field has to be filled in
+            // there; the hint goes into the bound payment fields like the one below.
+            if (string.IsNullOrEmpty(this.InvoiceAddress.Contact)
                 || string.IsNullOrEmpty(this.InvoiceAddress.Street)
                 || string.IsNullOrEmpty(this.InvoiceAddress.No)
                 || string.IsNullOrEmpty(this.InvoiceAddress.Code)
@@ -443,6 +458,9 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                 || string.IsNullOrEmpty(this.InvoiceAddress.EMail)
                 || string.IsNullOrEmpty(this.InvoiceAddress.Phone))
             {
+                PaymentMethod = "Please define Contact, E-Mail, Phone, Street, No., Code, City in your online account.";
+                PaymentDate = string.Empty;
+
                 return false;
             }
 

@@ -249,6 +249,16 @@ namespace Quarevel.SELLARIO.Series.Infrastructure.OnlineServices {
 			object[] results = this.Invoke("ExpandUserAccount", new object[] {account, invoiceAddress, userCount, months, paymentDate, paymentMethod, userGUID, token});
 			return (string)results[0];
 		}
+
+		/// <summary>
+		/// The web method that BuyOnlinePrincipalByLocalUserAsync calls: InvokeAsync finds its SOAP
+		/// description by this name.
+		/// </summary>
+		[SoapDocumentMethod("http://tempuri.org/BuyOnlinePrincipalByLocalUser")]
+		public void BuyOnlinePrincipalByLocalUser(string title, string description, int code) {
+			this.Invoke("BuyOnlinePrincipalByLocalUser", new object[] {title, description, code});
+		}
+
 		public void BuyOnlinePrincipalByLocalUserAsync(string title, string description, int code) {
 			this.InvokeAsync("BuyOnlinePrincipalByLocalUser", new object[] {title, description, code}, new SendOrPostCallback(this.OnBuyOnlinePrincipalByLocalUserCompleted));
 		}
