@@ -688,13 +688,11 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                 IsNewVisible = true,
                 IsDeleteVisible = true,
             });
-            // This entry binds to the generic names Items and Selected, so the context must expose
-            // exactly those two properties.
             RelatedList.Add(new MBSv6RelatedList()
             {
                 Title = "Wishlist Assignments",
-                ItemsSource = "Items",
-                SelectedItem = "Selected",
+                ItemsSource = "WishlistItems",
+                SelectedItem = "SelectedWishlist",
                 ItemType = "wishlistassignment",
                 AddType = null,
                 IsNewVisible = true,

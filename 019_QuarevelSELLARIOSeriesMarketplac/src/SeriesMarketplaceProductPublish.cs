@@ -85,7 +85,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
 					new MBSv6RelatedList(){ Title="Product Images", ItemsSource="ImageItems", SelectedItem="SelectedImage", ItemType="image", AddType=null, IsNewVisible=false, IsDeleteVisible=false},
 					new MBSv6RelatedList(){ Title="Categories", ItemsSource="CategoryItems", SelectedItem="SelectedCategory", ItemType="category", AddType=null, IsNewVisible=false, IsDeleteVisible=false},
 					new MBSv6RelatedList(){ Title="Keywords", ItemsSource="KeywordItems", SelectedItem="SelectedKeyword", ItemType="keyword", AddType=null, IsNewVisible=false, IsDeleteVisible=false},
-					new MBSv6RelatedList(){ Title="Linked Products", ItemsSource="LinkedProductItems", SelectedItem="SelectedLinkedProduct", ItemType="linkedproduct", AddType=null, IsNewVisible=false, IsDeleteVisible=false},
+					new MBSv6RelatedList(){ Title="Linked Products", ItemsSource="RelatedProductItems", SelectedItem="SelectedRelatedProduct", ItemType="linkedproduct", AddType=null, IsNewVisible=false, IsDeleteVisible=false},
 					new MBSv6RelatedList(){ Title="Wishlist Assignments", ItemsSource="WishlistItems", SelectedItem="SelectedWishlist", ItemType="wishlist", AddType=null, IsNewVisible=false, IsDeleteVisible=false}
 				};
 

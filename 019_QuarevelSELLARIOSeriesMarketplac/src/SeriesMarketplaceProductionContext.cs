@@ -15,8 +15,8 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
         public SeriesMarketplaceProductionContext(Guid mandant, Guid user)
             : base(mandant, user)
         {
-            // Initialize, SetEvents and SetFilter are empty here, so building this context adds
-            // nothing beyond what the base constructor does.
+            // Initialize and SetFilter are empty here; SetEvents lets the page's task bar and
+            // related lists reach this context until Dispose.
             Initialize();
             SetEvents();
             SetFilter();
@@ -29,7 +29,10 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
 
         private void SetEvents()
         {
-
+            SeriesGlobalContext.ME.ItemAdding += new SeriesItemWorker(OnItemAdding);
+            SeriesGlobalContext.ME.ItemUpdating += new SeriesItemWorker(OnItemUpdating);
+            SeriesGlobalContext.ME.RelatedItemAdding += new SeriesRelatedItemWorker(OnRelatedItemAdding);
+            SeriesGlobalContext.ME.RelatedItemDeleting += new SeriesRelatedItemWorker(OnRelatedItemDeleting);
         }
 
         private void SetFilter()

@@ -9,12 +9,14 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
 {
     /// <summary>
     /// The shared cart: the invoice the cart entries belong to and the entries themselves. Nothing
-    /// here buys or pays; the cart is sent to the server by the result context.
+    /// here buys or pays; the cart is sent to the server by the result context. Also the solutions
+    /// started on the production page.
     /// </summary>
     public partial class SeriesMarketplaceSingle : INotifyPropertyChanged
     {
         private MBSv6OnlineBill _Invoice;
         private List<MBSv6OnlineCardEntry> _CardEntries = new List<MBSv6OnlineCardEntry>();
+        private List<MBSv6MPSolution> _Solutions = new List<MBSv6MPSolution>();
 
         public event PropertyChangedEventHandler PropertyChanged;
 
@@ -34,6 +36,15 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
         public List<MBSv6OnlineCardEntry> CardEntries
         {
             get { return _CardEntries; }
+        }
+
+        /// <summary>
+        /// The solutions the seller started on the production page in this session; every new
+        /// production context lists them (no marketplace service lists a seller's solutions).
+        /// </summary>
+        public List<MBSv6MPSolution> Solutions
+        {
+            get { return _Solutions; }
         }
 
         /// <summary>

@@ -22,9 +22,10 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents {
 
 
 		/// <summary>
-		/// Tenant and user GUIDs are captured once, when the control is created.
+		/// The context of the production page holding this control, taken from its frame on each
+		/// click, so the step pages show the same solutions.
 		/// </summary>
-		private SeriesMarketplaceProductionContext ctx = new SeriesMarketplaceProductionContext(GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, GlobalSecurityConfiguration.Instance.CurrentUser.GUID);
+		private SeriesMarketplaceProductionContext ctx;
 
 		public SeriesProductionOverview() {
 			// This subscription is never removed in the shown code, so the instance stays attached
@@ -76,6 +77,8 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents {
 			// Without a frame the context cannot be attached, so the click is dropped before any
 			// account lookup happens.
 			if (fr == null) return;
+			ctx = fr.GetContext() as SeriesMarketplaceProductionContext;
+			if (ctx == null) return;
 
 			// The online account is resolved lazily, on the first click that needs it. It may
 			// still be null afterwards, and that null is passed on into the context.
