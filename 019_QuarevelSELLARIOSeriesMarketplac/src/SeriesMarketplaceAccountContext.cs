@@ -886,6 +886,9 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
 
                     LoadUsers();
                     LoadOnlineRequests();
+
+                    // The account's fields (the credit balance just read) are shown again.
+                    NotifyPropertyChanged("Account");
                 }
                 e.Handled = true;
             }
@@ -1479,8 +1482,6 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
             if (Account != null)
             {
                 Account.CreditBalance = SeriesOnlineHelper.WebProxy().GetBankAmountByAccount(Account.GUID);
-                // The account object raises no change of its own, so the shown balance follows here.
-                NotifyPropertyChanged("Account");
             }
                 
         }  

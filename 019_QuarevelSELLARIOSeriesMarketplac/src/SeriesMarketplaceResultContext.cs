@@ -275,10 +275,9 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                                                             "<password>");
 
                 // Empties the local list and the shared cart together, so a new context does not
-                // reload bought entries.
+                // reload bought entries; the next cart gets an invoice of its own.
                 this.CardEntryItems.Clear();
                 SeriesMarketplaceSingle.ME.CardEntries.Clear();
-                // The bought cart's invoice is done; the next cart gets a new one on its first add.
                 SeriesMarketplaceSingle.ME.Invoice = null;
                 SeriesMarketplaceHelper.DisplaySearchResult(string.Empty);
                 SeriesHelper.ClearCenter();
