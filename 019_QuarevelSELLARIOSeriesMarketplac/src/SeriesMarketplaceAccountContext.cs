@@ -111,6 +111,8 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
 
                 // ======= Security ======
                 SeriesMarketplaceSaleBuyOnlineMoneyNOW control = new SeriesMarketplaceSaleBuyOnlineMoneyNOW();
+                // The center lies outside the frame, so the dialog gets this account from here.
+                control.DataContext = this;
                 SeriesHelper.SetCenter(control);
                 e.Handled = true;
             }
