@@ -8,6 +8,14 @@ using Quarevel.SELLARIO.Series.Equipment;
 using Quarevel.SELLARIO.Series.Infrastructure;
 using Quarevel.SELLARIO.v6.AppHost.Services;
 using Quarevel.SELLARIO.v6.Security.Services;
+using Quarevel.SELLARIO.v6.Storage.Services;
+using Quarevel.SELLARIO.v6.Extensible.Services;
+using Quarevel.SELLARIO.v6.Organizer.Services;
+using Quarevel.SELLARIO.v6.Search.Services;
+using Quarevel.SELLARIO.v6.Content.Services;
+using Quarevel.SELLARIO.v6.Globalization.Services;
+using Quarevel.SELLARIO.v6.Business.Services;
+using Quarevel.SELLARIO.v6.Workflow.Services;
 
 namespace Quarevel.SELLARIO.Series.AppHostAdministration
 {
@@ -22,6 +30,7 @@ namespace Quarevel.SELLARIO.Series.AppHostAdministration
         private AdminWelcomeForm welcomeForm = null;
         private SeriesBoxFrame frame = new SeriesBoxFrame();
         private SeriesMasterPageBase mp = null;
+        private SeriesPageLayoutBase pl = null;
 
         protected override void OnStartup(StartupEventArgs e)
         {
@@ -78,6 +87,10 @@ namespace Quarevel.SELLARIO.Series.AppHostAdministration
         /// </summary>
         private void DefineAppStructure()
         {
+            // Choosing this module shows the welcome screen again.
+            var modul0 = MBSv6Modul.BuildItem("App Host Administration", "", "AHM", GlobalAppConfig.ApplicationGUID, GlobalAppConfig.MandantGUID);
+            MBSv6ManualModeCollections.ME.Moduls.Add(modul0);
+
             var modul1 = MBSv6Modul.BuildItem("Farm and Systems", "", "FSM", GlobalAppConfig.ApplicationGUID, GlobalAppConfig.MandantGUID);
             MBSv6ManualModeCollections.ME.Moduls.Add(modul1);
             MBSv6ManualModeCollections.ME.Forms.Add(MBSv6Form.BuildItem("Farm", "", modul1.GUID, GlobalAppConfig.MandantGUID));
@@ -111,10 +124,18 @@ namespace Quarevel.SELLARIO.Series.AppHostAdministration
         void OnAppHostPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             // A chosen module shows the routing view, which lists the module's forms; choosing
-            // one of them sets the host's form.
+            // one of them sets the host's form. The module of the welcome screen shows it again.
             if (e.PropertyName == "Modul" && MBSv6AppHostServicesInstance.ME.Modul != null)
             {
-                mp.Content = SeriesInstanceEquipment.ME.Routing;
+                if (MBSv6AppHostServicesInstance.ME.Modul.ShortName == "AHM")
+                {
+                    frame.Content = SeriesAppHostInstance.ME.Welcome;
+                    mp.Content = frame;
+                }
+                else
+                {
+                    mp.Content = SeriesInstanceEquipment.ME.Routing;
+                }
             }
 
             if (e.PropertyName == "Form")
@@ -159,9 +180,9 @@ namespace Quarevel.SELLARIO.Series.AppHostAdministration
                         SeriesHelper.GetDataTemplateByString(MBSv6Release.GetListTemplate()), typeof(IMBSv6Release));
                     break;
                 case "Form":
-                    // The form configuration context holds the host's form and the forms related
-                    // to it; it has no list of all forms.
-                    DisplayPage(new MBSv6FormConfigContext(principalGUID, userGUID), "RelatedFormItems", "SelectedForm", SeriesListType.ListView,
+                    // The form configuration context lists the forms of the principal; the one
+                    // chosen is edited.
+                    DisplayPage(new MBSv6FormConfigContext(principalGUID, userGUID), "FormItems", "SelectedForm", SeriesListType.ListView,
                         null, typeof(IMBSv6Form));
                     break;
                 case "Columns":
@@ -201,7 +222,9 @@ namespace Quarevel.SELLARIO.Series.AppHostAdministration
                 layout = SeriesPageLayoutType.Derivation;
             }
 
-            SeriesPageLayoutBase pl = SeriesLayoutHelper.SeriesBuildPL(layout, context, SeriesPageType.Overview);
+            // The context of the page replaced stops answering the item workers.
+            TryDisposeControl(pl);
+            pl = SeriesLayoutHelper.SeriesBuildPL(layout, context, SeriesPageType.Overview);
             SeriesLayoutHelper.SeriesBuild_PL_Header(pl, null, null, null, false, true, true, true, false, false);
             SeriesLayoutHelper.SeriesBuild_PL_List(pl, MBSv6AppHostServicesInstance.ME.Form, listType, dt, itemsSourceLink, selectedItemLink, true, false);
             SeriesLayoutHelper.SeriesBuild_PL_Edit(pl, editType, null, false);
@@ -212,6 +235,10 @@ namespace Quarevel.SELLARIO.Series.AppHostAdministration
             SeriesWindowHelper.wd.Content = mp;
         }
 
+        /// <summary>
+        /// Every database context, as in the log-on program: the master page also reads the
+        /// extensible database, and the pages the others.
+        /// </summary>
         private void LoadServerConfiguration()
         {
             SeriesStartUpConfig config = SeriesStartUpConfig.Load();
@@ -224,6 +251,31 @@ namespace Quarevel.SELLARIO.Series.AppHostAdministration
 
             SELLARIOFarmContext.Server = config.FarmServer;
             SELLARIOFarmContext.Database = config.FarmDB;
+
+            SELLARIOStorageContext.Server = config.StorageServer;
+            SELLARIOStorageContext.Database = config.StorageDB;
+
+            SELLARIOExtensibleDataContext.Server = config.ExtensibleServer;
+            SELLARIOExtensibleDataContext.Database = config.ExtensibleDB;
+
+            SELLARIOOrganizerContext.Server = config.OrganizerServer;
+            SELLARIOOrganizerContext.Database = config.OrganizerDB;
+
+            SELLARIOSearchContext.Server = config.SearchServer;
+            SELLARIOSearchContext.Database = config.SearchDB;
+
+            SELLARIOContentContext.Server = config.ContentServer;
+            SELLARIOContentContext.Database = config.ContentDB;
+
+            SELLARIOGlobalizationContext.Server = config.GlobalizationServer;
+            SELLARIOGlobalizationContext.Database = config.GlobalizationDB;
+
+            MBSv6BusinessContext.Server = config.BusinessServer;
+            MBSv6BusinessContext.Database = config.BusinessDB;
+
+            // The workflow context takes the Process server and database entries.
+            SELLARIOWorkflowContext.Server = config.ProcessServer;
+            SELLARIOWorkflowContext.Database = config.ProcessDB;
         }
     }
 }

@@ -315,10 +315,12 @@ namespace Quarevel.SELLARIO.Series.LogOn
                     rl1.SelectedItem = "SelectedUser";
                     rl1.ItemType = "user";
                     rl1.AddType = typeof(IMBSv6User);
-                    // IsNewVisible and IsDeleteVisible are false for all four related lists on
-                    // this page.
+                    // The four related lists on this page only show: no New, Delete, Assign or
+                    // Remove.
                     rl1.IsNewVisible = false;
                     rl1.IsDeleteVisible = false;
+                    rl1.IsAssignVisible = false;
+                    rl1.IsRemoveVisible = false;
                     rList.Add(rl1);
 
                     var rl2 = new MBSv6RelatedList();
@@ -329,6 +331,8 @@ namespace Quarevel.SELLARIO.Series.LogOn
                     rl2.AddType = typeof(IMBSv6Group);
                     rl2.IsNewVisible = false;
                     rl2.IsDeleteVisible = false;
+                    rl2.IsAssignVisible = false;
+                    rl2.IsRemoveVisible = false;
                     rList.Add(rl2);
 
                     var rl3 = new MBSv6RelatedList();
@@ -339,6 +343,8 @@ namespace Quarevel.SELLARIO.Series.LogOn
                     rl3.AddType = typeof(IMBSv6Level);
                     rl3.IsNewVisible = false;
                     rl3.IsDeleteVisible = false;
+                    rl3.IsAssignVisible = false;
+                    rl3.IsRemoveVisible = false;
                     rList.Add(rl3);
 
                     var rl4 = new MBSv6RelatedList();
@@ -349,6 +355,8 @@ namespace Quarevel.SELLARIO.Series.LogOn
                     rl4.AddType = typeof(IMBSv6Permission);
                     rl4.IsNewVisible = false;
                     rl4.IsDeleteVisible = false;
+                    rl4.IsAssignVisible = false;
+                    rl4.IsRemoveVisible = false;
                     rList.Add(rl4);
 
                     List<KeyValuePair<string, string>> pageList = new List<KeyValuePair<string, string>>();
@@ -356,6 +364,8 @@ namespace Quarevel.SELLARIO.Series.LogOn
                     // TechL5 maps to the Standard layout, TechL6 to Derivation, and every other
                     // master page type to ZStandard. The group, permission and level pages repeat
                     // the same mapping.
+                    // The context of the page replaced stops answering the workers.
+                    TryDisposeControl(pl);
                     if (MasterPageType == SeriesMasterPageType.TechL5)
                     {
                         pl = SeriesLayoutHelper.SeriesBuildPL(SeriesPageLayoutType.Standard, pc, SeriesPageType.Overview);
@@ -402,7 +412,20 @@ namespace Quarevel.SELLARIO.Series.LogOn
                     rl1.ItemType = "user";
                     rl1.AddType = typeof(IMBSv6User);
                     rl1.IsNewVisible = false;
+                    // The group's users are removed with Remove, not deleted.
+                    rl1.IsDeleteVisible = false;
                     rList.Add(rl1);
+
+                    // Assign (or the header's Assign User) adds the user chosen here to the group.
+                    var rl2 = new MBSv6RelatedList();
+                    rl2.Title = "All Users";
+                    rl2.ItemsSource = "AllUserItems";
+                    rl2.SelectedItem = "ChosenUser";
+                    rl2.ItemType = "user";
+                    rl2.IsNewVisible = false;
+                    rl2.IsDeleteVisible = false;
+                    rl2.IsRemoveVisible = false;
+                    rList.Add(rl2);
 
                     List<KeyValuePair<string, string>> pageList = new List<KeyValuePair<string, string>>();
                     List<KeyValuePair<string, ICommand>> commands = new List<KeyValuePair<string, ICommand>>();
@@ -411,6 +434,8 @@ namespace Quarevel.SELLARIO.Series.LogOn
                     // this page.
                     BuildCommands(commands);
 
+                    // The context of the page replaced stops answering the workers.
+                    TryDisposeControl(pl);
                     if (MasterPageType == SeriesMasterPageType.TechL5)
                     {
                         pl = SeriesLayoutHelper.SeriesBuildPL(SeriesPageLayoutType.Standard, gc, SeriesPageType.Overview);
@@ -452,12 +477,28 @@ namespace Quarevel.SELLARIO.Series.LogOn
                     rl1.SelectedItem = "SelectedGroup";
                     rl1.ItemType = "group";
                     rl1.AddType = typeof(IMBSv6Group);
+                    // The user's groups are removed with Remove; groups are created on their own
+                    // page.
+                    rl1.IsNewVisible = false;
+                    rl1.IsDeleteVisible = false;
                     rList.Add(rl1);
+
+                    // Assign (or the header's Assign User) adds the user to the group chosen here.
+                    var rl2 = new MBSv6RelatedList();
+                    rl2.Title = "All Groups";
+                    rl2.ItemsSource = "AllGroupItems";
+                    rl2.SelectedItem = "ChosenGroup";
+                    rl2.ItemType = "group";
+                    rl2.IsNewVisible = false;
+                    rl2.IsDeleteVisible = false;
+                    rl2.IsRemoveVisible = false;
+                    rList.Add(rl2);
 
                     List<KeyValuePair<string, ICommand>> commands = new List<KeyValuePair<string, ICommand>>();
                     BuildCommands(commands);
 
                     // The user page always uses the Standard layout, whatever MasterPageType is.
+                    TryDisposeControl(pl);
                     pl = SeriesLayoutHelper.SeriesBuildPL(SeriesPageLayoutType.Standard, uc, SeriesPageType.Overview);
 
                     SeriesLayoutHelper.SeriesBuild_PL_Header(pl, commands, null, null, false, true, true, true, false, false);
@@ -488,9 +529,23 @@ namespace Quarevel.SELLARIO.Series.LogOn
                     List<KeyValuePair<string, string>> pageList = new List<KeyValuePair<string, string>>();
                     var rList = new List<MBSv6RelatedList>();
 
+                    // Assign (or the header's Assign Permission) adds the permission to the level
+                    // chosen here.
+                    var rl1 = new MBSv6RelatedList();
+                    rl1.Title = "All Levels";
+                    rl1.ItemsSource = "AllLevelItems";
+                    rl1.SelectedItem = "ChosenLevel";
+                    rl1.ItemType = "level";
+                    rl1.IsNewVisible = false;
+                    rl1.IsDeleteVisible = false;
+                    rl1.IsRemoveVisible = false;
+                    rList.Add(rl1);
+
                     List<KeyValuePair<string, ICommand>> commands = new List<KeyValuePair<string, ICommand>>();
                     BuildCommands(commands);
 
+                    // The context of the page replaced stops answering the workers.
+                    TryDisposeControl(pl);
                     if (MasterPageType == SeriesMasterPageType.TechL5)
                     {
                         pl = SeriesLayoutHelper.SeriesBuildPL(SeriesPageLayoutType.Standard, pc, SeriesPageType.Overview);
@@ -532,11 +587,27 @@ namespace Quarevel.SELLARIO.Series.LogOn
                     rl2.ItemType = "permission";
                     rl2.AddType = typeof(IMBSv6Permission);
                     rl2.IsNewVisible = false;
+                    // The level's permissions are removed with Remove, not deleted.
+                    rl2.IsDeleteVisible = false;
                     rList.Add(rl2);
+
+                    // Assign (or the header's Assign Permission) adds the permission chosen here
+                    // to the level.
+                    var rl3 = new MBSv6RelatedList();
+                    rl3.Title = "All Permissions";
+                    rl3.ItemsSource = "AllPermissionItems";
+                    rl3.SelectedItem = "ChosenPermission";
+                    rl3.ItemType = "permission";
+                    rl3.IsNewVisible = false;
+                    rl3.IsDeleteVisible = false;
+                    rl3.IsRemoveVisible = false;
+                    rList.Add(rl3);
 
                     List<KeyValuePair<string, ICommand>> commands = new List<KeyValuePair<string, ICommand>>();
                     BuildCommands(commands);
 
+                    // The context of the page replaced stops answering the workers.
+                    TryDisposeControl(pl);
                     if (MasterPageType == SeriesMasterPageType.TechL5)
                     {
                         pl = SeriesLayoutHelper.SeriesBuildPL(SeriesPageLayoutType.Standard, lc, SeriesPageType.Overview);
@@ -637,8 +708,22 @@ namespace Quarevel.SELLARIO.Series.LogOn
         {
         }
 
+        /// <summary>
+        /// Assign and Remove of a related list's task bar act on the context of the page shown.
+        /// </summary>
         void OnRunRelatedTask(object sender, SeriesTaskWorkerArgs e)
         {
+            SeriesSecurityBaseContext ctx = pl.DataContext as SeriesSecurityBaseContext;
+            if (e.Handled || ctx == null) return;
+
+            if (e.Command.StartsWith("AssignRelated_"))
+            {
+                e.Handled = ctx.AssignItem();
+            }
+            else if (e.Command.StartsWith("RemoveRelated_"))
+            {
+                e.Handled = ctx.RemoveItem();
+            }
         }
 
         #endregion

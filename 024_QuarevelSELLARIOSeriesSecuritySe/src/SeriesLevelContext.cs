@@ -5,8 +5,8 @@ using Quarevel.SELLARIO.v6.Security.Services;
 namespace Quarevel.SELLARIO.Series.SecurityServices
 {
     /// <summary>
-    /// Context of the page "Level Management": all permission levels and the permissions of the
-    /// selected one.
+    /// Context of the page "Level Management": all permission levels, the permissions of the
+    /// selected one and all permissions, from which one is chosen to be assigned to the level.
     /// </summary>
     public class SeriesLevelContext : SeriesSecurityBaseContext
     {
@@ -14,6 +14,8 @@ namespace Quarevel.SELLARIO.Series.SecurityServices
         private ObservableCollection<SELLARIOPermission> _PermissionItems = new ObservableCollection<SELLARIOPermission>();
         private SELLARIOLevel _SelectedLevel;
         private SELLARIOPermission _SelectedPermission;
+        private ObservableCollection<SELLARIOPermission> _AllPermissionItems = new ObservableCollection<SELLARIOPermission>();
+        private SELLARIOPermission _ChosenPermission;
 
         public SeriesLevelContext(Guid principalGUID, Guid userGUID)
             : base(principalGUID, userGUID, "Level Management")
@@ -24,11 +26,13 @@ namespace Quarevel.SELLARIO.Series.SecurityServices
         public ObservableCollection<SELLARIOLevel> LevelItems
         {
             get { return _LevelItems; }
+            set { _LevelItems = value; NotifyPropertyChanged("LevelItems"); }
         }
 
         public ObservableCollection<SELLARIOPermission> PermissionItems
         {
             get { return _PermissionItems; }
+            set { _PermissionItems = value; NotifyPropertyChanged("PermissionItems"); }
         }
 
         public SELLARIOLevel SelectedLevel
@@ -49,11 +53,40 @@ namespace Quarevel.SELLARIO.Series.SecurityServices
             set { _SelectedPermission = value; NotifyPropertyChanged("SelectedPermission"); }
         }
 
+        public ObservableCollection<SELLARIOPermission> AllPermissionItems
+        {
+            get { return _AllPermissionItems; }
+            set { _AllPermissionItems = value; NotifyPropertyChanged("AllPermissionItems"); }
+        }
+
+        public SELLARIOPermission ChosenPermission
+        {
+            get { return _ChosenPermission; }
+            set { _ChosenPermission = value; NotifyPropertyChanged("ChosenPermission"); }
+        }
+
         public override void Load()
         {
             base.Load();
             Fill(_LevelItems, SELLARIOLevel.GetAllItems());
+            Fill(_AllPermissionItems, SELLARIOPermission.GetAllItems());
             SelectedLevel = null;
+        }
+
+        public override bool AssignItem()
+        {
+            if (_SelectedLevel == null || _ChosenPermission == null) return false;
+            SELLARIOPermission.AssignPermission2Level(_ChosenPermission.GUID, _SelectedLevel.GUID);
+            Fill(_PermissionItems, SELLARIOPermission.GetAllPermissionsByLevel(_SelectedLevel));
+            return true;
+        }
+
+        public override bool RemoveItem()
+        {
+            if (_SelectedLevel == null || _SelectedPermission == null) return false;
+            SELLARIOLevel.RemoveLevel4Permission(_SelectedLevel.GUID, _SelectedPermission.GUID);
+            Fill(_PermissionItems, SELLARIOPermission.GetAllPermissionsByLevel(_SelectedLevel));
+            return true;
         }
 
         protected override bool NewItem()

@@ -30,26 +30,31 @@ namespace Quarevel.SELLARIO.Series.SecurityServices
         public ObservableCollection<SELLARIOPrincipal> PrincipalItems
         {
             get { return _PrincipalItems; }
+            set { _PrincipalItems = value; NotifyPropertyChanged("PrincipalItems"); }
         }
 
         public ObservableCollection<SELLARIOUser> UserItems
         {
             get { return _UserItems; }
+            set { _UserItems = value; NotifyPropertyChanged("UserItems"); }
         }
 
         public ObservableCollection<SELLARIOGroup> GroupItems
         {
             get { return _GroupItems; }
+            set { _GroupItems = value; NotifyPropertyChanged("GroupItems"); }
         }
 
         public ObservableCollection<SELLARIOLevel> LevelItems
         {
             get { return _LevelItems; }
+            set { _LevelItems = value; NotifyPropertyChanged("LevelItems"); }
         }
 
         public ObservableCollection<SELLARIOPermission> PermissionItems
         {
             get { return _PermissionItems; }
+            set { _PermissionItems = value; NotifyPropertyChanged("PermissionItems"); }
         }
 
         public SELLARIOPrincipal SelectedPrincipal

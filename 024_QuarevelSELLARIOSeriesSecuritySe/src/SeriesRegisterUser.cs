@@ -82,10 +82,17 @@ namespace Quarevel.SELLARIO.Series.SecurityServices
                                                            GetContext().UserName, 
                                                            GetContext().FirstName,
                                                            GetContext().LastName, 
-                                                           "", 
-                                                           GetContext().Password,
+                                                           GetContext().EMail, 
+                                                           GetContext().Key,
                                                            false,
                                                            true);
+                            // A refused licence key, a key used up or an e-mail in use gives no
+                            // user.
+                            if (u == null)
+                            {
+                                MessageBox.Show("This code is invalid. Please contact the distributor of this software or contact support@licence.example.", "Information", MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                                return;
+                            }
                             SELLARIOUser.SetPassword(u.GUID, GetContext().Password);
                             Window w = SeriesHelper.TryFindParent<Window>(this);
                             w.Close();
@@ -122,6 +129,8 @@ namespace Quarevel.SELLARIO.Series.SecurityServices
     #region private fields
     private MBSv6Application _SelectedApplication;
     private string _Key = string.Empty;
+    private string _EMail = string.Empty;
+    private string _LicenceFile = string.Empty;
     private string _Principal = string.Empty;
     private string _FirstName = string.Empty;
     private string _LastName = string.Empty;
@@ -152,6 +161,38 @@ namespace Quarevel.SELLARIO.Series.SecurityServices
         set
         {
             _Key = value;
+        }
+    }
+
+    /// <summary>
+    /// The new user's e-mail, unique among the users.
+    /// </summary>
+    public string EMail
+    {
+        get
+        {
+            return _EMail;
+        }
+        set
+        {
+            _EMail = value;
+            this.NotifyPropertyChanged("EMail");
+        }
+    }
+
+    /// <summary>
+    /// Path of the licence file a principal is registered with (SeriesRegisterPrincipal).
+    /// </summary>
+    public string LicenceFile
+    {
+        get
+        {
+            return _LicenceFile;
+        }
+        set
+        {
+            _LicenceFile = value;
+            this.NotifyPropertyChanged("LicenceFile");
         }
     }
 

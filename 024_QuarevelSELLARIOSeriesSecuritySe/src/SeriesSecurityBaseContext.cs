@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.ComponentModel;
 using Quarevel.SELLARIO.Series.Infrastructure;
 using Quarevel.SELLARIO.v6.AppHost.Services;
 
@@ -8,8 +9,9 @@ namespace Quarevel.SELLARIO.Series.SecurityServices
 {
     /// <summary>
     /// Base of the contexts of the security console's management pages. It answers the page task
-    /// bar's New, Save and Delete (item workers "New", "Save", "Delete") while the host shows the
-    /// form it was built for; Dispose detaches it from the workers.
+    /// bar's New, Save and Delete (item workers "New", "Save", "Delete") and the header's "Assign
+    /// User" / "Assign Permission" while the host shows the form it was built for; Dispose detaches
+    /// it from the workers. The program disposes it when the page is replaced.
     /// </summary>
     public abstract class SeriesSecurityBaseContext : SeriesBaseContext
     {
@@ -22,17 +24,36 @@ namespace Quarevel.SELLARIO.Series.SecurityServices
             SeriesGlobalContext.ME.ItemAdding += new SeriesItemWorker(OnItemAdding);
             SeriesGlobalContext.ME.ItemUpdating += new SeriesItemWorker(OnItemUpdating);
             SeriesGlobalContext.ME.ItemDeleting += new SeriesItemWorker(OnItemDeleting);
+            SeriesInstance.SE.PropertyChanged += new PropertyChangedEventHandler(OnAssignNotified);
         }
 
         /// <summary>
-        /// The other contexts of the console stay subscribed, so only the one of the form shown
-        /// acts, and only on a worker no one has handled yet.
+        /// Only the context of the form shown acts, and only on a worker no one has handled yet.
         /// </summary>
         private bool IsForThisPage(SeriesItemWorkerArgs e, string command)
         {
-            return !e.Handled && e.Command == command
-                && MBSv6AppHostServicesInstance.ME.Form != null
-                && MBSv6AppHostServicesInstance.ME.Form.Title == _FormTitle;
+            return !e.Handled && e.Command == command && IsShown;
+        }
+
+        private bool IsShown
+        {
+            get
+            {
+                return MBSv6AppHostServicesInstance.ME.Form != null
+                    && MBSv6AppHostServicesInstance.ME.Form.Title == _FormTitle;
+            }
+        }
+
+        /// <summary>
+        /// The header's assign commands (018 OnAssignUser, OnAssignPermission) announce themselves
+        /// on SeriesInstance.SE.
+        /// </summary>
+        private void OnAssignNotified(object sender, PropertyChangedEventArgs e)
+        {
+            if ((e.PropertyName == "Assign User" || e.PropertyName == "Assign Permission") && IsShown)
+            {
+                AssignItem();
+            }
         }
 
         private void OnItemAdding(object sender, SeriesItemWorkerArgs e)
@@ -73,6 +94,24 @@ namespace Quarevel.SELLARIO.Series.SecurityServices
         protected abstract bool DeleteItem();
 
         /// <summary>
+        /// Relates the item chosen in the page's list of all items to the selected one (a user to a
+        /// group, a permission to a level); true when done. Pages without such a list assign
+        /// nothing.
+        /// </summary>
+        public virtual bool AssignItem()
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// Removes the item selected in the related list from the selected one; true when done.
+        /// </summary>
+        public virtual bool RemoveItem()
+        {
+            return false;
+        }
+
+        /// <summary>
         /// Refills a list in place, so bindings keep the same collection; null empties it.
         /// </summary>
         protected static void Fill<T>(ObservableCollection<T> target, IEnumerable<T> items)
@@ -93,6 +132,7 @@ namespace Quarevel.SELLARIO.Series.SecurityServices
             SeriesGlobalContext.ME.ItemAdding -= new SeriesItemWorker(OnItemAdding);
             SeriesGlobalContext.ME.ItemUpdating -= new SeriesItemWorker(OnItemUpdating);
             SeriesGlobalContext.ME.ItemDeleting -= new SeriesItemWorker(OnItemDeleting);
+            SeriesInstance.SE.PropertyChanged -= new PropertyChangedEventHandler(OnAssignNotified);
         }
     }
 }

@@ -4,13 +4,12 @@ namespace Quarevel.SELLARIO.Series.SecurityServices
 {
     /// <summary>
     /// The views of the security program (ME): the routing view of the security console and the
-    /// log-on host. Each is built on first use.
+    /// log-on host. The log-on host is built on first use.
     /// </summary>
     public class SeriesSecurityInstance
     {
         private static SeriesSecurityInstance _ME;
 
-        private SeriesRouting _Routing;
         private SeriesLogOnHost _LogOnHost;
 
         public static SeriesSecurityInstance ME
@@ -25,13 +24,12 @@ namespace Quarevel.SELLARIO.Series.SecurityServices
             }
         }
 
+        /// <summary>
+        /// The master pages' own routing view, the one their back arrow shows.
+        /// </summary>
         public SeriesRouting Routing
         {
-            get
-            {
-                if (_Routing == null) _Routing = new SeriesRouting();
-                return _Routing;
-            }
+            get { return SeriesInstanceEquipment.ME.Routing; }
         }
 
         public SeriesLogOnHost LogOnHost

@@ -5,7 +5,8 @@ using Quarevel.SELLARIO.v6.Security.Services;
 namespace Quarevel.SELLARIO.Series.SecurityServices
 {
     /// <summary>
-    /// Context of the page "User Management": all users and the groups of the selected one.
+    /// Context of the page "User Management": all users, the groups of the selected one and all
+    /// groups, from which one is chosen for the user to be assigned to.
     /// </summary>
     public class SeriesUserContext : SeriesSecurityBaseContext
     {
@@ -13,6 +14,8 @@ namespace Quarevel.SELLARIO.Series.SecurityServices
         private ObservableCollection<SELLARIOGroup> _GroupItems = new ObservableCollection<SELLARIOGroup>();
         private SELLARIOUser _SelectedUser;
         private SELLARIOGroup _SelectedGroup;
+        private ObservableCollection<SELLARIOGroup> _AllGroupItems = new ObservableCollection<SELLARIOGroup>();
+        private SELLARIOGroup _ChosenGroup;
 
         public SeriesUserContext(Guid principalGUID, Guid userGUID)
             : base(principalGUID, userGUID, "User Management")
@@ -23,11 +26,13 @@ namespace Quarevel.SELLARIO.Series.SecurityServices
         public ObservableCollection<SELLARIOUser> UserItems
         {
             get { return _UserItems; }
+            set { _UserItems = value; NotifyPropertyChanged("UserItems"); }
         }
 
         public ObservableCollection<SELLARIOGroup> GroupItems
         {
             get { return _GroupItems; }
+            set { _GroupItems = value; NotifyPropertyChanged("GroupItems"); }
         }
 
         public SELLARIOUser SelectedUser
@@ -48,11 +53,40 @@ namespace Quarevel.SELLARIO.Series.SecurityServices
             set { _SelectedGroup = value; NotifyPropertyChanged("SelectedGroup"); }
         }
 
+        public ObservableCollection<SELLARIOGroup> AllGroupItems
+        {
+            get { return _AllGroupItems; }
+            set { _AllGroupItems = value; NotifyPropertyChanged("AllGroupItems"); }
+        }
+
+        public SELLARIOGroup ChosenGroup
+        {
+            get { return _ChosenGroup; }
+            set { _ChosenGroup = value; NotifyPropertyChanged("ChosenGroup"); }
+        }
+
         public override void Load()
         {
             base.Load();
             Fill(_UserItems, SELLARIOUser.GetAllItems());
+            Fill(_AllGroupItems, SELLARIOGroup.GetAllItems());
             SelectedUser = null;
+        }
+
+        public override bool AssignItem()
+        {
+            if (_SelectedUser == null || _ChosenGroup == null) return false;
+            SELLARIOUser.AssignUser2Group(_SelectedUser.GUID, _ChosenGroup.GUID);
+            Fill(_GroupItems, SELLARIOGroup.GetAllItems(_SelectedUser.GUID, PrincipalGUID.Value));
+            return true;
+        }
+
+        public override bool RemoveItem()
+        {
+            if (_SelectedUser == null || _SelectedGroup == null) return false;
+            SELLARIOGroup.RemoveGroup4User(_SelectedGroup.GUID, _SelectedUser.GUID);
+            Fill(_GroupItems, SELLARIOGroup.GetAllItems(_SelectedUser.GUID, PrincipalGUID.Value));
+            return true;
         }
 
         protected override bool SaveItem()

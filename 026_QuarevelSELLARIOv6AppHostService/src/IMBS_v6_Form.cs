@@ -333,10 +333,12 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
         Guid Predicate { get; set; }
     }
     /// <summary>
-    /// PrincipalItems has no attribute, so it is not listed as an editable field.
+    /// A log-in links a principal to an application configuration.
     /// </summary>
     public interface IMBSv6PrincipalAppLogin
     {
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.Add, TextControlTypeENUM.ComboBox,
+                    "Principal", "PrincipalItems", "SelectedPrincipal")]
         ObservableCollection<object> PrincipalItems { get; set; }
 
         /// <summary>

@@ -34,6 +34,12 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
         [UIPropertyTypeATTRIBUTE("Database: Farm", "SelectedFarm.FarmDBName", "Backend", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string FarmDBName { get; set; }
 
+        /// <summary>
+        /// A new farm needs both servers and both databases (MBSv6FarmContext.OnAdd).
+        /// </summary>
+        [UIPropertyTypeATTRIBUTE("Security Server", "SelectedFarm.SecurityDBServer", "Backend", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
+        string SecurityDBServer { get; set; }
+
         [UIPropertyTypeATTRIBUTE("Database: Security", "SelectedFarm.SecurityDBName", "Backend", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string SecurityDBName { get; set; }
 
@@ -49,11 +55,7 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
         [UIPropertyTypeATTRIBUTE("Password", "SelectedFarm.Password", "E-Mail", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string Password { get; set; }
 
-        /// <summary>
-        /// The binding path reads "BackupPack", not "BackupPath"; renaming either side changes
-        /// which field the box reads and writes.
-        /// </summary>
-        [UIPropertyTypeATTRIBUTE("Backup Path", "SelectedFarm.BackupPack", "Backup", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
+        [UIPropertyTypeATTRIBUTE("Backup Path", "SelectedFarm.BackupPath", "Backup", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string BackupPath { get; set; }
     }
 }

@@ -44,6 +44,9 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
                 {
                     RegisterCommands();
                     MBSv6FarmContext context = new MBSv6FarmContext(PrincipalGUID.Value, UserGUID.Value);
+                    // The panel's context only holds the new item; left on the workers it would answer
+                    // them once this page is shown again.
+                    context.Dispose();
                     context.SelectedFarm = new v6.AppHost.Services.MBSv6Farm();
 
                     container.EditType = "Add";

@@ -41,6 +41,8 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
             this._GroupItems = new ObservableCollection<SELLARIOGroup>();
             this._UserItems = new ObservableCollection<SELLARIOUser>();
             this._RelatedFormItems = new ObservableCollection<MBSv6Form>();
+            this._FormItems = new ObservableCollection<MBSv6Form>();
+            this._FormTypeItems = new ObservableCollection<string>(Enum.GetNames(typeof(SeriesFormType)));
             this._ListTypes = new ObservableCollection<SELLARIOBaseObject>();
             this._PageLayouts = new ObservableCollection<SELLARIOBaseObject>();
 
@@ -59,9 +61,25 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
 
                 this.PropertyChanged += OnCurrentPropertyChanged;
 
+                // The task bar of the form page "Form"; the handlers dispose this context when
+                // another form is shown.
+                SeriesGlobalContext.ME.ItemAdding += new SeriesItemWorker(OnItemAdding);
+                SeriesGlobalContext.ME.ItemUpdating += new SeriesItemWorker(OnItemUpdating);
+                SeriesGlobalContext.ME.ItemDeleting += new SeriesItemWorker(OnItemDeleting);
+
                 // Fills guids by reference; the column and related form loaders later pass the
                 // same list, so it must be filled before SelectedForm is assigned.
                 MBSv6AppHostServicesInstance.ME.GetPolymorphyAppConfigs(MBSv6AppHostServicesInstance.ME.AppConfig.GUID, GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, ref this.guids);
+
+                // Page layouts and list types must be loaded before SelectedForm is set, because
+                // its setter picks the selected entries from these two collections by title. The
+                // forms of the principal are the list of the form page "Form", whose own form has
+                // no package.
+                LoadPageLayouts();
+
+                LoadListTypes();
+
+                LoadForms();
 
                 var formPackages = MBSv6AppPackage.GetItemByForm(principalGUID, guids, MBSv6AppHostServicesInstance.ME.Modul.GUID, MBSv6AppHostServicesInstance.ME.Form.GUID);
                 
@@ -76,13 +94,6 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
                 {
                     formPackage = formPackages.FirstOrDefault();
 
-                    LoadPageLayouts();
-
-                    LoadListTypes();
-
-                    // Page layouts and list types must be loaded before SelectedForm is set,
-                    // because its setter picks the selected entries from these two collections by
-                    // title.
                     this.SelectedForm = MBSv6AppHostServicesInstance.ME.Form;
                 }
             }            
@@ -314,20 +325,16 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
                 {
                     if (!string.IsNullOrEmpty(value.PageLayoutValue))
                     {
-                        // The lookup matches on formPackage.PageLayoutValue, not on
-                        // value.PageLayoutValue; the form's own value only decides whether a
-                        // lookup happens. formPackage is set before this setter runs from the
-                        // constructor, but it stays null when the package query did not return
-                        // exactly one item.
-                        this.SelectedPageLayout = this.PageLayoutItems.Where(item => item.Title == formPackage.PageLayoutValue).FirstOrDefault();
+                        // The form's package of this configuration holds its page layout; a form
+                        // chosen on the form page "Form" has none and shows its own.
+                        this.SelectedPageLayout = this.PageLayoutItems.Where(item => item.Title == (formPackage != null ? formPackage.PageLayoutValue : value.PageLayoutValue)).FirstOrDefault();
                     }
 
                     if (!string.IsNullOrEmpty(value.ListTypeValue))
                     {
-                        // As with the page layout, the title is taken from formPackage while the
-                        // check is made on the form. If no list type has that title,
+                        // As with the page layout. If no list type has that title,
                         // FirstOrDefault yields null and clears the selection.
-                        this.SelectedListType = this.ListTypeItems.Where(item => item.Title == formPackage.ListTypeValue).FirstOrDefault();
+                        this.SelectedListType = this.ListTypeItems.Where(item => item.Title == (formPackage != null ? formPackage.ListTypeValue : value.ListTypeValue)).FirstOrDefault();
                     }
                 }
 
@@ -339,8 +346,81 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
                 this.LoadRelatedUsers();
 
                 this.NotifyPropertyChanged("SelectedForm");
+                this.NotifyPropertyChanged("SelectedFormType");
             }
         }
+
+        #region Forms
+
+        private ObservableCollection<MBSv6Form> _FormItems;
+
+        public ObservableCollection<MBSv6Form> FormItems
+        {
+            get
+            {
+                return _FormItems;
+            }
+
+            set
+            {
+                _FormItems = value;
+
+                NotifyPropertyChanged("FormItems");
+            }
+        }
+
+        /// <summary>
+        /// All forms of the principal whose name or description contains the matchcode.
+        /// </summary>
+        public void LoadForms()
+        {
+            _FormItems.Clear();
+
+            foreach (MBSv6Form aForm in MBSv6Form.GetAllItems(this.PrincipalGUID.Value, Matchcode))
+            {
+                _FormItems.Add(aForm);
+            }
+        }
+
+        private ObservableCollection<string> _FormTypeItems;
+
+        public ObservableCollection<string> FormTypeItems
+        {
+            get
+            {
+                return _FormTypeItems;
+            }
+
+            set
+            {
+                _FormTypeItems = value;
+
+                NotifyPropertyChanged("FormTypeItems");
+            }
+        }
+
+        /// <summary>
+        /// The type of the selected form.
+        /// </summary>
+        public string SelectedFormType
+        {
+            get
+            {
+                return this.SelectedForm != null ? this.SelectedForm.Type : null;
+            }
+
+            set
+            {
+                if (this.SelectedForm != null)
+                {
+                    this.SelectedForm.Type = value;
+                }
+
+                NotifyPropertyChanged("SelectedFormType");
+            }
+        }
+
+        #endregion
 
         #region Column
 
@@ -723,6 +803,7 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
                 string listType = c.SelectedListType != null ? c.SelectedListType.Title : "ListView";
 
                 MBSv6Form.CreateItem(c.SelectedForm.Title, c.SelectedForm.Description, c.SelectedFormType, this.PrincipalGUID.Value, pageLayout, listType, "");
+                LoadForms();
             }
 
             var masterPage = ((SeriesApplication)Application.Current).GetMasterPage() as ISeriesMasterPage;
@@ -777,6 +858,10 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
             SeriesInstance.SE.PropertyChanged -= OnCommandTaskRun;
 
             this.PropertyChanged -= OnCurrentPropertyChanged;
+
+            SeriesGlobalContext.ME.ItemAdding -= new SeriesItemWorker(OnItemAdding);
+            SeriesGlobalContext.ME.ItemUpdating -= new SeriesItemWorker(OnItemUpdating);
+            SeriesGlobalContext.ME.ItemDeleting -= new SeriesItemWorker(OnItemDeleting);
         }
     }
 }

@@ -69,6 +69,9 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
                 {
                     RegisterCommands();
                     MBSv6PredicateContext context = new MBSv6PredicateContext((Guid)this.PrincipalGUID, (Guid)this.UserGUID);
+                    // The panel's context only holds the new item; left on the workers it would answer
+                    // them once this page is shown again.
+                    context.Dispose();
                     context.SelectedPredicate = new MBSv6Predicate();
                     container.EditType = "Add";
                     container.DataContext = context;
@@ -186,6 +189,32 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
                 NotifyPropertyChanged("SelectedPredicate");
             }
             get { return _SelectedPredicate; }
+        }
+        /// <summary>
+        /// The predicates a new one can be placed under: the listed ones (IMBSv6Predicate).
+        /// </summary>
+        public ObservableCollection<MBSv6Predicate> ParentPredicateItems
+        {
+            get { return PredicateItems; }
+            set { PredicateItems = value; }
+        }
+
+        private MBSv6Predicate _SelectedParentPredicate = null;
+        /// <summary>
+        /// The parent chosen for the selected predicate; OnAdd creates the new one under it.
+        /// </summary>
+        public MBSv6Predicate SelectedParentPredicate
+        {
+            get { return _SelectedParentPredicate; }
+            set
+            {
+                _SelectedParentPredicate = value;
+                if (SelectedPredicate != null)
+                {
+                    SelectedPredicate.ParentGUID = value != null ? (Guid?)value.GUID : null;
+                }
+                NotifyPropertyChanged("SelectedParentPredicate");
+            }
         }
         public void LoadPredicate()
         {

@@ -44,6 +44,9 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
             // The add form gets a fresh context with an empty link. Editing it leaves this
             // context's selection untouched.
             MBSv6PrincipalAppLoginContext context = new MBSv6PrincipalAppLoginContext((Guid)this.PrincipalGUID, (Guid)this.UserGUID);
+            // The panel's context only holds the new item; left on the workers it would answer
+            // them once this page is shown again.
+            context.Dispose();
             context.SelectedPrincipalAppLogin = new MBSv6PrincipalAppLogin();
             container.EditType = "Add";
             container.DataContext = context;
@@ -231,6 +234,14 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
             {
                 _PrincipalItems.Add(item);
             }
+        }
+
+        public override void Dispose()
+        {
+            base.Dispose();
+            SeriesGlobalContext.ME.ItemAdding -= new SeriesItemWorker(OnItemAdding);
+            SeriesGlobalContext.ME.ItemUpdating -= new SeriesItemWorker(OnItemUpdating);
+            SeriesGlobalContext.ME.ItemDeleting -= new SeriesItemWorker(OnItemDeleting);
         }
     }
 }

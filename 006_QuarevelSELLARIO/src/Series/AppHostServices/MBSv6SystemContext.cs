@@ -89,6 +89,9 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
                     // The dialog's context loads its own systems, farms and system types, and its
                     // blank system starts with no farm or type selected.
                     MBSv6SystemContext dc = new MBSv6SystemContext(PrincipalGUID.Value, UserGUID.Value);
+                    // The panel's context only holds the new item; left on the workers it would answer
+                    // them once this page is shown again.
+                    dc.Dispose();
                     dc.SelectedSystem = new MBSv6System();
                     container.EditType = "Add";
                     container.DataContext = dc;

@@ -52,9 +52,10 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
                 {
                     RegisterCommands();
                     // A separate context backs the edit panel so the new blank item does not
-                    // replace the selection on this screen. It subscribes to the same global
-                    // events, so both instances see later events until one is disposed.
+                    // replace the selection on this screen. It only holds the new item; left on
+                    // the global events it would answer them once this page is shown again.
                     MBSv6TaxonomyContext context = new MBSv6TaxonomyContext(PrincipalGUID.Value, UserGUID.Value);
+                    context.Dispose();
                     context.SelectedTaxonomy = new MBSv6Taxonomy();
                     container.EditType = "Add";
                     container.DataContext = context;

@@ -30,8 +30,8 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
 
             LoadColumns();
 
-            // Handlers are attached after the first load. Each context, including the one built
-            // for the editor, subscribes on its own.
+            // Handlers are attached after the first load. The one built for the editor is
+            // detached again at once.
             SeriesGlobalContext.ME.ItemAdding += new SeriesItemWorker(OnItemAdding);
             SeriesGlobalContext.ME.ItemUpdating += new SeriesItemWorker(OnItemUpdating);
             SeriesGlobalContext.ME.ItemDeleting += new SeriesItemWorker(OnItemDeleting);
@@ -63,6 +63,9 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
                     RegisterCommands();
 
                     MBSv6ColumnContext contentItemContext = new MBSv6ColumnContext(PrincipalGUID.Value, UserGUID.Value);
+                    // The panel's context only holds the new item; left on the workers it would answer
+                    // them once this page is shown again.
+                    contentItemContext.Dispose();
                     contentItemContext.SelectedColumn = new MBSv6Column();
 
                     container.EditType = "Add";

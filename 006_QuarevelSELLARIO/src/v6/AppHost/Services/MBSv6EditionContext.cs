@@ -39,6 +39,9 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
                 // The edit form is bound to a fresh context holding an empty edition, so typing
                 // into it does not touch this context's selection or list.
                 MBSv6EditionContext context = new MBSv6EditionContext(PrincipalGUID.Value, UserGUID.Value);
+                // The panel's context only holds the new item; left on the workers it would answer
+                // them once this page is shown again.
+                context.Dispose();
                 context.SelectedEdition = new MBSv6Edition();
 
                 container.EditType = "Add";
@@ -201,6 +204,14 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
             {
                 master.Action = null;
             }
+        }
+
+        public override void Dispose()
+        {
+            base.Dispose();
+            SeriesGlobalContext.ME.ItemAdding -= new SeriesItemWorker(OnItemAdding);
+            SeriesGlobalContext.ME.ItemUpdating -= new SeriesItemWorker(OnItemUpdating);
+            SeriesGlobalContext.ME.ItemDeleting -= new SeriesItemWorker(OnItemDeleting);
         }
     }
 }

@@ -30,9 +30,8 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
 			: base(principalGUID, userGUID)
 		{
 			LoadReleases();
-			// These subscriptions stay on the global context for the lifetime of this instance, so
-			// every instance, including the ones built for the add dialog, receives all later add,
-			// update and delete requests.
+			// These subscriptions stay on the global context until Dispose; the instance built for
+			// the add dialog is disposed at once.
 			SeriesGlobalContext.ME.ItemAdding += new SeriesItemWorker(OnItemAdding);
 			SeriesGlobalContext.ME.ItemUpdating += new SeriesItemWorker(OnItemUpdating);
 			SeriesGlobalContext.ME.ItemDeleting += new SeriesItemWorker(OnItemDeleting);
@@ -51,6 +50,9 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
             // The add dialog gets a separate context holding a blank release, so typing into it
             // does not touch the list or its selection.
             MBSv6ReleaseContext dc = new MBSv6ReleaseContext(PrincipalGUID.Value, UserGUID.Value);
+            // The panel's context only holds the new item; left on the workers it would answer
+            // them once this page is shown again.
+            dc.Dispose();
             dc.SelectedRelease = new MBSv6Release();
             container.EditType = "Add";
             container.DataContext = dc;
@@ -233,6 +235,14 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
             {
                 master.Action = null;
             }
+        }
+
+        public override void Dispose()
+        {
+            base.Dispose();
+            SeriesGlobalContext.ME.ItemAdding -= new SeriesItemWorker(OnItemAdding);
+            SeriesGlobalContext.ME.ItemUpdating -= new SeriesItemWorker(OnItemUpdating);
+            SeriesGlobalContext.ME.ItemDeleting -= new SeriesItemWorker(OnItemDeleting);
         }
 		#endregion
 	}

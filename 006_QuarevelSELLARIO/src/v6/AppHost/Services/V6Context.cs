@@ -275,8 +275,8 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
     }
 
     /// <summary>
-    /// This context has no Dispose override and no finalizer, so its shell subscriptions stay until
-    /// the shell releases them.
+    /// Dispose detaches it from the item workers; the program disposes it when its page is
+    /// replaced.
     /// </summary>
     public class MBSv6VersionContext : MBSv6ContextBase
     {
@@ -311,6 +311,9 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
                 // As for system types, the form edits a separate context so the list here changes
                 // only after saving.
                 MBSv6VersionContext c = new MBSv6VersionContext((Guid)this.PrincipalGUID, (Guid)this.UserGUID);
+                // The panel's context only holds the new item; left on the workers it would answer
+                // them once this page is shown again.
+                c.Dispose();
                 c.SelectedVersion = new MBSv6Version();
 
                 container.EditType = "Add";
@@ -484,6 +487,14 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
             {
                 mp.Action = null;
             }
+        }
+
+        public override void Dispose()
+        {
+            base.Dispose();
+            SeriesGlobalContext.ME.ItemAdding -= new SeriesItemWorker(OnItemAdding);
+            SeriesGlobalContext.ME.ItemUpdating -= new SeriesItemWorker(OnItemUpdating);
+            SeriesGlobalContext.ME.ItemDeleting -= new SeriesItemWorker(OnItemDeleting);
         }
     }
 }
