@@ -1,6 +1,9 @@
 using System;
 using System.IO;
 using Quarevel.SELLARIO.General.Infrastructure;
+using Quarevel.SELLARIO.Series.Infrastructure;
+using Quarevel.SELLARIO.Series.SecurityServices;
+using Quarevel.SELLARIO.v6.AppHost.Services;
 using Quarevel.SELLARIO.v6.Security.Services;
 using Xunit;
 
@@ -66,6 +69,60 @@ namespace Quarevel.SELLARIO.Series.Tests
             {
                 GlobalSecurityConfiguration.SetUserName(string.Empty);
                 GlobalSecurityConfiguration.SetPassword(string.Empty);
+            }
+        }
+
+        [Fact]
+        public void HeaderAssignReachesOnlyTheContextOfThePageShown()
+        {
+            MBSv6Form before = MBSv6AppHostServicesInstance.ME.Form;
+            MBSv6AppHostServicesInstance.ME.Form = MBSv6Form.BuildItem("Group Management", "", Guid.NewGuid(), Guid.NewGuid());
+            AssignCounter replaced = new AssignCounter("Group Management");
+            replaced.Dispose();
+            AssignCounter shown = new AssignCounter("Group Management");
+            AssignCounter other = new AssignCounter("Level Management");
+            try
+            {
+                SeriesInstance.SE.NotifyPropertyChanged("Assign User");
+
+                Assert.Equal(1, shown.Assigned);
+                Assert.Equal(0, other.Assigned);
+                Assert.Equal(0, replaced.Assigned);
+            }
+            finally
+            {
+                shown.Dispose();
+                other.Dispose();
+                MBSv6AppHostServicesInstance.ME.Form = before;
+            }
+        }
+
+        /// <summary>
+        /// Counts the assignments the console's header asks of a page context.
+        /// </summary>
+        private class AssignCounter : SeriesSecurityBaseContext
+        {
+            public int Assigned;
+
+            public AssignCounter(string formTitle)
+                : base(Guid.Empty, Guid.Empty, formTitle)
+            {
+            }
+
+            public override bool AssignItem()
+            {
+                Assigned++;
+                return true;
+            }
+
+            protected override bool SaveItem()
+            {
+                return false;
+            }
+
+            protected override bool DeleteItem()
+            {
+                return false;
             }
         }
     }

@@ -112,6 +112,11 @@ namespace Quarevel.SELLARIO.Series.SecurityServices
             Fill(_PermissionItems, p != null ? SELLARIOPermission.GetAllPermissionsByPrincipal(p) : null);
         }
 
+        protected override bool NewItem()
+        {
+            return StartRegistration("RegisterPrincipal");
+        }
+
         protected override bool SaveItem()
         {
             if (_SelectedPrincipal == null) return false;

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
+using System.Diagnostics;
+using System.IO;
 using Quarevel.SELLARIO.Series.Infrastructure;
 using Quarevel.SELLARIO.v6.AppHost.Services;
 
@@ -82,11 +84,25 @@ namespace Quarevel.SELLARIO.Series.SecurityServices
 
         /// <summary>
         /// Creates an item and selects it; true when done. Principals and users carry a licence
-        /// key and are created through registration instead, so their pages create nothing.
+        /// key and are created through registration instead (StartRegistration).
         /// </summary>
         protected virtual bool NewItem()
         {
             return false;
+        }
+
+        /// <summary>
+        /// Starts the log-on program's registration screen (AppType RegisterUser or
+        /// RegisterPrincipal), as the log-on host does; false when the program is not there.
+        /// </summary>
+        protected static bool StartRegistration(string appType)
+        {
+            if (!File.Exists("Quarevel.SELLARIO.Series.LogOn.exe"))
+            {
+                return false;
+            }
+            Process.Start(new ProcessStartInfo("Quarevel.SELLARIO.Series.LogOn.exe", "AppType=" + appType + " SeriesType=Zune"));
+            return true;
         }
 
         protected abstract bool SaveItem();

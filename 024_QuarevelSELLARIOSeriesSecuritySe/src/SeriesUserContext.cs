@@ -89,6 +89,11 @@ namespace Quarevel.SELLARIO.Series.SecurityServices
             return true;
         }
 
+        protected override bool NewItem()
+        {
+            return StartRegistration("RegisterUser");
+        }
+
         protected override bool SaveItem()
         {
             if (_SelectedUser == null) return false;

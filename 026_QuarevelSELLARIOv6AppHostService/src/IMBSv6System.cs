@@ -46,5 +46,33 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
 
         [UIPropertyTypeATTRIBUTE("Database: Storage", "SelectedSystem.StorageDBName", "Backend", UIPropertyTypeENUM.ReadOnly, TextControlTypeENUM.TextBlock)]
         string StorageDBName { get; set; }
+
+        /// <summary>
+        /// A new system needs the server and the name of each of its four databases
+        /// (MBSv6SystemContext.OnAdd); they are typed when it is added.
+        /// </summary>
+        [UIPropertyTypeATTRIBUTE("Server: Content", "SelectedSystem.ContentDBServer", "Backend", UIPropertyTypeENUM.OnlyAdd, TextControlTypeENUM.TextBox)]
+        string ContentDBServer { get; set; }
+
+        [UIPropertyTypeATTRIBUTE("Database: Content", "SelectedSystem.ContentDBName", "Backend", UIPropertyTypeENUM.OnlyAdd, TextControlTypeENUM.TextBox)]
+        string ContentDB { get; set; }
+
+        [UIPropertyTypeATTRIBUTE("Server: Extensible", "SelectedSystem.ExtensibleDBServer", "Backend", UIPropertyTypeENUM.OnlyAdd, TextControlTypeENUM.TextBox)]
+        string ExtensibleDBServer { get; set; }
+
+        [UIPropertyTypeATTRIBUTE("Database: Extensible", "SelectedSystem.ExtensibleDBName", "Backend", UIPropertyTypeENUM.OnlyAdd, TextControlTypeENUM.TextBox)]
+        string ExtensibleDB { get; set; }
+
+        [UIPropertyTypeATTRIBUTE("Server: Search", "SelectedSystem.SearchDBServer", "Backend", UIPropertyTypeENUM.OnlyAdd, TextControlTypeENUM.TextBox)]
+        string SearchDBServer { get; set; }
+
+        [UIPropertyTypeATTRIBUTE("Database: Search", "SelectedSystem.SearchDBName", "Backend", UIPropertyTypeENUM.OnlyAdd, TextControlTypeENUM.TextBox)]
+        string SearchDB { get; set; }
+
+        [UIPropertyTypeATTRIBUTE("Server: Storage", "SelectedSystem.StorageDBServer", "Backend", UIPropertyTypeENUM.OnlyAdd, TextControlTypeENUM.TextBox)]
+        string StorageDBServer { get; set; }
+
+        [UIPropertyTypeATTRIBUTE("Database: Storage", "SelectedSystem.StorageDBName", "Backend", UIPropertyTypeENUM.OnlyAdd, TextControlTypeENUM.TextBox)]
+        string StorageDB { get; set; }
     }
 }

@@ -256,7 +256,8 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
                 // reloads.
                 if (!string.IsNullOrEmpty(item.Title))
                 {
-                    MBSv6Taxonomy.CreateItem(item.Title, item.Description, item.ParentGUID, PrincipalGUID.Value);
+                    // The parent is the one chosen in the panel (IMBSv6Taxonomy), as Save takes it.
+                    MBSv6Taxonomy.CreateItem(item.Title, item.Description, context.SelectedParentTaxonomy != null ? (Guid?)context.SelectedParentTaxonomy.GUID : item.ParentGUID, PrincipalGUID.Value);
                 }
             }
 
