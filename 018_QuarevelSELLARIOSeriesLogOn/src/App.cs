@@ -361,11 +361,11 @@ namespace Quarevel.SELLARIO.Series.LogOn
 
                     List<KeyValuePair<string, string>> pageList = new List<KeyValuePair<string, string>>();
 
+                    // The context of the page replaced stops answering the workers.
+                    TryDisposeControl(pl);
                     // TechL5 maps to the Standard layout, TechL6 to Derivation, and every other
                     // master page type to ZStandard. The group, permission and level pages repeat
                     // the same mapping.
-                    // The context of the page replaced stops answering the workers.
-                    TryDisposeControl(pl);
                     if (MasterPageType == SeriesMasterPageType.TechL5)
                     {
                         pl = SeriesLayoutHelper.SeriesBuildPL(SeriesPageLayoutType.Standard, pc, SeriesPageType.Overview);
