@@ -54,6 +54,8 @@ namespace Quarevel.SELLARIO.Series.AppHostAdministration
                 return;
             }
 
+            SeriesGlobalContext.ME.AppMessage += new SeriesApplicationWorker(OnAppMessage);
+
             if (Type == "RegisterApp")
             {
                 ctl = SeriesAppHostInstance.ME.RegisterApp;
@@ -79,6 +81,14 @@ namespace Quarevel.SELLARIO.Series.AppHostAdministration
             }
 
             welcomeForm.Close();
+        }
+
+        /// <summary>
+        /// Shows the messages that the lists and edit forms raise for the user.
+        /// </summary>
+        void OnAppMessage(object sender, SeriesApplicationWorkerArgs e)
+        {
+            MessageBox.Show(e.Command);
         }
 
         /// <summary>

@@ -88,6 +88,14 @@ namespace Quarevel.SELLARIO.Series.LogOn
         }
 
         /// <summary>
+        /// Shows the console's messages that the lists and edit forms raise for the user.
+        /// </summary>
+        void OnAppMessage(object sender, SeriesApplicationWorkerArgs e)
+        {
+            MessageBox.Show(e.Command);
+        }
+
+        /// <summary>
         /// This can be called more than once, because the field is cleared after a successful Close
         /// and later calls then do nothing. An exception from Close is ignored, does not stop
         /// startup, and leaves the field set.
@@ -133,6 +141,7 @@ namespace Quarevel.SELLARIO.Series.LogOn
                     // there read AppConfig.Title for the window title.
                     MBSv6AppHostServicesInstance.ME.AppConfig = GlobalAppConfig;
                     ctl = SeriesSecurityInstance.ME.Routing;
+                    SeriesGlobalContext.ME.AppMessage += new SeriesApplicationWorker(OnAppMessage);
 
                     DefineAppStructure();
                     break;
