@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Windows;
-using System.Windows.Media.Animation;
 using dF = System.Drawing;
 using Quarevel.SELLARIO.General.Infrastructure;
 
@@ -251,44 +250,6 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
             window.WindowState = WindowState.Normal;
             window.WindowStartupLocation = WindowStartupLocation.CenterScreen;
             window.DoSizeAnimation(ResolutionHelper.GetScreenWidth() - doggle, ResolutionHelper.GetScreenHeight() - doggle, 0);
-        }
-
-        /// <summary>
-        /// Each animation runs for this long from the window's current position or size; the value
-        /// reached is then kept as the window's own value, so the window can still be moved and
-        /// resized by hand afterwards.
-        /// </summary>
-        private const double AnimationMilliseconds = 300;
-
-        public static void DoTopAnimation(this Window window, double top)
-        {
-            Animate(window, Window.TopProperty, window.Top, top, 0);
-        }
-
-        public static void DoLeftAnimation(this Window window, double left)
-        {
-            Animate(window, Window.LeftProperty, window.Left, left, 0);
-        }
-
-        /// <summary>
-        /// Width and height start together after delay milliseconds.
-        /// </summary>
-        public static void DoSizeAnimation(this Window window, double width, double height, double delay)
-        {
-            Animate(window, FrameworkElement.WidthProperty, window.ActualWidth, width, delay);
-            Animate(window, FrameworkElement.HeightProperty, window.ActualHeight, height, delay);
-        }
-
-        private static void Animate(Window window, DependencyProperty property, double from, double to, double delay)
-        {
-            DoubleAnimation animation = new DoubleAnimation(from, to, new Duration(TimeSpan.FromMilliseconds(AnimationMilliseconds)));
-            animation.BeginTime = TimeSpan.FromMilliseconds(delay);
-            animation.Completed += delegate
-            {
-                window.BeginAnimation(property, null);
-                window.SetValue(property, to);
-            };
-            window.BeginAnimation(property, animation);
         }
     }
 }

@@ -25,7 +25,7 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
     /// Assigning SelectedProcess, even to itself, reloads roles, steps and connections before
     /// "SelectedProcess" is raised, which is how the designers redraw.
     /// </summary>
-    public class SeriesProcessContext : SeriesBaseContext, ISeriesProcessContext
+    public class SeriesProcessContext : SeriesBaseContext
     {
         private Guid appConfigGUID;
 
@@ -345,16 +345,6 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
             }
         }
 
-        /// <summary>
-        /// The steps are the context's Items, so the related "Steps" list of the process page shows
-        /// them.
-        /// </summary>
-        public ObservableCollection<IMBSBaseObject> StepItems
-        {
-            get { return Items; }
-            set { Items = value; NotifyPropertyChanged("StepItems"); }
-        }
-
         private IMBSBaseObject _SelectedStep;
         public IMBSBaseObject SelectedStep
         {
@@ -362,13 +352,17 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
             set { _SelectedStep = value; NotifyPropertyChanged("SelectedStep"); }
         }
 
+        /// <summary>
+        /// The steps are the context's Items, so the related "Steps" list of the process page shows
+        /// them.
+        /// </summary>
         public void LoadSteps()
         {
-            StepItems.Clear();
+            Items.Clear();
             if (SelectedProcess == null) return;
             foreach (MBSv6ProcessItem step in MBSv6ProcessItem.GetAllItems(PrincipalGUID.Value, SelectedProcess.GUID, null, null))
             {
-                StepItems.Add(step);
+                Items.Add(step);
             }
         }
 

@@ -161,6 +161,31 @@ namespace Quarevel.SELLARIO.General.Infrastructure
             element.BeginAnimation(FrameworkElement.MarginProperty, animation);
         }
 
+        /// <summary>
+        /// Moves the window's top edge to the given value in 300 ms.
+        /// </summary>
+        public static void DoTopAnimation(this Window window, double top)
+        {
+            Animate(window, Window.TopProperty, window.Top, top, 300, 0, false, null);
+        }
+
+        /// <summary>
+        /// Moves the window's left edge to the given value in 300 ms.
+        /// </summary>
+        public static void DoLeftAnimation(this Window window, double left)
+        {
+            Animate(window, Window.LeftProperty, window.Left, left, 300, 0, false, null);
+        }
+
+        /// <summary>
+        /// Animates the window's width and height in 300 ms; both start together after delay milliseconds.
+        /// </summary>
+        public static void DoSizeAnimation(this Window window, double width, double height, double delay)
+        {
+            Animate(window, FrameworkElement.WidthProperty, window.ActualWidth, width, 300, (int)delay, false, null);
+            Animate(window, FrameworkElement.HeightProperty, window.ActualHeight, height, 300, (int)delay, false, null);
+        }
+
         private static void Animate(UIElement element, DependencyProperty property, double from, double to, int milliseconds, int delay, bool autoReverse, IEasingFunction easing)
         {
             DoubleAnimation animation = new DoubleAnimation(to, new Duration(TimeSpan.FromMilliseconds(milliseconds)));
