@@ -42,33 +42,10 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
         public Visibility SpecialistVisibility { get { return (Visibility)GetValue(SpecialistVisibilityProperty); } set { SetValue(SpecialistVisibilityProperty, value); } }
         public Visibility EmployeeVisibility { get { return (Visibility)GetValue(EmployeeVisibilityProperty); } set { SetValue(EmployeeVisibilityProperty, value); } }
 
-        private static ControlTemplate _template;
-
-        /// <summary>
-        /// The template holds one section per business role: its panel, which OnApplyTemplate
-        /// fills with the role's self-service buttons, shows while the role's visibility is set.
-        /// </summary>
         public SeriesSelfServiceHost()
             : base()
         {
-            if (_template == null)
-            {
-                string section = "<StackPanel Margin='0,0,0,15' Visibility='{{Binding {0}Visibility, RelativeSource={{RelativeSource TemplatedParent}}}}'>" +
-                    "<TextBlock Text='{1}' FontSize='18' /><WrapPanel x:Name='{2}Panel' /></StackPanel>";
-                _template = SeriesControlTemplates.Build("Control",
-                    "<ScrollViewer VerticalScrollBarVisibility='Auto'><StackPanel Margin='65,25,35,25'>" +
-                    "<TextBlock Text='Self Service' FontSize='24' Margin='0,0,0,10' />" +
-                    string.Format(section, "Board", "Board", "board") +
-                    string.Format(section, "Management", "Management", "management") +
-                    string.Format(section, "Lead", "Lead", "lead") +
-                    string.Format(section, "CC", "Finance", "cc") +
-                    string.Format(section, "HCM", "HCM", "hcm") +
-                    string.Format(section, "Supervisor", "Supervisor", "supervisor") +
-                    string.Format(section, "Specialist", "Specialist", "specialist") +
-                    string.Format(section, "Employee", "Employee", "employee") +
-                    "</StackPanel></ScrollViewer>");
-            }
-            this.Template = _template;
+
         }
         static SeriesSelfServiceHost()
         {

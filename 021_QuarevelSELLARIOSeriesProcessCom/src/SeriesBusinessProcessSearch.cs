@@ -1,7 +1,6 @@
 using System.Linq;
 using Quarevel.SELLARIO.Series.Controls.Base;
 using System.Windows;
-using System.Windows.Controls;
 using Quarevel.SELLARIO.v6.Process.Services;
 using Quarevel.SELLARIO.v6.Business.Services;
 using Quarevel.SELLARIO.v6.Storage.Services;
@@ -16,29 +15,8 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
     public class SeriesBusinessProcessSearch: SeriesControlBase
     {
 
-        private static ControlTemplate _template;
-
-        /// <summary>
-        /// The template lists the processes of the frame's SeriesProcessContext; its buttons send
-        /// "NewProcess", "BusinessProcessOverview" (the overview of the selected process) and
-        /// "BusinessProcessDesigner" (the designer page).
-        /// </summary>
         public SeriesBusinessProcessSearch()
         {
-            if (_template == null)
-            {
-                _template = SeriesControlTemplates.Build("Control",
-                    "<DockPanel Margin='65,25,35,25'>" +
-                    "<TextBlock DockPanel.Dock='Top' Text='Processes' FontSize='24' Margin='0,0,0,10' />" +
-                    "<StackPanel DockPanel.Dock='Top' Orientation='Horizontal' Margin='0,0,0,10'>" +
-                    "<el:SeriesFunctionButton x:Name='btnCreateProcess' Title='new Process' SeriesButtonCommand='NewProcess' Margin='0,0,5,0' />" +
-                    "<el:SeriesFunctionButton Title='open' SeriesButtonCommand='BusinessProcessOverview' Margin='0,0,5,0' />" +
-                    "<el:SeriesFunctionButton Title='designer' SeriesButtonCommand='BusinessProcessDesigner' />" +
-                    "</StackPanel>" +
-                    "<ListBox ItemsSource='{Binding ProcessItems}' SelectedItem='{Binding SelectedProcess}' DisplayMemberPath='Title' />" +
-                    "</DockPanel>");
-            }
-            this.Template = _template;
         }
 
         static SeriesBusinessProcessSearch()

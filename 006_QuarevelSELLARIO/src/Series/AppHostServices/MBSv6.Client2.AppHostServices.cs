@@ -489,21 +489,8 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
     {
         private SeriesAppHostRegisterContext ctx;
 
-        private static ControlTemplate _template;
-
         public SeriesRegisterApp()
         {
-            if (_template == null)
-            {
-                _template = SeriesControlTemplates.Build("Control",
-                    "<StackPanel Margin='10' xmlns:inf='clr-namespace:Quarevel.SELLARIO.Series.Infrastructure;assembly=Quarevel.SELLARIO.Series.Infrastructure'>" +
-                    "<TextBlock Text='Register Application' FontSize='20' Margin='0,0,0,10' />" +
-                    "<TextBlock Text='Title' /><TextBox Text='{Binding Title, UpdateSourceTrigger=PropertyChanged}' />" +
-                    "<TextBlock Text='Description' /><TextBox Text='{Binding Description}' AcceptsReturn='True' MinHeight='60' />" +
-                    "<Button Content='Register' Command='{x:Static inf:SeriesCommands.OK}' HorizontalAlignment='Left' Margin='0,10,0,0' Padding='10,3' />" +
-                    "</StackPanel>");
-            }
-            this.Template = _template;
             this.Loaded += new RoutedEventHandler(OnLoaded);
         }
 
