@@ -200,5 +200,17 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
             this.container.CommandBindings.Add(addb);
         }
 
+        /// <summary>
+        /// A list of a replaced page lets the related-item events go, so the list shown now
+        /// answers its own New, Save and Delete.
+        /// </summary>
+        public override void Dispose()
+        {
+            base.Dispose();
+            SeriesGlobalContext.ME.RelatedItemAdding -= new SeriesRelatedItemWorker(OnRelatedItemAdding);
+            SeriesGlobalContext.ME.RelatedItemDeleting -= new SeriesRelatedItemWorker(OnRelatedItemDeleting);
+            SeriesGlobalContext.ME.RelatedItemUpdating -= new SeriesRelatedItemWorker(OnRelatedItemUpdating);
+        }
+
     }
 }
