@@ -105,7 +105,7 @@ namespace Quarevel.SELLARIO.Series.SearchComponents
         /// Asks the service page by page until count hits are found, the service has no more or
         /// its limit is reached.
         /// </summary>
-        public static List<GoogleResult> Search(string service, string matchcode, int count, string parameters)
+        private static List<GoogleResult> Search(string service, string matchcode, int count, string parameters)
         {
             List<GoogleResult> results = new List<GoogleResult>();
             using (WebClient client = new WebClient())
