@@ -150,7 +150,9 @@ namespace Quarevel.SELLARIO.Series.Controls.Base
             {
                 SeriesBinding.BindingPropertyThis(this, Selector.SelectedItemProperty, SelectedItemBinding);
             }
-            SeriesGlobalContext.ME.RunWorker(WorkerType.SimpleMessage, this, "SeriesListViewBase_Initialized");
+            // A notice that the list is initialized, not a message for the user (SimpleMessage is
+            // an AppMessage, which the programs show in a message box).
+            SeriesGlobalContext.ME.RunWorker(WorkerType.ComponentInitialized, this, "SeriesListViewBase_Initialized");
             // This only swaps the template in; setting the flag back to false does not restore the
             // previous ItemTemplate.
             if (UseSimpleDataTemplate)
