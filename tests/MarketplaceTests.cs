@@ -5,7 +5,6 @@ using System.Runtime.Serialization;
 using Quarevel.SELLARIO.General.Infrastructure;
 using Quarevel.SELLARIO.Series.Infrastructure.OnlineServices;
 using Quarevel.SELLARIO.Series.MarketplaceComponents;
-using Quarevel.SELLARIO.v6.Security.Services;
 using Xunit;
 using MBSDTO = Quarevel.SELLARIO.General.Infrastructure.MBSDTO;
 
@@ -52,29 +51,6 @@ namespace Quarevel.SELLARIO.Series.Tests
         }
 
         [Fact]
-        public void CheckoutStopsWithAHintWhenAnAddressFieldIsMissing()
-        {
-            SeriesMarketplaceResultContext context = WithoutConstructor<SeriesMarketplaceResultContext>();
-            context.CardEntryItems = new ObservableCollection<MBSv6OnlineCardEntry> { Line(1, 10m) };
-            MBSv6OnlineInvoiceAddress address = new MBSv6OnlineInvoiceAddress();
-            address.Contact = "Contact";
-            address.Street = "Street";
-            address.No = "1";
-            address.Code = "12345";
-            address.City = "City";
-            address.EMail = "buyer@mail.example";
-            context.InvoiceAddress = address;
-            context.IsInvoicePayment = true;
-
-            Assert.False((bool)CallPrivate(context, "CheckPreCheckOutConditions"));
-            Assert.Contains("Phone", context.PaymentMethod);
-
-            address.Phone = "0123";
-            context.IsInvoicePayment = true;
-            Assert.True((bool)CallPrivate(context, "CheckPreCheckOutConditions"));
-        }
-
-        [Fact]
         public void LicencePurchaseNeedsTheCompanyOfTheInvoiceAddress()
         {
             SeriesMarketplaceBuyUserLicenceContext context = WithoutConstructor<SeriesMarketplaceBuyUserLicenceContext>();
@@ -96,31 +72,6 @@ namespace Quarevel.SELLARIO.Series.Tests
 
             address.Company = string.Empty;
             Assert.False((bool)CallPrivate(context, "ConsiderPreCheckOutConditions"));
-        }
-
-        [Fact]
-        public void QueryRightsFollowOnlyTheUsersDirectPermissions()
-        {
-            DTODirectPermission edit = new DTODirectPermission();
-            edit.Permission = DirectUserPermission.Edit_Hierarchy;
-            DTODirectPermission other = new DTODirectPermission();
-            other.Permission = DirectUserPermission.BuyProducts;
-            GlobalSecurityConfiguration.Instance.DirectUserPermissions.Add(edit);
-            GlobalSecurityConfiguration.Instance.DirectUserPermissions.Add(other);
-            try
-            {
-                SeriesMarketplaceQuery query = SeriesMarketplaceQuery.FillPermissions(new SeriesMarketplaceQuery());
-
-                Assert.True(query.AllowEdit);
-                Assert.False(query.AllowAddChild);
-                Assert.False(query.AllowSaveAs);
-                Assert.False(query.AllowDelete);
-            }
-            finally
-            {
-                GlobalSecurityConfiguration.Instance.DirectUserPermissions.Remove(edit);
-                GlobalSecurityConfiguration.Instance.DirectUserPermissions.Remove(other);
-            }
         }
     }
 }

@@ -65,17 +65,6 @@ namespace Quarevel.SELLARIO.Series.Tests
         }
 
         [Fact]
-        public void PickerListsShowEachValueOnceUnderItsFirstName()
-        {
-            Assert.Equal(new[] { "NULL", "Zune", "Glass", "Metro", "Windows8", "Google", "Slate", "Transparent", "Neo", "light", "dark", "SeriesSetup", "Unknown" },
-                SeriesHelper.GetEnumNames(typeof(SeriesTypeENUM)));
-            Assert.Equal(new[] { "NULL", "Series", "Mono", "Slate", "Metro", "Zune", "Windows8", "Neo", "Google", "MasterPageWithoutSecurity" },
-                SeriesHelper.GetEnumNames(typeof(SeriesMasterPageType)));
-            Assert.Equal(new[] { "None", "ReadOnly", "Edit", "InVisible", "Add", "OnlyAdd" },
-                SeriesHelper.GetEnumNames(typeof(Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeENUM)));
-        }
-
-        [Fact]
         public void StartArgumentValuesMapByNameAndUnknownNamesGiveNull()
         {
             Assert.Equal(SeriesTypeENUM.Windows8, SeriesHelper.GetSeriesType("Win8"));

@@ -168,7 +168,7 @@ namespace Quarevel.SELLARIO.Series.Controls.List
             ItemsControl list;
             SeriesListType type = ListType;
 
-            if (type == SeriesListType.TreeView || type == SeriesListType.HiearchyTreeList)
+            if (type == SeriesListType.TreeView)
             {
                 SeriesTreeView tree = new SeriesTreeView();
                 tree.ItemsSourceBinding = ItemsSourceBinding;
@@ -186,7 +186,7 @@ namespace Quarevel.SELLARIO.Series.Controls.List
                 {
                     view = new SeriesPortfolioView();
                 }
-                else if (type == SeriesListType.WrappingList || type == SeriesListType.Wrapping || type == SeriesListType.ChartWrapping)
+                else if (type == SeriesListType.WrappingList)
                 {
                     view = new SeriesWrappingList();
                 }

@@ -1521,9 +1521,9 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
             try
             {
                 return
-                    (from item in typeof(SeriesListType).GetEnumValues().Cast<SeriesListType>()
-                     where item.ToString() == listType
-                     select item).FirstOrDefault();
+                    (from item in typeof(SeriesListType).GetEnumNames()
+                     where item == listType
+                     select (SeriesListType)Enum.Parse(typeof(SeriesListType), item)).FirstOrDefault();
             }
             catch
             {

@@ -11,8 +11,8 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
         WrappingList,
         PortfolioList,
         TreeView,
-        Wrapping,
-        ChartWrapping,
-        HiearchyTreeList
+        Wrapping = WrappingList,
+        ChartWrapping = WrappingList,
+        HiearchyTreeList = TreeView
     }
 }

@@ -442,14 +442,8 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
         {
             // InvoiceAddress is read without a null check. The Account setter, run at the start of
             // every click, always creates it.
-            if (CardEntryItems.Count == 0)
-            {
-                return false;
-            }
-
-            // The address comes from the online account, so a missing field has to be filled in
-            // there; the hint goes into the bound payment fields like the one below.
-            if (string.IsNullOrEmpty(this.InvoiceAddress.Contact)
+            if (CardEntryItems.Count == 0
+                || string.IsNullOrEmpty(this.InvoiceAddress.Contact)
                 || string.IsNullOrEmpty(this.InvoiceAddress.Street)
                 || string.IsNullOrEmpty(this.InvoiceAddress.No)
                 || string.IsNullOrEmpty(this.InvoiceAddress.Code)
@@ -457,9 +451,6 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                 || string.IsNullOrEmpty(this.InvoiceAddress.EMail)
                 || string.IsNullOrEmpty(this.InvoiceAddress.Phone))
             {
-                PaymentMethod = "Please define Contact, E-Mail, Phone, Street, No., Code, City in your online account.";
-                PaymentDate = string.Empty;
-
                 return false;
             }
 
