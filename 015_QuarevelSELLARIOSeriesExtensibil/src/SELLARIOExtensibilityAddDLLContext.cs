@@ -5,8 +5,6 @@ using System.Windows.Documents;
 using System.Collections.Generic;
 using System.Windows.Markup.Primitives;
 using System.Collections.ObjectModel;
-using System.IO;
-using System.Reflection;
 
 using Quarevel.SELLARIO.v6.Extensible.Services;
 using Quarevel.SELLARIO.General.Infrastructure;
@@ -219,82 +217,6 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
         }
 
 
-
-        /// <summary>
-        /// Lists the extension entries of a dropped library for one kind: the direct subclasses of
-        /// baseType, read from their class attributes, or with perMethod from the attributes of
-        /// their public methods. Each entry is stamped with principalGUID and the dropped path.
-        /// </summary>
-        public static List<SELLARIOExtensibleObject> ReadExtensibleItems(Assembly assembly, Type baseType, bool perMethod, string drop, Guid principalGUID)
-        {
-            List<SELLARIOExtensibleObject> items = new List<SELLARIOExtensibleObject>();
-            // BaseType is compared for equality, so only direct subclasses of the base type
-            // match. A class that derives from one of those subclasses is skipped, and so is its
-            // attribute. GetTypes throws if any type in the file fails to load.
-            foreach (Type cl in assembly.GetTypes().Where(cl => cl.BaseType == baseType))
-            {
-                if (perMethod)
-                {
-                    // GetMethods() returns public methods only, including inherited ones. An
-                    // attributed public method on a base class is therefore also listed under
-                    // each matching subclass.
-                    foreach (MethodInfo method in cl.GetMethods())
-                    {
-                        AddAttributeItems(items, method.GetCustomAttributes(typeof(ExtensibilityExtension), true), cl, method.Name, drop, principalGUID);
-                    }
-                }
-                else
-                {
-                    AddAttributeItems(items, cl.GetCustomAttributes(typeof(ExtensibilityExtension), true), cl, null, drop, principalGUID);
-                }
-            }
-            return items;
-        }
-
-        /// <summary>
-        /// Every matching attribute adds its own entry, so a member carrying the attribute twice is
-        /// listed twice.
-        /// </summary>
-        private static void AddAttributeItems(List<SELLARIOExtensibleObject> items, object[] attributes, Type cl, string method, string drop, Guid principalGUID)
-        {
-            foreach (ExtensibilityExtension attribute in attributes)
-            {
-                try
-                {
-                    SELLARIOExtensibleObject obj = new SELLARIOExtensibleObject();
-                    // A fresh GUID is made on every drop, so dropping the same file again gives
-                    // new identities for the same classes.
-                    obj.GUID = Guid.NewGuid();
-                    // MandantGUID always comes from the given principal, not from anything in the
-                    // file.
-                    obj.MandantGUID = principalGUID;
-                    obj.Title = attribute.Title;
-                    obj.Description = attribute.Description;
-                    obj.Category = attribute.Category;
-                    obj.Type = attribute.Type;
-                    obj.Date = attribute.Date;
-                    obj.Version = attribute.Version;
-                    obj.Namespace = cl.Namespace;
-                    obj.Class = cl.Name;
-                    // Method is set only for the method-based kinds. Control and self-service
-                    // entries leave it at its default.
-                    if (method != null)
-                    {
-                        obj.Method = method;
-                    }
-                    // FileName holds only the name with its extension, for example "Tools.dll"
-                    // for "C:\ext\Tools.dll". FullFileName keeps the path exactly as dropped.
-                    obj.FileName = new FileInfo(drop).Name;
-                    obj.FullFileName = drop;
-
-                    items.Add(obj);
-                }
-                catch
-                {
-
-                }
-            }
-        }
 
         public void LoadExtensible()
         {

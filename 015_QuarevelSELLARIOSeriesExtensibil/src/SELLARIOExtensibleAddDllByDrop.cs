@@ -78,6 +78,7 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
             {
                 if (e.Data.GetDataPresent(DataFormats.FileDrop))
                 {
+                    IEnumerable<Type> cls;
                     var drops = (string[])e.Data.GetData(DataFormats.FileDrop);
                     // The list is cleared before any path is checked, so it shows only the latest
                     // drop. A drop with no usable library leaves it empty.
@@ -99,31 +100,209 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
                                     // The catch around this block then skips the whole file, and
                                     // scanning carries on with the next dropped path.
                                     Assembly assembly = Assembly.LoadFile(drop);
-                                    // Only the block whose kind string matches adds entries.
+                                    // BaseType is compared for equality, so only direct subclasses
+                                    // of SeriesCustomControl match. A class that derives from one
+                                    // of those subclasses is skipped, and so is its attribute.
+                                    cls = assembly.GetTypes().Where(cl => cl.BaseType == typeof(SeriesCustomControl));
                                     // The kind strings are matched exactly and case-sensitively. A
                                     // value that matches none of the five kinds lists nothing, but
-                                    // each file is still loaded.
-                                    // Controls and self-service pages are read from class
-                                    // attributes; events, apps and methods per public method.
+                                    // each file is still loaded and its types are still scanned.
                                     if (ExtensibilityType == "Custom Control")
                                     {
-                                        AddItems(SELLARIOExtensibilityAddDLLContext.ReadExtensibleItems(assembly, typeof(SeriesCustomControl), false, drop, PrincipalGUID));
+                                        foreach (Type cl in cls)
+                                        {
+                                            // Every matching attribute on the class adds its own
+                                            // entry, so a class carrying the attribute twice is
+                                            // listed twice. Passing true also asks for inherited
+                                            // attribute instances.
+                                            foreach (ExtensibilityExtension attribute in cl.GetCustomAttributes(typeof(ExtensibilityExtension), true))
+                                            {
+                                                try
+                                                {
+                                                    SELLARIOExtensibleObject obj = new SELLARIOExtensibleObject();
+                                                    // A fresh GUID is made on every drop, so dropping
+                                                    // the same file again gives new identities for the
+                                                    // same classes.
+                                                    obj.GUID = Guid.NewGuid();
+                                                    // MandantGUID always comes from the principal given
+                                                    // to the constructor, not from anything in the file.
+                                                    obj.MandantGUID = PrincipalGUID;
+                                                    obj.Title = attribute.Title;
+                                                    obj.Description = attribute.Description;
+                                                    obj.Category = attribute.Category;
+                                                    obj.Type = attribute.Type;
+                                                    obj.Date = attribute.Date;
+                                                    obj.Version = attribute.Version;
+                                                    obj.Namespace = cl.Namespace;
+                                                    obj.Class = cl.Name;
+                                                    // FileName holds only the name with its extension,
+                                                    // for example "Tools.dll" for "C:\ext\Tools.dll".
+                                                    // FullFileName keeps the path exactly as dropped.
+                                                    obj.FileName = new FileInfo(drop).Name;
+                                                    obj.FullFileName = drop;
+
+                                                    ctx.ExtensibleItems.Add(obj);
+                                                }
+                                                catch
+                                                {
+
+                                                }
+
+                                            }
+                                        }
                                     }
+                                    // Each kind runs GetTypes again and filters on its own base
+                                    // type. Only the block whose kind string matches adds entries.
+                                    cls = assembly.GetTypes().Where(cl => cl.BaseType == typeof(SeriesCustomEvent));
                                     if (ExtensibilityType == "Custom Event")
                                     {
-                                        AddItems(SELLARIOExtensibilityAddDLLContext.ReadExtensibleItems(assembly, typeof(SeriesCustomEvent), true, drop, PrincipalGUID));
+                                        foreach (Type cl in cls)
+                                        {
+                                            // Events, apps and methods are registered per method,
+                                            // not per class. GetMethods() returns public methods
+                                            // only, including inherited ones. An attributed public
+                                            // method on a base class is therefore also listed
+                                            // under each matching subclass.
+                                            foreach(MethodInfo method in cl.GetMethods())
+                                            foreach (ExtensibilityExtension attribute in method.GetCustomAttributes(typeof(ExtensibilityExtension), true))
+                                            {
+                                                try
+                                                {
+                                                    SELLARIOExtensibleObject obj = new SELLARIOExtensibleObject();
+                                                    obj.GUID = Guid.NewGuid();
+                                                    obj.MandantGUID = PrincipalGUID;
+                                                    obj.Title = attribute.Title;
+                                                    obj.Description = attribute.Description;
+                                                    obj.Category = attribute.Category;
+                                                    obj.Type = attribute.Type;
+                                                    obj.Date = attribute.Date;
+                                                    obj.Version = attribute.Version;
+                                                    obj.Namespace = cl.Namespace;
+                                                    obj.Class = cl.Name;
+                                                    // Method is set only for the method-based kinds.
+                                                    // Control and self-service entries leave it at its
+                                                    // default.
+                                                    obj.Method = method.Name;
+                                                    obj.FileName = new FileInfo(drop).Name;
+                                                    obj.FullFileName = drop;
+
+                                                    ctx.ExtensibleItems.Add(obj);
+                                                }
+                                                catch
+                                                {
+
+                                                }
+
+                                            }
+                                        }
                                     }
+                                    cls = assembly.GetTypes().Where(cl => cl.BaseType == typeof(SeriesCustomApp));
                                     if (ExtensibilityType == "Custom App")
                                     {
-                                        AddItems(SELLARIOExtensibilityAddDLLContext.ReadExtensibleItems(assembly, typeof(SeriesCustomApp), true, drop, PrincipalGUID));
+                                        foreach (Type cl in cls)
+                                        {
+                                            foreach (MethodInfo method in cl.GetMethods())
+                                            foreach (ExtensibilityExtension attribute in method.GetCustomAttributes(typeof(ExtensibilityExtension), true))
+                                            {
+                                                try
+                                                {
+                                                    SELLARIOExtensibleObject obj = new SELLARIOExtensibleObject();
+                                                    obj.GUID = Guid.NewGuid();
+                                                    obj.MandantGUID = PrincipalGUID;
+                                                    obj.Title = attribute.Title;
+                                                    obj.Description = attribute.Description;
+                                                    obj.Category = attribute.Category;
+                                                    obj.Type = attribute.Type;
+                                                    obj.Date = attribute.Date;
+                                                    obj.Version = attribute.Version;
+                                                    obj.Namespace = cl.Namespace;
+                                                    obj.Class = cl.Name;
+                                                    
+                                                    obj.Method = method.Name;
+                                                    obj.FileName = new FileInfo(drop).Name;
+                                                    obj.FullFileName = drop;
+
+                                                    ctx.ExtensibleItems.Add(obj);
+                                                }
+                                                catch
+                                                {
+
+                                                }
+
+                                            }
+                                        }
                                     }
+                                    cls = assembly.GetTypes().Where(cl => cl.BaseType == typeof(SeriesCustomSelfService));
                                     if (ExtensibilityType == "Custom Self Service")
                                     {
-                                        AddItems(SELLARIOExtensibilityAddDLLContext.ReadExtensibleItems(assembly, typeof(SeriesCustomSelfService), false, drop, PrincipalGUID));
+                                        foreach (Type cl in cls)
+                                        {
+                                            // Self-service pages are read from class attributes,
+                                            // like custom controls, and not from method
+                                            // attributes.
+                                            foreach (ExtensibilityExtension attribute in cl.GetCustomAttributes(typeof(ExtensibilityExtension), true))
+                                            {
+                                                try
+                                                {
+                                                    SELLARIOExtensibleObject obj = new SELLARIOExtensibleObject();
+                                                    obj.GUID = Guid.NewGuid();
+                                                    obj.MandantGUID = PrincipalGUID;
+                                                    obj.Title = attribute.Title;
+                                                    obj.Description = attribute.Description;
+                                                    obj.Category = attribute.Category;
+                                                    obj.Type = attribute.Type;
+                                                    obj.Date = attribute.Date;
+                                                    obj.Version = attribute.Version;
+                                                    obj.Namespace = cl.Namespace;
+                                                    obj.Class = cl.Name;
+                                                    obj.FileName = new FileInfo(drop).Name;
+                                                    obj.FullFileName = drop;
+
+                                                    ctx.ExtensibleItems.Add(obj);
+                                                }
+                                                catch
+                                                {
+
+                                                }
+
+                                            }
+                                        }
                                     }
+                                    cls = assembly.GetTypes().Where(cl => cl.BaseType == typeof(SeriesCustomMethod));
                                     if (ExtensibilityType == "Custom Method")
                                     {
-                                        AddItems(SELLARIOExtensibilityAddDLLContext.ReadExtensibleItems(assembly, typeof(SeriesCustomMethod), true, drop, PrincipalGUID));
+                                        foreach (Type cl in cls)
+                                        {
+                                            foreach (MethodInfo method in cl.GetMethods())
+                                            foreach (ExtensibilityExtension attribute in method.GetCustomAttributes(typeof(ExtensibilityExtension), true))
+                                            {
+                                                try
+                                                {
+                                                    SELLARIOExtensibleObject obj = new SELLARIOExtensibleObject();
+                                                    obj.GUID = Guid.NewGuid();
+                                                    obj.MandantGUID = PrincipalGUID;
+                                                    obj.Title = attribute.Title;
+                                                    obj.Description = attribute.Description;
+                                                    obj.Category = attribute.Category;
+                                                    obj.Type = attribute.Type;
+                                                    obj.Date = attribute.Date;
+                                                    obj.Version = attribute.Version;
+                                                    obj.Namespace = cl.Namespace;
+                                                    obj.Class = cl.Name;
+                                                     obj.Method = method.Name;
+                                                    obj.FileName = new FileInfo(drop).Name;
+                                                    obj.FullFileName = drop;
+
+                                                    ctx.ExtensibleItems.Add(obj);
+                                                }
+                                                catch
+                                                {
+
+                                                }
+
+                                            }
+                                        }
+                                        
                                     }
                                     assembly = null;
 
@@ -148,14 +327,6 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
             }
 
         }
-        private void AddItems(IEnumerable<SELLARIOExtensibleObject> items)
-        {
-            foreach (SELLARIOExtensibleObject item in items)
-            {
-                ctx.ExtensibleItems.Add(item);
-            }
-        }
-
         public override void OnApplyTemplate()
         {
             base.OnApplyTemplate();
