@@ -44,8 +44,15 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
             Type = type;
 
             // The handler is attached to a global event, so every instance sees every button
-            // click. The Command check below filters out clicks meant for other screens.
+            // click. The Command check below filters out clicks meant for other screens; Dispose
+            // lets go when the drop panel leaves the screen.
             SeriesGlobalContext.ME.RunButtonClick += OnButtonClick;
+        }
+
+        public override void Dispose()
+        {
+            base.Dispose();
+            SeriesGlobalContext.ME.RunButtonClick -= OnButtonClick;
         }
 
         private void OnButtonClick(object sender, SeriesButtonWorkerArgs e)

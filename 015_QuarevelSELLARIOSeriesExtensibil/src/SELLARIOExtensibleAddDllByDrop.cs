@@ -47,6 +47,7 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
             ctx = new SELLARIOExtensibilityAddDLLContext(principalGUID, userGUID, extensibilityType);
             PrincipalGUID = principalGUID;
             this.Loaded += OnLoaded;
+            this.Unloaded += OnUnloaded;
         }
 
         public static readonly DependencyProperty DropBorderProperty = DependencyProperty.Register("DropBorder", typeof(Border), typeof(SELLARIOExtensibleAddDllByDrop));
@@ -70,6 +71,15 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
         private void OnLoaded(object sender, RoutedEventArgs e)
         {
            
+        }
+
+        /// <summary>
+        /// The panel closed (after the Add, or replaced by the next New) releases its context, so
+        /// an older list cannot take the "AddExtensibleItems" of the panel shown now.
+        /// </summary>
+        private void OnUnloaded(object sender, RoutedEventArgs e)
+        {
+            ctx.Dispose();
         }
 
         private void OnFileDrop(object sender, DragEventArgs e)
