@@ -132,6 +132,9 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
                     {
                         this.RegisterCommands();
                         SELLARIOCustomTemplateContext cont = new SELLARIOCustomTemplateContext(this.PrincipalGUID.Value, this.UserGUID.Value, this.TemplateType);
+                        // The editor's context only holds the new template; left on the workers it
+                        // would answer Save and Delete once this form is opened again.
+                        cont.Dispose();
                         cont.SelectedTemplate = new SeriesCustomTemplate();
                         this.container.EditType = "Add";
                         this.container.DataContext = cont;
