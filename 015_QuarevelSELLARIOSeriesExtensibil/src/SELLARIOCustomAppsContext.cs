@@ -68,7 +68,7 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
             if (e.Handled) return;
             // The form title is plural while the stored type is singular; each check uses its own
             // string.
-            if (MBSv6AppHostServicesInstance.ME.Form.Title != "Custom Apps") return;
+            if (MBSv6AppHostServicesInstance.ME.Form.Title != "Custom Apps" || SeriesHelper.GetPageLayoutContext() != this) return;
 
             ISeriesMasterPage sMasterPage = (Application.Current as SeriesApplication).GetMasterPage() as ISeriesMasterPage;
 
@@ -89,7 +89,7 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
         private void OnItemUpdating(object sender, SeriesItemWorkerArgs e)
         {
             if (e.Handled) return;
-            if (MBSv6AppHostServicesInstance.ME.Form.Title != "Custom Apps") return;
+            if (MBSv6AppHostServicesInstance.ME.Form.Title != "Custom Apps" || SeriesHelper.GetPageLayoutContext() != this) return;
 
             if (SelectedExtensible != null)
             {
@@ -102,7 +102,7 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
         private void OnItemDeleting(object sender, SeriesItemWorkerArgs e)
         {
             if (e.Handled) return;
-            if (MBSv6AppHostServicesInstance.ME.Form.Title != "Custom Apps") return;
+            if (MBSv6AppHostServicesInstance.ME.Form.Title != "Custom Apps" || SeriesHelper.GetPageLayoutContext() != this) return;
 
             if (SelectedExtensible != null)
             {

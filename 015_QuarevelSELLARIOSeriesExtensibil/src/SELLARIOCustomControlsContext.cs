@@ -70,7 +70,7 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
 
             // The global events fire for every editor, so only the form titled "Custom Controls"
             // may act.
-            if (MBSv6AppHostServicesInstance.ME.Form.Title != "Custom Controls")
+            if (MBSv6AppHostServicesInstance.ME.Form.Title != "Custom Controls" || SeriesHelper.GetPageLayoutContext() != this)
             {
                 return;
             }
@@ -99,7 +99,7 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
                 return;
             }
 
-            if (MBSv6AppHostServicesInstance.ME.Form.Title != "Custom Controls")
+            if (MBSv6AppHostServicesInstance.ME.Form.Title != "Custom Controls" || SeriesHelper.GetPageLayoutContext() != this)
             {
                 return;
             }
@@ -119,7 +119,7 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
                 return;
             }
 
-            if (MBSv6AppHostServicesInstance.ME.Form.Title != "Custom Controls")
+            if (MBSv6AppHostServicesInstance.ME.Form.Title != "Custom Controls" || SeriesHelper.GetPageLayoutContext() != this)
             {
                 return;
             }

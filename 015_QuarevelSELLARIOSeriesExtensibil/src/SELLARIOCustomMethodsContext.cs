@@ -67,7 +67,7 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
             if (e.Handled) return;
             // This title differs from _type ("Custom Method"); the guard compares against the form
             // title, not the stored type.
-            if (MBSv6AppHostServicesInstance.ME.Form.Title != "Custom Methods") return;
+            if (MBSv6AppHostServicesInstance.ME.Form.Title != "Custom Methods" || SeriesHelper.GetPageLayoutContext() != this) return;
 
             ISeriesMasterPage sMasterPage = (Application.Current as SeriesApplication).GetMasterPage() as ISeriesMasterPage;
 
@@ -89,7 +89,7 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
         private void OnItemUpdating(object sender, SeriesItemWorkerArgs e)
         {
             if (e.Handled) return;
-            if (MBSv6AppHostServicesInstance.ME.Form.Title != "Custom Methods") return;
+            if (MBSv6AppHostServicesInstance.ME.Form.Title != "Custom Methods" || SeriesHelper.GetPageLayoutContext() != this) return;
 
             if (SelectedExtensible != null)
             {
@@ -103,7 +103,7 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
         private void OnItemDeleting(object sender, SeriesItemWorkerArgs e)
         {
             if (e.Handled) return;
-            if (MBSv6AppHostServicesInstance.ME.Form.Title != "Custom Methods") return;
+            if (MBSv6AppHostServicesInstance.ME.Form.Title != "Custom Methods" || SeriesHelper.GetPageLayoutContext() != this) return;
 
             if (SelectedExtensible != null)
             {

@@ -74,7 +74,7 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
         {
             if (e.Handled) return;
             // Here the form title must equal _type itself, "Custom Self Service".
-            if (MBSv6AppHostServicesInstance.ME.Form.Title != _type) return;
+            if (MBSv6AppHostServicesInstance.ME.Form.Title != _type || SeriesHelper.GetPageLayoutContext() != this) return;
 
             ISeriesMasterPage sMasterPage = (Application.Current as SeriesApplication).GetMasterPage() as ISeriesMasterPage;
 
@@ -93,7 +93,7 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
         private void OnItemUpdating(object sender, SeriesItemWorkerArgs e)
         {
             if (e.Handled) return;
-            if (MBSv6AppHostServicesInstance.ME.Form.Title != _type) return;
+            if (MBSv6AppHostServicesInstance.ME.Form.Title != _type || SeriesHelper.GetPageLayoutContext() != this) return;
 
             if (SelectedExtensible != null)
             {
@@ -117,7 +117,7 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
         private void OnItemDeleting(object sender, SeriesItemWorkerArgs e)
         {
             if (e.Handled) return;
-            if (MBSv6AppHostServicesInstance.ME.Form.Title != _type) return;
+            if (MBSv6AppHostServicesInstance.ME.Form.Title != _type || SeriesHelper.GetPageLayoutContext() != this) return;
 
             if (SelectedExtensible != null)
             {

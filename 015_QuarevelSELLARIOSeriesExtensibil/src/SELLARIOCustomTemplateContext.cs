@@ -126,7 +126,7 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
                 if (e.Handled)
                     return;
 
-                if (MBSv6AppHostServicesInstance.ME.Form != null && MBSv6AppHostServicesInstance.ME.Form.Title == TemplateType)
+                if (MBSv6AppHostServicesInstance.ME.Form != null && MBSv6AppHostServicesInstance.ME.Form.Title == TemplateType && SeriesHelper.GetPageLayoutContext() == this)
                 {
                     if (e.Command == "New")
                     {
@@ -148,8 +148,8 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
                 }
                 else
                 {
-                    // Any event arriving while another form is active unsubscribes this context
-                    // for good, so it will not react again even if its form returns.
+                    // Any event arriving while another form or page is shown unsubscribes this
+                    // context for good, so it will not react again even if its form returns.
                     this.Dispose();
                 }
             }
@@ -159,7 +159,7 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
                 if (e.Handled)
                     return;
 
-                if (MBSv6AppHostServicesInstance.ME.Form != null && MBSv6AppHostServicesInstance.ME.Form.Title == TemplateType)
+                if (MBSv6AppHostServicesInstance.ME.Form != null && MBSv6AppHostServicesInstance.ME.Form.Title == TemplateType && SeriesHelper.GetPageLayoutContext() == this)
                 {
                     if (SelectedTemplate != null)
                     {
@@ -180,7 +180,7 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
                 if (e.Handled)
                     return;
 
-                if (MBSv6AppHostServicesInstance.ME.Form != null && MBSv6AppHostServicesInstance.ME.Form.Title == TemplateType)
+                if (MBSv6AppHostServicesInstance.ME.Form != null && MBSv6AppHostServicesInstance.ME.Form.Title == TemplateType && SeriesHelper.GetPageLayoutContext() == this)
                 {
                     if (e.Command == "Delete")
                     {
