@@ -4,6 +4,7 @@ using Quarevel.SELLARIO.Series.Controls.Base;
 using Quarevel.SELLARIO.Series.Infrastructure;
 using Quarevel.SELLARIO.Series.AppHostServices;
 using Quarevel.SELLARIO.v6.Security.Services;
+using Quarevel.SELLARIO.v6.AppHost.Services;
 
 namespace Quarevel.SELLARIO.Series.Equipment
 {
@@ -33,6 +34,9 @@ namespace Quarevel.SELLARIO.Series.Equipment
             CommandBinding saveBinding = new CommandBinding(SeriesCommands.Save);
             saveBinding.Executed += new ExecutedRoutedEventHandler(OnSave);
             this.CommandBindings.Add(saveBinding);
+            CommandBinding designerBinding = new CommandBinding(SeriesCommands.AssignPageControl);
+            designerBinding.Executed += new ExecutedRoutedEventHandler(OnAssignPageControl);
+            this.CommandBindings.Add(designerBinding);
 
             if (ctx == null)
             {
@@ -45,6 +49,15 @@ namespace Quarevel.SELLARIO.Series.Equipment
         private void OnSave(object sender, ExecutedRoutedEventArgs e)
         {
             ctx.Save();
+        }
+
+        /// <summary>
+        /// Opens the page designer of the form shown; its Back returns to the form.
+        /// </summary>
+        private void OnAssignPageControl(object sender, ExecutedRoutedEventArgs e)
+        {
+            SeriesHelper.ClearCenter();
+            SeriesHelper.SetContent(new SeriesAdminPageDesigner(MBSv6AppHostServicesInstance.ME.Form));
         }
 
         public override void Dispose()

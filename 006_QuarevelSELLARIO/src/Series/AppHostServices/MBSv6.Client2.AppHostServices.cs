@@ -62,6 +62,9 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
             SeriesGlobalContext.ME.RunButtonClick += new SeriesButtonWorker(OnClick);
 
             this.Loaded += new RoutedEventHandler(OnLoaded);
+            // Left on the global event, a designer shown before would take the Back and Refresh
+            // of the one shown now.
+            this.Unloaded += delegate { Dispose(); };
         }
 
         static SeriesAdminPageDesigner()

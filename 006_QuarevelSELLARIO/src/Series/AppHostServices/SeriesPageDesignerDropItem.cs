@@ -56,7 +56,9 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
             SELLARIOExtensibleObject ex = e.Data.GetData(typeof(SELLARIOExtensibleObject)) as SELLARIOExtensibleObject;
             if (ex != null)
             {
-                MBSv6Extension.CreateItem(ex.Title, slot, mandantGUID, ex.HelperFormGUID, ex.GUID, config.GUID, slot);
+                // The form's page reads the slot from the reference's Title (GetItemsByMatchcode),
+                // the designer from its control type.
+                MBSv6Extension.CreateItem(slot, slot, mandantGUID, ex.HelperFormGUID, ex.GUID, config.GUID, slot);
             }
 
             SeriesPageDesignerInterfaceItem placed = e.Data.GetData(typeof(SeriesPageDesignerInterfaceItem)) as SeriesPageDesignerInterfaceItem;
@@ -64,7 +66,7 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
             {
                 SELLARIOJoinExtensible join = placed.Join;
                 MBSv6Extension.DeleteItem(mandantGUID, join.ReferenceGUID, join.GUID, join.AppConfigGUID, placed.ControlPosition);
-                MBSv6Extension.CreateItem(join.Title, slot, mandantGUID, join.ReferenceGUID, join.GUID, join.AppConfigGUID, slot);
+                MBSv6Extension.CreateItem(slot, slot, mandantGUID, join.ReferenceGUID, join.GUID, join.AppConfigGUID, slot);
             }
 
             designer.LoadExtensibleControls();
