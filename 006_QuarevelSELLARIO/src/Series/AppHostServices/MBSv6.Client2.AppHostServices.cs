@@ -316,6 +316,19 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
                                         if (ct != null)
                                         {
                                             this.CurrentPageLayout.Template = ct;
+
+                                            // The form's entries in the chosen app configuration
+                                            // keep the layout; the client applies it when it
+                                            // shows the form.
+                                            MBSv6AppConfig config = this.AppConfigSelector.SelectedItem as MBSv6AppConfig;
+                                            if (config != null)
+                                            {
+                                                foreach (MBSv6AppPackage package in MBSv6AppPackage.GetAllItems(config).Where(item => item.FormGUID == ((SELLARIOBaseObject)Form).GUID))
+                                                {
+                                                    package.CustomPageLayoutGUID = custom.GUID;
+                                                    MBSv6AppPackage.UpdateCustomPageLayout(package);
+                                                }
+                                            }
                                         }
                                     }
                                 }
@@ -397,6 +410,21 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
 
 
                 this.cboPL.SelectionChanged += new SelectionChangedEventHandler(this.OnPageLayoutChanged);
+            }
+
+            this.cboCPL = base.Template.FindName("cboCustomPageLayout", this) as SeriesComboBox;
+
+            if (this.cboCPL != null)
+            {
+                this.cboCPL.Items.Clear();
+
+                // The mandant's templates of the "Page Layout" editor.
+                foreach (SeriesCustomTemplate item in SeriesCustomTemplate.GetAllItems(((SELLARIOBaseObject)GlobalSecurityConfiguration.Instance.CurrentMandant).GUID, "Page Layout"))
+                {
+                    this.cboCPL.Items.Add(item);
+                }
+
+                this.cboCPL.SelectionChanged += new SelectionChangedEventHandler(this.OnCustomPageLayoutChanged);
             }
 
             // Control Template
