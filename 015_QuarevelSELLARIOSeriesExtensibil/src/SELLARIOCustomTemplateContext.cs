@@ -126,12 +126,15 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
                 if (e.Handled)
                     return;
 
-                if (MBSv6AppHostServicesInstance.ME.Form != null && MBSv6AppHostServicesInstance.ME.Form.Title == TemplateType)
+                if (MBSv6AppHostServicesInstance.ME.Form != null && MBSv6AppHostServicesInstance.ME.Form.Title == TemplateType && SeriesHelper.GetPageLayoutContext() == this)
                 {
                     if (e.Command == "New")
                     {
                         this.RegisterCommands();
                         SELLARIOCustomTemplateContext cont = new SELLARIOCustomTemplateContext(this.PrincipalGUID.Value, this.UserGUID.Value, this.TemplateType);
+                        // The editor's context only holds the new template; left on the workers it
+                        // would answer Save and Delete once this form is opened again.
+                        cont.Dispose();
                         cont.SelectedTemplate = new SeriesCustomTemplate();
                         this.container.EditType = "Add";
                         this.container.DataContext = cont;
@@ -145,8 +148,8 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
                 }
                 else
                 {
-                    // Any event arriving while another form is active unsubscribes this context
-                    // for good, so it will not react again even if its form returns.
+                    // Any event arriving while another form or page is shown unsubscribes this
+                    // context for good, so it will not react again even if its form returns.
                     this.Dispose();
                 }
             }
@@ -156,7 +159,7 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
                 if (e.Handled)
                     return;
 
-                if (MBSv6AppHostServicesInstance.ME.Form != null && MBSv6AppHostServicesInstance.ME.Form.Title == TemplateType)
+                if (MBSv6AppHostServicesInstance.ME.Form != null && MBSv6AppHostServicesInstance.ME.Form.Title == TemplateType && SeriesHelper.GetPageLayoutContext() == this)
                 {
                     if (SelectedTemplate != null)
                     {
@@ -177,7 +180,7 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
                 if (e.Handled)
                     return;
 
-                if (MBSv6AppHostServicesInstance.ME.Form != null && MBSv6AppHostServicesInstance.ME.Form.Title == TemplateType)
+                if (MBSv6AppHostServicesInstance.ME.Form != null && MBSv6AppHostServicesInstance.ME.Form.Title == TemplateType && SeriesHelper.GetPageLayoutContext() == this)
                 {
                     if (e.Command == "Delete")
                     {
