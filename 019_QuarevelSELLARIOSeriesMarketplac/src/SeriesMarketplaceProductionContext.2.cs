@@ -183,37 +183,21 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
         }
 
         /// <summary>
-        /// The keywords of the selected solution, as the marketplace server holds them.
+        /// The keywords of the selected solution: the server keeps what AssignSolution2Keyword
+        /// sends, and no operation of it gives them back, so the list starts empty for each solution.
         /// </summary>
         public void LoadKeyword()
         {
             _KeywordItems.Clear();
-            if (_SelectedSolution == null)
-                return;
-            string[] keywords = SeriesOnlineHelper.WebProxy().GetKeywordsBySolution(_SelectedSolution.GUID);
-            if (keywords == null)
-                return;
-            foreach (string keyword in keywords)
-            {
-                _KeywordItems.Add(keyword);
-            }
         }
 
         /// <summary>
-        /// The categories of the selected solution, as the marketplace server holds them.
+        /// The categories of the selected solution: as with the keywords, no operation gives back
+        /// what AssignSolution2Category sent.
         /// </summary>
         public void LoadCategory()
         {
             _CategoryItems.Clear();
-            if (_SelectedSolution == null)
-                return;
-            MBSv6OnlineCategory[] categories = SeriesOnlineHelper.WebProxy().GetCategoriesBySolution(_SelectedSolution.GUID);
-            if (categories == null)
-                return;
-            foreach (MBSv6OnlineCategory category in categories)
-            {
-                _CategoryItems.Add(category);
-            }
         }
 
         /// <summary>
