@@ -578,8 +578,8 @@ namespace Quarevel.SELLARIO.Series.Equipment
 
             // Only the listed page types receive the task bar. For every other page type the bar
             // is built and then dropped, and pl.TaskBar keeps its earlier value. The Core names
-            // are those of the page types the programs pass (see SeriesPageType); the process,
-            // profile and marketplace pages are listed under their own names.
+            // are those of the page types the programs pass (see SeriesPageType); the process
+            // and profile pages are listed under their own names.
             switch (pl.PageType)
             {
                 case SeriesPageType.ElementaryNoType:
@@ -587,7 +587,6 @@ namespace Quarevel.SELLARIO.Series.Equipment
                     break;
                 case SeriesPageType.Process:
                 case SeriesPageType.UserProfile:
-                case SeriesPageType.Custom:
                     pl.TaskBar = sl;
                     break;
                 case SeriesPageType.CoreInformation:
