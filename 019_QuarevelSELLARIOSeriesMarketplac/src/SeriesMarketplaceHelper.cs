@@ -643,8 +643,8 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
             sales_stage.Menu = menu;
             page.List = sales_stage;
 
-            // The first group: features, images and related products, each with new and delete
-            // enabled.
+            // The first group: features, images and related products; the related products are
+            // only listed, as no operation adds or removes one.
             List<MBSv6RelatedList> RelatedListImages = new List<MBSv6RelatedList>();
             RelatedListImages.Add(new MBSv6RelatedList()
             {
@@ -673,8 +673,8 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                 SelectedItem = "SelectedRelatedProduct",
                 ItemType = "relatedproduct",
                 AddType = null,
-                IsNewVisible = true,
-                IsDeleteVisible = true,
+                IsNewVisible = false,
+                IsDeleteVisible = false,
             });
             // RelatedSource1 and RelatedSource2 are wrapped in an extra scroll viewer. The Forms
             // panel for RelatedSource4 is not. Slot 3 is not set here.
@@ -692,7 +692,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                 ItemType = "category",
                 AddType = null,
                 IsNewVisible = true,
-                IsDeleteVisible = true,
+                IsDeleteVisible = false,
             });
             RelatedList.Add(new MBSv6RelatedList()
             {
@@ -702,7 +702,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                 ItemType = "keyword",
                 AddType = null,
                 IsNewVisible = true,
-                IsDeleteVisible = true,
+                IsDeleteVisible = false,
             });
             RelatedList.Add(new MBSv6RelatedList()
             {
@@ -711,8 +711,8 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                 SelectedItem = "SelectedWishlist",
                 ItemType = "wishlistassignment",
                 AddType = null,
-                IsNewVisible = true,
-                IsDeleteVisible = true,
+                IsNewVisible = false,
+                IsDeleteVisible = false,
             });
             StackPanel lists = BuildList(RelatedList, "Wrapping", "Search and Store");
             SeriesScrollViewer SW2 = new SeriesScrollViewer();
@@ -727,11 +727,11 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                 SelectedItem = "SelectedForm",
                 ItemType = "formdefinition",
                 AddType = null,
-                IsNewVisible = true,
-                IsDeleteVisible = true,
+                IsNewVisible = false,
+                IsDeleteVisible = false,
             });
-            // Columns is the only solution part with new and delete hidden, so it can only be read
-            // here.
+            // The solution parts are only listed: no operation adds a part to a solution or takes
+            // it out.
             RelatedForm.Add(new MBSv6RelatedList()
             {
                 Title = "Columns",
@@ -749,8 +749,8 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                 SelectedItem = "SelectedCustomApp",
                 ItemType = "customapp",
                 AddType = null,
-                IsNewVisible = true,
-                IsDeleteVisible = true,
+                IsNewVisible = false,
+                IsDeleteVisible = false,
             });
             RelatedForm.Add(new MBSv6RelatedList()
             {
@@ -759,8 +759,8 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                 SelectedItem = "SelectedCustomSelfService",
                 ItemType = "customselfservice",
                 AddType = null,
-                IsNewVisible = true,
-                IsDeleteVisible = true,
+                IsNewVisible = false,
+                IsDeleteVisible = false,
             });
             RelatedForm.Add(new MBSv6RelatedList()
             {
@@ -769,8 +769,8 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                 SelectedItem = "SelectedCustomControl",
                 ItemType = "customcontrol",
                 AddType = null,
-                IsNewVisible = true,
-                IsDeleteVisible = true,
+                IsNewVisible = false,
+                IsDeleteVisible = false,
             });
             RelatedForm.Add(new MBSv6RelatedList()
             {
@@ -779,8 +779,8 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                 SelectedItem = "SelectedCustomEvent",
                 ItemType = "customevent",
                 AddType = null,
-                IsNewVisible = true,
-                IsDeleteVisible = true,
+                IsNewVisible = false,
+                IsDeleteVisible = false,
             });
             RelatedForm.Add(new MBSv6RelatedList()
             {
@@ -789,8 +789,8 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                 SelectedItem = "SelectedCustomMasterPage",
                 ItemType = "custommasterpage",
                 AddType = null,
-                IsNewVisible = true,
-                IsDeleteVisible = true,
+                IsNewVisible = false,
+                IsDeleteVisible = false,
             });
             RelatedForm.Add(new MBSv6RelatedList()
             {
@@ -799,8 +799,8 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                 SelectedItem = "SelectedCustomPageLayout",
                 ItemType = "custompagelayout",
                 AddType = null,
-                IsNewVisible = true,
-                IsDeleteVisible = true,
+                IsNewVisible = false,
+                IsDeleteVisible = false,
             });
             StackPanel Forms = BuildList(RelatedForm, "Wrapping", "Solution Parts");
             sales_stage.RelatedSource4 = Forms;

@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using Microsoft.Win32;
 using Quarevel.SELLARIO.Series.Infrastructure;
 using Quarevel.SELLARIO.Series.Infrastructure.OnlineServices;
 using Quarevel.SELLARIO.v6.AppHost.Services;
@@ -28,6 +30,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
         private ObservableCollection<MBSv6OnlineWishlist> _WishlistItems = new ObservableCollection<MBSv6OnlineWishlist>();
         private ObservableCollection<MBSv6Form> _PackageFormsItems = new ObservableCollection<MBSv6Form>();
         private ObservableCollection<MBSv6Column> _PackageColumnsItems = new ObservableCollection<MBSv6Column>();
+        private ObservableCollection<KeyValuePair<MBSv6Form, MBSv6Column>> _PackageAssociationItems = new ObservableCollection<KeyValuePair<MBSv6Form, MBSv6Column>>();
         private ObservableCollection<SELLARIOExtensibleObject> _PackageCustomAppsItems = new ObservableCollection<SELLARIOExtensibleObject>();
         private ObservableCollection<SELLARIOExtensibleObject> _PackageCustomSelfServicesItems = new ObservableCollection<SELLARIOExtensibleObject>();
         private ObservableCollection<SELLARIOExtensibleObject> _PackageCustomControlsItems = new ObservableCollection<SELLARIOExtensibleObject>();
@@ -114,6 +117,15 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
             set { _PackageColumnsItems = value; NotifyPropertyChanged("PackageColumnsItems"); }
         }
 
+        /// <summary>
+        /// The columns placed on each of the forms, one row per form and column ("[form, column]").
+        /// </summary>
+        public ObservableCollection<KeyValuePair<MBSv6Form, MBSv6Column>> PackageAssociationItems
+        {
+            get { return _PackageAssociationItems; }
+            set { _PackageAssociationItems = value; NotifyPropertyChanged("PackageAssociationItems"); }
+        }
+
         public ObservableCollection<SELLARIOExtensibleObject> PackageCustomAppsItems
         {
             get { return _PackageCustomAppsItems; }
@@ -161,6 +173,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
         public MBSv6OnlineWishlist SelectedWishlist { get; set; }
         public MBSv6Form SelectedForm { get; set; }
         public MBSv6Column SelectedColumn { get; set; }
+        public KeyValuePair<MBSv6Form, MBSv6Column> SelectedAssociation { get; set; }
         public SELLARIOExtensibleObject SelectedCustomApp { get; set; }
         public SELLARIOExtensibleObject SelectedCustomSelfService { get; set; }
         public SELLARIOExtensibleObject SelectedCustomControl { get; set; }
@@ -250,13 +263,15 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
 
         /// <summary>
         /// The parts of this mandant a solution package carries (the kinds the buyer's install
-        /// reads from SeriesSolutionPackage): forms, columns, custom apps, self services, controls
-        /// and events, master pages and page layouts.
+        /// reads from SeriesSolutionPackage): forms, columns, the columns placed on the forms in the
+        /// application's configurations, custom apps, self services, controls and events, master
+        /// pages and page layouts.
         /// </summary>
         public void LoadPackage()
         {
             _PackageFormsItems.Clear();
             _PackageColumnsItems.Clear();
+            _PackageAssociationItems.Clear();
             _PackageCustomAppsItems.Clear();
             _PackageCustomSelfServicesItems.Clear();
             _PackageCustomControlsItems.Clear();
@@ -266,8 +281,14 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
             if (_SelectedSolution == null || PrincipalGUID == null)
                 return;
             Guid principalGUID = PrincipalGUID.Value;
+            SeriesApplication application = SeriesHelper.GetApplication();
             foreach (MBSv6Form form in MBSv6Form.GetAllItems(principalGUID, string.Empty))
+            {
                 _PackageFormsItems.Add(form);
+                if (application != null)
+                    foreach (MBSv6Column column in MBSv6Column.GetAllItemsByRelatedForm(form, application._hierarchicalAppConfigGUIDS))
+                        _PackageAssociationItems.Add(new KeyValuePair<MBSv6Form, MBSv6Column>(form, column));
+            }
             foreach (MBSv6Column column in MBSv6Column.GetAllItems(principalGUID, string.Empty, MBSv6Column.GetAllItemsSize(principalGUID), 1))
                 _PackageColumnsItems.Add(column);
             foreach (SELLARIOExtensibleObject item in SELLARIOExtensibleObject.GetItemsByMatchcode(principalGUID))
@@ -284,9 +305,9 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
         }
 
         /// <summary>
-        /// New of the page's task bar: its individual-mode run, the one without a form, starts a
-        /// new solution of the account, kept for the session and chosen at once, so its features,
-        /// images, keywords and categories can be added.
+        /// New of the page's task bar: its individual-mode run, the one without a form (the sales
+        /// stage and the step pages run it), starts a new solution of the account, kept for the
+        /// session and chosen at once, so its features, images, keywords and categories can be added.
         /// </summary>
         private void OnItemAdding(object sender, SeriesItemWorkerArgs e)
         {
@@ -327,7 +348,8 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
 
         /// <summary>
         /// New of a related list ("NewRelated_" and the list's item type) opens the dialog that adds
-        /// a feature, keywords or a category to the chosen solution.
+        /// a feature, keywords or a category to the chosen solution; New of the image list stores
+        /// the picture file chosen in the open dialog as an image of the solution.
         /// </summary>
         private void OnRelatedItemAdding(object sender, SeriesRelatedItemWorkerArgs e)
         {
@@ -352,6 +374,17 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                 SeriesMarketplaceProductionAssignCategory category = new SeriesMarketplaceProductionAssignCategory();
                 category.Solution = _SelectedSolution;
                 SeriesHelper.SetCenter(category);
+                e.Handled = true;
+            }
+            else if (e.Command == "NewRelated_image")
+            {
+                OpenFileDialog dlg = new OpenFileDialog();
+                dlg.Filter = "Images|*.png;*.jpg;*.jpeg;*.gif;*.bmp";
+                if (dlg.ShowDialog() == true)
+                {
+                    MBSv6MPSolutionImage.CreateItem(dlg.FileName, _SelectedSolution.GUID);
+                    LoadImage();
+                }
                 e.Handled = true;
             }
         }

@@ -99,8 +99,9 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents {
 			// do not set e.Handled, so other listeners still receive the command.
 			if (e.Command == "SolutionDefinition") {
 				SeriesOut = SeriesLayoutHelper.SeriesBuildPL(SeriesPageLayoutType.RelatedEdit, ctx);
-				// Same header flags for every step page, so the pages look alike.
-				SeriesLayoutHelper.SeriesBuild_PL_Header(SeriesOut, null, null, null, false, false, true, true);
+				// Same header flags for every step page, so the pages look alike; individual mode
+				// lets New reach the production context without a form.
+				SeriesLayoutHelper.SeriesBuild_PL_Header(SeriesOut, null, null, null, false, false, true, true, true, true);
 				SeriesListContainer L3 = new SeriesListContainer();
 				L3.Title = "Solutions";
 				// The binding names are property paths on the context set above. Renaming them on
@@ -135,7 +136,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents {
 			// and keywords and it has no after-related control.
 			if (e.Command == "SolutionPlan") {
 				SeriesOut = SeriesLayoutHelper.SeriesBuildPL(SeriesPageLayoutType.RelatedEdit, ctx);
-				SeriesLayoutHelper.SeriesBuild_PL_Header(SeriesOut, null, null, null, false, false, true, true);
+				SeriesLayoutHelper.SeriesBuild_PL_Header(SeriesOut, null, null, null, false, false, true, true, true, true);
 				SeriesListContainer L3 = new SeriesListContainer();
 				L3.Title = "Solutions";
 				L3.ItemsSourceBinding = "SolutionItems"; //Logik oben oder dortig imperativ / funktional
@@ -147,8 +148,8 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents {
 				SeriesOut.Edit = Eo;
 
 				List<MBSv6RelatedList> rlls = new List<MBSv6RelatedList>();
-				rlls.Add(new MBSv6RelatedList() { Title = "Categories", ItemsSource = "CategoryItems", SelectedItem = "SelectedCategory", ItemType = "category", AddType = null, IsNewVisible = true, IsDeleteVisible = true });
-				rlls.Add(new MBSv6RelatedList() { Title = "Keywords", ItemsSource = "KeywordItems", SelectedItem = "SelectedKeyword", ItemType = "keyword", AddType = null, IsNewVisible = true, IsDeleteVisible = true });
+				rlls.Add(new MBSv6RelatedList() { Title = "Categories", ItemsSource = "CategoryItems", SelectedItem = "SelectedCategory", ItemType = "category", AddType = null, IsNewVisible = true, IsDeleteVisible = false });
+				rlls.Add(new MBSv6RelatedList() { Title = "Keywords", ItemsSource = "KeywordItems", SelectedItem = "SelectedKeyword", ItemType = "keyword", AddType = null, IsNewVisible = true, IsDeleteVisible = false });
 
 				SeriesLayoutHelper.SeriesBuild_PL_Related(SeriesOut, null, ref appScc._hierarchicalAppConfigGUIDS, rlls, false, "Wrapping", "Related");
 
@@ -158,7 +159,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents {
 
 			if (e.Command == "SolutionPricing") {
 				SeriesOut = SeriesLayoutHelper.SeriesBuildPL(SeriesPageLayoutType.RelatedEdit, ctx);
-				SeriesLayoutHelper.SeriesBuild_PL_Header(SeriesOut, null, null, null, false, false, true, true);
+				SeriesLayoutHelper.SeriesBuild_PL_Header(SeriesOut, null, null, null, false, false, true, true, true, true);
 				SeriesListContainer L3 = new SeriesListContainer();
 				L3.Title = "Solutions";
 				L3.ItemsSourceBinding = "SolutionItems"; //Logik oben oder dortig imperativ / funktional
@@ -178,7 +179,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents {
 
 			if (e.Command == "SolutionTestValidation") {
 				SeriesOut = SeriesLayoutHelper.SeriesBuildPL(SeriesPageLayoutType.RelatedEdit, ctx);
-				SeriesLayoutHelper.SeriesBuild_PL_Header(SeriesOut, null, null, null, false, false, true, true);
+				SeriesLayoutHelper.SeriesBuild_PL_Header(SeriesOut, null, null, null, false, false, true, true, true, true);
 				SeriesListContainer L3 = new SeriesListContainer();
 				L3.Title = "Solutions";
 				L3.ItemsSourceBinding = "SolutionItems"; //Logik oben oder dortig imperativ / funktional
@@ -201,7 +202,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents {
 
 			if (e.Command == "SolutionConstruction") {
 				SeriesOut = SeriesLayoutHelper.SeriesBuildPL(SeriesPageLayoutType.RelatedEdit, ctx);
-				SeriesLayoutHelper.SeriesBuild_PL_Header(SeriesOut, null, null, null, false, false, true, true);
+				SeriesLayoutHelper.SeriesBuild_PL_Header(SeriesOut, null, null, null, false, false, true, true, true, true);
 				SeriesListContainer L3 = new SeriesListContainer();
 				L3.Title = "Solutions";
 				L3.ItemsSourceBinding = "SolutionItems"; //Logik oben oder dortig imperativ / funktional
@@ -214,13 +215,13 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents {
 				SeriesOut.Edit = Eo;
 
 				List<MBSv6RelatedList> rlls2 = new List<MBSv6RelatedList>();
-				rlls2.Add(new MBSv6RelatedList() { Title = "Form Definition", ItemsSource = "PackageFormsItems", SelectedItem = "SelectedForm", ItemType = "formdefinition", AddType = null, IsNewVisible = true, IsDeleteVisible = true });
-				// Columns and associations are shown with New and Delete hidden. Forms, custom
-				// controls and events can be edited.
+				rlls2.Add(new MBSv6RelatedList() { Title = "Form Definition", ItemsSource = "PackageFormsItems", SelectedItem = "SelectedForm", ItemType = "formdefinition", AddType = null, IsNewVisible = false, IsDeleteVisible = false });
+				// The solution parts are shown with New and Delete hidden: no operation adds a part
+				// to a solution or takes it out.
 				rlls2.Add(new MBSv6RelatedList() { Title = "Columns", ItemsSource = "PackageColumnsItems", SelectedItem = "SelectedColumn", ItemType = "columndefinition", AddType = null, IsNewVisible = false, IsDeleteVisible = false });
 				rlls2.Add(new MBSv6RelatedList() { Title = "Associations", ItemsSource = "PackageAssociationItems", SelectedItem = "SelectedAssociation", ItemType = "association", AddType = null, IsNewVisible = false, IsDeleteVisible = false });
-				rlls2.Add(new MBSv6RelatedList() { Title = "Custom Control", ItemsSource = "PackageCustomControlsItems", SelectedItem = "SelectedCustomControl", ItemType = "customcontrol", AddType = null, IsNewVisible = true, IsDeleteVisible = true });
-				rlls2.Add(new MBSv6RelatedList() { Title = "Custom Event", ItemsSource = "PackageCustomEventsItems", SelectedItem = "SelectedCustomEvent", ItemType = "customevent", AddType = null, IsNewVisible = true, IsDeleteVisible = true });
+				rlls2.Add(new MBSv6RelatedList() { Title = "Custom Control", ItemsSource = "PackageCustomControlsItems", SelectedItem = "SelectedCustomControl", ItemType = "customcontrol", AddType = null, IsNewVisible = false, IsDeleteVisible = false });
+				rlls2.Add(new MBSv6RelatedList() { Title = "Custom Event", ItemsSource = "PackageCustomEventsItems", SelectedItem = "SelectedCustomEvent", ItemType = "customevent", AddType = null, IsNewVisible = false, IsDeleteVisible = false });
 
 				SeriesLayoutHelper.SeriesBuild_PL_Related(SeriesOut, null, ref appScc._hierarchicalAppConfigGUIDS, rlls2, false, "Wrapping", "Related");
 
@@ -231,7 +232,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents {
 			// The publish step has only the list and the editor, with no related section.
 			if (e.Command == "SolutionPublish") {
 				SeriesOut = SeriesLayoutHelper.SeriesBuildPL(SeriesPageLayoutType.RelatedEdit, ctx);
-				SeriesLayoutHelper.SeriesBuild_PL_Header(SeriesOut, null, null, null, false, false, true, true);
+				SeriesLayoutHelper.SeriesBuild_PL_Header(SeriesOut, null, null, null, false, false, true, true, true, true);
 				SeriesListContainer L3 = new SeriesListContainer();
 				L3.Title = "Solutions";
 				L3.ItemsSourceBinding = "SolutionItems"; //Logik oben oder dortig imperativ / funktional
