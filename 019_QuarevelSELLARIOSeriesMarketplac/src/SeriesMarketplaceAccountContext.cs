@@ -1102,6 +1102,8 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                         return;
 
                     SeriesMarketplaceProductionActivateDownload4Buyer control = new SeriesMarketplaceProductionActivateDownload4Buyer();
+                    // The action area lies outside the frame, so the panel gets this context here.
+                    control.DataContext = this;
                     lMasterPage.Action = control;
                 }
 
