@@ -176,7 +176,11 @@ public class SeriesLogOnHost :
             if (File.Exists("Quarevel.SELLARIO.Series.AppHostAdministration.exe"))
             {
                 ProcessStartInfo info = new ProcessStartInfo("Quarevel.SELLARIO.Series.AppHostAdministration.exe", "AppType=RegisterApp SeriesType=Win8 Mode=MultiDocument MasterPageType=Lines");
-                Process.Start(info);
+                // The registration opens signed in with the log-in typed in this window.
+                if (!LogIn(GetContext().Principal, GetContext().User, GetContext().Password, null, info))
+                {
+                    MessageBox.Show("Access denied");
+                }
             }
             else
             {
@@ -234,7 +238,7 @@ public class SeriesLogOnHost :
             }
         }
 
-        private bool LogIn(string principal, string user, string password, Guid? appConfigGUID = null)
+        private bool LogIn(string principal, string user, string password, Guid? appConfigGUID = null, ProcessStartInfo registerApp = null)
         {
             if (string.IsNullOrEmpty(principal))
             {
@@ -295,6 +299,14 @@ public class SeriesLogOnHost :
                 MessageBox.Show("Your account expires at: " + acc.EndDate.ToShortDateString() + Environment.NewLine + "Please extend your account using the marketplace.", "Online Account Information", MessageBoxButton.OK, MessageBoxImage.Asterisk);
             }
 
+            // Register application: the app host administration gets the token of this log-in
+            // before its own arguments, and the log-on window stays open.
+            if (registerApp != null)
+            {
+                registerApp.Arguments = "login=" + SELLARIOLogIn.AuthenticateUser(u.GUID, password, princ.GUID).Token.ToString() + " " + registerApp.Arguments;
+                Process.Start(registerApp);
+                return true;
+            }
 
             if (GetContext().SelectedDeployment == null)
             {
