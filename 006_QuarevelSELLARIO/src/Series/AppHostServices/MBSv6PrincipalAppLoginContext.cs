@@ -152,6 +152,12 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
             _PrincipalAppLoginItems.Clear();
             foreach (MBSv6PrincipalAppLogin item in MBSv6PrincipalAppLogin.GetAllItems((Guid)this.PrincipalGUID))
             {
+                // The row (the standard template: Title, Description) names the principal and the
+                // application configuration that the link joins.
+                SELLARIOPrincipal principal = SELLARIOPrincipal.GetPrincipal(item.MandantGUID);
+                MBSv6AppConfig appConfig = MBSv6AppConfig.GetItem(item.AppConfigGUID, (Guid)this.PrincipalGUID);
+                item.Title = principal != null ? principal.Title : item.MandantGUID.ToString();
+                item.Description = appConfig != null ? appConfig.Title : item.AppConfigGUID.ToString();
                 _PrincipalAppLoginItems.Add(item);
             }
             MBSv6PrincipalAppLogin principalAppLogin = selectedItem as MBSv6PrincipalAppLogin;
