@@ -277,6 +277,14 @@ namespace Quarevel.SELLARIO.Series.BusinessComponents
             //
             if (e.Command == "showHierarchyEmployee")
             {
+                // The hierarchy app's business page lists the unit's employees and assigns new ones.
+                ISeriesHierarchyApp seriesHierarchyApp = SeriesHelper.GetHierarchyApp();
+                if (seriesHierarchyApp != null)
+                {
+                    seriesHierarchyApp.BuildBusiness();
+                    e.Handled = true;
+                    return;
+                }
                 // get MasterPage
                 SeriesMasterPageBase masterPage = SeriesHelper.GetMasterPage() as SeriesMasterPageBase;
                 if (masterPage != null)

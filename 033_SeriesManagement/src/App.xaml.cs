@@ -1132,7 +1132,13 @@ namespace Series.Management
         {
             MBSv6Form current = MBSv6AppHostServicesInstance.ME.Form;
 
+            // The unit chosen on the page shown (the frame's context) stays chosen on this page.
+            var frame = _mp.GetFrame();
+            SeriesBusinessHierarchyContext shown = frame.GetContext() as SeriesBusinessHierarchyContext;
+            MBSv6BusinessHierarchy selected = shown != null ? shown.SelectedBusinessHierarchy : null;
+
             _ctxHierarchy = new SeriesBusinessHierarchyContext(_principalGUID, _userGUID, _appConfigGUID);
+            frame.SetContext(_ctxHierarchy, true);
 
             _pl = SeriesLayoutHelper.SeriesBuildPL(SeriesPageLayoutType.Standard, _ctxHierarchy, SeriesPageType.Edit);
 
@@ -1159,6 +1165,7 @@ namespace Series.Management
             relatedLists.Add(new MBSv6RelatedList() { Title = "Employees", ItemsSource = "RelatedEmployeeItems", SelectedItem = "SelectedEmployee", ItemType = "employee", AddType = typeof(IMBSv6AddUser), IsNewVisible = true, IsDeleteVisible = true });
 
             SeriesLayoutHelper.SeriesBuild_PL_Business(_pl, host, null,null, null, relatedLists);
+            _ctxHierarchy.SelectedBusinessHierarchy = selected;
 
             // Content is set to null before _pl so that the content change is raised even when the
             // same instance is assigned again.
