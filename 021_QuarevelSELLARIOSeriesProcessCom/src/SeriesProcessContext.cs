@@ -130,7 +130,7 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
                 if (role != null)
                 {
                     MBSv6Role.UpdateItem(role);
-                    LoadRoles();
+                    SelectedProcess = SelectedProcess;
                     e.Handled = true;
                 }
             }
@@ -148,7 +148,7 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
                 if (step != null)
                 {
                     MBSv6ProcessItem.UpdateItem(step);
-                    LoadSteps();
+                    SelectedProcess = SelectedProcess;
                     e.Handled = true;
                 }
             }
@@ -172,7 +172,8 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
         /// <summary>
         /// Creates what the add dialog holds. A process needs a title; a role needs a title and a
         /// chosen process; a step needs a title and a chosen process and is created as an activity
-        /// of the chosen role.
+        /// of the chosen role. The new role or step is drawn at once: SelectedProcess is assigned
+        /// again, which reloads them and redraws the designer.
         /// </summary>
         private void Add_CMD(object sender, ExecutedRoutedEventArgs e)
         {
@@ -202,7 +203,7 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
                         MBSv6Role.CreateItem(item.Title, item.Description, context.ChosenProcess.GUID, PrincipalGUID.Value);
                     }
                 }
-                LoadRoles();
+                SelectedProcess = SelectedProcess;
             }
             if (_AddType == "Step")
             {
@@ -217,7 +218,7 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
                         MBSv6ProcessItem.CreateItem(item.Title, item.Description, context.ChosenProcess.GUID, roleGUID, PrincipalGUID.Value, null, SeriesWorkflowItemType.Activity.ToString());
                     }
                 }
-                LoadSteps();
+                SelectedProcess = SelectedProcess;
             }
             _AddType = string.Empty;
             SeriesHelper.SetAction(null);

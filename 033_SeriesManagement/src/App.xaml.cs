@@ -1238,6 +1238,7 @@ namespace Series.Management
             host.ListDataTemplate = MBSv6BusinessProcess.GetHierarchicalDataTemplate();
 
             var relatedLists = new List<MBSv6RelatedList>();
+            relatedLists.Add(new MBSv6RelatedList() { Title = "Roles", ItemsSource = "RoleItems", SelectedItem = "SelectedRole", ItemType = "picture", AddType = null, IsNewVisible = false, IsDeleteVisible = false });
             relatedLists.Add(new MBSv6RelatedList() { Title = "Steps", ItemsSource = "Items", SelectedItem = "SelectedItem", ItemType = "picture", AddType = null, IsNewVisible = false, IsDeleteVisible = false });
 
             SeriesLayoutHelper.SeriesBuild_PL_Process(_pl, host, null, null, null, relatedLists);
