@@ -287,8 +287,10 @@ namespace Quarevel.SELLARIO.Series.Controls.Base
 
             if (_template == null)
             {
+                // Each entry shows its List; the list takes the page's context (the ItemsControl's),
+                // not the entry, so its ItemsSource and SelectedItem paths name the context's lists.
                 string relatedList =
-                    "<ItemsControl.ItemTemplate><DataTemplate><ContentPresenter Content='{Binding List}' /></DataTemplate></ItemsControl.ItemTemplate>";
+                    "<ItemsControl.ItemTemplate><DataTemplate><ContentPresenter Content='{Binding Content.List, RelativeSource={RelativeSource TemplatedParent}}' DataContext='{Binding DataContext, RelativeSource={RelativeSource AncestorType=ItemsControl}}' /></DataTemplate></ItemsControl.ItemTemplate>";
 
                 _template = SeriesControlTemplates.Build("base:SeriesPageLayoutBase",
                     "<Border Background='{TemplateBinding Background}' BorderBrush='{TemplateBinding BorderBrush}' BorderThickness='{TemplateBinding BorderThickness}'>" +
