@@ -1,7 +1,9 @@
 using System;
 using System.Windows;
+using System.Windows.Controls;
 using System.Windows.Input;
 using Quarevel.SELLARIO.Series.Controls.Base;
+using Quarevel.SELLARIO.Series.Infrastructure;
 using Quarevel.SELLARIO.v6.Process.Services;
 
 namespace Quarevel.SELLARIO.Series.ProcessComponents
@@ -9,7 +11,8 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
     /// <summary>
     /// One step of a process in the step lists (overview, activity designer, instance viewer). In
     /// edit mode pressing it drags its step under "moveStepItem", which a SeriesActivityDrop takes
-    /// to move the step; Dispose detaches that drag handler.
+    /// to move the step; Dispose detaches that drag handler. In an instance (not edit mode) its
+    /// check box finishes a step that is not done yet.
     /// </summary>
     public class SeriesBusinessActivityItem : SeriesControlBase
     {
@@ -65,6 +68,31 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
             {
                 DataObject dataObject = new DataObject("moveStepItem", Step);
                 DragDrop.DoDragDrop(this, dataObject, DragDropEffects.Move);
+            }
+        }
+
+        public override void OnApplyTemplate()
+        {
+            base.OnApplyTemplate();
+
+            CheckBox chkDone = this.Template.FindName("chkDone", this) as CheckBox;
+            if (chkDone != null && !IsEditMode && !IsDone)
+            {
+                chkDone.IsHitTestVisible = true;
+                chkDone.Click += new RoutedEventHandler(OnFinishStep);
+            }
+        }
+
+        /// <summary>
+        /// The frame's process context records the step of this instance as done.
+        /// </summary>
+        private void OnFinishStep(object sender, RoutedEventArgs e)
+        {
+            SeriesProcessContext context = SeriesHelper.GetFrameContext() as SeriesProcessContext;
+            if (context != null && context.FinishStep(InstanceGUID, Step))
+            {
+                IsDone = true;
+                ((CheckBox)sender).IsHitTestVisible = false;
             }
         }
 

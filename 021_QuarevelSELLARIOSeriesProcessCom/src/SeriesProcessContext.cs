@@ -478,6 +478,26 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
         }
 
         /// <summary>
+        /// Records a step of an instance as done. Once every top-level step of its process is done
+        /// the instance is finished and the instance lists reload. False when nothing was recorded.
+        /// </summary>
+        public bool FinishStep(Guid instanceGUID, MBSv6ProcessItem step)
+        {
+            if (MBSv6BusinessProcessInstanceStep.FinishStep(instanceGUID, step.GUID) == null) return false;
+
+            var doneSteps = MBSv6BusinessProcessInstanceStep.GetAllItems(instanceGUID);
+            if (MBSv6ProcessItem.GetAllItems(step.MandantGUID, step.ProcessGUID, null, null)
+                .Where(item => item.ParentStepGUID == null)
+                .All(item => doneSteps.Any(fup => fup.StepGUID == item.GUID)))
+            {
+                MBSv6BusinessProcessInstance.FininshInstance(instanceGUID);
+                LoadProcessInstances();
+                LoadProcessFinishInstances();
+            }
+            return true;
+        }
+
+        /// <summary>
         /// Shows the running instances of the user with the viewer of the selected one. The context
         /// must already be the frame's context.
         /// </summary>
