@@ -89,9 +89,8 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
 
             if (ctx != null)
             {
-                // Loaded can fire each time the control enters the visual tree, and each firing
-                // attaches this handler again, so the diagram may be rebuilt several times per
-                // change.
+                // Loaded fires each time the control enters the visual tree; OnUnLoaded detaches
+                // the handler again, so the diagram is rebuilt once per change.
                 ctx.PropertyChanged += OnProcessItemChanged;
             }//            if (ctx!=null)
 
@@ -100,6 +99,7 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
 
         private void OnUnLoaded(object sender, RoutedEventArgs e)
         {
+            if (ctx != null) ctx.PropertyChanged -= OnProcessItemChanged;
         }//        private void OnUnLoaded(object sender, RoutedEventArgs e)
 
 

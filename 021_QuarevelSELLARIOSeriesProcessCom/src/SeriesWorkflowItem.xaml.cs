@@ -67,13 +67,24 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
         }
 
         /// <summary>
-        /// The handler is added to the shared SeriesGlobalContext.ME and this code never removes
-        /// it, so every box created stays subscribed.
+        /// The handler is added to the shared SeriesGlobalContext.ME until the box unloads (its
+        /// page is replaced or the designer redraws).
         /// </summary>
         public SeriesWorkflowItem()
         {
             this.Loaded += new RoutedEventHandler(OnLoaded);
+            this.Unloaded += new RoutedEventHandler(OnUnloaded);
             SeriesGlobalContext.ME.RunButtonClick += new SeriesButtonWorker(OnButtonClick);
+        }
+
+        /// <summary>
+        /// A box that is no longer shown lets the button event and its context go, so only the
+        /// boxes of the designer shown answer "CloseWorkflowItem".
+        /// </summary>
+        void OnUnloaded(object sender, RoutedEventArgs e)
+        {
+            SeriesGlobalContext.ME.RunButtonClick -= new SeriesButtonWorker(OnButtonClick);
+            if (ctx != null) ctx.PropertyChanged -= new PropertyChangedEventHandler(OnContextPropertyChagned);
         }
 
         SeriesProcessContext ctx;
