@@ -67,9 +67,15 @@ namespace Quarevel.SELLARIO.Series.DocumentHub.Components
 
         public SeriesFileDownload()
         {
-            // Subscribes to a global button event. Every live instance reacts to
-            // "DownloadFileNow", because the handler does not check the sender.
+            // Subscribes to a global button event until the view is closed (unloaded), so only the
+            // view shown reacts to "DownloadFileNow"; the handler does not check the sender.
             SeriesGlobalContext.ME.RunButtonClick += this.OnDownload;
+            this.Unloaded += new RoutedEventHandler(OnUnloaded);
+        }
+
+        private void OnUnloaded(object sender, RoutedEventArgs e)
+        {
+            SeriesGlobalContext.ME.RunButtonClick -= this.OnDownload;
         }
 
         static SeriesFileDownload()
