@@ -1479,11 +1479,13 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
       get { return _RatingItems; }
       set { _RatingItems = value; NotifyPropertyChanged("RatingItems"); }
     }
+    // The rating, taxonomy and announcement forms (IMBSRating, IMBSTaxonomy, IMBSAnnouncement) bind
+    // SelectedItem, so these selections are also the context's SelectedItem.
     private SELLARIOOrganizerItem _SelectedRating = null;
     public SELLARIOOrganizerItem SelectedRating
     {
       get { return _SelectedRating; }
-      set { _SelectedRating = value; NotifyPropertyChanged("SelectedRating"); }
+      set { _SelectedRating = value; SelectedItem = value; NotifyPropertyChanged("SelectedRating"); }
     }
     private void LoadRatings()
     {
@@ -1514,7 +1516,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
     public SELLARIOOrganizerItem SelectedTaxonomy
     {
       get { return _SelectedTaxonomy; }
-      set { _SelectedTaxonomy = value; NotifyPropertyChanged("SelectedTaxonomy"); }
+      set { _SelectedTaxonomy = value; SelectedItem = value; NotifyPropertyChanged("SelectedTaxonomy"); }
     }
     private void LoadTaxonomys()
     {
@@ -1545,7 +1547,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
     public SELLARIOOrganizerItem SelectedAnnouncement
     {
       get { return _SelectedAnnouncement; }
-      set { _SelectedAnnouncement = value; NotifyPropertyChanged("SelectedAnnouncement"); }
+      set { _SelectedAnnouncement = value; SelectedItem = value; NotifyPropertyChanged("SelectedAnnouncement"); }
     }
     private void LoadAnnouncements()
     {
