@@ -1165,6 +1165,7 @@ namespace Series.Management
             relatedLists.Add(new MBSv6RelatedList() { Title = "Employees", ItemsSource = "RelatedEmployeeItems", SelectedItem = "SelectedEmployee", ItemType = "employee", AddType = typeof(IMBSv6AddUser), IsNewVisible = true, IsDeleteVisible = true });
 
             SeriesLayoutHelper.SeriesBuild_PL_Business(_pl, host, null,null, null, relatedLists);
+            _ctxHierarchy.LoadBusinessHierarchys();
             _ctxHierarchy.SelectedBusinessHierarchy = selected;
 
             // Content is set to null before _pl so that the content change is raised even when the
