@@ -486,7 +486,7 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
             if (MBSv6BusinessProcessInstanceStep.FinishStep(instanceGUID, step.GUID) == null) return false;
 
             var doneSteps = MBSv6BusinessProcessInstanceStep.GetAllItems(instanceGUID);
-            if (MBSv6ProcessItem.GetAllItems(step.MandantGUID, step.ProcessGUID, null, null)
+            if (MBSv6ProcessItem.GetAllItems(PrincipalGUID.Value, step.ProcessGUID, null, null)
                 .Where(item => item.ParentStepGUID == null)
                 .All(item => doneSteps.Any(fup => fup.StepGUID == item.GUID)))
             {
