@@ -130,7 +130,7 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
                 if (role != null)
                 {
                     MBSv6Role.UpdateItem(role);
-                    LoadRoles();
+                    SelectedProcess = SelectedProcess;
                     e.Handled = true;
                 }
             }
@@ -148,7 +148,7 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
                 if (step != null)
                 {
                     MBSv6ProcessItem.UpdateItem(step);
-                    LoadSteps();
+                    SelectedProcess = SelectedProcess;
                     e.Handled = true;
                 }
             }
@@ -172,7 +172,8 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
         /// <summary>
         /// Creates what the add dialog holds. A process needs a title; a role needs a title and a
         /// chosen process; a step needs a title and a chosen process and is created as an activity
-        /// of the chosen role.
+        /// of the chosen role. The new role or step is drawn at once: SelectedProcess is assigned
+        /// again, which reloads them and redraws the designer.
         /// </summary>
         private void Add_CMD(object sender, ExecutedRoutedEventArgs e)
         {
@@ -202,7 +203,7 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
                         MBSv6Role.CreateItem(item.Title, item.Description, context.ChosenProcess.GUID, PrincipalGUID.Value);
                     }
                 }
-                LoadRoles();
+                SelectedProcess = SelectedProcess;
             }
             if (_AddType == "Step")
             {
@@ -217,7 +218,7 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
                         MBSv6ProcessItem.CreateItem(item.Title, item.Description, context.ChosenProcess.GUID, roleGUID, PrincipalGUID.Value, null, SeriesWorkflowItemType.Activity.ToString());
                     }
                 }
-                LoadSteps();
+                SelectedProcess = SelectedProcess;
             }
             _AddType = string.Empty;
             SeriesHelper.SetAction(null);
@@ -474,6 +475,26 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
             {
                 _FinishInstanceItems.Add(item);
             }
+        }
+
+        /// <summary>
+        /// Records a step of an instance as done. Once every top-level step of its process is done
+        /// the instance is finished and the instance lists reload. False when nothing was recorded.
+        /// </summary>
+        public bool FinishStep(Guid instanceGUID, MBSv6ProcessItem step)
+        {
+            if (MBSv6BusinessProcessInstanceStep.FinishStep(instanceGUID, step.GUID) == null) return false;
+
+            var doneSteps = MBSv6BusinessProcessInstanceStep.GetAllItems(instanceGUID);
+            if (MBSv6ProcessItem.GetAllItems(PrincipalGUID.Value, step.ProcessGUID, null, null)
+                .Where(item => item.ParentStepGUID == null)
+                .All(item => doneSteps.Any(fup => fup.StepGUID == item.GUID)))
+            {
+                MBSv6BusinessProcessInstance.FininshInstance(instanceGUID);
+                LoadProcessInstances();
+                LoadProcessFinishInstances();
+            }
+            return true;
         }
 
         /// <summary>
