@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using System.Collections.ObjectModel;
 using Quarevel.SELLARIO.v6.Security.Services;
@@ -77,7 +78,12 @@ namespace Quarevel.SELLARIO.Series.Equipment
                 _SelectedForm = value;
                 if (value != null)
                 {
-                    MBSv6AppHostServicesInstance.ME.Form = value;
+                    // Outside Manual mode nothing watches the host's form: the form opens as a
+                    // launch pad favourite does, answered by the application's OnMenuSelected.
+                    if (SeriesInstance.SE.AppHostingMode == SeriesHostingMode.Manual)
+                        MBSv6AppHostServicesInstance.ME.Form = value;
+                    else
+                        SeriesHelper.DisplayForm("MenuSelected", value.GUID, this);
                     NotifyPropertyChanged("SelectedForm");
                 }
             }
@@ -98,7 +104,7 @@ namespace Quarevel.SELLARIO.Series.Equipment
 
         /// <summary>
         /// Manual mode lists the current module's forms from the shared manual list; the other
-        /// modes open forms through the menu's favourites, so the list stays empty there.
+        /// modes list the forms that the app config's packages (tblAppModulFormConfig) give the module.
         /// </summary>
         private void LoadForms()
         {
@@ -109,6 +115,14 @@ namespace Quarevel.SELLARIO.Series.Equipment
                 foreach (MBSv6Form form in MBSv6ManualModeCollections.ME.GetFormsByModul(mod.GUID))
                 {
                     Forms.Add(form);
+                }
+            }
+            else if (mod != null && MBSv6AppHostServicesInstance.ME.AppConfig != null)
+            {
+                foreach (MBSv6AppPackage package in MBSv6AppPackage.GetAllItems(MBSv6AppHostServicesInstance.ME.AppConfig).Where(item => item.ModulGUID == mod.GUID))
+                {
+                    MBSv6Form form = MBSv6Form.GetItem(package.FormGUID, GlobalSecurityConfiguration.Instance.CurrentMandant.GUID);
+                    if (form != null) Forms.Add(form);
                 }
             }
         }

@@ -95,6 +95,9 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
                     formPackage = formPackages.FirstOrDefault();
 
                     this.SelectedForm = MBSv6AppHostServicesInstance.ME.Form;
+
+                    // Its form loaded, the Favorite box of the options panel writes the favourite.
+                    this.IsLiveModus = true;
                 }
             }            
         }
