@@ -27,6 +27,9 @@ namespace Quarevel.SELLARIO.v6.Content.Components
         private Guid _FormGUID;
         private Guid _AppConfigGUID;
         private List<Guid> _AppConfigGUIDs = new List<Guid>();
+        // The page's filters: the chosen item of each parent form, and the chosen category.
+        private Dictionary<Guid, Guid> _ParentFilters = new Dictionary<Guid, Guid>();
+        private Guid _TaxonomyGUID;
 
         public MBSv6ContentContext(Guid principalGUID, Guid userGUID)
             : base(principalGUID, userGUID)
@@ -45,6 +48,8 @@ namespace Quarevel.SELLARIO.v6.Content.Components
             SeriesGlobalContext.ME.ItemAdding += new SeriesItemWorker(OnItemAdding);
             SeriesGlobalContext.ME.ItemUpdating += new SeriesItemWorker(OnItemUpdating);
             SeriesGlobalContext.ME.ItemDeleting += new SeriesItemWorker(OnItemDeleting);
+            SeriesGlobalContext.ME.ListFiltering += new SeriesListWorker(OnListFiltering);
+            SeriesGlobalContext.ME.ListTaxonomyFiltering += new SeriesListWorker(OnListFiltering);
 
             Load();
         }
@@ -57,7 +62,7 @@ namespace Quarevel.SELLARIO.v6.Content.Components
         /// <summary>
         /// A host request counts for this context only while its form is the current one.
         /// </summary>
-        private bool IsCurrentForm
+        private bool IsPageContext
         {
             get { return MBSv6AppHostServicesInstance.ME.Form != null && MBSv6AppHostServicesInstance.ME.Form.GUID == _FormGUID; }
         }
@@ -77,7 +82,7 @@ namespace Quarevel.SELLARIO.v6.Content.Components
 
         private void OnItemAdding(object sender, SeriesItemWorkerArgs e)
         {
-            if (e.Handled || !IsCurrentForm) return;
+            if (e.Handled || !IsPageContext) return;
             if (e.Command == "New")
             {
                 New(typeof(MBSv6DynamicContent));
@@ -87,7 +92,7 @@ namespace Quarevel.SELLARIO.v6.Content.Components
 
         private void OnItemUpdating(object sender, SeriesItemWorkerArgs e)
         {
-            if (e.Handled || !IsCurrentForm) return;
+            if (e.Handled || !IsPageContext) return;
             if (SelectedItem is MBSv6DynamicContent)
             {
                 Save();
@@ -97,12 +102,33 @@ namespace Quarevel.SELLARIO.v6.Content.Components
 
         private void OnItemDeleting(object sender, SeriesItemWorkerArgs e)
         {
-            if (e.Handled || !IsCurrentForm) return;
+            if (e.Handled || !IsPageContext) return;
             if (e.Command == "Delete" && SelectedItem is MBSv6DynamicContent)
             {
                 Delete();
                 e.Handled = true;
             }
+        }
+
+        /// <summary>
+        /// A parent form's filter (its form as data, the chosen item or none) or the category
+        /// filter (the chosen category or none) reloads the list filtered.
+        /// </summary>
+        private void OnListFiltering(object sender, SeriesListWorkerArgs e)
+        {
+            if (e.Handled || !IsPageContext) return;
+            if (e.Command == "ListFiltering" && e.DataObject is Guid)
+            {
+                _ParentFilters.Remove((Guid)e.DataObject);
+                if (e.GUID != Guid.Empty) _ParentFilters.Add((Guid)e.DataObject, e.GUID);
+            }
+            else if (e.Command == "ListTaxonomyFiltering")
+            {
+                _TaxonomyGUID = e.GUID;
+            }
+            else return;
+            Load();
+            e.Handled = true;
         }
         #endregion
 
@@ -117,7 +143,11 @@ namespace Quarevel.SELLARIO.v6.Content.Components
 
             List<KeyValuePair<int, string>> sortItems = new List<KeyValuePair<int, string>>();
             List<KeyValuePair<Guid, Guid>> fixedColumns = new List<KeyValuePair<Guid, Guid>>();
-            foreach (MBSv6DynamicContent item in MBSv6DynamicContent.GetAllItems(UserGUID.Value, ReadPermission, Matchcode, PrincipalGUID.Value, _FormGUID, Guid.Empty, _AppConfigGUIDs, sortItems, fixedColumns, PageSize, CurrentPage, IsItemSecurityActive))
+            foreach (Guid parentItemGUID in _ParentFilters.Values)
+            {
+                fixedColumns.Add(new KeyValuePair<Guid, Guid>(parentItemGUID, Guid.Empty));
+            }
+            foreach (MBSv6DynamicContent item in MBSv6DynamicContent.GetAllItems(UserGUID.Value, ReadPermission, Matchcode, PrincipalGUID.Value, _FormGUID, Guid.Empty, _AppConfigGUIDs, sortItems, fixedColumns, PageSize, CurrentPage, IsItemSecurityActive, MBSv6DynamicContent.StatusLive, _TaxonomyGUID))
             {
                 Items.Add(item);
             }
@@ -235,6 +265,8 @@ namespace Quarevel.SELLARIO.v6.Content.Components
             SeriesGlobalContext.ME.ItemAdding -= new SeriesItemWorker(OnItemAdding);
             SeriesGlobalContext.ME.ItemUpdating -= new SeriesItemWorker(OnItemUpdating);
             SeriesGlobalContext.ME.ItemDeleting -= new SeriesItemWorker(OnItemDeleting);
+            SeriesGlobalContext.ME.ListFiltering -= new SeriesListWorker(OnListFiltering);
+            SeriesGlobalContext.ME.ListTaxonomyFiltering -= new SeriesListWorker(OnListFiltering);
         }
     }
 }

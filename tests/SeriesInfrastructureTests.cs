@@ -65,6 +65,28 @@ namespace Quarevel.SELLARIO.Series.Tests
         }
 
         [Fact]
+        public void ListAndCategoryFiltersReachTheListFilteringEvents()
+        {
+            List<string> seen = new List<string>();
+            SeriesListWorker filtering = delegate(object sender, SeriesListWorkerArgs e) { seen.Add(e.Command + " " + e.GUID); };
+            SeriesGlobalContext.ME.ListFiltering += filtering;
+            SeriesGlobalContext.ME.ListTaxonomyFiltering += filtering;
+            try
+            {
+                Guid item = Guid.NewGuid();
+                SeriesGlobalContext.ME.RunWorker(WorkerType.ListBusinessRunner, this, "ListFiltering", Guid.NewGuid(), item);
+                SeriesGlobalContext.ME.RunWorker(WorkerType.ListTaxonomyFiltering, this, "ListTaxonomyFiltering", null, Guid.Empty, null, 0, "");
+
+                Assert.Equal(new[] { "ListFiltering " + item, "ListTaxonomyFiltering " + Guid.Empty }, seen);
+            }
+            finally
+            {
+                SeriesGlobalContext.ME.ListFiltering -= filtering;
+                SeriesGlobalContext.ME.ListTaxonomyFiltering -= filtering;
+            }
+        }
+
+        [Fact]
         public void PickerListsShowEachValueOnceUnderItsFirstName()
         {
             Assert.Equal(new[] { "NULL", "Zune", "Glass", "Metro", "Windows8", "Google", "Slate", "Transparent", "Neo", "light", "dark", "SeriesSetup", "Unknown" },

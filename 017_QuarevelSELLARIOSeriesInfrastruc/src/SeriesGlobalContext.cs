@@ -36,7 +36,9 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
         public event SeriesItemWorker ItemDownloading;
         public event SeriesItemWorker TreeViewItemSelected;
         public event SeriesLanguageWorker LanguageSelected;
+        public event SeriesListWorker ListFiltering;
         public event SeriesListWorker ListLoaded;
+        public event SeriesListWorker ListTaxonomyFiltering;
         public event SeriesListWorker ListTaxonomyLoaded;
         public event SeriesMenuWorker MenuSelected;
         public event SeriesMessageWorker RefreshMessage;
@@ -89,6 +91,12 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
                     break;
                 case WorkerType.LanguageSelected:
                     if (LanguageSelected != null) LanguageSelected(sender, new SeriesLanguageWorkerArgs(command, dataObject, guid, type, page, parameter));
+                    break;
+                case WorkerType.ListFiltering:
+                    if (ListFiltering != null) ListFiltering(sender, new SeriesListWorkerArgs(command, dataObject, guid, type, page, parameter));
+                    break;
+                case WorkerType.ListTaxonomyFiltering:
+                    if (ListTaxonomyFiltering != null) ListTaxonomyFiltering(sender, new SeriesListWorkerArgs(command, dataObject, guid, type, page, parameter));
                     break;
                 case WorkerType.ListLoaded:
                     if (ListLoaded != null) ListLoaded(sender, new SeriesListWorkerArgs(command, dataObject, guid, type, page, parameter));

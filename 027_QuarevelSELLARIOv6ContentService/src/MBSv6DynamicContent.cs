@@ -169,10 +169,11 @@ namespace Quarevel.SELLARIO.v6.Content.Services
         /// empty) with the given status, live by default. matchcode filters title and
         /// description; relatedItemGUID, unless empty, keeps the items linked from that item;
         /// each fixed column (item, predicate) keeps the items linked from that item with that
-        /// predicate (any predicate for an empty one). With security on only items the user may
-        /// reach with the permission are listed.
+        /// predicate (any predicate for an empty one); taxonomyGUID, unless empty, keeps the items of
+        /// that category. With security on only items the user may reach with the permission are
+        /// listed.
         /// </summary>
-        public static List<MBSv6DynamicContent> GetAllItems(Guid userGUID, int permission, string matchcode, Guid principalGUID, Guid contentTypeGUID, Guid relatedItemGUID, List<Guid> appConfigGUIDs, List<KeyValuePair<int, string>> sortItems, List<KeyValuePair<Guid, Guid>> fixedColumns, int pageSize, int currentPage, bool withSecurity, int status = StatusLive)
+        public static List<MBSv6DynamicContent> GetAllItems(Guid userGUID, int permission, string matchcode, Guid principalGUID, Guid contentTypeGUID, Guid relatedItemGUID, List<Guid> appConfigGUIDs, List<KeyValuePair<int, string>> sortItems, List<KeyValuePair<Guid, Guid>> fixedColumns, int pageSize, int currentPage, bool withSecurity, int status = StatusLive, Guid taxonomyGUID = default(Guid))
         {
             using (sellario6contentEntities context = SELLARIOContentContext.GetContext())
             {
@@ -191,6 +192,10 @@ namespace Quarevel.SELLARIO.v6.Content.Services
                         Guid predicateGUID = fixedColumn.Value;
                         query = query.Where(row => context.tblReferences.Any(link => link.LeftGUID == leftGUID && link.RightGUID == row.GUID && (predicateGUID == Guid.Empty || link.PredicateGUID == predicateGUID)));
                     }
+                }
+                if (taxonomyGUID != Guid.Empty)
+                {
+                    query = query.Where(row => context.tblTaxonomyReference.Any(term => term.ContentGUID == row.GUID && term.TaxonomyGUID == taxonomyGUID));
                 }
 
                 return Page(Sort(query, sortItems), pageSize, currentPage);
