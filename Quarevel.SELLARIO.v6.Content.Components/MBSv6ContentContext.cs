@@ -60,11 +60,12 @@ namespace Quarevel.SELLARIO.v6.Content.Components
         }
 
         /// <summary>
-        /// A host request counts for this context only while its form is the current one.
+        /// A request counts for this context only while it is the context of the page shown; one of
+        /// an earlier page, the same form's included, stays silent.
         /// </summary>
         private bool IsPageContext
         {
-            get { return MBSv6AppHostServicesInstance.ME.Form != null && MBSv6AppHostServicesInstance.ME.Form.GUID == _FormGUID; }
+            get { return SeriesHelper.GetPageLayoutContext() == this; }
         }
 
         #region Events
