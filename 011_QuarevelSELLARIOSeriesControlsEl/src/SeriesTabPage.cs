@@ -3,6 +3,7 @@ using System.Windows.Controls;
 using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using Quarevel.SELLARIO.Series.Controls.Base;
+using Quarevel.SELLARIO.Series.Infrastructure;
 
 namespace Quarevel.SELLARIO.Series.Controls.Elementary
 {
@@ -50,6 +51,15 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
         #endregion event handler
 
         #region protected method
+        /// <summary>
+        /// Announces the chosen page (TabPageChanged, the page as sender), so the screen's context
+        /// loads the results of its Title.
+        /// </summary>
+        protected override void OnSelected(RoutedEventArgs e)
+        {
+            base.OnSelected(e);
+            SeriesGlobalContext.ME.RunWorker(WorkerType.TabPageChanged, this, "TabPageChanged");
+        }
         #endregion protected method
     }
 }
