@@ -13,7 +13,8 @@ namespace Quarevel.SELLARIO.Series.Equipment
 
     /// <summary>
     /// Task bar of one related list. Its commands go out as related-item workers named after the
-    /// list, e.g. "NewRelated_Documents", which the list's context picks up by its own title.
+    /// list, e.g. "NewRelated_Documents", which the list's context picks up by its own title;
+    /// Download is the button click "DownloadRelated" with the list's name as Key.
     /// The visibility flags are read on Loaded and in OnApplyTemplate, so set them before.
     /// </summary>
     public class SeriesRelatedTaskBar : SeriesControlBase
@@ -50,6 +51,15 @@ namespace Quarevel.SELLARIO.Series.Equipment
         {
             get { return (Visibility)GetValue(DownloadButtonVisibilityProperty); }
             set { SetValue(DownloadButtonVisibilityProperty, value); }
+        }
+
+        /// <summary>
+        /// The Key of the Download button, which sends "DownloadRelated": the list's context
+        /// answers the button whose Key is its title.
+        /// </summary>
+        public string ListName
+        {
+            get { return _ListName; }
         }
 
         public bool IsNewVisible { get; set; }
@@ -90,10 +100,6 @@ namespace Quarevel.SELLARIO.Series.Equipment
             {
                 Bind(SeriesCommands.RemoveRelated, OnRemove);
             }
-            if (DownloadButtonVisibility == Visibility.Visible)
-            {
-                Bind(SeriesCommands.DownloadRelated, OnDownload);
-            }
         }
 
         private void Bind(ICommand command, ExecutedRoutedEventHandler handler)
@@ -126,11 +132,6 @@ namespace Quarevel.SELLARIO.Series.Equipment
         private void OnRemove(object sender, ExecutedRoutedEventArgs e)
         {
             SeriesGlobalContext.ME.RunWorker(WorkerType.RunRelatedTask, this, "RemoveRelated_" + _ListName, _Form, FormGUID);
-        }
-
-        private void OnDownload(object sender, ExecutedRoutedEventArgs e)
-        {
-            SeriesGlobalContext.ME.RunWorker(WorkerType.ItemDownloading, this, "DownloadRelated_" + _ListName, _Form, FormGUID);
         }
 
         public override void OnApplyTemplate()
