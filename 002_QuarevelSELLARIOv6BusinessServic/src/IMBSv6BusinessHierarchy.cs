@@ -48,7 +48,7 @@ namespace Quarevel.SELLARIO.v6.Business.Services {
         /// <value>The new selectedBusinesshierarchyOwner
         /// </value>
         /// </summary>
-        [UIPropertyTypeATTRIBUTE("Owner", "SelectedBusinessHierarchy.Owner", "Standard", UIPropertyTypeENUM.ReadOnly, TextControlTypeENUM.TextBox)]
+        [UIPropertyTypeATTRIBUTE("Owner", "SelectedBusinessHierarchy.Owner", "Standard", UIPropertyTypeENUM.Edit, TextControlTypeENUM.TextBox)]
         string Owner {
             // Owner is shown as READONLYSTRING, so the form displays it without letting the user
             // edit it, even though the interface still has a setter.

@@ -15,23 +15,23 @@ namespace Quarevel.SELLARIO.Series.SecurityServices
         /// </summary>
         [UIPropertyTypeATTRIBUTE("Full Name", "SelectedUser.FullName", "Standard", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string FullName { get; set; }
-        [UIPropertyTypeATTRIBUTE("User Name (Login)", "SelectedUser.UserName", "Standard", UIPropertyTypeENUM.ReadOnly, TextControlTypeENUM.TextBlock)]
+        [UIPropertyTypeATTRIBUTE("User Name (Login)", "SelectedUser.UserName", "Standard", UIPropertyTypeENUM.Edit, TextControlTypeENUM.TextBlock)]
         string Username { get; set; }
-        [UIPropertyTypeATTRIBUTE("First Name", "SelectedUser.FirstName", "Standard", UIPropertyTypeENUM.ReadOnly, TextControlTypeENUM.TextBlock)]
+        [UIPropertyTypeATTRIBUTE("First Name", "SelectedUser.FirstName", "Standard", UIPropertyTypeENUM.Edit, TextControlTypeENUM.TextBlock)]
         string FirstName { get; set; }
-        [UIPropertyTypeATTRIBUTE("Last Name", "SelectedUser.LastName", "Standard", UIPropertyTypeENUM.ReadOnly, TextControlTypeENUM.TextBlock)]
+        [UIPropertyTypeATTRIBUTE("Last Name", "SelectedUser.LastName", "Standard", UIPropertyTypeENUM.Edit, TextControlTypeENUM.TextBlock)]
         string LastName { get; set; }
-        [UIPropertyTypeATTRIBUTE("Domain", "SelectedUser.Domain", "Standard", UIPropertyTypeENUM.ReadOnly, TextControlTypeENUM.TextBlock)]
+        [UIPropertyTypeATTRIBUTE("Domain", "SelectedUser.Domain", "Standard", UIPropertyTypeENUM.Edit, TextControlTypeENUM.TextBlock)]
         string Domain { get; set; }
-        [UIPropertyTypeATTRIBUTE("E-Mail", "SelectedUser.EMail", "Standard", UIPropertyTypeENUM.ReadOnly, TextControlTypeENUM.TextBlock)]
+        [UIPropertyTypeATTRIBUTE("E-Mail", "SelectedUser.EMail", "Standard", UIPropertyTypeENUM.Edit, TextControlTypeENUM.TextBlock)]
         string EMail { get; set; }
         /// <summary>
         /// Shown as check boxes although typed string, so the stored text must be a form the check
         /// box binding accepts.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE("Is Farm Admin", "SelectedUser.IsFarmAdmin", "Standard", UIPropertyTypeENUM.ReadOnly, TextControlTypeENUM.CheckBox)]
+        [UIPropertyTypeATTRIBUTE("Is Farm Admin", "SelectedUser.IsFarmAdmin", "Standard", UIPropertyTypeENUM.Edit, TextControlTypeENUM.CheckBox)]
         string IsFarmAdmin { get; set; }
-        [UIPropertyTypeATTRIBUTE("Is Active", "SelectedUser.IsActive", "Standard", UIPropertyTypeENUM.ReadOnly, TextControlTypeENUM.CheckBox)]
+        [UIPropertyTypeATTRIBUTE("Is Active", "SelectedUser.IsActive", "Standard", UIPropertyTypeENUM.Edit, TextControlTypeENUM.CheckBox)]
         string IsActive { get; set; }
 
     }

@@ -7,10 +7,10 @@ namespace Quarevel.SELLARIO.Series.SecurityServices
         /// <summary>
         /// Selector fields name a list source and a selected-item path instead of a binding path.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.ReadOnly, TextControlTypeENUM.ComboBox, "Group", "GroupItems", "SelectedGroup")]
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.Edit, TextControlTypeENUM.ComboBox, "Group", "GroupItems", "SelectedGroup")]
         string group { get; set; }
 
-        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.ReadOnly, TextControlTypeENUM.ComboBox, "User", "UserItems", "SelectedUser")]
+        [UIPropertyTypeATTRIBUTE(UIPropertyTypeENUM.Edit, TextControlTypeENUM.ComboBox, "User", "UserItems", "SelectedUser")]
         string User { get; set; }
     }
 }

@@ -35,16 +35,16 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
         /// <summary>
         /// The four database names are shown as read-only labels in the "Backend" group.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE("Database: Content", "SelectedSystem.ContentDBName", "Backend", UIPropertyTypeENUM.ReadOnly, TextControlTypeENUM.TextBlock)]
+        [UIPropertyTypeATTRIBUTE("Database: Content", "SelectedSystem.ContentDBName", "Backend", UIPropertyTypeENUM.Edit, TextControlTypeENUM.TextBlock)]
         string ContentDBName { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Database: Extensible", "SelectedSystem.ExtensibleDBName", "Backend", UIPropertyTypeENUM.ReadOnly, TextControlTypeENUM.TextBlock)]
+        [UIPropertyTypeATTRIBUTE("Database: Extensible", "SelectedSystem.ExtensibleDBName", "Backend", UIPropertyTypeENUM.Edit, TextControlTypeENUM.TextBlock)]
         string ExtensibleDBName { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Database: Search", "SelectedSystem.SearchDBName", "Backend", UIPropertyTypeENUM.ReadOnly, TextControlTypeENUM.TextBlock)]
+        [UIPropertyTypeATTRIBUTE("Database: Search", "SelectedSystem.SearchDBName", "Backend", UIPropertyTypeENUM.Edit, TextControlTypeENUM.TextBlock)]
         string SearchDBName { get; set; }
 
-        [UIPropertyTypeATTRIBUTE("Database: Storage", "SelectedSystem.StorageDBName", "Backend", UIPropertyTypeENUM.ReadOnly, TextControlTypeENUM.TextBlock)]
+        [UIPropertyTypeATTRIBUTE("Database: Storage", "SelectedSystem.StorageDBName", "Backend", UIPropertyTypeENUM.Edit, TextControlTypeENUM.TextBlock)]
         string StorageDBName { get; set; }
 
         /// <summary>
