@@ -34,6 +34,7 @@ namespace Quarevel.SELLARIO.Series.Profile
       // apart by their string and other controls' clicks fall through.
       SeriesGlobalContext.ME.RunButtonClick += new SeriesButtonWorker(OnButtonClick);
       Loaded += new RoutedEventHandler(OnLoaded);
+      Unloaded += new RoutedEventHandler(OnUnloaded);
     }
 
     /// <summary>
@@ -55,6 +56,18 @@ namespace Quarevel.SELLARIO.Series.Profile
       // Runs on Loaded rather than in the constructor, so the page layout and its named images can
       // be found from this control.
       InitializeComponents();
+      // Taken again when the control comes back after an unload; removing first keeps it single.
+      SeriesGlobalContext.ME.RunButtonClick -= new SeriesButtonWorker(OnButtonClick);
+      SeriesGlobalContext.ME.RunButtonClick += new SeriesButtonWorker(OnButtonClick);
+    }
+
+    //==========================================================================
+    // Handles the event if the control leaves its page: the uploads and saves
+    // of later pages are theirs, so the global button event is let go
+    //==========================================================================
+    void OnUnloaded(object sender, RoutedEventArgs e)
+    {
+      SeriesGlobalContext.ME.RunButtonClick -= new SeriesButtonWorker(OnButtonClick);
     }
 
     //==========================================================================
