@@ -178,6 +178,7 @@ namespace Quarevel.SELLARIO.Series.Help
             set
             {
                 _SelectedCategoryHelpItem1 = value;
+                SelectedOnlineHelp = value;
                 this.NotifyPropertyChanged("SelectedCategoryHelpItem1");
             }
         }
@@ -198,6 +199,7 @@ namespace Quarevel.SELLARIO.Series.Help
             set
             {
                 _SelectedCategoryHelpItem2 = value;
+                SelectedOnlineHelp = value;
                 this.NotifyPropertyChanged("SelectedCategoryHelpItem2");
             }
         }
@@ -297,6 +299,7 @@ namespace Quarevel.SELLARIO.Series.Help
             set
             {
                 _SelectedRoleHelpItem1 = value;
+                SelectedOnlineHelp = value;
                 this.NotifyPropertyChanged("SelectedRoleHelpItem1");
             }
         }
@@ -318,6 +321,7 @@ namespace Quarevel.SELLARIO.Series.Help
             set
             {
                 _SelectedRoleHelpItem2 = value;
+                SelectedOnlineHelp = value;
                 this.NotifyPropertyChanged("SelectedRoleHelpItem2");
             }
         }
@@ -412,6 +416,7 @@ namespace Quarevel.SELLARIO.Series.Help
             set
             {
                 _SelectedInformationTypeHelpItem1 = value;
+                SelectedOnlineHelp = value;
                 this.NotifyPropertyChanged("SelectedInformationTypeHelpItem1");
             }
         }
@@ -432,6 +437,7 @@ namespace Quarevel.SELLARIO.Series.Help
             set
             {
                 _SelectedInformationTypeHelpItem2 = value;
+                SelectedOnlineHelp = value;
                 this.NotifyPropertyChanged("SelectedInformationTypeHelpItem2");
             }
         }
@@ -524,6 +530,7 @@ namespace Quarevel.SELLARIO.Series.Help
             set
             {
                 _SelectedTopicHelpItem1 = value;
+                SelectedOnlineHelp = value;
                 this.NotifyPropertyChanged("SelectedTopicHelpItem1");
             }
         }
@@ -544,6 +551,7 @@ namespace Quarevel.SELLARIO.Series.Help
             set
             {
                 _SelectedTopicHelpItem2 = value;
+                SelectedOnlineHelp = value;
                 this.NotifyPropertyChanged("SelectedTopicHelpItem2");
             }
         }
@@ -636,6 +644,7 @@ namespace Quarevel.SELLARIO.Series.Help
             set
             {
                 _SelectedSubjectHelpItem1 = value;
+                SelectedOnlineHelp = value;
                 this.NotifyPropertyChanged("SelectedSubjectHelpItem1");
             }
         }
@@ -656,6 +665,7 @@ namespace Quarevel.SELLARIO.Series.Help
             set
             {
                 _SelectedSubjectHelpItem2 = value;
+                SelectedOnlineHelp = value;
                 this.NotifyPropertyChanged("SelectedSubjectHelpItem2");
             }
         }
