@@ -248,6 +248,8 @@ namespace Quarevel.SELLARIO.Series.Equipment
             {
                 ContentItems.Add(contentItem);
             }
+            // The filters shown check their visibility again now that these items have arrived.
+            SeriesGlobalContext.ME.RunWorker(WorkerType.ListLoaded, this, "#ContentItemListLoaded", ContentItems.Count, ContentTypeGUID);
         }
 
         public System.Collections.ObjectModel.ObservableCollection<MBSv6DynamicContent> ContentItems
