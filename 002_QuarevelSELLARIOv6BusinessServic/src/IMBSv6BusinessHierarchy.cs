@@ -48,10 +48,10 @@ namespace Quarevel.SELLARIO.v6.Business.Services {
         /// <value>The new selectedBusinesshierarchyOwner
         /// </value>
         /// </summary>
-        [UIPropertyTypeATTRIBUTE("Owner", "SelectedBusinessHierarchy.Owner", "Standard", UIPropertyTypeENUM.ReadOnly, TextControlTypeENUM.TextBox)]
+        [UIPropertyTypeATTRIBUTE("Owner", "SelectedBusinessHierarchy.Owner", "Standard", UIPropertyTypeENUM.Edit, TextControlTypeENUM.TextBlock)]
         string Owner {
-            // Owner is shown as READONLYSTRING, so the form displays it without letting the user
-            // edit it, even though the interface still has a setter.
+            // Owner is a read-only string: the edit form displays it as text without letting the
+            // user edit it, even though the interface still has a setter.
             get;
             set;
         }
