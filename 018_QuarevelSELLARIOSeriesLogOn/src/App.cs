@@ -644,6 +644,27 @@ namespace Quarevel.SELLARIO.Series.LogOn
             }
         }
 
+        /// <summary>
+        /// The user page's document list has its own context, which answers Download by its
+        /// title; it goes with the page replaced, so a later user page's list answers alone.
+        /// </summary>
+        public override void TryDisposeControl(Control ctl)
+        {
+            base.TryDisposeControl(ctl);
+            SeriesPageLayoutBase page = ctl as SeriesPageLayoutBase;
+            SeriesScrollViewer related = page != null ? page.Related as SeriesScrollViewer : null;
+            Panel panel = related != null ? related.Content as Panel : null;
+            if (panel == null) return;
+            foreach (UIElement element in panel.Children)
+            {
+                SeriesExpanderBase expander = element as SeriesExpanderBase;
+                if (expander != null && expander.Content is Quarevel.SELLARIO.Series.Controls.List.SeriesListContainer)
+                {
+                    ((Quarevel.SELLARIO.Series.Controls.List.SeriesListContainer)expander.Content).Dispose();
+                }
+            }
+        }
+
         public void DisplayModul()
         {
         }
