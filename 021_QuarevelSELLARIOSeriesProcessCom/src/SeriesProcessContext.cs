@@ -130,7 +130,7 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
                 if (role != null)
                 {
                     MBSv6Role.UpdateItem(role);
-                    SelectedProcess = SelectedProcess;
+                    LoadRoles();
                     e.Handled = true;
                 }
             }
@@ -172,8 +172,8 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
         /// <summary>
         /// Creates what the add dialog holds. A process needs a title; a role needs a title and a
         /// chosen process; a step needs a title and a chosen process and is created as an activity
-        /// of the chosen role. The new role or step is drawn at once: SelectedProcess is assigned
-        /// again, which reloads them and redraws the designer.
+        /// of the chosen role. A new role shows in the designer's role list (RoleItems); a new step
+        /// is drawn at once: SelectedProcess is assigned again, which redraws the designer.
         /// </summary>
         private void Add_CMD(object sender, ExecutedRoutedEventArgs e)
         {
@@ -203,7 +203,7 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
                         MBSv6Role.CreateItem(item.Title, item.Description, context.ChosenProcess.GUID, PrincipalGUID.Value);
                     }
                 }
-                SelectedProcess = SelectedProcess;
+                LoadRoles();
             }
             if (_AddType == "Step")
             {
