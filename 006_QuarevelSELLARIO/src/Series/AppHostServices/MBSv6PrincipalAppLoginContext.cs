@@ -11,7 +11,7 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
 {
     /// <summary>
     /// View model for the screen that links principals to app configurations. Each instance
-    /// subscribes to the global item events in its constructor and never unsubscribes.
+    /// subscribes to the global item events in its constructor and lets go of them in Dispose.
     /// </summary>
     public class MBSv6PrincipalAppLoginContext:MBSv6ContextBase
     {
@@ -163,9 +163,10 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
             MBSv6PrincipalAppLogin principalAppLogin = selectedItem as MBSv6PrincipalAppLogin;
             if (principalAppLogin != null)
             {
-                // Selection is restored by GUID because the reload creates new instances. If the
-                // link is gone, the selection becomes null.
-                SelectedPrincipalAppLogin = PrincipalAppLoginItems.Where(item => item.GUID == principalAppLogin.GUID).FirstOrDefault();
+                // Selection is restored by the link's pair of GUIDs (the rows carry no GUID of their
+                // own) because the reload creates new instances. If the link is gone, the selection
+                // becomes null.
+                SelectedPrincipalAppLogin = PrincipalAppLoginItems.Where(item => item.AppConfigGUID == principalAppLogin.AppConfigGUID && item.MandantGUID == principalAppLogin.MandantGUID).FirstOrDefault();
             }
         }
 
