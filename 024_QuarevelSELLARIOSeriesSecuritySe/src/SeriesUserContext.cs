@@ -1,5 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
+using Quarevel.SELLARIO.Series.Infrastructure;
 using Quarevel.SELLARIO.v6.Security.Services;
 
 namespace Quarevel.SELLARIO.Series.SecurityServices
@@ -44,6 +45,11 @@ namespace Quarevel.SELLARIO.Series.SecurityServices
                 SelectedItem = value;
                 Fill(_GroupItems, value != null ? SELLARIOGroup.GetAllItems(value.GUID, PrincipalGUID.Value) : null);
                 NotifyPropertyChanged("SelectedUser");
+                // The page's document list (its own context) loads the documents of the user chosen.
+                if (value != null)
+                {
+                    SeriesGlobalContext.ME.RunWorker(WorkerType.ItemSelected, this, "ItemSelected", value, value.GUID);
+                }
             }
         }
 
