@@ -522,6 +522,8 @@ namespace Quarevel.SELLARIO.Series.Setup
 
                     SeriesSetupContext.ClientInstallation();
                     SELLARIOLogging.WriteLog("Install Client Finished", "Client Installation");
+                    // As after the complete installation, the finished page (with Exit) follows.
+                    this.CurrentState = "Finished";
                     e.Handled = true;
                 }
             }
