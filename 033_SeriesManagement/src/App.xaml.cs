@@ -223,9 +223,9 @@ namespace Series.Management
         /// task bar inside each related expander. It stops quietly at the first piece that is
         /// missing or of another type.
         /// </summary>
-        void TryDisposePreRelatedContext()
+        void TryDisposePreRelatedContext(SeriesPageLayoutBase pageLayout = null)
         {
-            var pageLayout = _mp.Content as SeriesPageLayoutBase;
+            if (pageLayout == null) pageLayout = _mp.Content as SeriesPageLayoutBase;
             if (pageLayout == null) return;
 
             {
@@ -265,6 +265,16 @@ namespace Series.Management
                     }
                 }
             }
+        }
+        /// <summary>
+        /// A form or list page that leaves the window lets go of its task bar and related lists
+        /// also when a dimension page replaces it, which OnMenuSelected does not see; otherwise
+        /// its document list answers the New, Delete and Download of the next page's lists first.
+        /// </summary>
+        void OnFormPageUnloaded(object sender, RoutedEventArgs e)
+        {
+            SeriesPageLayoutBase pageLayout = sender as SeriesPageLayoutBase;
+            if (pageLayout != null) TryDisposePreRelatedContext(pageLayout);
         }
         /// <summary>
         /// Dispatches dimension commands. Only Favorites, Trash, SelfService and Support mark the
@@ -573,6 +583,7 @@ namespace Series.Management
             // Pagelayout event anschließen da apply auch mit neuem Pagelayout ex.
             _pl.Loaded += new RoutedEventHandler(OnPageLayoutLoaded);
             _pl.OnAppliedPageLayoutTemplate += new LayoutEventHandler(OnPageLayoutApplyTemplate);
+            _pl.Unloaded += new RoutedEventHandler(OnFormPageUnloaded);
 
 
             // The margins are left 65, top 25, right 25 and bottom 15.
@@ -736,6 +747,7 @@ namespace Series.Management
                 _pl = SeriesLayoutHelper.SeriesBuildPL(SeriesPageLayoutType.Standard, _ctx, SeriesPageType.Generic);
             }
 
+            _pl.Unloaded += new RoutedEventHandler(OnFormPageUnloaded);
             _pl.Margin = new Thickness(65, 25, 25, 15);
             _pl.Header = MBSv6AppHostServicesInstance.ME.Form.Title;
 
