@@ -50,6 +50,8 @@ namespace Quarevel.SELLARIO.v6.Content.Components
             SeriesGlobalContext.ME.ItemDeleting += new SeriesItemWorker(OnItemDeleting);
             SeriesGlobalContext.ME.ListFiltering += new SeriesListWorker(OnListFiltering);
             SeriesGlobalContext.ME.ListTaxonomyFiltering += new SeriesListWorker(OnListFiltering);
+            SeriesGlobalContext.ME.NextPaging += new SeriesPagingWorker(OnPaging);
+            SeriesGlobalContext.ME.PrePaging += new SeriesPagingWorker(OnPaging);
 
             Load();
         }
@@ -129,6 +131,25 @@ namespace Quarevel.SELLARIO.v6.Content.Components
             }
             else return;
             Load();
+            e.Handled = true;
+        }
+
+        /// <summary>
+        /// The list's paging arrows: the next page (after the last one the first), the previous
+        /// one down to the first; the new CurrentPage reloads the list.
+        /// </summary>
+        private void OnPaging(object sender, SeriesPagingWorkerArgs e)
+        {
+            if (e.Handled || !IsPageContext) return;
+            if (e.Command == "NextPage")
+            {
+                CurrentPage = CurrentPage < PageCount ? CurrentPage + 1 : 1;
+            }
+            else if (e.Command == "PrePage")
+            {
+                CurrentPage = CurrentPage > 1 ? CurrentPage - 1 : 1;
+            }
+            else return;
             e.Handled = true;
         }
         #endregion
@@ -268,6 +289,8 @@ namespace Quarevel.SELLARIO.v6.Content.Components
             SeriesGlobalContext.ME.ItemDeleting -= new SeriesItemWorker(OnItemDeleting);
             SeriesGlobalContext.ME.ListFiltering -= new SeriesListWorker(OnListFiltering);
             SeriesGlobalContext.ME.ListTaxonomyFiltering -= new SeriesListWorker(OnListFiltering);
+            SeriesGlobalContext.ME.NextPaging -= new SeriesPagingWorker(OnPaging);
+            SeriesGlobalContext.ME.PrePaging -= new SeriesPagingWorker(OnPaging);
         }
     }
 }
