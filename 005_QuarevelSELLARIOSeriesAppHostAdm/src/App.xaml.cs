@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows;
 using Quarevel.SELLARIO.Series.AppHostServices;
@@ -171,33 +172,42 @@ namespace Quarevel.SELLARIO.Series.AppHostAdministration
             {
                 case "Farm":
                     DisplayPage(new MBSv6FarmContext(principalGUID, userGUID), "FarmItems", "SelectedFarm", SeriesListType.ListView,
-                        SeriesHelper.GetDataTemplateByString(MBSv6Farm.GetListTemplate()), typeof(IMBSv6Farm));
+                        SeriesHelper.GetDataTemplateByString(MBSv6Farm.GetListTemplate()), typeof(IMBSv6Farm),
+                        RelatedList("Systems", "SystemItems", "SelectedSystem"));
                     break;
                 case "System":
                     DisplayPage(new MBSv6SystemContext(principalGUID, userGUID), "SystemItems", "SelectedSystem", SeriesListType.ListView,
-                        SeriesHelper.GetDataTemplateByString(MBSv6System.GetListTemplate()), typeof(IMBSv6System));
+                        SeriesHelper.GetDataTemplateByString(MBSv6System.GetListTemplate()), typeof(IMBSv6System),
+                        RelatedList("App Configurations", "AppConfigItems", "SelectedAppConfig"));
                     break;
                 case "Version":
                     DisplayPage(new MBSv6VersionContext(principalGUID, userGUID), "VersionItems", "SelectedVersion", SeriesListType.ListView,
-                        SeriesHelper.GetDataTemplateByString(MBSv6Version.GetListTemplate()), typeof(IMBSv6Version));
+                        SeriesHelper.GetDataTemplateByString(MBSv6Version.GetListTemplate()), typeof(IMBSv6Version),
+                        RelatedList("App Configurations", "AppConfigItems", "SelectedAppConfig"));
                     break;
                 case "Edition":
                     DisplayPage(new MBSv6EditionContext(principalGUID, userGUID), "EditionItems", "SelectedEdition", SeriesListType.ListView,
-                        SeriesHelper.GetDataTemplateByString(MBSv6Edition.GetListTemplate()), typeof(IMBSv6Edition));
+                        SeriesHelper.GetDataTemplateByString(MBSv6Edition.GetListTemplate()), typeof(IMBSv6Edition),
+                        RelatedList("App Configurations", "AppConfigItems", "SelectedAppConfig"));
                     break;
                 case "Release":
                     DisplayPage(new MBSv6ReleaseContext(principalGUID, userGUID), "ReleaseItems", "SelectedRelease", SeriesListType.ListView,
-                        SeriesHelper.GetDataTemplateByString(MBSv6Release.GetListTemplate()), typeof(IMBSv6Release));
+                        SeriesHelper.GetDataTemplateByString(MBSv6Release.GetListTemplate()), typeof(IMBSv6Release),
+                        RelatedList("App Configurations", "AppConfigItems", "SelectedAppConfig"));
                     break;
                 case "Form":
                     // The form configuration context lists the forms of the principal; the one
-                    // chosen is edited.
+                    // chosen is edited, its columns (moved by the Up and Down that
+                    // SeriesBuild_PL_Related gives the "Columns" list of this page), groups, users
+                    // and related forms are listed.
                     DisplayPage(new MBSv6FormConfigContext(principalGUID, userGUID), "FormItems", "SelectedForm", SeriesListType.ListView,
-                        null, typeof(IMBSv6Form));
+                        null, typeof(IMBSv6Form),
+                        RelatedList("Columns", "ColumnItems", "RelatedColumn"), RelatedList("Groups", "GroupItems", ""),
+                        RelatedList("Users", "UserItems", ""), RelatedList("Related Forms", "RelatedFormItems", ""));
                     break;
                 case "Columns":
                     DisplayPage(new MBSv6ColumnContext(principalGUID, userGUID), "ColumnItems", "SelectedColumn", SeriesListType.ListView,
-                        null, typeof(IMBSv6Column));
+                        null, typeof(IMBSv6Column), RelatedList("Forms", "FormItems", "SelectedForm"));
                     break;
                 case "Taxonomy":
                     // The context lists the main taxonomies; the tree shows their children.
@@ -218,9 +228,9 @@ namespace Quarevel.SELLARIO.Series.AppHostAdministration
         /// <summary>
         /// The page of one form: list and edit interface over the given context, the layout taken
         /// from the master page type as in the security console. A null template gives the
-        /// standard one.
+        /// standard one. The related lists show what the context loads for the chosen item.
         /// </summary>
-        private void DisplayPage(MBSv6ContextBase context, string itemsSourceLink, string selectedItemLink, SeriesListType listType, DataTemplate dt, Type editType)
+        private void DisplayPage(MBSv6ContextBase context, string itemsSourceLink, string selectedItemLink, SeriesListType listType, DataTemplate dt, Type editType, params MBSv6RelatedList[] related)
         {
             SeriesPageLayoutType layout = SeriesPageLayoutType.ZStandard;
             if (MasterPageType == SeriesMasterPageType.TechL5)
@@ -238,11 +248,33 @@ namespace Quarevel.SELLARIO.Series.AppHostAdministration
             SeriesLayoutHelper.SeriesBuild_PL_Header(pl, null, null, null, false, true, true, true, false, false);
             SeriesLayoutHelper.SeriesBuild_PL_List(pl, MBSv6AppHostServicesInstance.ME.Form, listType, dt, itemsSourceLink, selectedItemLink, true, false);
             SeriesLayoutHelper.SeriesBuild_PL_Edit(pl, editType, null, false);
+            if (related.Length > 0)
+            {
+                SeriesLayoutHelper.SeriesBuild_PL_Related(pl, null, ref _hierarchicalAppConfigGUIDS, new List<MBSv6RelatedList>(related), false, "Wrapping", "Related", false, false);
+            }
             pl.Title = MBSv6AppHostServicesInstance.ME.Form.Title;
             pl.Margin = new Thickness(30, 20, 30, 20);
 
             mp.Content = pl;
             SeriesWindowHelper.wd.Content = mp;
+        }
+
+        /// <summary>
+        /// A related list that only shows, as on the pages of the security console: no context
+        /// here answers its New, Delete, Assign or Remove. An empty selectedItem binds no selection.
+        /// </summary>
+        private static MBSv6RelatedList RelatedList(string title, string itemsSource, string selectedItem)
+        {
+            var rl = new MBSv6RelatedList();
+            rl.Title = title;
+            rl.ItemsSource = itemsSource;
+            rl.SelectedItem = selectedItem;
+            rl.ItemType = title;
+            rl.IsNewVisible = false;
+            rl.IsDeleteVisible = false;
+            rl.IsAssignVisible = false;
+            rl.IsRemoveVisible = false;
+            return rl;
         }
 
         /// <summary>

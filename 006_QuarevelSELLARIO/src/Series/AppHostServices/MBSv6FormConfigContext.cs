@@ -463,6 +463,26 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
             }
         }
 
+        private MBSv6Column _RelatedColumn;
+
+        /// <summary>
+        /// The column chosen in the "Columns" list of the form page; SeriesFormOrder moves it.
+        /// </summary>
+        public MBSv6Column RelatedColumn
+        {
+            get
+            {
+                return _RelatedColumn;
+            }
+
+            set
+            {
+                _RelatedColumn = value;
+
+                NotifyPropertyChanged("RelatedColumn");
+            }
+        }
+
         #endregion
 
         #region ConfigureColumn
