@@ -206,8 +206,10 @@ namespace Quarevel.SELLARIO.Series.AppHostAdministration
                         RelatedList("Users", "UserItems", ""), RelatedList("Related Forms", "RelatedFormItems", ""));
                     break;
                 case "Columns":
+                    // The forms that use the chosen column; no selection is bound, as the
+                    // context's SelectedForm also replaces the page's SelectedItem (the column).
                     DisplayPage(new MBSv6ColumnContext(principalGUID, userGUID), "ColumnItems", "SelectedColumn", SeriesListType.ListView,
-                        null, typeof(IMBSv6Column), RelatedList("Forms", "FormItems", "SelectedForm"));
+                        null, typeof(IMBSv6Column), RelatedList("Forms", "FormItems", ""));
                     break;
                 case "Taxonomy":
                     // The context lists the main taxonomies; the tree shows their children.
