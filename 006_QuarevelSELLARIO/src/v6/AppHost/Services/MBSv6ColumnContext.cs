@@ -14,7 +14,8 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
 {
     /// <summary>
     /// Lists one page of columns for a principal and the forms using the selected column. It reacts
-    /// to the global add, update and delete events while its form is shown.
+    /// to the global add, update and delete events and to the list's paging arrows while its form
+    /// is shown.
     /// </summary>
     public class MBSv6ColumnContext : MBSv6ContextBase
     {
@@ -35,6 +36,8 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
             SeriesGlobalContext.ME.ItemAdding += new SeriesItemWorker(OnItemAdding);
             SeriesGlobalContext.ME.ItemUpdating += new SeriesItemWorker(OnItemUpdating);
             SeriesGlobalContext.ME.ItemDeleting += new SeriesItemWorker(OnItemDeleting);
+            SeriesGlobalContext.ME.NextPaging += new SeriesPagingWorker(OnPaging);
+            SeriesGlobalContext.ME.PrePaging += new SeriesPagingWorker(OnPaging);
         }
 
         ~MBSv6ColumnContext()
@@ -42,6 +45,8 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
             SeriesGlobalContext.ME.ItemAdding -= new SeriesItemWorker(OnItemAdding);
             SeriesGlobalContext.ME.ItemUpdating -= new SeriesItemWorker(OnItemUpdating);
             SeriesGlobalContext.ME.ItemDeleting -= new SeriesItemWorker(OnItemDeleting);
+            SeriesGlobalContext.ME.NextPaging -= new SeriesPagingWorker(OnPaging);
+            SeriesGlobalContext.ME.PrePaging -= new SeriesPagingWorker(OnPaging);
         }
 
         #region COMMAND WORKER
@@ -124,6 +129,30 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
             else
             {
                 Dispose();
+            }
+        }
+
+        /// <summary>
+        /// The paging arrows of the list: the next page (after the last one the first), the
+        /// previous one down to the first; the new CurrentPage reloads the list.
+        /// </summary>
+        private void OnPaging(Object sender, SeriesPagingWorkerArgs e)
+        {
+            if (e.Handled) return;
+
+            if (MBSv6AppHostServicesInstance.ME.Form != null && MBSv6AppHostServicesInstance.ME.Form.Title == "Columns")
+            {
+                if (e.Command == "NextPage")
+                {
+                    CurrentPage = CurrentPage < PageCount ? CurrentPage + 1 : 1;
+                    e.Handled = true;
+                }
+
+                if (e.Command == "PrePage")
+                {
+                    CurrentPage = CurrentPage > 1 ? CurrentPage - 1 : 1;
+                    e.Handled = true;
+                }
             }
         }
 
@@ -299,6 +328,8 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
             SeriesGlobalContext.ME.ItemAdding -= new SeriesItemWorker(OnItemAdding);
             SeriesGlobalContext.ME.ItemUpdating -= new SeriesItemWorker(OnItemUpdating);
             SeriesGlobalContext.ME.ItemDeleting -= new SeriesItemWorker(OnItemDeleting);
+            SeriesGlobalContext.ME.NextPaging -= new SeriesPagingWorker(OnPaging);
+            SeriesGlobalContext.ME.PrePaging -= new SeriesPagingWorker(OnPaging);
         }
 
         #endregion
