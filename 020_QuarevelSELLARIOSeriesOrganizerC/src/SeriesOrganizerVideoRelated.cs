@@ -27,9 +27,16 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
 
         public SeriesOrganizerVideoRelated()
         {
-            // Subscribed to a global event at construction, so every instance reacts to the
-            // commands.
+            // Subscribed to a global event at construction and released when the page unloads,
+            // so only the video page shown reacts to the commands.
             SeriesGlobalContext.ME.RunButtonClick += OnButtonClick;
+            Unloaded += new RoutedEventHandler(OnUnloaded);
+        }
+
+        private void OnUnloaded(object sender, RoutedEventArgs e)
+        {
+            SeriesGlobalContext.ME.RunButtonClick -= OnButtonClick;
+            if (ctx != null) ctx.PropertyChanged -= new PropertyChangedEventHandler(OnPropertyChanged);
         }
 
         static SeriesOrganizerVideoRelated()
