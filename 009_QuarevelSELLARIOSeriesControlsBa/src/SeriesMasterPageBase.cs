@@ -11,8 +11,9 @@ namespace Quarevel.SELLARIO.Series.Controls.Base
 {
     /// <summary>
     /// Main window content of the programs: named slots around a SeriesFrame that shows Content
-    /// and holds the frame context. Center lies over everything else; the visibilities hide the
-    /// options, search, profile and organizer placeholders; the business, process and document
+    /// and holds the frame context. Center lies over everything else, on a SeriesCenterStage whose
+    /// backdrop (a click on it, or Escape) clears it; the visibilities hide the options, search,
+    /// profile and organizer placeholders; the business, process and document
     /// visibilities are there for custom templates. A custom template replacing this one presents
     /// the slots itself.
     /// </summary>
@@ -326,8 +327,11 @@ namespace Quarevel.SELLARIO.Series.Controls.Base
                     "<ContentPresenter DockPanel.Dock='Right' Content='{TemplateBinding Action}' />" +
                     "<ContentPresenter Content='{Binding Frame, RelativeSource={RelativeSource TemplatedParent}}' />" +
                     "</DockPanel>" +
-                    "<ContentPresenter Content='{TemplateBinding Center}' />" +
-                    "</Grid>");
+                    "<base:SeriesCenterStage x:Name='stage' Content='{TemplateBinding Center}' />" +
+                    "</Grid>" +
+                    "<ControlTemplate.Triggers>" +
+                    "<Trigger Property='Center' Value='{x:Null}'><Setter TargetName='stage' Property='Visibility' Value='Hidden' /></Trigger>" +
+                    "</ControlTemplate.Triggers>");
             }
             Template = _template;
         }
