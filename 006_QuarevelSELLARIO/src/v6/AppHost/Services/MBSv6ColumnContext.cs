@@ -53,7 +53,7 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
 
         /// <summary>
         /// Only the "New" command on the "Columns" form opens the editor. On any other form this
-        /// context disposes itself, which detaches all three handlers.
+        /// context disposes itself, which detaches all its handlers.
         /// </summary>
         private void OnItemAdding(Object sender, SeriesItemWorkerArgs e)
         {
