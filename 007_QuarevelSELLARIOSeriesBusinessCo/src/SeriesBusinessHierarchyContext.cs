@@ -69,7 +69,8 @@ namespace Quarevel.SELLARIO.Series.BusinessComponents
         private SeriesEditContainer container = new SeriesEditContainer();
         /// <summary>
         /// An empty string means "add hierarchy"; "AssignEmployee" means "assign employee". Add_CMD
-        /// resets it to empty after an assignment.
+        /// resets it to empty after an assignment, and "NewBusiness" when it opens the unit dialog,
+        /// so an unfinished assignment does not take the next unit.
         /// </summary>
         private  string _AddType  = string.Empty;
         /// <summary>
@@ -93,6 +94,7 @@ namespace Quarevel.SELLARIO.Series.BusinessComponents
                 // Rebinds SeriesCommands.Add before the container is reused, so Add_CMD runs once
                 // per execution.
                 RegisterCommands();
+                _AddType = string.Empty;
                 container.InterfaceType = typeof(Quarevel.SELLARIO.v6.Business.Services.IMBSv6AddBusinessHierarchy);
                 container.EditType = "Add";
                 container.DataContext = new SeriesAddBusinessHierarchyContext(PrincipalGUID.Value, UserGUID.Value, hierarchyGUID, appConfigGUID); ;
