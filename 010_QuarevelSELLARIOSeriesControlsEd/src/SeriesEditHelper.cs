@@ -44,12 +44,13 @@ namespace Quarevel.SELLARIO.Series.Controls.Edit
                             if (atribut != null)
                             {
                                 // HostType picks which fields appear. "Edit" shows AUTO and BOTH,
-                                // "Add" shows BOTH and REQUIRITE, and "Read" shows RESPONSE only.
+                                // and Output disabled, "Add" shows BOTH and REQUIRITE, and "Read"
+                                // shows RESPONSE only.
                                 // Any other string, with an exact case-sensitive match, behaves
                                 // like "Read".
                                 if (HostType == "Edit")
                                 {
-                                    if (atribut.PropertyType == UIPropertyTypeENUM.AUTO || atribut.PropertyType == UIPropertyTypeENUM.BOTH)
+                                    if (atribut.PropertyType == UIPropertyTypeENUM.AUTO || atribut.PropertyType == UIPropertyTypeENUM.BOTH || atribut.PropertyType == UIPropertyTypeENUM.Output)
                                     {
                                         BuildEditControl(panel, atribut, ref categories);
                                     }
@@ -282,6 +283,7 @@ namespace Quarevel.SELLARIO.Series.Controls.Edit
             {
                 edit = new SeriesEditControl() { Title = atribute.Title, ItemsSourceBinding = atribute.ItemsSourceBinding, SelectedItemBinding = atribute.SelectedItemBinding, EditControlType = atribute.ControlType };
             }
+            edit.IsEnabled = atribute.PropertyType != UIPropertyTypeENUM.Output;
                 
 
             // Only the exact, case-sensitive category "Standard" goes straight onto the panel; any

@@ -29,9 +29,9 @@ namespace Quarevel.SELLARIO.Series.SecurityServices
         /// Shown as check boxes although typed string, so the stored text must be a form the check
         /// box binding accepts.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE("Is Farm Admin", "SelectedUser.IsFarmAdmin", "Standard", UIPropertyTypeENUM.Edit, TextControlTypeENUM.CheckBox)]
+        [UIPropertyTypeATTRIBUTE("Is Farm Admin", "SelectedUser.IsFarmAdmin", "Standard", UIPropertyTypeENUM.Output, TextControlTypeENUM.CheckBox)]
         string IsFarmAdmin { get; set; }
-        [UIPropertyTypeATTRIBUTE("Is Active", "SelectedUser.IsActive", "Standard", UIPropertyTypeENUM.Edit, TextControlTypeENUM.CheckBox)]
+        [UIPropertyTypeATTRIBUTE("Is Active", "SelectedUser.IsActive", "Standard", UIPropertyTypeENUM.Output, TextControlTypeENUM.CheckBox)]
         string IsActive { get; set; }
 
     }

@@ -15,6 +15,10 @@ namespace Quarevel.SELLARIO.General.Infrastructure
         InVisible = 5,
         Add = 7,
         OnlyAdd = 9,
+        /// <summary>
+        /// Shown in Edit mode, but not editable.
+        /// </summary>
+        Output = 11,
 
         /// <summary>
         /// The names SeriesEditHelper filters by, kept on the values above so that attributes
