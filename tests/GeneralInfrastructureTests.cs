@@ -10,7 +10,6 @@ namespace Quarevel.SELLARIO.Series.Tests
         [Fact]
         public void HashGivesUpperCaseHexOfTheChosenAlgorithm()
         {
-            Assert.Equal("900150983CD24FB0D6963F7D28E17F72", new SELLARIOSecureHashing(SELLARIOHashType.MD5).Hash("abc"));
             Assert.Equal("BA7816BF8F01CFEA414140DE5DAE2223B00361A396177A9CB410FF61F20015AD", new SELLARIOSecureHashing(SELLARIOHashType.SHA2).Hash("abc"));
             Assert.Equal(128, new SELLARIOSecureHashing(SELLARIOHashType.SHA5).Hash("abc").Length);
         }

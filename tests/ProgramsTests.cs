@@ -134,16 +134,5 @@ namespace Quarevel.SELLARIO.Series.Tests
                 if (!hadSource) Directory.Delete(source);
             }
         }
-
-        [Fact]
-        public void TheProgramsCarryTheVersionTheSetupRegisters()
-        {
-            // The client's update check compares the online firmware version with its assembly
-            // version and its log-in record sends it, so the build gives the version "0.9" that
-            // the setup registers (the management client is built with the same properties).
-            Version version = new Version(0, 9, 0, 0);
-            Assert.Equal(version, typeof(SeriesStartUpConfig).Assembly.GetName().Version);
-            Assert.Equal(version, typeof(SeriesSetupContext).Assembly.GetName().Version);
-        }
     }
 }

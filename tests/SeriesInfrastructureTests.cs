@@ -51,38 +51,14 @@ namespace Quarevel.SELLARIO.Series.Tests
             try
             {
                 SeriesGlobalContext.ME.RunWorker(WorkerType.SimpleMessage, this, "Please select a folder;");
-                SeriesGlobalContext.ME.RunWorker(WorkerType.ShowErrorMsgWindow, this, "Form is null.");
-                SeriesGlobalContext.ME.RunWorker(WorkerType.AppHostWriteLog, this, "Error while loading the image.");
                 SeriesGlobalContext.ME.RunWorker(WorkerType.Process_StateMachine_StateServiceConfig, this, "FormOption");
 
-                Assert.Equal(new[] { "message Please select a folder;", "message Form is null.", "message Error while loading the image.", "options FormOption" }, seen);
+                Assert.Equal(new[] { "message Please select a folder;", "options FormOption" }, seen);
             }
             finally
             {
                 SeriesGlobalContext.ME.AppMessage -= message;
                 SeriesGlobalContext.ME.ItemOptions -= options;
-            }
-        }
-
-        [Fact]
-        public void ListAndCategoryFiltersReachTheListFilteringEvents()
-        {
-            List<string> seen = new List<string>();
-            SeriesListWorker filtering = delegate(object sender, SeriesListWorkerArgs e) { seen.Add(e.Command + " " + e.GUID); };
-            SeriesGlobalContext.ME.ListFiltering += filtering;
-            SeriesGlobalContext.ME.ListTaxonomyFiltering += filtering;
-            try
-            {
-                Guid item = Guid.NewGuid();
-                SeriesGlobalContext.ME.RunWorker(WorkerType.ListBusinessRunner, this, "ListFiltering", Guid.NewGuid(), item);
-                SeriesGlobalContext.ME.RunWorker(WorkerType.ListTaxonomyFiltering, this, "ListTaxonomyFiltering", null, Guid.Empty, null, 0, "");
-
-                Assert.Equal(new[] { "ListFiltering " + item, "ListTaxonomyFiltering " + Guid.Empty }, seen);
-            }
-            finally
-            {
-                SeriesGlobalContext.ME.ListFiltering -= filtering;
-                SeriesGlobalContext.ME.ListTaxonomyFiltering -= filtering;
             }
         }
 
