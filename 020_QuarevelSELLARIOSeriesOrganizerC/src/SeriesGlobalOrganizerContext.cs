@@ -312,6 +312,30 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
             LoadLinks();
           }
         }
+        if (CurrentOrganizer == OrganizerItemTypes.Announcement)
+        {
+          if (SelectedAnnouncement != null)
+          {
+            SELLARIOOrganizerItem.DeleteItem(SelectedAnnouncement.GUID);
+            LoadAnnouncements();
+          }
+        }
+        if (CurrentOrganizer == OrganizerItemTypes.Rating)
+        {
+          if (SelectedRating != null)
+          {
+            SELLARIOOrganizerItem.DeleteItem(SelectedRating.GUID);
+            LoadRatings();
+          }
+        }
+        if (CurrentOrganizer == OrganizerItemTypes.Taxonomy)
+        {
+          if (SelectedTaxonomy != null)
+          {
+            SELLARIOOrganizerItem.DeleteItem(SelectedTaxonomy.GUID);
+            LoadTaxonomys();
+          }
+        }
         // A conversation is removed by deleting every message loaded in TalkItems, which holds the
         // children of the selected thread.
         if (CurrentOrganizer == OrganizerItemTypes.Conversation)
@@ -1648,8 +1672,8 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
     #endregion Announcement
     #region Private Method
     /// <summary>
-    /// Persists the selected item, if any, and reloads. Only file types, contact, appointment,
-    /// task, reminder, note and link are covered. Other types neither save nor reload here.
+    /// Persists the selected item, if any, and reloads. Journal and conversation are not saved
+    /// here.
     /// </summary>
     private void SaveAndReload()
     {
@@ -1736,6 +1760,30 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
           SELLARIOOrganizerItem.UpdateItem(SelectedLink);
         }
         LoadLinks();
+      }
+      if (CurrentOrganizer == OrganizerItemTypes.Announcement)
+      {
+        if (SelectedAnnouncement != null)
+        {
+          SELLARIOOrganizerItem.UpdateItem(SelectedAnnouncement);
+        }
+        LoadAnnouncements();
+      }
+      if (CurrentOrganizer == OrganizerItemTypes.Rating)
+      {
+        if (SelectedRating != null)
+        {
+          SELLARIOOrganizerItem.UpdateItem(SelectedRating);
+        }
+        LoadRatings();
+      }
+      if (CurrentOrganizer == OrganizerItemTypes.Taxonomy)
+      {
+        if (SelectedTaxonomy != null)
+        {
+          SELLARIOOrganizerItem.UpdateItem(SelectedTaxonomy);
+        }
+        LoadTaxonomys();
       }
     }
     /// <summary>
