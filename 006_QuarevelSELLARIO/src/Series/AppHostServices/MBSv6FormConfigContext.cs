@@ -96,6 +96,15 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
 
                     this.SelectedForm = MBSv6AppHostServicesInstance.ME.Form;
 
+                    // The form's stored favourite gives the Favorite box its state and _favGUID,
+                    // set before live mode so that nothing is written.
+                    MBSv6Favorite fav = MBSv6Favorite.GetAllItems(GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, GlobalSecurityConfiguration.Instance.CurrentUser.GUID, this.SelectedForm.Type).FirstOrDefault(item => item.ReferenceGUID == this.SelectedForm.GUID);
+                    if (fav != null)
+                    {
+                        this._favGUID = fav.GUID;
+                        this.IsFormAsFavorite = true;
+                    }
+
                     // Its form loaded, the Favorite box of the options panel writes the favourite.
                     this.IsLiveModus = true;
                 }
