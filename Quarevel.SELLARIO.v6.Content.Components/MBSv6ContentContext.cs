@@ -115,7 +115,8 @@ namespace Quarevel.SELLARIO.v6.Content.Components
 
         /// <summary>
         /// A parent form's filter (its form as data, the chosen item or none) or the category
-        /// filter (the chosen category or none) reloads the list filtered.
+        /// filter (the chosen category or none) reloads the list filtered, from its first page:
+        /// a changed CurrentPage reloads it itself and moves the paging bar.
         /// </summary>
         private void OnListFiltering(object sender, SeriesListWorkerArgs e)
         {
@@ -130,7 +131,7 @@ namespace Quarevel.SELLARIO.v6.Content.Components
                 _TaxonomyGUID = e.GUID;
             }
             else return;
-            Load();
+            if (CurrentPage == 1) Load(); else CurrentPage = 1;
             e.Handled = true;
         }
 
@@ -174,7 +175,7 @@ namespace Quarevel.SELLARIO.v6.Content.Components
                 Items.Add(item);
             }
 
-            ItemCount = MBSv6DynamicContent.GetAllItemsSize(UserGUID.Value, ReadPermission, Matchcode, PrincipalGUID.Value, _FormGUID, _AppConfigGUIDs, IsItemSecurityActive);
+            ItemCount = MBSv6DynamicContent.GetAllItemsSize(UserGUID.Value, ReadPermission, Matchcode, PrincipalGUID.Value, _FormGUID, _AppConfigGUIDs, IsItemSecurityActive, fixedColumns, _TaxonomyGUID);
             PageCount = GetPageCount(ItemCount, PageSize);
         }
 

@@ -184,35 +184,39 @@ namespace Quarevel.SELLARIO.v6.Content.Services
                 {
                     query = query.Where(row => context.tblReferences.Any(link => link.LeftGUID == relatedItemGUID && link.RightGUID == row.GUID));
                 }
-                if (fixedColumns != null)
-                {
-                    foreach (KeyValuePair<Guid, Guid> fixedColumn in fixedColumns)
-                    {
-                        Guid leftGUID = fixedColumn.Key;
-                        Guid predicateGUID = fixedColumn.Value;
-                        query = query.Where(row => context.tblReferences.Any(link => link.LeftGUID == leftGUID && link.RightGUID == row.GUID && (predicateGUID == Guid.Empty || link.PredicateGUID == predicateGUID)));
-                    }
-                }
-                if (taxonomyGUID != Guid.Empty)
-                {
-                    query = query.Where(row => context.tblTaxonomyReference.Any(term => term.ContentGUID == row.GUID && term.TaxonomyGUID == taxonomyGUID));
-                }
-
-                return Page(Sort(query, sortItems), pageSize, currentPage);
+                return Page(Sort(Link(context, query, fixedColumns, taxonomyGUID), sortItems), pageSize, currentPage);
             }
         }
 
         /// <summary>
         /// The number of live items of the form that GetAllItems pages through without related
-        /// item and fixed columns.
+        /// item, with the same fixed columns and category.
         /// </summary>
-        public static int GetAllItemsSize(Guid userGUID, int permission, string matchcode, Guid principalGUID, Guid contentTypeGUID, List<Guid> appConfigGUIDs, bool withSecurity)
+        public static int GetAllItemsSize(Guid userGUID, int permission, string matchcode, Guid principalGUID, Guid contentTypeGUID, List<Guid> appConfigGUIDs, bool withSecurity, List<KeyValuePair<Guid, Guid>> fixedColumns = null, Guid taxonomyGUID = default(Guid))
         {
             using (sellario6contentEntities context = SELLARIOContentContext.GetContext())
             {
                 IQueryable<tblDynamicContent> query = context.tblDynamicContent.Where(row => row.PrincipalGUID == principalGUID && row.ContentTypeGUID == contentTypeGUID && row.Status == StatusLive);
-                return Filter(context, query, userGUID, permission, matchcode, principalGUID, appConfigGUIDs, withSecurity).Count();
+                return Link(context, Filter(context, query, userGUID, permission, matchcode, principalGUID, appConfigGUIDs, withSecurity), fixedColumns, taxonomyGUID).Count();
             }
+        }
+
+        private static IQueryable<tblDynamicContent> Link(sellario6contentEntities context, IQueryable<tblDynamicContent> query, List<KeyValuePair<Guid, Guid>> fixedColumns, Guid taxonomyGUID)
+        {
+            if (fixedColumns != null)
+            {
+                foreach (KeyValuePair<Guid, Guid> fixedColumn in fixedColumns)
+                {
+                    Guid leftGUID = fixedColumn.Key;
+                    Guid predicateGUID = fixedColumn.Value;
+                    query = query.Where(row => context.tblReferences.Any(link => link.LeftGUID == leftGUID && link.RightGUID == row.GUID && (predicateGUID == Guid.Empty || link.PredicateGUID == predicateGUID)));
+                }
+            }
+            if (taxonomyGUID != Guid.Empty)
+            {
+                query = query.Where(row => context.tblTaxonomyReference.Any(term => term.ContentGUID == row.GUID && term.TaxonomyGUID == taxonomyGUID));
+            }
+            return query;
         }
 
         /// <summary>
