@@ -26,8 +26,8 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents {
         public MBSv6MPSolution Solution { get { return _Solution; } set { _Solution = value; } }
 
         public SeriesMarketplaceCreateNewFeature() {
-            // Subscribes to a global click event, so every path that closes this screen must
-            // unsubscribe or a stale instance keeps handling commands.
+            // Subscribes to a global click event; its own buttons and Dispose (the center stage's
+            // Escape or backdrop click) let go, so a closed screen handles no later commands.
             SeriesGlobalContext.ME.RunButtonClick += OnInsertFeature;
             Loaded += OnLoaded;
         }
@@ -117,6 +117,11 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents {
                     }
                 }
             }
+        }
+
+        public override void Dispose() {
+            base.Dispose();
+            SeriesGlobalContext.ME.RunButtonClick -= OnInsertFeature;
         }
     }
 }

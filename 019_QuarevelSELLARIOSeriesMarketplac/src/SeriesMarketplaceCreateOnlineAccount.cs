@@ -35,8 +35,9 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
 
         private void OnLoaded(object sender, RoutedEventArgs e)
         {
-            // Subscribed on every Loaded, and only removed after a successful submit, so loading
-            // the control twice leaves two handlers on the global click event.
+            // Subscribed on every Loaded, and removed after a successful submit or by Dispose
+            // (Escape or a click beside the form), so loading the control twice leaves two
+            // handlers on the global click event.
             SeriesGlobalContext.ME.RunButtonClick += OnButtonClick;
             SeriesEditControl editName = this.Template.FindName("editFullName", this) as SeriesEditControl;
             SeriesEditControl editBirthday = this.Template.FindName("editBirthday", this) as SeriesEditControl;
@@ -103,6 +104,12 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                     }
                 }
             }
+        }
+
+        public override void Dispose()
+        {
+            base.Dispose();
+            SeriesGlobalContext.ME.RunButtonClick -= OnButtonClick;
         }
     }
 }

@@ -10,7 +10,9 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
         public SeriesMarketplacePersonalBuyNewCoins()
         {
             // The global event keeps a reference to this instance until it unsubscribes in
-            // Dispose.
+            // Dispose, which also runs when the dialog holding it leaves the center (the stage
+            // disposes only that dialog).
+            Unloaded += delegate { Dispose(); };
             SeriesGlobalContext.ME.RunButtonClick += new SeriesButtonWorker(OnClick);
         }
 

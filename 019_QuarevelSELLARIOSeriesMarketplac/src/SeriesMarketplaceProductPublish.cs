@@ -30,8 +30,8 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
         }
 
         /// <summary>
-        /// The handler is attached to the global button event here and detached only when
-        /// "CancelPublish" is handled, so a screen that is never cancelled stays subscribed.
+        /// The handler is attached to the global button event here and detached when
+        /// "CancelPublish" is handled or the screen is disposed (Escape or a click beside it).
         /// </summary>
         public SeriesMarketplaceProductPublish(SeriesMarketplaceProductionContext ctx)
         {
@@ -61,6 +61,12 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                 e.Handled = true;
                 SeriesHelper.ClearCenter();
             }
+        }
+
+        public override void Dispose()
+        {
+            base.Dispose();
+            SeriesGlobalContext.ME.RunButtonClick -= new SeriesButtonWorker(OnClick);
         }
 
         public override void OnApplyTemplate()

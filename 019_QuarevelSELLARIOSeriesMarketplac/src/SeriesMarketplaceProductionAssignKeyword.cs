@@ -107,5 +107,11 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                 }
             }
         }
+
+        public override void Dispose()
+        {
+            base.Dispose();
+            SeriesGlobalContext.ME.RunButtonClick -= OnAssignKeyword;
+        }
     }
 }
