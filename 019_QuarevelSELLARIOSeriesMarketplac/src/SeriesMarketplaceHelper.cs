@@ -560,8 +560,9 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                     SeriesListContainerUser.SelectedItemBinding = "SelectedUser";
                     SeriesListContainerUser.ListDataTemplate = SeriesHelper.GetStandardDataTemplate();
                     layout_page_user.List = SeriesListContainerUser;
-                    SeriesEditContainer EditUser = new SeriesEditContainer();
-                    EditUser.LoadEditControls(typeof(IMBSv6User));
+                    // The container has no template yet, so its Loaded builds the user's fields.
+                    SeriesEditContainer EditUser = SeriesBuilderEdit.BuildEditHost(typeof(IMBSv6User), "Edit");
+                    EditUser.IsManualMode = true;
                     layout_page_user.Edit = EditUser;
                     // The '#' at the start of this command name differs from the other button
                     // commands on these pages.
