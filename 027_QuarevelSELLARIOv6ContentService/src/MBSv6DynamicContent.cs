@@ -192,7 +192,7 @@ namespace Quarevel.SELLARIO.v6.Content.Services
         /// The number of live items of the form that GetAllItems pages through without related
         /// item, with the same fixed columns and category.
         /// </summary>
-        public static int GetAllItemsSize(Guid userGUID, int permission, string matchcode, Guid principalGUID, Guid contentTypeGUID, List<Guid> appConfigGUIDs, bool withSecurity, List<KeyValuePair<Guid, Guid>> fixedColumns = null, Guid taxonomyGUID = default(Guid))
+        public static int GetAllItemsSize(Guid userGUID, int permission, string matchcode, Guid principalGUID, Guid contentTypeGUID, List<Guid> appConfigGUIDs, bool withSecurity, List<KeyValuePair<Guid, Guid>> fixedColumns, Guid taxonomyGUID)
         {
             using (sellario6contentEntities context = SELLARIOContentContext.GetContext())
             {
@@ -201,6 +201,10 @@ namespace Quarevel.SELLARIO.v6.Content.Services
             }
         }
 
+        /// <summary>
+        /// Keeps the items linked to every fixed column's item and, unless empty, tagged with the
+        /// category.
+        /// </summary>
         private static IQueryable<tblDynamicContent> Link(sellario6contentEntities context, IQueryable<tblDynamicContent> query, List<KeyValuePair<Guid, Guid>> fixedColumns, Guid taxonomyGUID)
         {
             if (fixedColumns != null)
