@@ -636,8 +636,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
       }
     }
     /// <summary>
-    /// Reloads the current list after an item was created elsewhere. Rating and taxonomy leave the
-    /// event unhandled so another listener may take it.
+    /// Reloads the current list after an item was created elsewhere.
     /// </summary>
     private void OnItemAdded(object sender, SeriesItemWorkerArgs e)
     {
@@ -697,8 +696,12 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
           e.Handled = true;
           break;
         case OrganizerItemTypes.Rating:
+          LoadRatings();
+          e.Handled = true;
           break;
         case OrganizerItemTypes.Taxonomy:
+          LoadTaxonomys();
+          e.Handled = true;
           break;
       }
     }
@@ -771,7 +774,8 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
     /// <summary>
     /// Shows the create form for the current organizer type in the master page's center area. File,
     /// appointment, contact, link, reminder and task forms get their own add context carrying the
-    /// type. The others build their form without one.
+    /// type; announcement, rating and taxonomy forms get a SeriesAddNoteContext as DataContext.
+    /// The others build their form without one.
     /// </summary>
     private void DisplayCreateNewWindow()
     {
@@ -813,7 +817,10 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
           content = new SeriesOrganizerCreateVideo(ac4);
           break;
         case OrganizerItemTypes.Announcement:
-          content = new SeriesOrganizerCreateAnnouncement();
+          SeriesAddNoteContext ac6 = new SeriesAddNoteContext(this.PrincipalGUID.Value, this.UserGUID.Value);
+          ac6.CurrentOrganizer = CurrentOrganizer;
+          _AddContext = ac6;
+          content = new SeriesOrganizerCreateAnnouncement() { DataContext = ac6 };
           break;
         case OrganizerItemTypes.Appointment:
           SeriesAddAppointmentContext ac5 = new SeriesAddAppointmentContext(this.PrincipalGUID.Value, this.UserGUID.Value);
@@ -855,10 +862,16 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
           content = new SeriesOrganizerCreateConversation();
           break;
         case OrganizerItemTypes.Rating:
-          content = new SeriesOrganizerCreateRating();
+          SeriesAddNoteContext ac12 = new SeriesAddNoteContext(this.PrincipalGUID.Value, this.UserGUID.Value);
+          ac12.CurrentOrganizer = CurrentOrganizer;
+          _AddContext = ac12;
+          content = new SeriesOrganizerCreateRating() { DataContext = ac12 };
           break;
         case OrganizerItemTypes.Taxonomy:
-          content = new SeriesOrganizerCreateTaxonomy();
+          SeriesAddNoteContext ac13 = new SeriesAddNoteContext(this.PrincipalGUID.Value, this.UserGUID.Value);
+          ac13.CurrentOrganizer = CurrentOrganizer;
+          _AddContext = ac13;
+          content = new SeriesOrganizerCreateTaxonomy() { DataContext = ac13 };
           break;
       }
       // If no form matched, an empty window is still shown.
