@@ -44,6 +44,8 @@ namespace Quarevel.SELLARIO.v6.Workflow.Services
 
         public void AddProcessLogging(Guid principalGUID, Guid userGUID, Guid GUID)
         {
+            lock (padlock)
+            {
             // The oldest entry is dropped before the new one is added, so the count never goes
             // above the window size. For example, [A,B,C] plus D becomes [B,C,D].
             if (ListOf3.Count == 3)
@@ -73,6 +75,7 @@ namespace Quarevel.SELLARIO.v6.Workflow.Services
                 SELLARIOProcess.CreateItemAsync4(principalGUID, userGUID, ListOf4[0], ListOf4[1], ListOf4[2], ListOf4[3]);
             if (ListOf5.Count == 5)
                 SELLARIOProcess.CreateItemAsync5(principalGUID, userGUID, ListOf5[0], ListOf5[1], ListOf5[2], ListOf5[3], ListOf5[4]);
+            }
         }
 
     }
