@@ -14,6 +14,7 @@ namespace Quarevel.SELLARIO.General.Controls
         public SELLARIOButton()
         {
             Loaded += new RoutedEventHandler(OnLoaded);
+            Unloaded += new RoutedEventHandler(OnUnloaded);
         }
 
         static SELLARIOButton()
@@ -65,6 +66,7 @@ namespace Quarevel.SELLARIO.General.Controls
         /// </summary>
         private void OnLoaded(object sender, RoutedEventArgs e)
         {
+            config.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(OnThemeChanged);
             config.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(OnThemeChanged);
 
             _accentBrush = config.GlobalAccentBrush;
@@ -72,6 +74,11 @@ namespace Quarevel.SELLARIO.General.Controls
 
             _themeBrush = config.GlobalThemeBrush;
             ThemeBrush = _themeBrush; 
+        }
+
+        private void OnUnloaded(object sender, RoutedEventArgs e)
+        {
+            config.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(OnThemeChanged);
         }
 
         private void OnThemeChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
