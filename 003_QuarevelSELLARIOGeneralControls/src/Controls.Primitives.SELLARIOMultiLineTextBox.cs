@@ -14,6 +14,7 @@ namespace Quarevel.SELLARIO.General.Controls
         public SELLARIOMultiLineTextBox()
         {
             Loaded += new RoutedEventHandler(OnLoaded);
+            Unloaded += new RoutedEventHandler(OnUnloaded);
         }
 
         static SELLARIOMultiLineTextBox()
@@ -84,6 +85,11 @@ namespace Quarevel.SELLARIO.General.Controls
             InitializeComponents();
         }
 
+        private void OnUnloaded(object sender, RoutedEventArgs e)
+        {
+            config.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(OnThemeChanged);
+        }
+
         /// <summary>
         /// Receives every property change raised by the shared configuration. Only Theme,
         /// GlobalAccentBrush and GlobalThemeBrush are acted on; other names are ignored.
@@ -122,6 +128,7 @@ namespace Quarevel.SELLARIO.General.Controls
             AcceptsReturn = true;
             TextWrapping = System.Windows.TextWrapping.Wrap;
 
+            config.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(OnThemeChanged);
             config.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(OnThemeChanged);
 
             _accentBrush = config.GlobalAccentBrush;
