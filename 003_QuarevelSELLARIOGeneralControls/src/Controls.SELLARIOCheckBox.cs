@@ -14,6 +14,7 @@ namespace Quarevel.SELLARIO.General.Controls
         public SELLARIOCheckBox()
         {
             Loaded += new RoutedEventHandler(OnLoaded);
+            Unloaded += new RoutedEventHandler(OnUnloaded);
         }
 
         static SELLARIOCheckBox()
@@ -50,6 +51,11 @@ namespace Quarevel.SELLARIO.General.Controls
             InitializeComponents();
         }
 
+        private void OnUnloaded(object sender, RoutedEventArgs e)
+        {
+            config.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(OnThemeChanged);
+        }
+
         /// <summary>
         /// Only accent changes matter here. Theme brush changes leave the check box unchanged.
         /// </summary>
@@ -73,6 +79,7 @@ namespace Quarevel.SELLARIO.General.Controls
         /// </summary>
         private void InitializeComponents()
         {
+            config.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(OnThemeChanged);
             config.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(OnThemeChanged);
 
             _accentBrush = config.GlobalAccentBrush;
