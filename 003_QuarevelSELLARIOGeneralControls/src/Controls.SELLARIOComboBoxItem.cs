@@ -15,6 +15,7 @@ namespace Quarevel.SELLARIO.General.Controls
         public SELLARIOComboBoxItem()
         {
             Loaded += new RoutedEventHandler(OnLoaded);
+            Unloaded += new RoutedEventHandler(OnUnloaded);
         }
 
         static SELLARIOComboBoxItem()
@@ -55,9 +56,18 @@ namespace Quarevel.SELLARIO.General.Controls
         /// </summary>
         private void OnLoaded(object sender, RoutedEventArgs e)
         {
+            config.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(OnGlobalInstancePropertyChanged);
             config.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(OnGlobalInstancePropertyChanged);
             _accentBrush = config.GlobalAccentBrush;
             AccentBrush = _accentBrush;
+        }
+
+        /// <summary>
+        /// Stops listening to the configuration while the item is not in the visual tree.
+        /// </summary>
+        private void OnUnloaded(object sender, RoutedEventArgs e)
+        {
+            config.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(OnGlobalInstancePropertyChanged);
         }
 
         /// <summary>
