@@ -15,6 +15,7 @@ namespace Quarevel.SELLARIO.General.Controls
         public SELLARIODateBox()
         {
             Loaded += new RoutedEventHandler(OnLoaded);
+            Unloaded += new RoutedEventHandler(OnUnloaded);
             MouseDoubleClick += new System.Windows.Input.MouseButtonEventHandler(OnDoubleClick);
             // Left-button release goes to the same handler, so a single click already opens the
             // popup. A double click reaches the handler more than once.
@@ -88,6 +89,11 @@ namespace Quarevel.SELLARIO.General.Controls
             InitializeComponents();
         }
 
+        private void OnUnloaded(object sender, RoutedEventArgs e)
+        {
+            config.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(OnThemeChanged);
+        }
+
         /// <summary>
         /// Acts only on Theme, GlobalAccentBrush and GlobalThemeBrush. Accent changes also update
         /// the selection colour.
@@ -120,6 +126,7 @@ namespace Quarevel.SELLARIO.General.Controls
         /// </summary>
         private void InitializeComponents()
         {
+            config.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(OnThemeChanged);
             config.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(OnThemeChanged);
 
             _accentBrush = config.GlobalAccentBrush;
