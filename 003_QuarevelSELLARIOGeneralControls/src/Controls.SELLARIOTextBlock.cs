@@ -13,6 +13,7 @@ namespace Quarevel.SELLARIO.General.Controls
         public SELLARIOTextBlock()
         {
             Loaded += new RoutedEventHandler(OnLoaded);
+            Unloaded += new RoutedEventHandler(OnUnloaded);
         }
 
         static SELLARIOTextBlock()
@@ -32,10 +33,16 @@ namespace Quarevel.SELLARIO.General.Controls
 
         private void OnLoaded(object sender, RoutedEventArgs e)
         {
+            config.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(OnConfigChanged);
             config.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(OnConfigChanged);
             // Replaces any foreground given in markup or by a style once the block loads.
             Foreground = config.GlobalThemeBrush;
 
+        }
+
+        private void OnUnloaded(object sender, RoutedEventArgs e)
+        {
+            config.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(OnConfigChanged);
         }
 
         private void OnConfigChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
