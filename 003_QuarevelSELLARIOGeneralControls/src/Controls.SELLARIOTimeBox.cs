@@ -15,6 +15,7 @@ namespace Quarevel.SELLARIO.General.Controls
         public SELLARIOTimeBox()
         {
             Loaded += new RoutedEventHandler(OnLoaded);
+            Unloaded += new RoutedEventHandler(OnUnloaded);
             MouseDoubleClick += new System.Windows.Input.MouseButtonEventHandler(OnDoubleClick);
             // Left-button release uses the same handler as double click, so one click is enough to
             // open the popup.
@@ -81,6 +82,11 @@ namespace Quarevel.SELLARIO.General.Controls
             InitializeComponents();
         }
 
+        private void OnUnloaded(object sender, RoutedEventArgs e)
+        {
+            config.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(OnThemeChanged);
+        }
+
         /// <summary>
         /// Only Theme, GlobalAccentBrush and GlobalThemeBrush are handled. An accent change also
         /// recolours the selection.
@@ -119,6 +125,7 @@ namespace Quarevel.SELLARIO.General.Controls
         /// </summary>
         private void InitializeComponents()
         {
+            config.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(OnThemeChanged);
             config.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(OnThemeChanged);
 
             _accentBrush = config.GlobalAccentBrush;
