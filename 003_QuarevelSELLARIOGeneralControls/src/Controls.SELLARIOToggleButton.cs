@@ -17,6 +17,7 @@ namespace Quarevel.SELLARIO.General.Controls
         public SELLARIOToggleButton()
         {
             Loaded += new RoutedEventHandler(OnLoaded);
+            Unloaded += new RoutedEventHandler(OnUnloaded);
             MouseEnter += new MouseEventHandler(OnMouseEnter);
             MouseLeave += new MouseEventHandler(OnMouseLeave);
             Checked += new RoutedEventHandler(OnCheckedChanged);
@@ -89,6 +90,11 @@ namespace Quarevel.SELLARIO.General.Controls
         private void OnLoaded(object sender, RoutedEventArgs e)
         {
             InitializeComponents();
+        }
+
+        private void OnUnloaded(object sender, RoutedEventArgs e)
+        {
+            config.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(OnThemeChanged);
         }
 
         private void OnMouseEnter(object sender, MouseEventArgs e)
@@ -169,6 +175,7 @@ namespace Quarevel.SELLARIO.General.Controls
         /// </summary>
         private void InitializeComponents()
         {
+            config.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(OnThemeChanged);
             config.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(OnThemeChanged);
 
             _accentBrush = config.GlobalAccentBrush;
@@ -188,6 +195,7 @@ namespace Quarevel.SELLARIO.General.Controls
 
             ExpandPath = this.Template.FindName("ExpandPath", this) as Path;
             IsExpandedPath = this.Template.FindName("IsExpandedPath", this) as Path;
+            OnCheckedChanged(this, null);
         }
 
         #endregion
