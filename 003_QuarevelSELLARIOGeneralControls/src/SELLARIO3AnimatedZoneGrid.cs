@@ -99,11 +99,12 @@ namespace Quarevel.SELLARIO.General.Controls
         }
 
         /// <summary>
-        /// Reapplies the current zone so the border thicknesses follow the new size. This also sets
-        /// _PrePos to _Position.
+        /// Reapplies the current zone so the border thicknesses follow the new size. _PrePos keeps
+        /// the value it had before the resize.
         /// </summary>
         private void OnSizeChanged(object sender, SizeChangedEventArgs e)
         {
+            int prePos = _PrePos;
             if (_Position == 1)
                 DisplayMain();
             else if (_Position == 2)
@@ -112,6 +113,7 @@ namespace Quarevel.SELLARIO.General.Controls
             {
                 DisplayRelated();
             }
+            _PrePos = prePos;
         }
 
         public void DisplayMain()
