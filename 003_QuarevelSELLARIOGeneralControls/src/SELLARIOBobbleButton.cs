@@ -136,6 +136,7 @@ namespace Quarevel.SELLARIO.General.Controls
             // current.
             this.Theme = config.Theme;
             this.Loaded += new RoutedEventHandler(OnLoaded);
+            this.Unloaded += new RoutedEventHandler(OnUnloaded);
         }
         #endregion
 
@@ -158,6 +159,7 @@ namespace Quarevel.SELLARIO.General.Controls
         /// <param name="e">The <see cref="RoutedEventArgs"/> instance containing the event data.</param>
         void OnLoaded(object sender, RoutedEventArgs e)
         {
+            config.PropertyChanged -= OnConfigChanged;
             config.PropertyChanged += OnConfigChanged;
 
             this.Title = this.Title;
@@ -178,6 +180,11 @@ namespace Quarevel.SELLARIO.General.Controls
                 InternalLabel.MouseLeftButtonUp += OnClick;
             }
            
+        }
+
+        void OnUnloaded(object sender, RoutedEventArgs e)
+        {
+            config.PropertyChanged -= OnConfigChanged;
         }
 
         /// <summary>

@@ -61,6 +61,7 @@ namespace Quarevel.SELLARIO.General.Controls
         public SELLARIOButtonSelector() : base()
         {
             this.Loaded += new RoutedEventHandler(OnLoaded);
+            this.Unloaded += new RoutedEventHandler(OnUnloaded);
         }
 
         static SELLARIOButtonSelector()
@@ -74,6 +75,7 @@ namespace Quarevel.SELLARIO.General.Controls
         #region OnLoaded
         private void OnLoaded(object sender, RoutedEventArgs e)
         {
+            config.PropertyChanged -= new PropertyChangedEventHandler(OnThemeChanged);
             config.PropertyChanged += new PropertyChangedEventHandler(OnThemeChanged);
 
             // Copies the current global brushes so the button is coloured before any change
@@ -85,6 +87,11 @@ namespace Quarevel.SELLARIO.General.Controls
             _themeBrush = config.GlobalThemeBrush;
 
             this.ThemeBrush = _themeBrush;
+        }
+
+        private void OnUnloaded(object sender, RoutedEventArgs e)
+        {
+            config.PropertyChanged -= new PropertyChangedEventHandler(OnThemeChanged);
         }
         #endregion
 
