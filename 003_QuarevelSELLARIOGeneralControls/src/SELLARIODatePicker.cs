@@ -533,11 +533,11 @@ namespace Quarevel.SELLARIO.General.Controls
                         // Rows past 4 get a label with no content, because no case matches.
                         switch (row)
                         {
-                            case 0: lbl.Content = NowDate.Date.CalculateCalendarWeek() - 2; break;
-                            case 1: lbl.Content = NowDate.Date.CalculateCalendarWeek() - 1; break;
-                            case 2: lbl.Content = NowDate.Date.CalculateCalendarWeek(); break;
-                            case 3: lbl.Content = NowDate.Date.CalculateCalendarWeek() + 1; break;
-                            case 4: lbl.Content = NowDate.Date.CalculateCalendarWeek() + 2; break;
+                            case 0: lbl.Content = NowDate.Date.CalculateCalendarWeek(); break;
+                            case 1: lbl.Content = NowDate.Date.AddDays(7).CalculateCalendarWeek(); break;
+                            case 2: lbl.Content = NowDate.Date.AddDays(14).CalculateCalendarWeek(); break;
+                            case 3: lbl.Content = NowDate.Date.AddDays(21).CalculateCalendarWeek(); break;
+                            case 4: lbl.Content = NowDate.Date.AddDays(28).CalculateCalendarWeek(); break;
                         }
 
                         lbl.Foreground = Brushes.White;
