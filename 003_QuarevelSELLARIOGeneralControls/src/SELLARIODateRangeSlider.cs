@@ -100,6 +100,14 @@ namespace Quarevel.SELLARIO.General.Controls
             if (this.UpperSlider != null)
             {
                 this.UpperSlider.ValueChanged += new RoutedPropertyChangedEventHandler<double>(UpperSliderValueChanged);
+                if (this.IsUpperValueLockedToMax)
+                {
+                    this.UpperSlider.Value = this.UpperSlider.Maximum;
+                }
+            }
+            if (this.LowerSlider != null && this.IsLowerValueLockedToMin)
+            {
+                this.LowerSlider.Value = this.LowerSlider.Minimum;
             }
         }
 
@@ -269,7 +277,8 @@ namespace Quarevel.SELLARIO.General.Controls
 
         /// <summary>
         /// Locking moves the upper thumb to its own Maximum, which updates UpperValue through
-        /// UpperSliderValueChanged, then disables that thumb; requires UpperSlider to exist.
+        /// UpperSliderValueChanged, then disables that thumb; if UpperSlider does not exist yet,
+        /// the move is made when the control is loaded.
         /// </summary>
         public static void OnIsUpperValueLockedToMaxChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
@@ -278,7 +287,10 @@ namespace Quarevel.SELLARIO.General.Controls
             // Unlocking only re-enables the thumb; the value stays where the lock left it.
             if ((bool)e.NewValue)
             {
-                rangeSlider.UpperSlider.Value = rangeSlider.UpperSlider.Maximum;
+                if (rangeSlider.UpperSlider != null)
+                {
+                    rangeSlider.UpperSlider.Value = rangeSlider.UpperSlider.Maximum;
+                }
                 rangeSlider.IsUpperSliderEnabled = false;
             }
             else
@@ -294,8 +306,8 @@ namespace Quarevel.SELLARIO.General.Controls
         }
 
         /// <summary>
-        /// Mirror of the upper lock: the lower thumb goes to its Minimum and is disabled; requires
-        /// LowerSlider to exist.
+        /// Mirror of the upper lock: the lower thumb goes to its Minimum and is disabled; if
+        /// LowerSlider does not exist yet, the move is made when the control is loaded.
         /// </summary>
         public static void OnIsLowerValueLockedToMinChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
@@ -303,7 +315,10 @@ namespace Quarevel.SELLARIO.General.Controls
 
             if ((bool)e.NewValue)
             {
-                rangeSlider.LowerSlider.Value = rangeSlider.LowerSlider.Minimum;
+                if (rangeSlider.LowerSlider != null)
+                {
+                    rangeSlider.LowerSlider.Value = rangeSlider.LowerSlider.Minimum;
+                }
                 rangeSlider.IsLowerSliderEnabled = false;
             }
             else
