@@ -177,6 +177,7 @@ namespace Quarevel.SELLARIO.General.Controls
             {
                 InternalLabel.Content = this.Title;
                 InternalLabel.IsThemeBrushActivated = false;
+                InternalLabel.MouseLeftButtonUp -= OnClick;
                 InternalLabel.MouseLeftButtonUp += OnClick;
             }
            

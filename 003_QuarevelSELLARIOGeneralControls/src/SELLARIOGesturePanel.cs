@@ -72,6 +72,7 @@ namespace Quarevel.SELLARIO.General.Controls
 
         private void OnLoaded(object sender, RoutedEventArgs e)
         {
+            this.Loaded -= new RoutedEventHandler(OnLoaded);
             this.MouseDown += new MouseButtonEventHandler(OnMouseDown);
             this.MouseUp += new MouseButtonEventHandler(OnMouseUp);
         }
@@ -89,7 +90,7 @@ namespace Quarevel.SELLARIO.General.Controls
             _endTime = DateTime.Now.Ticks;
 
             // Press-to-release duration in ticks, exposed through Motion.
-            _diff = _endTime - _startTime;
+            _diff = Math.Max(_endTime - _startTime, 1L);
 
             _EndPoint = e.GetPosition(this);
 

@@ -72,8 +72,8 @@ namespace Quarevel.SELLARIO.General.Controls
 
         private void OnLoaded(object sender, RoutedEventArgs e)
         {
-            // Attached on every Loaded event, so an item that is unloaded and loaded again handles
-            // one click several times.
+            // Removed first, so an item that is unloaded and loaded again handles one click once.
+            this.MouseLeftButtonUp -= new MouseButtonEventHandler(OnClick);
             this.MouseLeftButtonUp += new MouseButtonEventHandler(OnClick);
         }
 

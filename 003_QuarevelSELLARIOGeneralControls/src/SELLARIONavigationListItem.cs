@@ -84,8 +84,8 @@ namespace Quarevel.SELLARIO.General.Controls
 
         private void OnLoaded(object sender, RoutedEventArgs e)
         {
-            // Added again on every Loaded, so reloading the item stacks click handlers and one
-            // click runs several selections.
+            // Removed first, so reloading the item keeps a single click handler.
+            this.MouseLeftButtonUp -= new MouseButtonEventHandler(OnClick);
             this.MouseLeftButtonUp += new MouseButtonEventHandler(OnClick);
             // Writes the current value back as a local value, which replaces a value that came
             // from a style or was inherited.

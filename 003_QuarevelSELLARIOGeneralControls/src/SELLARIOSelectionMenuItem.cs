@@ -131,6 +131,7 @@ namespace Quarevel.SELLARIO.General.Controls
 
         private void OnLoaded(object sender, RoutedEventArgs e)
         {
+            this.MouseLeftButtonUp -= OnClick;
             this.MouseLeftButtonUp += OnClick;
         }
 
