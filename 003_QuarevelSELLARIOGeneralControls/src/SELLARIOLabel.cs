@@ -84,12 +84,14 @@ namespace Quarevel.SELLARIO.General.Controls
         GlobalConfiguration config = GlobalConfiguration.Instance;
         DoubleAnimation da = new DoubleAnimation();
         QuadraticEase easingFunction = new QuadraticEase();
+        private Window _sizeWindow;
 
         public SELLARIOLabel()
         {
             IsThemeBrushActivated = true;
             //EventHandler
             Loaded += OnLoaded;
+            Unloaded += OnUnloaded;
         }
 
         #region Virtual Methods
@@ -108,6 +110,16 @@ namespace Quarevel.SELLARIO.General.Controls
             InitializeComponents();
         }
 
+        private void OnUnloaded(object sender, RoutedEventArgs e)
+        {
+            config.PropertyChanged -= OnConfigChanged;
+            if (_sizeWindow != null)
+            {
+                _sizeWindow.SizeChanged -= OnWindowSizeChanged;
+                _sizeWindow = null;
+            }
+        }
+
         private void OnAnimationCompleted(object sender, EventArgs e)
         {
             // Completed on the shared animation fires after every step, so this only moves on when
@@ -118,6 +130,8 @@ namespace Quarevel.SELLARIO.General.Controls
                 // reuse the same animation object.
                 easingFunction.EasingMode = EasingMode.EaseIn;
                 da.EasingFunction = easingFunction;
+                da.Completed -= OnAnimationCompleted;
+                da.Completed -= OnWidthAnimationCompleted;
                 da.Completed += OnWidthAnimationCompleted;
                 da.Duration = new Duration(TimeSpan.FromMilliseconds(500));
                 da.From = ActualWidth;
@@ -139,6 +153,7 @@ namespace Quarevel.SELLARIO.General.Controls
                 {
                     Foreground = AnimatedForeground;
                 }
+                da.Completed -= OnWidthAnimationCompleted;
                 da.Duration = new Duration(TimeSpan.FromMilliseconds(370));
                 da.From = 0;
                 da.To = 1;
@@ -193,14 +208,22 @@ namespace Quarevel.SELLARIO.General.Controls
         private void InitializeComponents()
         {
             // Mouse Event
+            MouseEnter -= OnMouseEnter;
             MouseEnter += OnMouseEnter;
+            MouseLeave -= OnMouseLeave;
             MouseLeave += OnMouseLeave;
 
             // Config Event
+            config.PropertyChanged -= OnConfigChanged;
             config.PropertyChanged += OnConfigChanged;
 
             // Window Size Changed Event
-            Application.Current.MainWindow.SizeChanged += OnWindowSizeChanged;
+            if (_sizeWindow != null)
+            {
+                _sizeWindow.SizeChanged -= OnWindowSizeChanged;
+            }
+            _sizeWindow = Application.Current.MainWindow;
+            _sizeWindow.SizeChanged += OnWindowSizeChanged;
 
             // Property initialize
             AnimatedForeground = config.GlobalAccentBrush;
@@ -221,6 +244,8 @@ namespace Quarevel.SELLARIO.General.Controls
             // Before Loaded, the text is stored but no fade runs.
             if (IsLoaded)
             {
+                da.Completed -= OnWidthAnimationCompleted;
+                da.Completed -= OnAnimationCompleted;
                 da.Completed += OnAnimationCompleted;
                 da.Duration = new Duration(TimeSpan.FromMilliseconds(370));
                 // Fading from the current opacity lets a new text change take over a fade already
