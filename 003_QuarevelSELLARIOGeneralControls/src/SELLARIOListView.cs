@@ -377,19 +377,19 @@ namespace Quarevel.SELLARIO.General.Controls
                     if (mouseSpeed1 > mouseSpeed2)
                     {
                         mouseSpeed = mouseSpeed1; // speed
-                        directionX = (mouseMovePoint3.X > mouseMovePoint1.X ? SELLARIOListViewSlidingDirection.Right : SELLARIOListViewSlidingDirection.Left); // direction
-                        directionY = (mouseMovePoint3.Y > mouseMovePoint1.Y ? SELLARIOListViewSlidingDirection.Down : SELLARIOListViewSlidingDirection.Up); // direction
+                        directionX = (mouseMovePoint3.X < mouseMovePoint1.X ? SELLARIOListViewSlidingDirection.Right : SELLARIOListViewSlidingDirection.Left); // direction
+                        directionY = (mouseMovePoint3.Y < mouseMovePoint1.Y ? SELLARIOListViewSlidingDirection.Down : SELLARIOListViewSlidingDirection.Up); // direction
                         // Per-axis speeds are absolute values, and the sign comes from
                         // directionX/directionY. For example, a move of 0 to 300 px in Y over 0.2
-                        // s gives 1500 px/s with direction Down.
+                        // s gives 1500 px/s with direction Up.
                         mouseSpeedXAxis = Math.Abs(mouseMovePoint3.X - mouseMovePoint1.X) / mouseMoveTime3.Subtract(mouseMoveTime1).TotalSeconds; // speed of X Axis
                         mouseSpeedYAxis = Math.Abs(mouseMovePoint3.Y - mouseMovePoint1.Y) / mouseMoveTime3.Subtract(mouseMoveTime1).TotalSeconds; // speed of Y Axis
                     }
                     else
                     {
                         mouseSpeed = mouseSpeed2; // speed
-                        directionX = (mouseMovePoint3.X > mouseDownPoint.X ? SELLARIOListViewSlidingDirection.Right : SELLARIOListViewSlidingDirection.Left); // direction
-                        directionY = (mouseMovePoint3.Y > mouseDownPoint.Y ? SELLARIOListViewSlidingDirection.Down : SELLARIOListViewSlidingDirection.Up); // direction
+                        directionX = (mouseMovePoint3.X < mouseDownPoint.X ? SELLARIOListViewSlidingDirection.Right : SELLARIOListViewSlidingDirection.Left); // direction
+                        directionY = (mouseMovePoint3.Y < mouseDownPoint.Y ? SELLARIOListViewSlidingDirection.Down : SELLARIOListViewSlidingDirection.Up); // direction
                         mouseSpeedXAxis = Math.Abs(mouseMovePoint3.X - mouseDownPoint.X) / mouseMoveTime3.Subtract(mouseDownTime).TotalSeconds; // speed of X Axis
                         mouseSpeedYAxis = Math.Abs(mouseMovePoint3.Y - mouseDownPoint.Y) / mouseMoveTime3.Subtract(mouseDownTime).TotalSeconds; // speed of Y Axis
                     }
