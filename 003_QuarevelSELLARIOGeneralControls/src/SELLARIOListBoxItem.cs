@@ -79,14 +79,16 @@ namespace Quarevel.SELLARIO.General.Controls
 
         private void OnClick(object sender, MouseButtonEventArgs e)
         {
+            if (container != null)
+                container.PropertyChanged -= new PropertyChangedEventHandler(OnPropertyChanged);
             // The container is looked up again on each click, so an item moved to another
             // container follows the new one.
             container = SELLARIOGeneralHelper.TryFindSelectableContainer(this);
 
             if (container != null)
             {
-                // A new handler is added on every click and none is ever removed; after n clicks
-                // this item reacts n times to each selection change.
+                // Replaces the earlier subscription, so this item reacts once to each selection
+                // change.
                 container.PropertyChanged += new PropertyChangedEventHandler(OnPropertyChanged);
                 container.SelectItem(this);
             }

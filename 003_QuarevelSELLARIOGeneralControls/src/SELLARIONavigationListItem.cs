@@ -94,12 +94,14 @@ namespace Quarevel.SELLARIO.General.Controls
 
         private void OnClick(object sender, MouseButtonEventArgs e)
         {
+            if (container != null)
+                container.PropertyChanged -= new PropertyChangedEventHandler(OnPropertyChanged);
             // Found again on every click instead of once at load, so reparenting is followed.
             container = SELLARIOGeneralHelper.TryFindSelectableContainer(this);
 
             if (container != null)
             {
-                // Never unsubscribed; every click adds another handler and keeps this item
+                // Replaces the earlier subscription, so only one handler keeps this item
                 // reachable from the container.
                 container.PropertyChanged += new PropertyChangedEventHandler(OnPropertyChanged);
                 container.SelectItem(this);
@@ -107,8 +109,8 @@ namespace Quarevel.SELLARIO.General.Controls
         }
 
         /// <summary>
-        /// Runs once per subscription, so repeated clicks make the same IsSelected update run
-        /// several times.
+        /// Runs once per subscription; each click replaces the earlier one, so the IsSelected
+        /// update runs once.
         /// </summary>
         private void OnPropertyChanged(object sender, PropertyChangedEventArgs e)
         {

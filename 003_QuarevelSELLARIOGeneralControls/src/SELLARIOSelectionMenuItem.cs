@@ -142,6 +142,8 @@ namespace Quarevel.SELLARIO.General.Controls
         /// <param name="e">The event args.</param>
         private void OnClick(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
+            if (this.container != null)
+                this.container.PropertyChanged -= new PropertyChangedEventHandler(OnPropertyChanged);
             this.container = SELLARIOGeneralHelper.TryFindSelectableContainer(this);
             if (this.container != null)
             {
