@@ -109,6 +109,7 @@ namespace Quarevel.SELLARIO.General.Controls
         public SELLARIORichTextBox()
         {
             this.Loaded += OnLoaded;
+            this.Unloaded += OnUnloaded;
         }
         static SELLARIORichTextBox()
         {
@@ -119,6 +120,11 @@ namespace Quarevel.SELLARIO.General.Controls
         private void OnLoaded(object sender, RoutedEventArgs e)
         {
             InitializeComponents();
+        }
+
+        private void OnUnloaded(object sender, RoutedEventArgs e)
+        {
+            this.config.PropertyChanged -= this.OnThemeChanged;
         }
 
         /// <summary>
@@ -187,6 +193,7 @@ namespace Quarevel.SELLARIO.General.Controls
         /// </summary>
         private void InitializeComponents()
         {
+            this.config.PropertyChanged -= this.OnThemeChanged;
             this.config.PropertyChanged += this.OnThemeChanged;
             this._accentBrush = this.config.GlobalAccentBrush;
             this.AccentBrush = this._accentBrush;
