@@ -142,6 +142,12 @@ namespace Quarevel.SELLARIO.General.Controls
         /// <param name="mouseEventArgs">The <see cref="MouseEventArgs"/> instance containing the event data.</param>
         private void OnMouseMove(object sender, MouseEventArgs mouseEventArgs)
         {
+            if (mouseEventArgs.LeftButton != MouseButtonState.Pressed)
+            {
+                _dbMousePositionY = -1;
+                _dbMousePositionX = -1;
+            }
+
             if (AllowVerticalMove)
             {
                 if (_dbMousePositionY > 0)
