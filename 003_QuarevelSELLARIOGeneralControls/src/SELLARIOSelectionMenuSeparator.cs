@@ -33,6 +33,7 @@ namespace Quarevel.SELLARIO.General.Controls
         public SELLARIOSelectionMenuSeparator()
         {
             this.Loaded += this.OnLoaded;
+            this.Unloaded += this.OnUnloaded;
         }
         static SELLARIOSelectionMenuSeparator()
         {
@@ -42,7 +43,12 @@ namespace Quarevel.SELLARIO.General.Controls
         {
             // The subscription is made on Loaded, so configuration changes before loading are not
             // seen.
+            this.config.PropertyChanged -= this.OnConfigChanged;
             this.config.PropertyChanged += this.OnConfigChanged;
+        }
+        private void OnUnloaded(object sender, RoutedEventArgs e)
+        {
+            this.config.PropertyChanged -= this.OnConfigChanged;
         }
         private void OnConfigChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
