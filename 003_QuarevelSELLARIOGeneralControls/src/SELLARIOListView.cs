@@ -204,6 +204,10 @@ namespace Quarevel.SELLARIO.General.Controls
                 // Each scroll change refreshes the four page properties.
                 InternalScrollViewer.ScrollChanged += new ScrollChangedEventHandler(listViewScrollViewer_ScrollChanged); 
             }
+            if (_headerItemsCollection != null)
+            {
+                HeaderItemsCollection = _headerItemsCollection;
+            }
         }
 
         protected override void OnPreviewMouseDown(MouseButtonEventArgs e)

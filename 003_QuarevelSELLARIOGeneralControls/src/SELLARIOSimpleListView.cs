@@ -48,8 +48,8 @@ namespace Quarevel.SELLARIO.General.Controls
         }
         public IEnumerable<SELLARIOColumnHeader> HeaderItemsCollection 
         {
-            // If this is set before the template is applied, the collection is only stored. No
-            // header is built and HasHeader keeps its previous value.
+            // If this is set before the template is applied, the collection is stored and the
+            // header is built once the template is applied.
             set
             {
                 _headerItemsCollection = value;
@@ -66,6 +66,15 @@ namespace Quarevel.SELLARIO.General.Controls
                 }
             }
             get { return _headerItemsCollection; }
+        }
+
+        public override void OnApplyTemplate()
+        {
+            base.OnApplyTemplate();
+            if (_headerItemsCollection != null)
+            {
+                HeaderItemsCollection = _headerItemsCollection;
+            }
         }
     }
 }
