@@ -114,6 +114,7 @@ namespace Quarevel.SELLARIO.General.Controls
         {
             // Brushes are applied and the configuration is subscribed only on load.
             Loaded += OnLoaded;
+            Unloaded += OnUnloaded;
         }
         #endregion
 
@@ -137,6 +138,16 @@ namespace Quarevel.SELLARIO.General.Controls
         private void OnLoaded(object sender, RoutedEventArgs e)
         {
             InitializeComponents();
+        }
+
+        /// <summary>
+        /// Called when unloaded; stops listening to configuration changes until loaded again.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void OnUnloaded(object sender, RoutedEventArgs e)
+        {
+            config.PropertyChanged -= OnThemeChanged;
         }
 
         /// <summary>
@@ -176,6 +187,7 @@ namespace Quarevel.SELLARIO.General.Controls
         /// </summary>
         private void InitializeComponents()
         {
+            config.PropertyChanged -= OnThemeChanged;
             config.PropertyChanged += OnThemeChanged;
 
             this._accentBrush = config.GlobalAccentBrush;
