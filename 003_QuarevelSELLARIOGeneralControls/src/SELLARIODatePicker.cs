@@ -327,11 +327,13 @@ namespace Quarevel.SELLARIO.General.Controls
             // mouse wheel.
             if (LblLeft != null)
             {
+                LblLeft.MouseLeftButtonUp -= OnEarlierMouseUp;
                 LblLeft.MouseLeftButtonUp += OnEarlierMouseUp;
             }
 
             if (LblRight != null)
             {
+                LblRight.MouseLeftButtonUp -= OnLaterMouseUp;
                 LblRight.MouseLeftButtonUp += OnLaterMouseUp;
             }
 
@@ -342,6 +344,7 @@ namespace Quarevel.SELLARIO.General.Controls
             NowDate = DateTime.Now.AddDays((double)(-DateTime.Now.Day + 1));
             CalendarLoading(NowDate);
 
+            MouseLeave -= OnMouseLeave;
             MouseLeave += OnMouseLeave;
         }
 

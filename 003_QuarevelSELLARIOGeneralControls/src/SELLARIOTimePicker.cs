@@ -77,16 +77,17 @@ namespace Quarevel.SELLARIO.General.Controls
             if (IsVisible)
             {
                 lblClock.Content = DateTime.Now.ToShortTimeString();
-                CurrentHour = DateTime.Now.Hour;
+                CurrentHour = Math.Max(2, Math.Min(21, DateTime.Now.Hour));
                 // An offset of 0 builds the grid around the current hour. The next line's setter
                 // then stores the same hour again.
                 CreateContentTimeControls(0);
 
+                this.MouseLeave -= new System.Windows.Input.MouseEventHandler(OnMouseControlLeave);
                 this.MouseLeave += new System.Windows.Input.MouseEventHandler(OnMouseControlLeave);
                 // Clicking the bottom label scrolls later and clicking the top label scrolls
                 // earlier. Each is wired only if the template supplies it.
-                if (lblBottom != null) lblBottom.MouseLeftButtonUp += new System.Windows.Input.MouseButtonEventHandler(OnMouseLaterClick);
-                if (lblTop != null) lblTop.MouseLeftButtonUp += new System.Windows.Input.MouseButtonEventHandler(OnMouseEarlierClick);
+                if (lblBottom != null) { lblBottom.MouseLeftButtonUp -= new System.Windows.Input.MouseButtonEventHandler(OnMouseLaterClick); lblBottom.MouseLeftButtonUp += new System.Windows.Input.MouseButtonEventHandler(OnMouseLaterClick); }
+                if (lblTop != null) { lblTop.MouseLeftButtonUp -= new System.Windows.Input.MouseButtonEventHandler(OnMouseEarlierClick); lblTop.MouseLeftButtonUp += new System.Windows.Input.MouseButtonEventHandler(OnMouseEarlierClick); }
             }
         }
 
@@ -162,27 +163,27 @@ namespace Quarevel.SELLARIO.General.Controls
                                     // form "H:mm". A leading "0" is added for single-digit hours,
                                     // so hour 9 gives "09:00".
                                     lablClockPart.Tag = (CurrentHour - 2 + Time).ToString() + ":" + "00";
-                                    if ((this.CurrentHour - 2) < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
+                                    if ((this.CurrentHour - 2 + Time) < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
                                     break;
                                 case 1:
                                     lablClockPart.Content = "00";
                                     lablClockPart.Tag = (CurrentHour - 1 + Time).ToString() + ":" + "00";
-                                    if ((this.CurrentHour - 1) < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
+                                    if ((this.CurrentHour - 1 + Time) < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
                                     break;
                                 case 2:
                                     lablClockPart.Content = "00";
                                     lablClockPart.Tag = (CurrentHour + Time).ToString() + ":" + "00";
-                                    if (this.CurrentHour < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
+                                    if ((this.CurrentHour + Time) < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
                                     break;
                                 case 3:
                                     lablClockPart.Content = "00";
                                     lablClockPart.Tag = (CurrentHour + 1 + Time).ToString() + ":" + "00";
-                                    if ((this.CurrentHour + 1) < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
+                                    if ((this.CurrentHour + 1 + Time) < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
                                     break;
                                 case 4:
                                     lablClockPart.Content = "00";
                                     lablClockPart.Tag = (CurrentHour + 2 + Time).ToString() + ":" + "00";
-                                    if ((this.CurrentHour + 2) < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
+                                    if ((this.CurrentHour + 2 + Time) < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
                                     break;
                             }
 
@@ -195,27 +196,27 @@ namespace Quarevel.SELLARIO.General.Controls
                                 case 0:
                                     lablClockPart.Content = "15";
                                     lablClockPart.Tag = (CurrentHour - 2 + Time).ToString() + ":" + "15";
-                                    if ((this.CurrentHour - 2) < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
+                                    if ((this.CurrentHour - 2 + Time) < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
                                     break;
                                 case 1:
                                     lablClockPart.Content = "15";
                                     lablClockPart.Tag = (CurrentHour - 1 + Time).ToString() + ":" + "15";
-                                    if ((this.CurrentHour - 1) < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
+                                    if ((this.CurrentHour - 1 + Time) < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
                                     break;
                                 case 2:
                                     lablClockPart.Content = "15";
                                     lablClockPart.Tag = (CurrentHour + Time).ToString() + ":" + "15";
-                                    if (this.CurrentHour < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
+                                    if ((this.CurrentHour + Time) < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
                                     break;
                                 case 3:
                                     lablClockPart.Content = "15";
                                     lablClockPart.Tag = (CurrentHour + 1 + Time).ToString() + ":" + "15";
-                                    if ((this.CurrentHour + 1) < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
+                                    if ((this.CurrentHour + 1 + Time) < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
                                     break;
                                 case 4:
                                     lablClockPart.Content = "15";
                                     lablClockPart.Tag = (CurrentHour + 2 + Time).ToString() + ":" + "15";
-                                    if ((this.CurrentHour + 2) < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
+                                    if ((this.CurrentHour + 2 + Time) < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
                                     break;
                             }
 
@@ -230,27 +231,27 @@ namespace Quarevel.SELLARIO.General.Controls
                                 case 0:
                                     lablClockPart.Content = (CurrentHour - 2 + Time).ToString();
                                     lablClockPart.Tag = (CurrentHour - 2 + Time).ToString() + ":" + "00";
-                                    if ((this.CurrentHour - 2) < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
+                                    if ((this.CurrentHour - 2 + Time) < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
                                     break;
                                 case 1:
                                     lablClockPart.Content = (CurrentHour - 1 + Time).ToString();
                                     lablClockPart.Tag = (CurrentHour - 1 + Time).ToString() + ":" + "00";
-                                    if ((this.CurrentHour - 1) < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
+                                    if ((this.CurrentHour - 1 + Time) < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
                                     break;
                                 case 2:
                                     lablClockPart.Content = (CurrentHour + Time).ToString();
                                     lablClockPart.Tag = (CurrentHour + Time).ToString() + ":" + "00";
-                                    if (this.CurrentHour < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
+                                    if ((this.CurrentHour + Time) < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
                                     break;
                                 case 3:
                                     lablClockPart.Content = (CurrentHour + 1 + Time).ToString();
                                     lablClockPart.Tag = (CurrentHour + 1 + Time).ToString() + ":" + "00";
-                                    if ((this.CurrentHour + 1) < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
+                                    if ((this.CurrentHour + 1 + Time) < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
                                     break;
                                 case 4:
                                     lablClockPart.Content = (CurrentHour + 2 + Time).ToString();
                                     lablClockPart.Tag = (CurrentHour + 2 + Time).ToString() + ":" + "00";
-                                    if ((this.CurrentHour + 2) < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
+                                    if ((this.CurrentHour + 2 + Time) < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
                                     break;
                             }
 
@@ -263,27 +264,27 @@ namespace Quarevel.SELLARIO.General.Controls
                                 case 0:
                                     lablClockPart.Content = "30";
                                     lablClockPart.Tag = (CurrentHour - 2 + Time).ToString() + ":" + "30";
-                                    if ((this.CurrentHour - 2) < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
+                                    if ((this.CurrentHour - 2 + Time) < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
                                     break;
                                 case 1:
                                     lablClockPart.Content = "30";
                                     lablClockPart.Tag = (CurrentHour - 1 + Time).ToString() + ":" + "30";
-                                    if ((this.CurrentHour - 1) < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
+                                    if ((this.CurrentHour - 1 + Time) < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
                                     break;
                                 case 2:
                                     lablClockPart.Content = "30";
                                     lablClockPart.Tag = (CurrentHour + Time).ToString() + ":" + "30";
-                                    if (this.CurrentHour < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
+                                    if ((this.CurrentHour + Time) < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
                                     break;
                                 case 3:
                                     lablClockPart.Content = "30";
                                     lablClockPart.Tag = (CurrentHour + 1 + Time).ToString() + ":" + "30";
-                                    if ((this.CurrentHour + 1) < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
+                                    if ((this.CurrentHour + 1 + Time) < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
                                     break;
                                 case 4:
                                     lablClockPart.Content = "30";
                                     lablClockPart.Tag = (CurrentHour + 2 + Time).ToString() + ":" + "30";
-                                    if ((this.CurrentHour + 2) < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
+                                    if ((this.CurrentHour + 2 + Time) < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
                                     break;
 
                             }
@@ -297,27 +298,27 @@ namespace Quarevel.SELLARIO.General.Controls
                                 case 0:
                                     lablClockPart.Content = "45";
                                     lablClockPart.Tag = (CurrentHour - 2 + Time).ToString() + ":" + "45";
-                                    if ((this.CurrentHour - 2) < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
+                                    if ((this.CurrentHour - 2 + Time) < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
                                     break;
                                 case 1:
                                     lablClockPart.Content = "45";
                                     lablClockPart.Tag = (CurrentHour - 1 + Time).ToString() + ":" + "45";
-                                    if ((this.CurrentHour - 1) < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
+                                    if ((this.CurrentHour - 1 + Time) < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
                                     break;
                                 case 2:
                                     lablClockPart.Content = "45";
                                     lablClockPart.Tag = (CurrentHour + Time).ToString() + ":" + "45";
-                                    if (this.CurrentHour < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
+                                    if ((this.CurrentHour + Time) < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
                                     break;
                                 case 3:
                                     lablClockPart.Content = "45";
                                     lablClockPart.Tag = (CurrentHour + 1 + Time).ToString() + ":" + "45";
-                                    if ((this.CurrentHour + 1) < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
+                                    if ((this.CurrentHour + 1 + Time) < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
                                     break;
                                 case 4:
                                     lablClockPart.Content = "45";
                                     lablClockPart.Tag = (CurrentHour + 2 + Time).ToString() + ":" + "45";
-                                    if ((this.CurrentHour + 2) < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
+                                    if ((this.CurrentHour + 2 + Time) < 10) lablClockPart.Tag = "0" + lablClockPart.Tag;
                                     break;
 
                             }
