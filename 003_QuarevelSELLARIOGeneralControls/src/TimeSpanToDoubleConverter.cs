@@ -15,13 +15,13 @@ namespace Quarevel.SELLARIO.General.Controls
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
             // Example: one second gives 10,000,000.
-            return ((TimeSpan)value).Ticks;
+            return (double)((TimeSpan)value).Ticks;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
             // Inverse: a tick count back to a TimeSpan.
-            return new TimeSpan((long)value);
+            return new TimeSpan(System.Convert.ToInt64(value));
         }
         #endregion
     }
