@@ -35,7 +35,15 @@ namespace Quarevel.SELLARIO.General.Infrastructure
       IAsyncResult arResult =
           client.BeginSearch(search.Trim(), 25, result =>
           {
-            results = client.EndSearch(result);
+            try
+            {
+              results = client.EndSearch(result);
+            }
+            catch (WebException)
+            {
+              // The search service cannot be reached: no thumbnails are added.
+              return;
+            }
             // The search callback is not on the UI thread, so panel changes go through Invoke,
             // which blocks that callback until the UI thread runs the delegate at idle priority.
             // The loop reads the captured results, since the data argument is always null.
@@ -50,7 +58,7 @@ namespace Quarevel.SELLARIO.General.Infrastructure
                                                                                       var image = new Image()
                                                                                                   {
                                                                                                     Source =
-                                                                                                      DownloadImage(results[i].TbImage.Url),
+                                                                                                      TryDownloadImage(results[i].TbImage.Url),
                                                                                                     Stretch = Stretch.UniformToFill
                                                                                                   };
 
@@ -146,7 +154,14 @@ namespace Quarevel.SELLARIO.General.Infrastructure
       IAsyncResult arResult =
           client.BeginSearch(search.Trim(), count, result =>
           {
-            results = client.EndSearch(result);
+            try
+            {
+              results = client.EndSearch(result);
+            }
+            catch (WebException)
+            {
+              return;
+            }
             Application.Current.Dispatcher.Invoke(DispatcherPriority.SystemIdle,
                                                   new Action<IList<IImageResult>>(data =>
                                                                                   {
@@ -155,7 +170,7 @@ namespace Quarevel.SELLARIO.General.Infrastructure
                                                                                       var image = new Image
                                                                                                   {
                                                                                                     Source =
-                                                                                                      DownloadImage(
+                                                                                                      TryDownloadImage(
                                                                                                         results[i].TbImage.Url),
                                                                                                     Stretch = Stretch.UniformToFill,
                                                                                                     StretchDirection = StretchDirection.DownOnly
@@ -187,6 +202,21 @@ namespace Quarevel.SELLARIO.General.Infrastructure
         bitmapImage.EndInit();
       }
       return bitmapImage;
+    }
+
+    /// <summary>
+    /// Like DownloadImage, but returns null when the address cannot be fetched.
+    /// </summary>
+    private static BitmapImage TryDownloadImage(string url)
+    {
+      try
+      {
+        return DownloadImage(url);
+      }
+      catch (WebException)
+      {
+        return null;
+      }
     }
   }
 }
