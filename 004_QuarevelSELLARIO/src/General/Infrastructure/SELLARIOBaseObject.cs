@@ -178,10 +178,10 @@ namespace Quarevel.SELLARIO.General.Infrastructure
         }
 
         /// <summary>
-        /// The column and storage names are spelled "ModyfiedBy" and "ModyfiedAt" and must match
+        /// The column names are spelled "ModyfiedBy" and "ModyfiedAt" and must match
         /// the table, even though the property name differs.
         /// </summary>
-        [Column(Name = "ModyfiedBy", Storage = "ModyfiedBy", DbType = "UniqueIdentifier NOT NULL")]
+        [Column(Name = "ModyfiedBy", Storage = "ModifiedBy", DbType = "UniqueIdentifier NOT NULL")]
         public Guid ModifiedBy
         {
             get
@@ -195,7 +195,7 @@ namespace Quarevel.SELLARIO.General.Infrastructure
             }
         }
 
-        [Column(Name = "ModyfiedAt", Storage = "ModyfiedAt", DbType = "datetime NOT NULL")]
+        [Column(Name = "ModyfiedAt", Storage = "ModifiedAt", DbType = "datetime NOT NULL")]
         public DateTime ModifiedAt
         {
             get
@@ -252,22 +252,14 @@ namespace Quarevel.SELLARIO.General.Infrastructure
             // obj must implement IMBSBaseObject; otherwise _second is null and the next line
             // throws NullReferenceException.
             IMBSBaseObject _second = obj as IMBSBaseObject;
-            // Same GUID and same Title gives 1, same GUID with another Title gives 0, and a
-            // different GUID gives -1.
-            if (this.GUID == _second.GUID && this.Title == _second.Title)
+            // Orders by GUID first, then by Title.
+            int _result = this.GUID.CompareTo(_second.GUID);
+            if (_result == 0)
             {
-                return 1;
-            }
-            else if (this.GUID == _second.GUID && this.Title != _second.Title)
-            {
-                return 0;
-            }
-            else if (this.GUID != _second.GUID)
-            {
-                return -1;
+                _result = string.CompareOrdinal(this.Title, _second.Title);
             }
 
-            return -1;
+            return _result;
         }
 
         /// <summary>
@@ -278,15 +270,8 @@ namespace Quarevel.SELLARIO.General.Infrastructure
         /// <returns></returns>
         public int Compare(IMBSBaseObject x, IMBSBaseObject y)
         {
-            // Returns 1 for equal GUIDs and -1 otherwise; it never returns 0.
-            if (x.GUID == y.GUID)
-            {
-                return 1;
-            }
-            else
-            {
-                return -1;
-            }
+            // Orders by GUID; equal GUIDs give 0.
+            return x.GUID.CompareTo(y.GUID);
         }
 
         ///<summary>
