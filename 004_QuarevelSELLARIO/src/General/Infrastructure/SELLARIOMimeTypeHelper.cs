@@ -21,7 +21,7 @@ namespace Quarevel.SELLARIO.General.Infrastructure
                 uint cbSize,
                 [MarshalAs(UnmanagedType.LPStr)] string pwzMimeProposed,
                 uint dwMimeFlags,
-                out uint ppwzMimeOut,
+                out IntPtr ppwzMimeOut,
                 uint dwReserverd
             );
 
@@ -80,12 +80,12 @@ namespace Quarevel.SELLARIO.General.Infrastructure
         {
             try
             {
-                uint mimetype;
+                IntPtr mimetype;
                 // Only the first MimeSampleSize bytes are sniffed, e.g. 256 of a 10,000-byte
                 // buffer. The out value is a COM-allocated Unicode string pointer, freed once
                 // copied.
                 FindMimeFromData(0, null, data, (uint)Math.Min(MimeSampleSize, data.Length), null, 0, out mimetype, 0);
-                System.IntPtr mimeTypePtr = new IntPtr(mimetype);
+                System.IntPtr mimeTypePtr = mimetype;
                 string mime = Marshal.PtrToStringUni(mimeTypePtr);
                 Marshal.FreeCoTaskMem(mimeTypePtr);
 
