@@ -15,10 +15,10 @@ namespace Quarevel.SELLARIO.General.Infrastructure
         {
             IsLoggingActivated = false;
             // The file name holds today's date in the current culture's short format, so a new
-            // file starts each day; if that format contains slashes the path becomes nested
-            // folders. OpenOrCreate does not truncate, so rewriting an existing day's file
+            // file starts each day; any slashes in that format are replaced with dashes so the
+            // name stays a single file. OpenOrCreate does not truncate, so rewriting an existing day's file
             // overwrites from its start.
-            FileStream fs = new FileStream(SELLARIOFileIO.GetExecutionPath() + "\\" + DateTime.Now.Date.ToShortDateString() + "-" + "trace.xml", FileMode.OpenOrCreate);            
+            FileStream fs = new FileStream(SELLARIOFileIO.GetExecutionPath() + "\\" + DateTime.Now.Date.ToShortDateString().Replace('/', '-') + "-" + "trace.xml", FileMode.OpenOrCreate);            
             Listener = new XmlWriterTraceListener(fs);
             Trace.Listeners.Add(Listener);
             // Every trace write is flushed at once, so the file holds complete output even if the
