@@ -74,7 +74,6 @@ namespace Quarevel.SELLARIO.General.Infrastructure
 						Title = item.Title,
 						Description = Regex.Replace(item.Description, "<[^>]*>", string.Empty),
 						Url = item.Url,
-						ImageUrl = item.Url,
 						Keyword = item.Keyword
 					};
 					data.Add(result);
