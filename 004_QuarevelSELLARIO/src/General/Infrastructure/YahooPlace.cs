@@ -122,6 +122,10 @@ namespace Quarevel.SELLARIO.General.Infrastructure
                 {
                     WOEID = resultTable.Rows[0]["woeid"].ToString();
                 }
+                if (resultTable == null)
+                {
+                    return yp;
+                }
                 // Only the first Result row is read. A column missing from the inferred schema
                 // makes the indexer throw. A column that exists but has no value in this row reads
                 // as DBNull, whose ToString gives an empty string.
