@@ -182,10 +182,10 @@ namespace Quarevel.SELLARIO.General.Infrastructure
                     Temperature = conditionTable.Rows[0]["temp"].ToString(),
                     Date = conditionTable.Rows[0]["date"].ToString(),
                     ImageUrl = "http://l.yimg.com/a/i/us/we/52/" + conditionTable.Rows[0]["code"].ToString() + ".gif",
-                    ForecastDate = forecastTable.Rows[0]["date"].ToString(),
-                    ForecastLow = forecastTable.Rows[0]["low"].ToString(),
-                    ForecastHigh = forecastTable.Rows[0]["high"].ToString(),
-                    ForecastImageUrl = "http://l.yimg.com/a/i/us/we/52/" + forecastTable.Rows[0]["code"].ToString() + ".gif"
+                    ForecastDate = forecastTable != null ? forecastTable.Rows[0]["date"].ToString() : string.Empty,
+                    ForecastLow = forecastTable != null ? forecastTable.Rows[0]["low"].ToString() : string.Empty,
+                    ForecastHigh = forecastTable != null ? forecastTable.Rows[0]["high"].ToString() : string.Empty,
+                    ForecastImageUrl = forecastTable != null ? "http://l.yimg.com/a/i/us/we/52/" + forecastTable.Rows[0]["code"].ToString() + ".gif" : string.Empty
                 };
 
                 return yw;
@@ -264,10 +264,10 @@ namespace Quarevel.SELLARIO.General.Infrastructure
                     Temperature = conditionTable.Rows[0]["temp"].ToString(),
                     Date = conditionTable.Rows[0]["date"].ToString(),
                     ImageUrl = "http://l.yimg.com/a/i/us/we/52/" + conditionTable.Rows[0]["code"].ToString() + ".gif",
-                    ForecastDate = forecastTable.Rows[0]["date"].ToString(),
-                    ForecastLow = forecastTable.Rows[0]["low"].ToString(),
-                    ForecastHigh = forecastTable.Rows[0]["high"].ToString(),
-                    ForecastImageUrl = "http://l.yimg.com/a/i/us/we/52/" + forecastTable.Rows[0]["code"].ToString() + ".gif"
+                    ForecastDate = forecastTable != null ? forecastTable.Rows[0]["date"].ToString() : string.Empty,
+                    ForecastLow = forecastTable != null ? forecastTable.Rows[0]["low"].ToString() : string.Empty,
+                    ForecastHigh = forecastTable != null ? forecastTable.Rows[0]["high"].ToString() : string.Empty,
+                    ForecastImageUrl = forecastTable != null ? "http://l.yimg.com/a/i/us/we/52/" + forecastTable.Rows[0]["code"].ToString() + ".gif" : string.Empty
                 };
 
                 return yw;
