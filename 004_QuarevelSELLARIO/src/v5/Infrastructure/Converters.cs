@@ -46,8 +46,8 @@ namespace Quarevel.SELLARIO.v5.Infrastructure
            object parameter, System.Globalization.CultureInfo culture)
         {
 
-            // Returns ticks as a long boxed value, not a double; a null value throws here.
-            return DateTime.Parse(value.ToString()).Ticks;
+            // Returns ticks as a double boxed value; a null value throws here.
+            return (double)DateTime.Parse(value.ToString()).Ticks;
         }
 
         public object ConvertBack(object value, Type targetType,
@@ -66,8 +66,8 @@ namespace Quarevel.SELLARIO.v5.Infrastructure
         public object Convert(object value, Type targetType,
            object parameter, System.Globalization.CultureInfo culture)
         {
-            // Returns ticks as a long; the value must be a TimeSpan or the cast throws.
-            return ((TimeSpan)value).Ticks;
+            // Returns ticks as a double; the value must be a TimeSpan or the cast throws.
+            return (double)((TimeSpan)value).Ticks;
         }
 
         public object ConvertBack(object value, Type targetType,
