@@ -52,13 +52,20 @@ namespace Quarevel.SELLARIO.Series.Profile
         {
             foreach (SlateBingObject bo in bingObjects)
             {
-                bo.GetBingImageFileAndHotHits();
-                // Checked after the page is parsed, so a page request already in progress still
-                // completes.
-                if (stopRequested)
-                    break;
-                else
-                    GetBingImage(bo);
+                try
+                {
+                    bo.GetBingImageFileAndHotHits();
+                    // Checked after the page is parsed, so a page request already in progress still
+                    // completes.
+                    if (stopRequested)
+                        break;
+                    else
+                        GetBingImage(bo);
+                }
+                catch (Exception)
+                {
+                    // An entry that cannot be loaded is skipped; the rest are still tried.
+                }
             }
         }
 

@@ -69,14 +69,21 @@ namespace Quarevel.SELLARIO.v5.Infrastructure
         {
             foreach (SELLARIO5BingObject bo in bingObjects)
             {
-                bo.GetBingImageFileAndHotHits();
+                try
+                {
+                    bo.GetBingImageFileAndHotHits();
 
-                // The stop flag is checked between parsing and downloading, so an entry already
-                // downloading still finishes but is not reported.
-                if (stopRequested)
-                    return;
+                    // The stop flag is checked between parsing and downloading, so an entry already
+                    // downloading still finishes but is not reported.
+                    if (stopRequested)
+                        return;
 
-                GetBingImage(bo);
+                    GetBingImage(bo);
+                }
+                catch (Exception)
+                {
+                    // An entry that cannot be loaded is skipped; the rest are still tried.
+                }
             }
 
             return;
