@@ -463,6 +463,8 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
             SeriesGlobalContext.ME.RunButtonClick -= new SeriesButtonWorker(this.OnClick);
 
             this.Loaded -= new RoutedEventHandler(this.OnLoaded);
+
+            GC.SuppressFinalize(this);
         }
 
         #endregion
