@@ -33,9 +33,9 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
                 _Matchcode = value;
                 if (old != value)
                 {
-                    // Load is called here, not LoadPredicate; the new filter takes effect through
+                    // LoadPredicate is called here; the new filter takes effect through
                     // Matchcode inside LoadPredicate.
-                    Load();
+                    LoadPredicate();
                     NotifyPropertyChanged("Matchcode");
                 }
             }

@@ -220,13 +220,13 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
             get { return _Matchcode; }
             set
             {
-                // The old value is kept so Load runs and the change is announced only when the
-                // text really differs.
+                // The old value is kept so LoadTaxonomy runs and the change is announced only when
+                // the text really differs.
                 String temp = _Matchcode;
                 _Matchcode = value;
                 if (temp != value)
                 {
-                    Load();
+                    LoadTaxonomy();
                     NotifyPropertyChanged("Matchcode");
                 }
             }
