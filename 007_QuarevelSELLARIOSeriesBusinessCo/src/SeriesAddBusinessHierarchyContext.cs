@@ -41,6 +41,7 @@ namespace Quarevel.SELLARIO.Series.BusinessComponents
             // panel is open.
             appConfigGUID = appConfig;
             SelectedItem = new MBSv6BusinessHierarchy();
+            NewBusinessHierarchy = new MBSv6BusinessHierarchy();
             // Must run before the parent lookup below, which only searches the loaded items. If
             // the parent GUID is not among them, ChosenBusinessHierarchy stays null and new
             // entries are created at the root.
@@ -119,6 +120,8 @@ namespace Quarevel.SELLARIO.Series.BusinessComponents
                                                        appConfigGUID
                                                      );
                     NewBusinessHierarchy = new MBSv6BusinessHierarchy();                    
+                    SeriesGlobalContext.ME.RunButtonClick -= new SeriesButtonWorker(OnClick);
+                    SeriesGlobalContext.ME.TreeViewItemSelected -= new SeriesItemWorker(OnTreeViewItemSelected);
                     SeriesHelper.SetAction(null);
                     SeriesHelper.SetCenter(null);
                     e.Handled = true;
@@ -216,6 +219,16 @@ namespace Quarevel.SELLARIO.Series.BusinessComponents
             MBSv6BusinessHierarchy _BusinessHierarchy = SelectedBHItem as MBSv6BusinessHierarchy;
             if (_BusinessHierarchy != null)
                 ChosenBusinessHierarchy = BusinessHierarchyItems.Where((item) => item.GUID == _BusinessHierarchy.GUID).FirstOrDefault();
+        }
+
+        /// <summary>
+        /// Lets go of the global events when the panel or dialog that shows this context closes.
+        /// </summary>
+        public override void Dispose()
+        {
+            base.Dispose();
+            SeriesGlobalContext.ME.RunButtonClick -= new SeriesButtonWorker(OnClick);
+            SeriesGlobalContext.ME.TreeViewItemSelected -= new SeriesItemWorker(OnTreeViewItemSelected);
         }
         #endregion
     }

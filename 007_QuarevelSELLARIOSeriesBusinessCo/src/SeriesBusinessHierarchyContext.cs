@@ -1036,6 +1036,8 @@ namespace Quarevel.SELLARIO.Series.BusinessComponents
                             }
                         }
                     }
+                    // The dialog closes below, so its context lets go of the global events.
+                    context.Dispose();
                 }
                 // Runs even when nothing was created.
                 LoadParentBusinessHierarchy();

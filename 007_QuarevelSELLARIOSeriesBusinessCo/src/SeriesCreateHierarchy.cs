@@ -49,6 +49,18 @@ namespace Quarevel.SELLARIO.Series.BusinessComponents
                 trvHierarchy.ItemTemplate = MBSv6BusinessHierarchy.GetHierarchicalDataTemplate();
             }
         }
+
+        /// <summary>
+        /// Escape or a click beside the panel only disposes it, so the context lets go here.
+        /// </summary>
+        public override void Dispose()
+        {
+            base.Dispose();
+            if (this._ctx != null)
+            {
+                this._ctx.Dispose();
+            }
+        }
         #endregion
 
         #region Private Members
