@@ -604,6 +604,10 @@ namespace Quarevel.SELLARIO.Series.BusinessComponents
                     // briefly off while the flags reset.
                     AssociateHierarchyTypeAssociation();
                 }
+                else
+                {
+                    IsLiveModus = false;
+                }
 
                 if (value != null)
                 {
@@ -1126,7 +1130,8 @@ namespace Quarevel.SELLARIO.Series.BusinessComponents
 
         /// <summary>
         /// While true, each flag setter writes the change to the repository.
-        /// AssociateHierarchyTypeAssociation turns it off only while it resets the flags.
+        /// AssociateHierarchyTypeAssociation turns it off while it resets the flags, and clearing
+        /// the selection turns it off until a unit is selected again.
         /// </summary>
         internal bool IsLiveModus = false;
         #region Assignments between hierarchy and hierarchy type
