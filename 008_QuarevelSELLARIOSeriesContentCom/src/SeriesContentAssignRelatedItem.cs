@@ -17,6 +17,8 @@ namespace Quarevel.SELLARIO.Series.Content.Components
 
         private SeriesAddContentRelatedContext _ctx;
 
+        private Guid _relatedContentTypeGUID;
+
         public Object List
         {
             get { return GetValue(ListProperty); }
@@ -29,6 +31,7 @@ namespace Quarevel.SELLARIO.Series.Content.Components
         /// </summary>
         public SeriesContentAssignRelatedItem(Guid relatedContentTypeGUID) : base()
         {
+            _relatedContentTypeGUID = relatedContentTypeGUID;
             _ctx = new SeriesAddContentRelatedContext(GlobalSecurityConfiguration.Instance.CurrentMandant.GUID,
                                                        GlobalSecurityConfiguration.Instance.CurrentUser.GUID,
                                                        relatedContentTypeGUID);
@@ -39,9 +42,9 @@ namespace Quarevel.SELLARIO.Series.Content.Components
 
         ~SeriesContentAssignRelatedItem()
         {
-            if (this.DataContext != null)
+            if (_ctx != null)
             {
-                var disposable = this.DataContext as SeriesAddContentRelatedContext;
+                var disposable = _ctx;
                 if (disposable != null)
                 {
                     disposable.Dispose();
@@ -68,6 +71,13 @@ namespace Quarevel.SELLARIO.Series.Content.Components
 
         private void OnLoaded(object sender, RoutedEventArgs e)
         {
+            if (_ctx == null)
+            {
+                _ctx = new SeriesAddContentRelatedContext(GlobalSecurityConfiguration.Instance.CurrentMandant.GUID,
+                                                           GlobalSecurityConfiguration.Instance.CurrentUser.GUID,
+                                                           _relatedContentTypeGUID);
+                this.DataContext = _ctx;
+            }
         }
 
         /// <summary>
@@ -81,6 +91,10 @@ namespace Quarevel.SELLARIO.Series.Content.Components
                 var disposable = this.DataContext as SeriesAddContentRelatedContext;
                 if (disposable != null)
                 {
+                    if (disposable == _ctx)
+                    {
+                        _ctx = null;
+                    }
                     disposable.Dispose();
                 }
                 var disposable1 = this.DataContext as SeriesAddContentRelatedContext;
@@ -122,6 +136,8 @@ namespace Quarevel.SELLARIO.Series.Content.Components
             }
             this.Loaded -= new RoutedEventHandler(OnLoaded);
             this.Unloaded -= new RoutedEventHandler(OnUnload);
+
+            GC.SuppressFinalize(this);
         }
     }
 }
