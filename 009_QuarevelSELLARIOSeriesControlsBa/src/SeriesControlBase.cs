@@ -102,8 +102,8 @@ namespace Quarevel.SELLARIO.Series.Controls.Base
             MasterPageType = SeriesInstance.SE.MasterPageType;            
 
             this.Loaded += new RoutedEventHandler(OnLoaded);
-            // Subscribes to the app-wide instance, which then holds a reference to this control;
-            // nothing shown unsubscribes, not even Dispose.
+            // Subscribes to the app-wide instance, which then holds a reference to this control
+            // until Dispose unsubscribes.
             SeriesInstance.SE.PropertyChanged += new PropertyChangedEventHandler(OnSeriesTypeChanged);
             
             
@@ -477,8 +477,11 @@ namespace Quarevel.SELLARIO.Series.Controls.Base
         /// </summary>
         public virtual void Dispose()
         {
-            // Dispose can run twice, once explicitly and once from the finalizer, so ctx.Dispose
-            // may be called twice; the finalizer is not suppressed.
+            // Once the app-wide instance lets go, the finalizer could run Dispose again off the UI
+            // thread, where overrides that touch dependency properties throw; it is suppressed.
+            SeriesInstance.SE.PropertyChanged -= new PropertyChangedEventHandler(OnSeriesTypeChanged);
+            GC.SuppressFinalize(this);
+
             if (ctx != null)
             {
                 ctx.Dispose();
