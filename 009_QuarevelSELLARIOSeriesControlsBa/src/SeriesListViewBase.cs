@@ -72,6 +72,7 @@ namespace Quarevel.SELLARIO.Series.Controls.Base
             : base()
         {
             Loaded += new RoutedEventHandler(OnLoaded);
+            Unloaded += new RoutedEventHandler(OnUnloaded);
             // SeriesInstance.SE holds this handler, and with it a reference to this control, for
             // as long as the subscription lasts.
             SeriesInstance.SE.PropertyChanged += new PropertyChangedEventHandler(OnSeriesTypeChanged);
@@ -84,7 +85,15 @@ namespace Quarevel.SELLARIO.Series.Controls.Base
         /// </summary>
         private void OnLoaded(object sender, RoutedEventArgs e)
         {
+            SeriesInstance.SE.PropertyChanged -= new PropertyChangedEventHandler(OnSeriesTypeChanged);
+            SeriesInstance.SE.PropertyChanged += new PropertyChangedEventHandler(OnSeriesTypeChanged);
+            SeriesType = SeriesInstance.SE.SeriesType;
             InitializeComponents();
+        }
+
+        private void OnUnloaded(object sender, RoutedEventArgs e)
+        {
+            SeriesInstance.SE.PropertyChanged -= new PropertyChangedEventHandler(OnSeriesTypeChanged);
         }
 
         private void OnSeriesTypeChanged(object sender, PropertyChangedEventArgs e)
