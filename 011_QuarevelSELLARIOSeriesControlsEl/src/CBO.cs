@@ -40,9 +40,9 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
 
         public override string ToString()
         {
-            // Lists and drop-downs show this text; a null Title makes this throw
-            // NullReferenceException.
-            return this.Title.ToString();
+            // Lists and drop-downs show this text; a null Title shows as
+            // an empty string.
+            return this.Title ?? string.Empty;
         }
     }
 }
