@@ -72,14 +72,18 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
             RegisterCommands();
         }
 
+        private CommandBinding _cancelBinding;
+
         private void RegisterCommands()
         {
-            // Clears all bindings first so that a repeated Loaded event does not add a second
-            // Cancel handler, which also removes any binding added before load.
-            CommandBindings.Clear();
+            // Removes only the binding added on a previous Loaded event so that a repeated Loaded
+            // event does not add a second Cancel handler; bindings added before load are kept.
+            if (_cancelBinding != null)
+                CommandBindings.Remove(_cancelBinding);
             CommandBinding cb = new CommandBinding(SeriesCommands.Cancel);
             cb.Executed += OnCancel;
             this.CommandBindings.Add(cb);
+            _cancelBinding = cb;
         }
 
         #endregion event handler
