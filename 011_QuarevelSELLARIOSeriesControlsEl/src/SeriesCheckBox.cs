@@ -26,7 +26,20 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
         public SeriesCheckBox()
             : base()
         {
+            this.Loaded += new RoutedEventHandler(this.OnLoadedSubscribe);
+            this.Unloaded += new RoutedEventHandler(this.OnUnloadedUnsubscribe);
+        }
+
+        private void OnLoadedSubscribe(object sender, RoutedEventArgs e)
+        {
+            SeriesInstance.SE.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(this.OnSeriesTypeChanged);
             SeriesInstance.SE.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(this.OnSeriesTypeChanged);
+            SeriesType = SeriesInstance.SE.SeriesType;
+        }
+
+        private void OnUnloadedUnsubscribe(object sender, RoutedEventArgs e)
+        {
+            SeriesInstance.SE.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(this.OnSeriesTypeChanged);
         }
 
         static SeriesCheckBox()
