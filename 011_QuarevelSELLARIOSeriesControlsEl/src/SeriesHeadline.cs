@@ -104,8 +104,7 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
         public SeriesHeadline()
         {
             Loaded += new RoutedEventHandler(OnLoaded);
-            // Lets a language change refresh the title while the headline is shown.
-            SeriesGlobalContext.ME.LanguageSelected += OnLanguageSelected;
+            Unloaded += new RoutedEventHandler(OnUnloaded);
         }
 
         /// <summary>
@@ -123,6 +122,9 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
         /// <param name="e">The <see cref="System.Windows.RoutedEventArgs"/> instance containing the event data.</param>
         private void OnLoaded(object sender, RoutedEventArgs e)
         {
+            // Lets a language change refresh the title while the headline is shown.
+            SeriesGlobalContext.ME.LanguageSelected -= OnLanguageSelected;
+            SeriesGlobalContext.ME.LanguageSelected += OnLanguageSelected;
             // Applies the size on load as well, because the change callback only fires when Size
             // differs from the default; a headline left at the default would otherwise keep the
             // template's font size.
@@ -141,6 +143,11 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
             }
 
             GetLabelFromOnlineFileService();
+        }
+
+        private void OnUnloaded(object sender, RoutedEventArgs e)
+        {
+            SeriesGlobalContext.ME.LanguageSelected -= OnLanguageSelected;
         }
 
 
@@ -178,6 +185,9 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
             HeadlineSize Size = (HeadlineSize)e.NewValue;
 
             int size = (int)Size;
+
+            if (Template == null)
+                return;
 
             SeriesTextBlock prmFontSize = Template.FindName("txt", this) as SeriesTextBlock;
             if (prmFontSize != null)
