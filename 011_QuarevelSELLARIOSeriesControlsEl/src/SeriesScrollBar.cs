@@ -14,7 +14,20 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
     {
         public SeriesScrollBar():base()
         {
+            this.Loaded += new RoutedEventHandler(this.OnSeriesScrollBarLoaded);
+            this.Unloaded += new RoutedEventHandler(this.OnSeriesScrollBarUnloaded);
+        }
+
+        private void OnSeriesScrollBarLoaded(object sender, RoutedEventArgs e)
+        {
+            SeriesInstance.SE.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(this.OnSeriesTypeChanged);
             SeriesInstance.SE.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(this.OnSeriesTypeChanged);
+            SeriesBaseHelper.OnChangeSeriesType(this, SeriesInstance.SE.SeriesType);
+        }
+
+        private void OnSeriesScrollBarUnloaded(object sender, RoutedEventArgs e)
+        {
+            SeriesInstance.SE.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(this.OnSeriesTypeChanged);
         }
 
         static SeriesScrollBar()
