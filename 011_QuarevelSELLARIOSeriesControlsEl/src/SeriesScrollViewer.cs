@@ -15,6 +15,19 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
         public SeriesScrollViewer() : base()
         {
             SeriesInstance.SE.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(this.OnSeriesTypeChanged);
+            this.Loaded += new RoutedEventHandler(this.OnViewerLoaded);
+            this.Unloaded += new RoutedEventHandler(this.OnViewerUnloaded);
+        }
+
+        private void OnViewerLoaded(object sender, RoutedEventArgs e)
+        {
+            SeriesInstance.SE.PropertyChanged -= this.OnSeriesTypeChanged;
+            SeriesInstance.SE.PropertyChanged += this.OnSeriesTypeChanged;
+        }
+
+        private void OnViewerUnloaded(object sender, RoutedEventArgs e)
+        {
+            SeriesInstance.SE.PropertyChanged -= this.OnSeriesTypeChanged;
         }
 
         static SeriesScrollViewer()
