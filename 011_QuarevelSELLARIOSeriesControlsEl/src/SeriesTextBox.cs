@@ -167,8 +167,8 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
         public SeriesTextBox()
             : base()
         {
-            SeriesInstance.SE.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(this.OnSeriesTypeChanged);
             this.Loaded += new RoutedEventHandler(OnLoaded);
+            this.Unloaded += new RoutedEventHandler(OnUnloaded);
             this.TextChanged += new TextChangedEventHandler(OnTextChanged);
         }
 
@@ -180,7 +180,15 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
         #region EventHandlers
         private void OnLoaded(object sender, RoutedEventArgs e)
         {
+            SeriesInstance.SE.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(this.OnSeriesTypeChanged);
+            SeriesInstance.SE.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(this.OnSeriesTypeChanged);
+            SeriesType = SeriesInstance.SE.SeriesType;
             InitializeComponents();
+        }
+
+        private void OnUnloaded(object sender, RoutedEventArgs e)
+        {
+            SeriesInstance.SE.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(this.OnSeriesTypeChanged);
         }
 
         /// <summary>
