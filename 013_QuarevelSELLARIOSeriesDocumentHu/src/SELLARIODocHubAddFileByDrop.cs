@@ -49,13 +49,17 @@ namespace Quarevel.SELLARIO.Series.DocumentHub.Components
 
         ~SELLARIODocHubAddFileByDrop()
         {
-            this.Loaded -= OnLoaded;
+            try
+            {
+                this.Loaded -= OnLoaded;
 
-            if (ctx != null)
-                ctx.Dispose();
+                if (ctx != null)
+                    ctx.Dispose();
             
-            if (DropBorder != null)
-                DropBorder.Drop -= OnFileDrop;
+                if (DropBorder != null)
+                    DropBorder.Drop -= OnFileDrop;
+            }
+            catch { }
         }
 
         #region fields    
@@ -113,7 +117,7 @@ namespace Quarevel.SELLARIO.Series.DocumentHub.Components
             try
             {
                 // checken, ob wir drop-argumente haben                
-                if (e.Data.GetDataPresent(DataFormats.FileDrop))
+                if (ctx != null && e.Data.GetDataPresent(DataFormats.FileDrop))
                 {
                     // alle dropped files holen
                     string[] filenames = (string[])e.Data.GetData(DataFormats.FileDrop);
