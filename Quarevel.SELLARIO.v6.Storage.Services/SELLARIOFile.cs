@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Linq.Expressions;
-using System.Threading;
+using System.Threading.Tasks;
 using Quarevel.SELLARIO.General.Infrastructure;
 
 namespace Quarevel.SELLARIO.v6.Storage.Services
@@ -218,14 +218,11 @@ namespace Quarevel.SELLARIO.v6.Storage.Services
         }
 
         /// <summary>
-        /// UploadFile on a worker thread; failures are logged there.
+        /// UploadFile on a worker thread; failures are logged there. The task ends when the file is stored.
         /// </summary>
-        public static void UploadFileAsync(string fullFileName, Guid principalGUID, Guid referenceGUID, string filter, string description, Guid userGUID)
+        public static Task UploadFileAsync(string fullFileName, Guid principalGUID, Guid referenceGUID, string filter, string description, Guid userGUID)
         {
-            ThreadPool.QueueUserWorkItem(delegate(object state)
-            {
-                UploadFile(fullFileName, principalGUID, referenceGUID, filter, description, userGUID);
-            });
+            return Task.Run(() => UploadFile(fullFileName, principalGUID, referenceGUID, filter, description, userGUID));
         }
 
         private static SELLARIOFile Store(byte[] content, string title, string fileName, string extension, string originalFullFileName, Guid principalGUID, Guid referenceGUID, string filter, string description, Guid userGUID, string prop1, string prop2, string prop3, string prop4, string prop5, string prop6)

@@ -4,6 +4,8 @@ using System;
 using System.Linq;
 using System.Windows;
 using System.Collections.ObjectModel;
+using System.Collections.Generic;
+using System.Threading.Tasks;
 
 namespace Quarevel.SELLARIO.Series.DocumentHub.Components
 {
@@ -56,7 +58,7 @@ namespace Quarevel.SELLARIO.Series.DocumentHub.Components
             SeriesGlobalContext.ME.RunButtonClick -= OnDocumentsAdd;
         }
 
-        private void OnDocumentsAdd(object sender, SeriesButtonWorkerArgs e)
+        private async void OnDocumentsAdd(object sender, SeriesButtonWorkerArgs e)
         {
             // Another handler already took this click, so uploads must not run twice.
             if (e.Handled)
@@ -64,11 +66,12 @@ namespace Quarevel.SELLARIO.Series.DocumentHub.Components
 
             if (e.Command == "AddRelatedDocumentItems")
             {
+                var uploads = new List<Task>();
                 foreach (var documentItem in DocumentItems)
                 {
                     // One upload is started per listed file; Handled marks that at least one was
                     // started.
-                    SELLARIOFile.UploadFileAsync(documentItem.OriginalFullFileName, this.PrincipalGUID.Value, this.ReferenceGUID, documentItem.Filter, "", this.UserGUID.Value);
+                    uploads.Add(SELLARIOFile.UploadFileAsync(documentItem.OriginalFullFileName, this.PrincipalGUID.Value, this.ReferenceGUID, documentItem.Filter, "", this.UserGUID.Value));
                     e.Handled = true;
                 }
 
@@ -77,6 +80,7 @@ namespace Quarevel.SELLARIO.Series.DocumentHub.Components
                 if (e.Handled)
                 {
                     DocumentItems.Clear();
+                    await Task.WhenAll(uploads);
                     SeriesGlobalContext.ME.RunWorker(WorkerType.ItemAdded, this, "FilesUploaded", ReferenceGUID, ReferenceGUID);
                     SeriesHelper.ClearAction();
                     SeriesHelper.ClearCenter();

@@ -66,12 +66,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
                                 sellarioFile.FileName = new FileInfo(fileTemp).Name;
                                 sellarioFile.Filter = "Document";
 
-                                SELLARIOFile.UploadFileAsync(sellarioFile.OriginalFullFileName, GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, GlobalSecurityConfiguration.Instance.CurrentUser.GUID, "Document", "", GlobalSecurityConfiguration.Instance.CurrentUser.GUID);
-
-                                // Waits half a second per file on the UI thread before the
-                                // refresh, so dropping many files blocks the UI in proportion,
-                                // e.g. 4 files about 2 seconds.
-                                System.Threading.Thread.Sleep(500);
+                                SELLARIOFile.UploadFile(sellarioFile.OriginalFullFileName, GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, GlobalSecurityConfiguration.Instance.CurrentUser.GUID, "Document", "", GlobalSecurityConfiguration.Instance.CurrentUser.GUID);
 
                                 SeriesGlobalContext.ME.RunRefreshDirectly(this, "#SeriesFileUploaded", "", null, null, 0);
                             }

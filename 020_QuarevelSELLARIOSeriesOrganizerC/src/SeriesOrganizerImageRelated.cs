@@ -108,11 +108,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
                                 sellarioFile.FileName = new System.IO.FileInfo(fileTemp).Name;
                                 sellarioFile.Filter = "Image";
 
-                                SELLARIOFile.UploadFileAsync(sellarioFile.OriginalFullFileName, GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, GlobalSecurityConfiguration.Instance.CurrentUser.GUID, "Image", "", GlobalSecurityConfiguration.Instance.CurrentUser.GUID);
-
-                                // Half a second of blocking on the UI thread per file before the
-                                // refresh.
-                                System.Threading.Thread.Sleep(500);
+                                SELLARIOFile.UploadFile(sellarioFile.OriginalFullFileName, GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, GlobalSecurityConfiguration.Instance.CurrentUser.GUID, "Image", "", GlobalSecurityConfiguration.Instance.CurrentUser.GUID);
 
                                 SeriesGlobalContext.ME.RunRefreshDirectly(this, "#SeriesFileUploaded", "", null, null, 0);
                             }
