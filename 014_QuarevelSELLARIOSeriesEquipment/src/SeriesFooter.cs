@@ -114,6 +114,7 @@ namespace Quarevel.SELLARIO.Series.Equipment
                 System.Net.WebRequest request = System.Net.WebRequest.Create(url);
                 //For Response
                 System.Net.WebResponse response = request.GetResponse();
+                response.Close();
                 byte[] array = SELLARIOFileIO.DownloadFile(url);
                 SELLARIOFile file = SELLARIOFile.UploadFile(array, title, GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, GlobalSecurityConfiguration.Instance.CurrentUser.GUID, OrganizerItemTypes.Image.ToString(), string.Empty, GlobalSecurityConfiguration.Instance.CurrentUser.GUID, null, url, null, null, null, null, null);
             }
