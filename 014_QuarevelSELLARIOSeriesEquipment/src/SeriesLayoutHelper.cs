@@ -378,10 +378,11 @@ namespace Quarevel.SELLARIO.Series.Equipment
         /// <param name="mp"></param>
         public static void InitializeMasterPageExtensibleControlsByMasterPage(this ISeriesMasterPage mp)
         {
-            // Unlike the sibling initializers, this method does not check CurrentMandant or
-            // AppConfig for null. Callers must make sure both are set; SeriesStandardControl does
-            // this through its guard and the AppConfig check in
-            // InitializeMasterPageExtensibleCustomAppByMasterPage only covers that method.
+            // Unlike the sibling initializers, this method does not check CurrentMandant for
+            // null. Callers must make sure it is set; SeriesStandardControl does this through its
+            // guard. Without AppConfig nothing is loaded.
+            if (MBSv6AppHostServicesInstance.ME.AppConfig == null) return;
+
             var exts = SELLARIOJoinExtensible.GetCustomControls(GlobalSecurityConfiguration.Instance.CurrentMandant.GUID,
                 MBSv6AppHostServicesInstance.ME.AppConfig.GUID);
 
