@@ -84,7 +84,10 @@ namespace Quarevel.SELLARIO.Series.Equipment
             // The context is assigned on load, after the template is applied, so WrapPan is known
             // when the buttons are built.
             DataContext = ctx;
-            InitializeComponents();
+            if (ctx != null)
+            {
+                InitializeComponents();
+            }
         }
 
         private void OnContextPropertyChanged(object sender, PropertyChangedEventArgs e)
