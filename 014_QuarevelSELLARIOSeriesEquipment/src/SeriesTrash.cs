@@ -198,7 +198,7 @@ namespace Quarevel.SELLARIO.Series.Equipment
             set
             {
                 _SelectedTrashItem1 = value;
-                SelectedTrashItem = TrashItems.Where(item => item.GUID == value.GUID).FirstOrDefault();
+                SelectedTrashItem = value == null ? null : TrashItems.Where(item => item.GUID == value.GUID).FirstOrDefault();
                 NotifyPropertyChanged("SelectedTrashItem1");
             }
         }
@@ -221,7 +221,7 @@ namespace Quarevel.SELLARIO.Series.Equipment
             set
             {
                 _SelectedTrashItem2 = value;
-                SelectedTrashItem = TrashItems.Where(item => item.GUID == value.GUID).FirstOrDefault();
+                SelectedTrashItem = value == null ? null : TrashItems.Where(item => item.GUID == value.GUID).FirstOrDefault();
                 NotifyPropertyChanged("SelectedTrashItem2");
             }
         }
