@@ -83,10 +83,9 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
                     }
                     foreach (SELLARIOExtensibleObject extObje in ExtensibleItems)
                     {
-                        // Each item is linked to the first library in lstDLLs whose FileName
-                        // equals the item's FileName. Uploads, by contrast, were grouped by
-                        // FullFileName.
-                        Guid dLLGuid = lstDLLs.Where(dl => dl.FileName == extObje.FileName).FirstOrDefault().GUID;
+                        // Each item is linked to the library in lstDLLs uploaded for the item's
+                        // FullFileName, the same key the uploads were grouped by.
+                        Guid dLLGuid = lstDLLs[files.Distinct().ToList().IndexOf(extObje.FullFileName)].GUID;
                         // Each record gets a freshly generated internal key and the tenant's
                         // PrincipalGUID. Item type comes from this context, not from the item.
                         SELLARIOExtensibleObject.CreateItem(extObje.Title, extObje.Description, extObje.Date, extObje.Version, extObje.Category, this.Type, dLLGuid, PrincipalGUID.Value, extObje.Namespace, extObje.Class, extObje.Method, SeriesKeyHelper.GenerateInternalKey());
@@ -108,7 +107,7 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
                     }
                     foreach (SELLARIOExtensibleObject extObje in ExtensibleItems)
                     {
-                        Guid dLLGuid = lstDLLs.Where(dl => dl.FileName == extObje.FileName).FirstOrDefault().GUID;
+                        Guid dLLGuid = lstDLLs[files.Distinct().ToList().IndexOf(extObje.FullFileName)].GUID;
                         SELLARIOExtensibleObject.CreateItem(extObje.Title, extObje.Description, extObje.Date, extObje.Version, extObje.Category, this.Type, dLLGuid, PrincipalGUID.Value, extObje.Namespace, extObje.Class, extObje.Method, SeriesKeyHelper.GenerateInternalKey());
                         e.Handled = true;
                     }
@@ -126,7 +125,7 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
                     }
                     foreach (SELLARIOExtensibleObject extObje in ExtensibleItems)
                     {
-                        Guid dLLGuid = lstDLLs.Where(dl => dl.FileName == extObje.FileName).FirstOrDefault().GUID;
+                        Guid dLLGuid = lstDLLs[files.Distinct().ToList().IndexOf(extObje.FullFileName)].GUID;
                         SELLARIOExtensibleObject.CreateItem(extObje.Title, extObje.Description, extObje.Date, extObje.Version, extObje.Category, this.Type, dLLGuid, PrincipalGUID.Value, extObje.Namespace, extObje.Class, extObje.Method, SeriesKeyHelper.GenerateInternalKey());
                         e.Handled = true;
                     }
@@ -144,7 +143,7 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
                     }
                     foreach (SELLARIOExtensibleObject extObje in ExtensibleItems)
                     {
-                        Guid dLLGuid = lstDLLs.Where(dl => dl.FileName == extObje.FileName).FirstOrDefault().GUID;
+                        Guid dLLGuid = lstDLLs[files.Distinct().ToList().IndexOf(extObje.FullFileName)].GUID;
                         SELLARIOExtensibleObject.CreateItem(extObje.Title, extObje.Description, extObje.Date, extObje.Version, extObje.Category, this.Type, dLLGuid, PrincipalGUID.Value, extObje.Namespace, extObje.Class, extObje.Method, SeriesKeyHelper.GenerateInternalKey());
                         e.Handled = true;
                     }
@@ -162,7 +161,7 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
                     }
                     foreach (SELLARIOExtensibleObject extObje in ExtensibleItems)
                     {
-                        Guid dLLGuid = lstDLLs.Where(dl => dl.FileName == extObje.FileName).FirstOrDefault().GUID;
+                        Guid dLLGuid = lstDLLs[files.Distinct().ToList().IndexOf(extObje.FullFileName)].GUID;
                         SELLARIOExtensibleObject.CreateItem(extObje.Title, extObje.Description, extObje.Date, extObje.Version, extObje.Category, this.Type, dLLGuid, PrincipalGUID.Value, extObje.Namespace, extObje.Class, extObje.Method, SeriesKeyHelper.GenerateInternalKey());
                         e.Handled = true;
                     }
