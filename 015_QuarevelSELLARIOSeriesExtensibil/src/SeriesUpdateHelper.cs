@@ -114,6 +114,7 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
                         {
                             SELLARIOLogging.WriteError("Error while copying new files. " + exc.Message, "Copy updated files");
                             MessageBox.Show(exc.Message);
+                            throw;
                         }
                     }
 
