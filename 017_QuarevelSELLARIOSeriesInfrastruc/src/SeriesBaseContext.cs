@@ -128,8 +128,8 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
             }
         }
         /// <summary>
-        /// Replacing the collection raises no change notification, so bound views keep showing the
-        /// old instance.
+        /// Replacing the collection raises a change notification, so bound views show the new
+        /// instance.
         /// </summary>
         public ObservableCollection<IMBSBaseObject> Items
         {
@@ -140,6 +140,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
             set
             {
                 _Items = value;
+                NotifyPropertyChanged("Items");
             }
         }
 

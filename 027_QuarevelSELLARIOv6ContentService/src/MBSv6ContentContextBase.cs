@@ -97,9 +97,7 @@ namespace Quarevel.SELLARIO.v6.Content.Services
         public ObservableCollection<IMBSBaseObject> Items
         {
             get { return _Items; }
-            // Replacing the collection raises no notification; bindings stay on the old instance
-            // unless they are refreshed some other way.
-            set { _Items = value; }
+            set { _Items = value; NotifyPropertyChanged("Items"); }
         }
 
 
