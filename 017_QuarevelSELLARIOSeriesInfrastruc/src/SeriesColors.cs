@@ -161,7 +161,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
 
                     // This mirrors the light case, with dark_Chrome in the panel, chrome, title
                     // and selection slots.
-                    SetColors(dark_Background, dark_Foreground_light, dark_Border_Line, dark_Chrome, dark_Accent, dark_Chrome, new Thickness(0d, 0d, 0d, 1d), dark_Chrome, dark_Chrome, dark_Foreground_dark);
+                    SetColors(dark_Background, dark_Foreground_dark, dark_Border_Line, dark_Chrome, dark_Accent, dark_Chrome, new Thickness(0d, 0d, 0d, 1d), dark_Chrome, dark_Chrome, dark_Foreground_light);
 
                     break;
                 #endregion
