@@ -32,9 +32,8 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
 
         /// <summary>
         /// Counts every day from From to To inclusive, minus weekends, and half a day for 24.12 and
-        /// 31.12. Example: Mon 23.12 to Tue 31.12 gives 9 - 2 - 0.5 - 0.5 = 6. The parse uses the
-        /// current culture's day.month order and compares full DateTimes, so a From with a time
-        /// part never matches the half days.
+        /// 31.12. Example: Mon 23.12 to Tue 31.12 gives 9 - 2 - 0.5 - 0.5 = 6. The half days are
+        /// matched on the date part only and are subtracted only on weekdays.
         /// </summary>
         public static decimal BusinessDaysInDateRange(DateTime From, DateTime To)
 		{
@@ -43,10 +42,10 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
 			for (DateTime day = From; day <= To; day = day.AddDays(1))
 			{
                 BusinessDays++;
-				if (day == DateTime.Parse("24.12." + day.Year.ToString()))
+				if (day.Date == new DateTime(day.Year, 12, 24) && day.DayOfWeek != DayOfWeek.Saturday && day.DayOfWeek != DayOfWeek.Sunday)
 					BusinessDays -= Convert.ToDecimal(0.5);
 
-				if (day == DateTime.Parse("31.12." + day.Year.ToString()))
+				if (day.Date == new DateTime(day.Year, 12, 31) && day.DayOfWeek != DayOfWeek.Saturday && day.DayOfWeek != DayOfWeek.Sunday)
                     BusinessDays -= Convert.ToDecimal(0.5);
 
 				if (day.DayOfWeek == DayOfWeek.Saturday)
@@ -60,7 +59,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
 		}
 
 		/// <summary>
-		/// Finds the Monday on or before 1 January (Sunday gives +1, landing after it), then steps
+		/// Finds the Monday on or before 1 January, then steps
 		/// weekNum weeks. Returns Monday to Friday, the start without year and the end with a
 		/// two-digit year.
 		/// </summary>
@@ -68,6 +67,8 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
 		{
 			DateTime startDate = new DateTime(year, 1, 1);
 			int daysOffset = (int)DayOfWeek.Monday - (int)startDate.DayOfWeek;
+			if (daysOffset > 0)
+				daysOffset -= 7;
 			DateTime firstCalendarDayOfYear = startDate.AddDays(daysOffset);
 
 			var cal = System.Globalization.CultureInfo.CurrentCulture.Calendar;
@@ -104,7 +105,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
 
 			int weekStart = CalculateCalendarWeek(BaseDateToUse);
 
-			int weekEnd = CalculateCalendarWeek(DateTime.Parse("31.12." + BaseDateToUse.Year.ToString()));
+			int weekEnd = CalculateCalendarWeek(new DateTime(BaseDateToUse.Year, 12, 31));
 			int nextWeek = 1;
 
 			for (int i = weekStart; i <= weekStart + 4; i++)
@@ -129,6 +130,8 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
 
 			DateTime startDate = new DateTime(year, 1, 1);
 			int daysOffset = (int)DayOfWeek.Monday - (int)startDate.DayOfWeek;
+			if (daysOffset > 0)
+				daysOffset -= 7;
 			DateTime firstCalendarDayOfYear = startDate.AddDays(daysOffset);
 
 			var cal = System.Globalization.CultureInfo.CurrentCulture.Calendar;
@@ -153,6 +156,8 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
 
 			DateTime startDate = new DateTime(year, 1, 1);
 			int daysOffset = (int)DayOfWeek.Monday - (int)startDate.DayOfWeek;
+			if (daysOffset > 0)
+				daysOffset -= 7;
 			DateTime firstCalendarDayOfYear = startDate.AddDays(daysOffset);
 
 			var cal = System.Globalization.CultureInfo.CurrentCulture.Calendar;
@@ -182,6 +187,8 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
 		{
 			DateTime startDate = new DateTime(year, 1, 1);
 			int daysOffset = (int)DayOfWeek.Monday - (int)startDate.DayOfWeek;
+			if (daysOffset > 0)
+				daysOffset -= 7;
 			DateTime firstCalendarDayOfYear = startDate.AddDays(daysOffset);
 
 			var cal = System.Globalization.CultureInfo.CurrentCulture.Calendar;
@@ -199,6 +206,8 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
 		{
 			DateTime startDate = new DateTime(year, 1, 1);
 			int daysOffset = (int)DayOfWeek.Monday - (int)startDate.DayOfWeek;
+			if (daysOffset > 0)
+				daysOffset -= 7;
 			DateTime firstCalendarDayOfYear = startDate.AddDays(daysOffset);
 
 			var cal = System.Globalization.CultureInfo.CurrentCulture.Calendar;
@@ -220,6 +229,8 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
 			int weekNum = CalculateCalendarWeek(date);
 			DateTime startDate = new DateTime(date.Year, 1, 1);
 			int daysOffset = (int)DayOfWeek.Monday - (int)startDate.DayOfWeek;
+			if (daysOffset > 0)
+				daysOffset -= 7;
 			DateTime firstCalendarDayOfYear = startDate.AddDays(daysOffset);
 
 			var cal = System.Globalization.CultureInfo.CurrentCulture.Calendar;
@@ -238,6 +249,8 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
 			int weekNum = CalculateCalendarWeek(date);
 			DateTime startDate = new DateTime(date.Year, 1, 1);
 			int daysOffset = (int)DayOfWeek.Monday - (int)startDate.DayOfWeek;
+			if (daysOffset > 0)
+				daysOffset -= 7;
 			DateTime firstCalendarDayOfYear = startDate.AddDays(daysOffset);
 
 			var cal = System.Globalization.CultureInfo.CurrentCulture.Calendar;
@@ -251,21 +264,22 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
 		}
 
 		/// <summary>
-		/// Built through culture-dependent parsing in day.month.year order.
+		/// Returns the first day of the month of the given date.
 		/// </summary>
 		public static DateTime GetFirstDayOfMonth(DateTime date)
 		{
-			return DateTime.Parse("1." + date.Month + "." + date.Year);
+			return new DateTime(date.Year, date.Month, 1);
 		}
 
 		/// <summary>
-		/// True only when the computed week start is a Monday in the given month and year; with a
-		/// Sunday 1 January the start is a Tuesday and this is always false.
+		/// True only when the computed week start is a Monday in the given month and year.
 		/// </summary>
 		public static bool IsFirstMondayInCurrentMonth(int Week, int Month, int Year)
 		{
 			DateTime startDate = new DateTime(Year, 1, 1);
 			int daysOffset = (int)DayOfWeek.Monday - (int)startDate.DayOfWeek;
+			if (daysOffset > 0)
+				daysOffset -= 7;
 			DateTime firstCalendarDayOfYear = startDate.AddDays(daysOffset);
 			//Checking Week
 
