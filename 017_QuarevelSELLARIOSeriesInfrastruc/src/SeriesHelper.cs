@@ -222,10 +222,10 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
                     {
                         Type attrType = iattr.GetType();
                         // The attribute's type is compared exactly, so a subclass of
-                        // UIPropertyTypeENUM is not recognised.
-                        if (attrType == typeof(UIPropertyTypeENUM))
+                        // UIPropertyTypeATTRIBUTE is not recognised.
+                        if (attrType == typeof(UIPropertyTypeATTRIBUTE))
                         {
-                            UIPropertyTypeENUM uiatt = (UIPropertyTypeENUM)iattr;
+                            UIPropertyTypeENUM uiatt = ((UIPropertyTypeATTRIBUTE)iattr).PropertyType;
                             return uiatt;
                         }
                     }
