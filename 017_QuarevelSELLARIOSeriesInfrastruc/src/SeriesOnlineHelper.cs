@@ -39,8 +39,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
 
         
         /// <summary>
-        /// SetWebServiceUrl replaces this with _HostUrl plus the given name, and WebProxy prefixes
-        /// _HostUrl again.
+        /// SetWebServiceUrl replaces this with the given name, and WebProxy prefixes _HostUrl.
         /// </summary>
         private static string _WebServiceUrl = "OnlineServices.asmx";
         private static string WebServiceUrl { get { return _WebServiceUrl; } }    
@@ -177,13 +176,13 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
         }
 
         /// <summary>
-        /// Only the prefix current at call time is captured; firmwareUrl is not used.
+        /// Only the service names are stored; the proxies add _HostUrl. firmwareUrl is not used.
         /// </summary>
         public static void SetWebServiceUrl(string webUrl, string legalUrl, string firmwareUrl, string paymentUrl)
         {
-            _WebServiceUrl = _HostUrl + webUrl;
-            _LegalServiceUrl = _HostUrl + legalUrl;
-            _PaymentServiceUrl = _HostUrl + paymentUrl;
+            _WebServiceUrl = webUrl;
+            _LegalServiceUrl = legalUrl;
+            _PaymentServiceUrl = paymentUrl;
         }
 
 		/// <summary>
