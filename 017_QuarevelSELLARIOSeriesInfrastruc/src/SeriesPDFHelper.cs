@@ -18,7 +18,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
             Document document = new Document(PageSize.A4, 20f, 20f, 20f, 20f);
             // The file is written by the writer while the document is open, so it is only complete
             // after Close further down.
-            PdfWriter writer = PdfWriter.GetInstance(document, new FileStream(filename, FileMode.OpenOrCreate));
+            PdfWriter writer = PdfWriter.GetInstance(document, new FileStream(filename, FileMode.Create));
             
             document.Open();
             // Usable height for A4 with 20pt margins is 842 - 20 - 20 = 802pt. Cell heights derive

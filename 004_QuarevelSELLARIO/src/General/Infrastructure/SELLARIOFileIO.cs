@@ -177,9 +177,7 @@ namespace Quarevel.SELLARIO.General.Infrastructure
         {
             try
             {
-                // OpenWrite does not truncate, so an existing file longer than Data keeps its
-                // bytes past Data.Length.
-                using (BinaryWriter bWriter = new BinaryWriter(File.OpenWrite(FullFileName)))
+                using (BinaryWriter bWriter = new BinaryWriter(File.Create(FullFileName)))
                 {
                     bWriter.Write(Data);
 
