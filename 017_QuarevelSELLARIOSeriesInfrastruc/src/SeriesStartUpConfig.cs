@@ -259,6 +259,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
             }
             catch (Exception)
             {
+                try { System.IO.File.Delete(OriginalFileName); } catch (Exception) { }
                 return new SeriesStartUpConfig();
             }
         }
