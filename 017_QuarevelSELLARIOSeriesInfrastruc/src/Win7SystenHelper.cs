@@ -56,9 +56,9 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
         }
         public static void MSConfig()
         {
-            // This is a relative path, so File.Exists checks it against the current working
-            // directory and not against the system folder.
-            string file = @"msconfig.exe";
+            // The path is expanded so File.Exists checks it against the system folder and not
+            // against the current working directory.
+            string file = Environment.ExpandEnvironmentVariables(@"%windir%\system32\msconfig.exe");
             if (System.IO.File.Exists(file))
             {
                 Process.Start(file);
@@ -148,10 +148,53 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
         [DllImport("user32.dll")]
         static extern int ExitWindowsEx(int operationFlag, int operationReason);
 
+        [StructLayout(LayoutKind.Sequential, Pack = 1)]
+        struct TokPriv1Luid
+        {
+            public int Count;
+            public long Luid;
+            public int Attr;
+        }
+
+        [DllImport("kernel32.dll", ExactSpelling = true)]
+        static extern IntPtr GetCurrentProcess();
+
+        [DllImport("advapi32.dll", SetLastError = true)]
+        static extern bool OpenProcessToken(IntPtr processHandle, int desiredAccess, out IntPtr tokenHandle);
+
+        [DllImport("advapi32.dll", SetLastError = true)]
+        static extern bool LookupPrivilegeValue(string systemName, string name, out long luid);
+
+        [DllImport("advapi32.dll", SetLastError = true)]
+        static extern bool AdjustTokenPrivileges(IntPtr tokenHandle, bool disableAll, ref TokPriv1Luid newState, int bufferLength, IntPtr previousState, IntPtr returnLength);
+
+        [DllImport("kernel32.dll", SetLastError = true)]
+        static extern bool CloseHandle(IntPtr handle);
+
+        private static void EnableShutdownPrivilege()
+        {
+            IntPtr token;
+            // 0x28 = TOKEN_ADJUST_PRIVILEGES | TOKEN_QUERY
+            if (!OpenProcessToken(GetCurrentProcess(), 0x28, out token))
+                return;
+            try
+            {
+                // Attr 2 = SE_PRIVILEGE_ENABLED
+                TokPriv1Luid tp = new TokPriv1Luid { Count = 1, Attr = 2 };
+                if (LookupPrivilegeValue(null, "SeShutdownPrivilege", out tp.Luid))
+                    AdjustTokenPrivileges(token, false, ref tp, 0, IntPtr.Zero, IntPtr.Zero);
+            }
+            finally
+            {
+                CloseHandle(token);
+            }
+        }
+
         public static void Restart()
         {
             // The flag values come from the Win32 EWX_ constants: 0 logs off, 1 shuts down, 2
             // reboots and 4 forces the action.
+            EnableShutdownPrivilege();
             ExitWindowsEx(2, 0);
         }
         public static void LogOff()
@@ -164,6 +207,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
         }
         public static void ShutDown()
         {
+            EnableShutdownPrivilege();
             ExitWindowsEx(1, 0);
         }
         #endregion
