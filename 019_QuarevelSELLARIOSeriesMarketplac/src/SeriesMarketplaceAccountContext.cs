@@ -992,12 +992,20 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
 
             _WishlistItems.Clear();
 
-            MBSv6OnlineWishlist[] AllWishListByAccount = SeriesOnlineHelper.WebProxy().GetAllWishListEntriesByAccount(SeriesMarketplaceSingle.ME.OnlineAccount.GUID);
-            foreach (MBSv6OnlineWishlist item in AllWishListByAccount)
+            if (SeriesMarketplaceSingle.ME.OnlineAccount == null)
             {
+                SeriesMarketplaceSingle.ME.CheckOnlineAccount();
+            }
 
-                _WishlistItems.Add(item);
+            if (SeriesMarketplaceSingle.ME.OnlineAccount != null)
+            {
+                MBSv6OnlineWishlist[] AllWishListByAccount = SeriesOnlineHelper.WebProxy().GetAllWishListEntriesByAccount(SeriesMarketplaceSingle.ME.OnlineAccount.GUID);
+                foreach (MBSv6OnlineWishlist item in AllWishListByAccount)
+                {
 
+                    _WishlistItems.Add(item);
+
+                }
             }
 
             MBSv6OnlineWishlist _wl = wl as MBSv6OnlineWishlist;
@@ -1057,11 +1065,11 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                     SelectedInvoice = InvoiceItems.Where(item => item.GUID == _wl.GUID).FirstOrDefault();
                 }
 
-            ItemCount = _InvoiceItems.Count;
+            ItemCount = invoices.Key;
             PageCount = ItemCount / PageSize + 1;
             if (string.IsNullOrEmpty(Matchcode))
             {
-                ItemCount = _InvoiceItems.Count;
+                ItemCount = invoices.Key;
                 PageCount = ItemCount / PageSize + 1;
             }
         }

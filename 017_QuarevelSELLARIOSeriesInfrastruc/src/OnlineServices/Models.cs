@@ -150,7 +150,19 @@ namespace Quarevel.SELLARIO.Series.Infrastructure.OnlineServices {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
     public partial class KeyValuePairOfInt32ListOfMBSv6OnlineBill {
         
+        private int keyField;
+        
         private MBSv6OnlineBill[] valueField;
+
+        /// <remarks/>
+        public int Key {
+            get {
+                return this.keyField;
+            }
+            set {
+                this.keyField = value;
+            }
+        }
 
         /// <remarks/>
         public MBSv6OnlineBill[] Value {
