@@ -149,7 +149,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
         }
 
         /// <summary>
-        /// Returns the stored account name, "Guest" when an account was just fetched, or empty when
+        /// Returns the stored or just fetched account name, or empty when
         /// none exists and creation was offered.
         /// </summary>
         public static string SetAccount()
@@ -174,9 +174,9 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
             {               
                 return SeriesMarketplaceSingle.ME.OnlineAccount.Name;
             }
-            // Reached only on the fetch that first stores the account; the next call returns its
+            // Reached only on the fetch that first stores the account; returns its
             // name.
-            return "Guest";
+            return SeriesMarketplaceSingle.ME.OnlineAccount.Name;
         }
     }
 }
