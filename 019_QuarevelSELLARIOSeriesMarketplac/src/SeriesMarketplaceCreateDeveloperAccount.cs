@@ -62,9 +62,11 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                     if (!String.IsNullOrEmpty(editName.ToBindTextBox.Text) && !String.IsNullOrEmpty(editBirthday.ToBindTextBox.Text) && !String.IsNullOrEmpty(editEMail.ToBindTextBox.Text))
                     {
 
-                        // Throws FormatException if the birthday text is not a date in the current
+                        // Nothing is done if the birthday text is not a date in the current
                         // culture.
-                        DateTime date = DateTime.Parse(editBirthday.ToBindTextBox.Text);
+                        DateTime date;
+                        if (!DateTime.TryParse(editBirthday.ToBindTextBox.Text, out date))
+                            return;
                         string nickname = editName.ToBindTextBox.Text;
                         string mail = editEMail.ToBindTextBox.Text;
 

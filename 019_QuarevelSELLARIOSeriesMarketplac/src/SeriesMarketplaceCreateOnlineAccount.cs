@@ -72,9 +72,11 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                     if (!String.IsNullOrEmpty(editName.ToBindTextBox.Text) && !String.IsNullOrEmpty(editBirthday.ToBindTextBox.Text) && !String.IsNullOrEmpty(editEMail.ToBindTextBox.Text) && checkBoxAgree1._CheckBox.IsChecked == true && checkBoxAgree2._CheckBox.IsChecked == true && checkBoxAgree3._CheckBox.IsChecked == true)
                     {
 
-                        // DateTime.Parse uses the current culture and throws FormatException on
-                        // text it cannot read.
-                        DateTime date = DateTime.Parse(editBirthday.ToBindTextBox.Text);
+                        // Nothing is done if the birthday text is not a date in the current
+                        // culture.
+                        DateTime date;
+                        if (!DateTime.TryParse(editBirthday.ToBindTextBox.Text, out date))
+                            return;
                         string mail;
                         string nickname;
                         bool nick = false;
