@@ -27,7 +27,9 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
         {
             if (e.Handled)
                 return;
-            // Created on every click, even when the command is not one of the three handled below.
+            if (e.Command != "Guidance" && e.Command != "Conditions" && e.Command != "PrivacyPolicy")
+                return;
+            // Created only when the command is one of the three handled below.
             SeriesMarketplacePrintPreviewPopup popupContainer = new SeriesMarketplacePrintPreviewPopup();
             // Each command sets the title and loads its text from the online helper, then shows
             // the popup in the centre area.

@@ -40,8 +40,8 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
 
         public SeriesMarketplacePrintPreviewPopup()
         {
-            // Subscribed but never removed, so the popup stays reachable from the global event
-            // after it closes.
+            // Let go when the popup is closed or disposed (Escape or a click beside it), so a
+            // closed popup does not stay reachable from the global event.
             SeriesGlobalContext.ME.RunButtonClick += new SeriesButtonWorker(OnClick);
         }
 
@@ -61,6 +61,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
             {
                 // Clearing Center closes the popup by taking it out of the master page.
                 masterPage.Center = null;
+                SeriesGlobalContext.ME.RunButtonClick -= new SeriesButtonWorker(OnClick);
                 e.Handled = true;
             }
         }
@@ -68,6 +69,12 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
         static SeriesMarketplacePrintPreviewPopup()
         {
             DefaultStyleKeyProperty.OverrideMetadata(typeof(SeriesMarketplacePrintPreviewPopup), new FrameworkPropertyMetadata(typeof(SeriesMarketplacePrintPreviewPopup)));
+        }
+
+        public override void Dispose()
+        {
+            base.Dispose();
+            SeriesGlobalContext.ME.RunButtonClick -= new SeriesButtonWorker(OnClick);
         }
     }
 }
