@@ -13,7 +13,7 @@ using Quarevel.SELLARIO.v6.Security.Services;
 namespace Quarevel.SELLARIO.Series.MarketplaceComponents {
 	/// <summary>
 	/// Wishlist view. It subscribes to global clicks when constructed and unsubscribes on Unloaded.
-	/// A control that is unloaded and then reloaded does not resubscribe.
+	/// A control that is unloaded and then reloaded resubscribes on Loaded.
 	/// </summary>
 	public class SeriesMarketplaceWishlist : SeriesControlBase {
 
@@ -29,11 +29,19 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents {
 			// The handler is detached on Unloaded, because the global event would otherwise keep
 			// the view alive and keep reacting to clicks.
 			Unloaded += new System.Windows.RoutedEventHandler(OnUnload);
+			Loaded += new System.Windows.RoutedEventHandler(OnLoad);
 			SeriesGlobalContext.ME.RunButtonClick +=
 				new SeriesButtonWorker(OnStoreClick);
 
 
 
+		}
+
+		private void OnLoad(object sender, RoutedEventArgs e) {
+			SeriesGlobalContext.ME.RunButtonClick -=
+				new SeriesButtonWorker(OnStoreClick);
+			SeriesGlobalContext.ME.RunButtonClick +=
+				new SeriesButtonWorker(OnStoreClick);
 		}
 
 		void OnUnload(object sender, RoutedEventArgs e) {
@@ -90,16 +98,15 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents {
 
 			// In Fällen wo der Kopf nicht "pflegeleicht" ist, hier ändern nach Bedarf (eine Variable weiter unten)
 
-			ctx.Account = SeriesMarketplaceSingle.ME.OnlineAccount; // Macht Probleme (wenn das Offline-OnlineAccount in den LocalContext kommt) - deshalb Online!!
-			// The online account is set on the context before it is handed to the frame, so
-			// bindings see the account from the start.
-			fr.SetContext(ctx, false);
-
 			#region Produktion am Marketplace
 
 			// Only this command marks the click handled. Other commands still reach later
 			// listeners.
 			if (e.Command == "StoreAddProposal") {
+				ctx.Account = SeriesMarketplaceSingle.ME.OnlineAccount; // Macht Probleme (wenn das Offline-OnlineAccount in den LocalContext kommt) - deshalb Online!!
+				// The online account is set on the context before it is handed to the frame, so
+				// bindings see the account from the start.
+				fr.SetContext(ctx, false);
 				SeriesMarketplaceStoreAddProposal Rez = new SeriesMarketplaceStoreAddProposal();
 				ma.Action = Rez;
 				e.Handled = true;
