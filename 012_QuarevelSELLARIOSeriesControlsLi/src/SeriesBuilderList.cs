@@ -268,7 +268,7 @@ namespace Quarevel.SELLARIO.Series.Controls.List
                 // this control.
                 if (_ctx == null)
                 {
-                    _ctx = (SeriesHelper.GetMasterPage() as ISeriesMasterPage).GetFrame().GetContext();
+                    _ctx = SeriesHelper.GetFrameContext() as IContextMinimal;
                 }
 
                 if (_ctx != null)
@@ -470,7 +470,7 @@ namespace Quarevel.SELLARIO.Series.Controls.List
 
                 if (_ctx == null)
                 {
-                    _ctx = (SeriesHelper.GetMasterPage() as ISeriesMasterPage).GetFrame().GetContext();
+                    _ctx = SeriesHelper.GetFrameContext() as IContextMinimal;
                 }
 
                 if (_ctx != null)

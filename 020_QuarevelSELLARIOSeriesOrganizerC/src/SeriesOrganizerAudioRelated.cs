@@ -73,8 +73,9 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
             if (pan != null)
             {
                 // The cast with "as" yields null if the master page is not an ISeriesMasterPage,
-                // and calling GetFrame on it would then throw.
-                ISeriesFrame frame = (SeriesHelper.GetMasterPage() as ISeriesMasterPage).GetFrame();
+                // and no frame is then looked up.
+                ISeriesMasterPage masterPage = SeriesHelper.GetMasterPage() as ISeriesMasterPage;
+                ISeriesFrame frame = masterPage != null ? masterPage.GetFrame() : null;
                 if (frame != null)
                 {
                     ctx = frame.GetContext() as SeriesGlobalOrganizerContext;

@@ -77,10 +77,10 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
 
             if (browser != null)
             {
-                // Assumes a master page exists; a null here throws.
+                // Without a master page no frame is looked up.
                 ISeriesMasterPage masterpage = SeriesHelper.GetMasterPage() as ISeriesMasterPage;
 
-                ISeriesFrame f = masterpage.GetFrame();
+                ISeriesFrame f = masterpage != null ? masterpage.GetFrame() : null;
                 if (f != null)
                 {
                     _ctx = f.GetContext() as SeriesGlobalOrganizerContext;

@@ -137,10 +137,10 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
 
             if (img != null)
             {
-                // Assumes a master page exists; a null here throws.
+                // Without a master page no frame is looked up.
                 ISeriesMasterPage masterpage = SeriesHelper.GetMasterPage() as ISeriesMasterPage;
 
-                ISeriesFrame f = masterpage.GetFrame();
+                ISeriesFrame f = masterpage != null ? masterpage.GetFrame() : null;
                 if (f != null)
                 {
                     ctx = f.GetContext() as SeriesGlobalOrganizerContext;
