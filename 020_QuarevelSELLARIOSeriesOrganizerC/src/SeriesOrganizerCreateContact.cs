@@ -40,7 +40,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
             {
                 // The template may not be applied yet or may lack the map part, so a null lookup
                 // simply skips the search.
-                SeriesBingMapsBase m = Template.FindName("placeMap", this) as SeriesBingMapsBase;
+                SeriesBingMapsBase m = Template != null ? Template.FindName("placeMap", this) as SeriesBingMapsBase : null;
                 if (m != null)
                 {
                     if (_ctx != null)
