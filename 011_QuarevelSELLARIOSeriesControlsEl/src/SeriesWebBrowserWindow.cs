@@ -168,7 +168,7 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
             // keeps whatever it shows.
             if (CheckForHyperlink(NavigationPath))
             {
-                browser.Navigate(NavigationPath);
+                browser.Navigate(NavigationPath.StartsWith("http") ? NavigationPath : "http://" + NavigationPath);
             }
 
             LoadForms();
@@ -192,7 +192,7 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
                 {
                     if (CheckForHyperlink(NavigationPath))
                     {
-                        browser.Navigate(NavigationPath);
+                        browser.Navigate(NavigationPath.StartsWith("http") ? NavigationPath : "http://" + NavigationPath);
                     }
                     else
                     {
@@ -358,8 +358,8 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
                         link = link.Substring(0, link.Length - 1);
                     }
 
-                    // The normalised text is used only for this test; callers keep and navigate to
-                    // their original string.
+                    // The normalised text is used only for this test; callers add the scheme
+                    // themselves when they navigate.
                     Regex reg = new Regex(@"^http(s)?://([\w-]+.)+[\w-]+(/[\w- ./?%&=])?$");
 
                     if (reg.IsMatch(link))

@@ -114,9 +114,8 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
                         {
                             if (CheckForHyperlink(link))
                             {
-                                // The link passed is the original text, not the one with the added
-                                // scheme.
-                                browser.Navigate(link);
+                                // The scheme is added when the text has none, as in the check.
+                                browser.Navigate(link.StartsWith("http") ? link : "http://" + link);
                                 return;
                             }                            
                         }
