@@ -86,7 +86,7 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
                     // give two true steps and one false step.
                     var steps = MBSv6ProcessInstance.ME.ProcessSteps.Where(
                     item => item.ParentStepGUID == Step.GUID &&
-                        (item.Decision ?? false) == true).ToList();
+                        (item.Decision ?? true) == true).ToList();
 
                     // The branch summary replaces the border's content only when exactly one child
                     // step matches. With zero or several matches the template's own content stays
