@@ -41,6 +41,12 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
 
             // These handlers hang off the global context, which keeps this instance reachable, so
             // the finalizer cannot run while they remain attached.
+            if (_current != null)
+            {
+                _current.DetachHandlers();
+            }
+            _current = this;
+
             SeriesGlobalContext.ME.RunButtonClick += OnClick;
             SeriesGlobalContext.ME.TreeViewItemSelected += OnTreeViewItemSelected;
         }
@@ -49,6 +55,16 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
         {
             SeriesGlobalContext.ME.RunButtonClick -= OnClick;
             SeriesGlobalContext.ME.TreeViewItemSelected -= OnTreeViewItemSelected;
+        }
+
+        private void DetachHandlers()
+        {
+            SeriesGlobalContext.ME.RunButtonClick -= OnClick;
+            SeriesGlobalContext.ME.TreeViewItemSelected -= OnTreeViewItemSelected;
+            if (_current == this)
+            {
+                _current = null;
+            }
         }
 
         private void OnClick(object sender, SeriesButtonWorkerArgs e)
@@ -96,6 +112,8 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
 
                     SeriesHelper.SetAction(null);
 
+                    DetachHandlers();
+
                     e.Handled = true;
                 }
             }
@@ -118,6 +136,8 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
                 }
             }
         }//        private void OnTreeViewItemSelected
+
+        private static SeriesAddProcessContext _current;
 
         private Guid appConfigGUID;
 
