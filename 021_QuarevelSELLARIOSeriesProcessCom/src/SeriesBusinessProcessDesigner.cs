@@ -375,10 +375,9 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
             }
 
             // not every draw-call needs to reload the steps
-            if (!DrawDynamic)
+            if (!DrawDynamic && Process != null)
             {
-                // Process is dereferenced without a null check, so this path needs a loaded
-                // process.
+                // Steps are only reloaded when a process is loaded.
                 steps = MBSv6ProcessItem.GetAllItems(Process.MandantGUID, Process.GUID, null, null).ToList();
             }
 
