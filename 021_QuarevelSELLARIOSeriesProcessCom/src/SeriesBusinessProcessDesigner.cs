@@ -282,11 +282,11 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
 
                 // The step is stored with the drop position and its own size; 1000 and the null
                 // arguments are passed as they stand.
-                MBSv6ProcessItem.CreateItem(		
+                fe.Step = MBSv6ProcessItem.CreateItem(		
                     processstep.Title, processstep.Description, Process.GUID, null, Process.MandantGUID, null, processstep.ItemTypeValue, fe.Step.Left, fe.Step.Top, (int)fe.Width, (int)fe.Height,
 
                     1000, null, null
-                    );
+                    ) ?? fe.Step;
 
                 // The new element is added directly, not inside a resizer as LoadProcess does,
                 // until the next reload wraps it.

@@ -302,7 +302,7 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
 
                 // The step is saved before it is added to the canvas, so if the save throws the
                 // canvas stays unchanged.
-                MBSv6ProcessItem.CreateItem(stepItem.Title,
+                step.Step = MBSv6ProcessItem.CreateItem(stepItem.Title,
                     stepItem.Description,
                     this.Process.GUID,
                     null,
@@ -315,7 +315,7 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
                     (int)step.Height,
                     1000,
                     null,
-                    null);
+                    null) ?? step.Step;
 
                 this.canvas.Children.Add(step);
 
