@@ -76,9 +76,9 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
             {
                 SeriesMasterPageBase mp = SeriesHelper.GetMasterPage() as SeriesMasterPageBase;
 
-                // mp is null when the master page is not a SeriesMasterPageBase, and the call then
-                // throws.
-                ISeriesFrame frame = mp.GetFrame();
+                // mp is null when the master page is not a SeriesMasterPageBase, and no frame is
+                // looked up then.
+                ISeriesFrame frame = mp != null ? mp.GetFrame() : null;
 
                 if (frame != null)
                 {
@@ -112,12 +112,11 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
         }//        private void OnProcessItemChanged(object sender, PropertyChangedEventArgs e)
 
         /// <summary>
-        /// Needs a found context; ctx.SelectedProcess throws when neither lookup found one, unless
-        /// RolesPanel is null.
+        /// Draws nothing when neither lookup found a context or when RolesPanel is null.
         /// </summary>
         private void LoadDiagramm()
         {
-            if (RolesPanel != null)
+            if (RolesPanel != null && ctx != null)
             {
                 // With no selected process the old diagram is left in place rather than cleared.
                 if (ctx.SelectedProcess != null)
