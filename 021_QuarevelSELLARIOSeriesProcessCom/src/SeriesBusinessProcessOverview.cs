@@ -55,7 +55,7 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
 
                     if (ctx == null)
                     {
-                        ctx = (SeriesHelper.GetMasterPage() as SeriesMasterPageBase).GetFrame().GetContext() as SeriesProcessContext;
+                        ctx = SeriesHelper.GetFrameContext() as SeriesProcessContext;
                     }
                     if (ctx != null)
                     {
@@ -105,9 +105,8 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
             _panel = Template.FindName("stpProcess", this) as Panel;
             if (_panel != null)
             {
-                // The master page must be a SeriesMasterPageBase; any other type makes this line
-                // throw.
-                ctx = (SeriesHelper.GetMasterPage() as SeriesMasterPageBase).GetFrame().GetContext() as SeriesProcessContext;
+                // Without a master page or frame ctx stays null.
+                ctx = SeriesHelper.GetFrameContext() as SeriesProcessContext;
                 if (ctx != null)
                 {
                     if (ctx.SelectedProcess != null)

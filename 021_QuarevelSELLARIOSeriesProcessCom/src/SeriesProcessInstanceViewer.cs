@@ -95,7 +95,9 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
 
             // Runs after the shared lists are replaced; SelectedStep is cleared before forms and
             // steps reload.
-            var context = (SeriesHelper.GetMasterPage() as SeriesMasterPageBase).GetFrame().GetContext() as SeriesProcessContext;
+            var masterPage = SeriesHelper.GetMasterPage() as SeriesMasterPageBase;
+            var frame = masterPage != null ? masterPage.GetFrame() : null;
+            var context = frame != null ? frame.GetContext() as SeriesProcessContext : null;
             if (context != null)
             {
                context.SelectedStep = null;
