@@ -57,6 +57,7 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
         public SeriesProcessWorkflow()
         {
             Loaded += new RoutedEventHandler(OnLoaded);
+            Unloaded += new RoutedEventHandler(OnUnloaded);
             // Close clicks do not come from the button directly. They arrive through the shared
             // RunButtonClick event, so every workflow item sees every click and must filter for
             // its own.
@@ -66,6 +67,7 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
         {
             Step = step;
             Loaded += new RoutedEventHandler(OnLoaded);
+            Unloaded += new RoutedEventHandler(OnUnloaded);
             SeriesGlobalContext.ME.RunButtonClick += new SeriesButtonWorker(OnButtonClick);
         }
         static SeriesProcessWorkflow()
@@ -82,6 +84,12 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
             // The parent lookup waits for Loaded because the item is not yet in the visual tree
             // when the constructor runs.
             designer=SeriesHelper.TryFindParent<SeriesBusinessProcessDesigner>(this as DependencyObject);
+            SeriesGlobalContext.ME.RunButtonClick -= new SeriesButtonWorker(OnButtonClick);
+            SeriesGlobalContext.ME.RunButtonClick += new SeriesButtonWorker(OnButtonClick);
+        }
+        private void OnUnloaded(object sender, RoutedEventArgs e)
+        {
+            SeriesGlobalContext.ME.RunButtonClick -= new SeriesButtonWorker(OnButtonClick);
         }
         private void OnButtonClick(object sender, SeriesButtonWorkerArgs e)
         {
@@ -248,6 +256,7 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
                 if (h > 0)
                 {
                     this.Height = h;
+                    bottom = e.GetPosition(designer.canvas).Y;
                 }
             }
         }
@@ -313,6 +322,7 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
                 if (w > 0)
                 {
                     this.Width = w;
+                    right = x;
                 }
             }
         }
