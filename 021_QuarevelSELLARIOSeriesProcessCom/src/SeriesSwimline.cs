@@ -448,8 +448,8 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
 
                 // The stored item always gets 80 and 50 as its size, even though the control on
                 // screen uses ite.Width and ite.Height.
-                MBSv6ProcessItem.CreateItem(ite.Title, ite.Description, Process.GUID, this.Role.GUID, this.Process.MandantGUID, null,
-                 item.Step.ItemTypeValue, item.Step.Left, item.Step.Top, 80, 50, 1000);
+                item.Step = MBSv6ProcessItem.CreateItem(ite.Title, ite.Description, Process.GUID, this.Role.GUID, this.Process.MandantGUID, null,
+                 item.Step.ItemTypeValue, item.Step.Left, item.Step.Top, 80, 50, 1000) ?? item.Step;
 
 
 
