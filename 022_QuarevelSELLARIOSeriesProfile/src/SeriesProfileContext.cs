@@ -95,7 +95,11 @@ namespace Quarevel.SELLARIO.Series.Profile
                     // The stored user returned by UpdateItem replaces the current user. This
                     // happens before the overview is redisplayed, so the page reads the saved
                     // state.
-                    GlobalSecurityConfiguration.Instance.CurrentUser = SELLARIOUser.UpdateItem(this.SelectedUser);
+                    var savedUser = SELLARIOUser.UpdateItem(this.SelectedUser);
+                    if (GlobalSecurityConfiguration.Instance.CurrentUser != null && GlobalSecurityConfiguration.Instance.CurrentUser.GUID == this.SelectedUser.GUID)
+                    {
+                        GlobalSecurityConfiguration.Instance.CurrentUser = savedUser;
+                    }
 
                     e.Handled = true;
                     this.DisplayUserProfile();
@@ -152,6 +156,7 @@ namespace Quarevel.SELLARIO.Series.Profile
                 // The field is set before the unit lookup and the page switch, so
                 // DisplayUserProfile already sees the new user.
                 this._SelectedUser = value;
+                this._GroupItems.Clear();
 
                 // A null user leaves the selected unit and the current page unchanged.
                 if (value != null)
