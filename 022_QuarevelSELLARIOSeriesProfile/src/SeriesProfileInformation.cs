@@ -25,6 +25,7 @@ namespace Quarevel.SELLARIO.Series.Profile
         public SeriesProfileInformation()
         {
             this.Loaded += new RoutedEventHandler(OnLoaded);
+            this.Unloaded += new RoutedEventHandler(OnUnloaded);
         }
 
         #endregion
@@ -75,6 +76,12 @@ namespace Quarevel.SELLARIO.Series.Profile
             timer.Interval = new TimeSpan(0, 0, 1);
             timer.IsEnabled = true;
             timer.Tick += new EventHandler(OnTimerTick);
+        }
+
+        private void OnUnloaded(object sender, RoutedEventArgs e)
+        {
+            timer.IsEnabled = false;
+            timer.Tick -= new EventHandler(OnTimerTick);
         }
 
         private void OnTimerTick(object sender, EventArgs e)
