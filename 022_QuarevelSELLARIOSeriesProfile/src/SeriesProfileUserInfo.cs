@@ -30,9 +30,6 @@ namespace Quarevel.SELLARIO.Series.Profile
     /// </summary>
     public SeriesProfileUserInfo()
     {
-      // Every button routed through the global context reaches this handler, so commands are told
-      // apart by their string and other controls' clicks fall through.
-      SeriesGlobalContext.ME.RunButtonClick += new SeriesButtonWorker(OnButtonClick);
       Loaded += new RoutedEventHandler(OnLoaded);
       Unloaded += new RoutedEventHandler(OnUnloaded);
     }
@@ -56,7 +53,9 @@ namespace Quarevel.SELLARIO.Series.Profile
       // Runs on Loaded rather than in the constructor, so the page layout and its named images can
       // be found from this control.
       InitializeComponents();
-      // Taken again when the control comes back after an unload; removing first keeps it single.
+      // Every button routed through the global context reaches this handler, so commands are told
+      // apart by their string and other controls' clicks fall through. Taken on each load, as the
+      // control lets it go when it unloads; removing first keeps it single.
       SeriesGlobalContext.ME.RunButtonClick -= new SeriesButtonWorker(OnButtonClick);
       SeriesGlobalContext.ME.RunButtonClick += new SeriesButtonWorker(OnButtonClick);
     }
@@ -322,7 +321,10 @@ namespace Quarevel.SELLARIO.Series.Profile
       {
         Image img = pl.GetFrameworkElementByName("HeaderImage") as Image;
         // Hooks the fade-in so the header picture animates once it is loaded.
-        img.Loaded += new RoutedEventHandler(OnImageLoaded);
+        if (img != null)
+        {
+          img.Loaded += new RoutedEventHandler(OnImageLoaded);
+        }
       }
     }
   }
