@@ -38,19 +38,28 @@ namespace Quarevel.SELLARIO.Series.Profile
         {
             string htmlsource = SlateBingHelper.RetrieveWebPageAsString(_downloadURL);
             string whatWEAreLookingForString1 = "g_img=" + "{url:'";
-            // If the marker is missing, IndexOf returns -1, so the start lands at the marker
-            // length minus one and the URL is cut from unrelated text; nothing here checks for
-            // that.
-            int whereBingImageItActuallyIs = htmlsource.IndexOf(whatWEAreLookingForString1) + whatWEAreLookingForString1.Length;
+            // If the marker is missing, IndexOf returns -1 and parsing stops with the image URL
+            // left unset.
+            int whereBingImageItActuallyIs = htmlsource.IndexOf(whatWEAreLookingForString1);
+            if (whereBingImageItActuallyIs < 0)
+                return;
+            whereBingImageItActuallyIs += whatWEAreLookingForString1.Length;
             int whereBingImageItActuallyIsEnds = htmlsource.IndexOf('\'', whereBingImageItActuallyIs);
+            if (whereBingImageItActuallyIsEnds < 0)
+                return;
             // Backslashes are dropped because the page escapes the slashes in the path; the result
             // is relative and gets the site root prefixed.
             string tempBingImageURL = htmlsource.Substring(whereBingImageItActuallyIs, whereBingImageItActuallyIsEnds - whereBingImageItActuallyIs).Replace("\\", "");
             _bingImageURL = SlateBingHelper.bing + tempBingImageURL;
             
             string whatWEAreLookingForString2 = "&copy;</div><span>";
-            whereBingImageItActuallyIs = htmlsource.IndexOf(whatWEAreLookingForString2) + whatWEAreLookingForString2.Length;
+            whereBingImageItActuallyIs = htmlsource.IndexOf(whatWEAreLookingForString2);
+            if (whereBingImageItActuallyIs < 0)
+                return;
+            whereBingImageItActuallyIs += whatWEAreLookingForString2.Length;
             whereBingImageItActuallyIsEnds = htmlsource.IndexOf("</span>", whereBingImageItActuallyIs);
+            if (whereBingImageItActuallyIsEnds < 0)
+                return;
             _imageName = htmlsource.Substring(whereBingImageItActuallyIs, whereBingImageItActuallyIsEnds - whereBingImageItActuallyIs);
             // Only the featured-link parsing is guarded, so a page layout change there leaves the
             // lists partly filled while the image URL and caption stay set.
@@ -166,7 +175,7 @@ namespace Quarevel.SELLARIO.Series.Profile
             // has been disposed by this point.
             return new System.Windows.Media.ImageBrush(
                 
-                 new System.Windows.Media.Imaging.BitmapImage( new Uri((fileName + "_bing.hpc"), UriKind.RelativeOrAbsolute)) );
+                 new System.Windows.Media.Imaging.BitmapImage( new Uri(Path.GetFullPath(fileName + "_bing.hpc"), UriKind.RelativeOrAbsolute)) );
         }
 
         public static string GetBingImageUrl()
