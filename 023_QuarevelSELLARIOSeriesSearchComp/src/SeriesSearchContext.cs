@@ -432,7 +432,7 @@ namespace Quarevel.SELLARIO.Series.SearchComponents
             bool withSecurity = MBSv6AppHostServicesInstance.ME.AppConfig.IsItemSecurityActive;
 
             // Only the secure call passes the category, PageSize and CurrentPage to the server.
-            // The plain call returns every match, and the selected category is not applied to it.
+            // The plain call returns every match, so the category and page are applied here.
             if (withSecurity)
             {
                 items = MBSv6DynamicSearch.GetAllItemsSecure(UserGUID.Value, 300, matchcode.ToString(), PrincipalGUID.Value, null, SelectedTaxonomyGUID, HierarchicalAppConfigGUIDs, _XOrderBy, _XSearchRefine, this.PageSize, this.CurrentPage, true);
@@ -440,6 +440,13 @@ namespace Quarevel.SELLARIO.Series.SearchComponents
             else
             {
                 items = MBSv6DynamicSearch.GetAllItems(matchcode.ToString(), PrincipalGUID.Value, this.HierarchicalAppConfigGUIDs);
+                if (SelectedTaxonomyGUID.HasValue)
+                {
+                    items = items.Where<MBSv6DynamicSearch>(delegate(MBSv6DynamicSearch item) { return item.TaxonomyGUID == SelectedTaxonomyGUID; }).ToList();
+                }
+                // As on the server, a page holds PageSize entries with all their category hits.
+                List<Guid> pageGUIDs = items.Select(item => item.GUID).Distinct().Skip((this.CurrentPage - 1) * this.PageSize).Take(this.PageSize).ToList();
+                items = items.Where(item => pageGUIDs.Contains(item.GUID)).ToList();
             }
 
             // The user and date filters run on the client, after the server call. An item matches
@@ -1747,10 +1754,10 @@ namespace Quarevel.SELLARIO.Series.SearchComponents
             {
                 MBSDTO item = new MBSDTO();
                 item.GUID = fup;
-                // Every creator and modifier GUID must be a user of the current mandant in
-                // HiddenUser, because FullName is read from the FirstOrDefault result without a
-                // null check.
-                item.Title = this.HiddenUser.Where<SELLARIOUser>(delegate(SELLARIOUser item_fup) { return item_fup.GUID == fup; }).FirstOrDefault<SELLARIOUser>().FullName;
+                // Creators and modifiers that are not users of the current mandant in HiddenUser
+                // are titled with their GUID.
+                SELLARIOUser foundUser = this.HiddenUser.Where<SELLARIOUser>(delegate(SELLARIOUser item_fup) { return item_fup.GUID == fup; }).FirstOrDefault<SELLARIOUser>();
+                item.Title = foundUser != null ? foundUser.FullName : fup.ToString();
                 _CreatedUserItems.Add(item);
             }
 
