@@ -569,8 +569,14 @@ namespace Quarevel.SELLARIO.Series.Setup
 
         private void OnInstallCompleted(Object sender, RunWorkerCompletedEventArgs e)
         {
-            // Set on success and failure alike. Whether the server install failed can only be seen
-            // in the log.
+            // An exception thrown by the install sets the error state. A server install that
+            // returns false still ends as finished and can only be seen in the log.
+            if (e.Error != null)
+            {
+                this.CurrentState = "Error";
+                this.ErrorMessage = e.Error.Message;
+                return;
+            }
             this.CurrentState = "Finished";
         }
 
@@ -693,7 +699,7 @@ namespace Quarevel.SELLARIO.Series.Setup
             SeriesSetupContext.SetSQLAccountSecurity();
             
             worker.ReportProgress(70);
-            SeriesSetupContext.ConfigureServerSecurity();
+            if (!SeriesSetupContext.ConfigureServerSecurity()) return false;
             
             worker.ReportProgress(75);
             SeriesSetupContext.BuildStandardApp();
