@@ -161,7 +161,7 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
         }
 
         /// <summary>
-        /// The record is found by GUID alone, and principalGUID is used only in the re-read after
+        /// The record is found by GUID and principalGUID, and principalGUID is also used in the re-read after
         /// deleting. The method returns true only when that re-read finds nothing. Any exception,
         /// and a GUID that is not found, both yield false.
         /// </summary>
@@ -173,7 +173,7 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
                 {
                     if (db != null)
                     {
-                        var data = db.tblBackup.Where(query => query.GUID == guid).FirstOrDefault();
+                        var data = db.tblBackup.Where(query => query.GUID == guid && query.PrincipalGUID == principalGUID).FirstOrDefault();
                         if (data != null)
                         {
                             db.DeleteObject(data);
@@ -203,7 +203,7 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
             {
                 if (db != null)
                 {
-                    var data = db.tblBackup.Where(query => query.GUID == item.GUID).FirstOrDefault();
+                    var data = db.tblBackup.Where(query => query.GUID == item.GUID && query.PrincipalGUID == item.MandantGUID).FirstOrDefault();
                     if (data != null)
                     {
                         data.Name = item.Title;
@@ -283,6 +283,7 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
                         try
                         {
                             entities.ExecuteStoreCommand(sqlBackupCommand, database, database + "-" + backup.BackupID + ".bak");
+                            return true;
                         }
                         catch (Exception ex)
                         {
@@ -292,7 +293,7 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
                         }
                     }
                 }
-                return true;
+                return false;
             }
             else return false;
         }
