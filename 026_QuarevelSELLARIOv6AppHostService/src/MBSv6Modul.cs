@@ -176,6 +176,9 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
 
         public static List<MBSv6Modul> GetAllItems(List<Guid> appConfigGUIDs, MBSv6AppConfig appConfig)
         {
+            if (appConfigGUIDs.Count == 0)
+                return new List<MBSv6Modul>();
+
             string conSQLPart = "";
             var parameters = new List<object>();
             int modCount = appConfigGUIDs.Count;
@@ -233,6 +236,9 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
 
         public static MBSv6Modul GetModulByForm(Guid formGUID, Guid principalGUID, List<Guid> appConfigGUIDs)
         {
+            if (appConfigGUIDs.Count == 0)
+                return null;
+
             string conSQLPart = "";
             var parameters = new List<object>();
             int modCount = appConfigGUIDs.Count;
