@@ -335,9 +335,9 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
 
                     using (sellario6farmEntities context = SELLARIOFarmContext.GetContext())
                     {
-                        // Here the lookup is by GUID alone, while the child check and the final
-                        // check are scoped to principalGUID.
-                        var item = context.tblTaxonomy.Where(query => query.GUID == db.guid).FirstOrDefault();
+                        // The lookup, like the child check and the final check, is scoped to
+                        // principalGUID.
+                        var item = context.tblTaxonomy.Where(query => query.GUID == db.guid && query.PrincipalGUID == principalGUID).FirstOrDefault();
 
                         if (item != null)
                         {
@@ -367,9 +367,8 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
         }
 
         /// <summary>
-        /// Title, Description and ParentGUID are copied onto the stored row. MandantGUID is used
-        /// only for the re-read, so it must match the stored principal or the method returns null
-        /// even though the save succeeded.
+        /// Title, Description and ParentGUID are copied onto the stored row of the tenant
+        /// MandantGUID; a row of another tenant is left unchanged and the method returns null.
         /// </summary>
         public static MBSv6Taxonomy UpdateItem(MBSv6Taxonomy item)
         {
@@ -377,9 +376,9 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
             var db = new { item };
             using (var context = SELLARIOFarmContext.GetContext())
             {
-                // The lookup is by GUID only. A null context here throws instead of returning
+                // The lookup is by GUID and MandantGUID. A null context here throws instead of returning
                 // null, because this method has no try/catch.
-                var _item = context.tblTaxonomy.Where(query => query.GUID == db.item.GUID).FirstOrDefault();
+                var _item = context.tblTaxonomy.Where(query => query.GUID == db.item.GUID && query.PrincipalGUID == db.item.MandantGUID).FirstOrDefault();
 
                 if (_item != null)
                 {
