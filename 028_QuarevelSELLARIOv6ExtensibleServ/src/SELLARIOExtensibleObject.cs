@@ -381,6 +381,9 @@ namespace Quarevel.SELLARIO.v6.Extensible.Services
                                 Namespace = item.Namespace,
                                 Class = item.Class,
                                 Method = item.Method,
+                                Type = item.Type,
+                                Category = item.Category,
+                                Version = item.Version,
                                 IsActive = item.IsActive,
                                 IsMarketplaceAllowed = item.IsMarketplace,
                                 MPKey = item.MPKey
