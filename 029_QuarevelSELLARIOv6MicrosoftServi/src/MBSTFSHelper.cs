@@ -118,9 +118,8 @@ namespace Quarevel.SELLARIO.v6.Microsoft.Services
                         foreach (Field field in item.Fields)
                         {
                             string itemFieldName = field.Name;
-                            // Throws NullReferenceException for any field whose value is null,
-                            // which aborts the remaining items and projects.
-                            object itemFieldValue = field.Value.ToString();        //Displays the value in string
+                            // A field whose value is null yields a null string value.
+                            object itemFieldValue = field.Value != null ? field.Value.ToString() : null;        //Displays the value in string
                             FieldStatus itemFieldStat = field.Status;
                             FieldDefinition itemFieldDef = field.FieldDefinition;
                             Type t = itemFieldDef.SystemType;                  //Datatype
@@ -286,9 +285,8 @@ namespace Quarevel.SELLARIO.v6.Microsoft.Services
             VersionControlServer vcs = MBSTFSHelper.GetTeamProjectCollection(collectionname, server, port).GetService<VersionControlServer>();
             List<Item> allItems = new List<Item>();
             allItems.Clear();
-            // Without a recursion argument this returns only the root item $/ itself, not the
-            // items beneath it.
-            ItemSet r = vcs.GetItems("$/");
+            // Full recursion returns the root item $/ and every item beneath it.
+            ItemSet r = vcs.GetItems("$/", RecursionType.Full);
             var counter = 0;
             foreach (Item item in r.Items)
 	        {
