@@ -20,7 +20,10 @@ namespace Quarevel.SELLARIO.v6.Microsoft.Services
             try
             {
                 // A null entry means the database has no table of that name.
-                Table tbl = SELLARIOSqlServer.GetServer(server).Databases[db].Tables[table];
+                Database database = SELLARIOSqlServer.GetServer(server).Databases[db];
+                if (database == null)
+                    throw new SELLARIOException("Database does not exist.");
+                Table tbl = database.Tables[table];
 
                 if (tbl == null)
                 {
@@ -53,7 +56,8 @@ namespace Quarevel.SELLARIO.v6.Microsoft.Services
         {
             try
             {
-                return SELLARIOSqlServer.GetServer(server).Databases[db].Tables[table];
+                Database database = SELLARIOSqlServer.GetServer(server).Databases[db];
+                return database == null ? null : database.Tables[table];
             }
             catch (SELLARIOException exc)
             {
@@ -74,7 +78,11 @@ namespace Quarevel.SELLARIO.v6.Microsoft.Services
         {
             try
             {
-                Column col = SELLARIOSqlServer.GetServer(server).Databases[db].Tables[table].Columns[column];
+                Database database = SELLARIOSqlServer.GetServer(server).Databases[db];
+                Table tbl = database == null ? null : database.Tables[table];
+                if (tbl == null)
+                    throw new SELLARIOException("Table does not exist.");
+                Column col = tbl.Columns[column];
 
                 if (col == null)
                 {
