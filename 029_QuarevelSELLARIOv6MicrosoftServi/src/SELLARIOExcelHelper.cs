@@ -14,7 +14,7 @@ namespace Quarevel.SELLARIO.v6.Microsoft.Services
         /// <summary>
         /// Excel application object
         /// </summary>
-        static Application oApp = new Excel.Application();
+        static Application oApp = null;
 
         /// <summary>
         /// Creates an empty workbook on disk and reports success. Any exception becomes false, and
