@@ -109,8 +109,8 @@ namespace Quarevel.SELLARIO.v6.Microsoft.Services
                 //create a project
                 activeProject = allProjects.Add(System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
                 // The file goes beside the executing assembly, so that folder must be writable;
-                // the extension is ".mmpx" even though the format passed is MPP.
-                object fname = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\" + filename + ".mmpx";
+                // the extension is ".mpp" to match the MPP format passed.
+                object fname = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\" + filename + ".mpp";
                 object fformat = MSProject.PjSaveType.pjSave;
                 ((MSProject._IProjectDoc)activeProject).SaveAs(fname, MSProject.PjFileFormat.pjMPP, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
 
