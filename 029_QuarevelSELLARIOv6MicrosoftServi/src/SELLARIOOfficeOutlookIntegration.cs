@@ -219,10 +219,9 @@ namespace Quarevel.SELLARIO.v6.Microsoft.Services
                             Outlook.MAPIFolder allFolderItems =
                                 app.ActiveExplorer().Session.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderSentMail);
                             Outlook.Items sentMails = allFolderItems.Items;
-                            // The foreach casts each item to MailItem. A non-mail item such as a
-                            // meeting request or a delivery report throws, so the catch sets the
-                            // message and the mails read up to that point are still returned.
-                            foreach (Outlook.MailItem item in sentMails)
+                            // Only mail items are read. A non-mail item such as a meeting request
+                            // or a delivery report is skipped.
+                            foreach (Outlook.MailItem item in sentMails.OfType<Outlook.MailItem>())
                             {
                                 MBSMSSOutlookMail mail = new MBSMSSOutlookMail();
                                 mail.Subject = item.Subject;
@@ -279,14 +278,13 @@ namespace Quarevel.SELLARIO.v6.Microsoft.Services
                             Outlook.MAPIFolder allFolderItems =
                                 app.ActiveExplorer().Session.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderDeletedItems);
                             Outlook.Items deletedMails = allFolderItems.Items;
-                            // Cast(...).ToArray() converts the whole folder before anything is
-                            // copied. A single non-mail item therefore throws, and the result is
-                            // an empty list.
-                            Outlook.MailItem[] mailItems = deletedMails.Cast<Outlook.MailItem>().ToArray();
-                            // The sort is ascending, so Take keeps the 25 oldest items. For
-                            // example, with 40 mails, the 15 newest are dropped. Skip(0) leaves
+                            // OfType(...).ToArray() collects the mail items of the whole folder
+                            // before anything is copied. Non-mail items are skipped.
+                            Outlook.MailItem[] mailItems = deletedMails.OfType<Outlook.MailItem>().ToArray();
+                            // The sort is descending, so Take keeps the 25 newest items. For
+                            // example, with 40 mails, the 15 oldest are dropped. Skip(0) leaves
                             // the sequence unchanged.
-                            Outlook.MailItem[] last25MailItems = mailItems.OrderBy(item => item.ReceivedTime).Skip(0).Take(25).ToArray();
+                            Outlook.MailItem[] last25MailItems = mailItems.OrderByDescending(item => item.ReceivedTime).Skip(0).Take(25).ToArray();
                             foreach (Outlook.MailItem item in last25MailItems)
                             {
                                 MBSMSSOutlookMail mail = new MBSMSSOutlookMail();
@@ -342,11 +340,11 @@ namespace Quarevel.SELLARIO.v6.Microsoft.Services
                             Outlook.MAPIFolder allFolderItems =
                                 app.ActiveExplorer().Session.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderInbox);
                             Outlook.Items unreadMails = allFolderItems.Items;
-                            // As in the deleted folder, any non-mail item in the inbox makes the
-                            // cast throw, and the list comes back empty.
-                            Outlook.MailItem[] mailItems = unreadMails.Cast<Outlook.MailItem>().ToArray();
-                            // The ascending order keeps the 25 oldest inbox mails.
-                            Outlook.MailItem[] last25MailItems = mailItems.OrderBy(item => item.ReceivedTime).Skip(0).Take(25).ToArray();
+                            // As in the deleted folder, any non-mail item in the inbox is
+                            // skipped.
+                            Outlook.MailItem[] mailItems = unreadMails.OfType<Outlook.MailItem>().ToArray();
+                            // The descending order keeps the 25 newest inbox mails.
+                            Outlook.MailItem[] last25MailItems = mailItems.OrderByDescending(item => item.ReceivedTime).Skip(0).Take(25).ToArray();
 
                             foreach (Outlook.MailItem item in last25MailItems)
                             {
@@ -401,8 +399,8 @@ namespace Quarevel.SELLARIO.v6.Microsoft.Services
                         Outlook.MAPIFolder allFolderItems = app.ActiveExplorer().Session.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderContacts);
                         Outlook.Items contactskItems = allFolderItems.Items;
                         // A non-contact item in the contacts folder, such as a distribution list,
-                        // makes this cast throw.
-                        Outlook.ContactItem[] contactItems = contactskItems.Cast<Outlook.ContactItem>().ToArray();
+                        // is skipped.
+                        Outlook.ContactItem[] contactItems = contactskItems.OfType<Outlook.ContactItem>().ToArray();
                         foreach (Outlook.ContactItem item in contactItems)
                         {
                             MBSMSSOutlookContact mail = new MBSMSSOutlookContact();
@@ -568,7 +566,7 @@ namespace Quarevel.SELLARIO.v6.Microsoft.Services
                         {
                             Outlook.MAPIFolder allFolderItems = app.ActiveExplorer().Session.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderSentMail);
                             Outlook.Items sentMails = allFolderItems.Items;
-                            foreach (Outlook.MailItem item in sentMails)
+                            foreach (Outlook.MailItem item in sentMails.OfType<Outlook.MailItem>())
                             {
                                 if (item.Subject == sentMail)
                                 {
@@ -609,7 +607,7 @@ namespace Quarevel.SELLARIO.v6.Microsoft.Services
                         {
                             Outlook.MAPIFolder allFolderItems = app.ActiveExplorer().Session.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderDeletedItems);
                             Outlook.Items sentMails = allFolderItems.Items;
-                            foreach (Outlook.MailItem item in sentMails)
+                            foreach (Outlook.MailItem item in sentMails.OfType<Outlook.MailItem>())
                             {
                                 if (item.Subject == deletedMail)
                                 {
