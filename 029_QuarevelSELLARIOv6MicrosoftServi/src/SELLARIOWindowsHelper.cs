@@ -126,10 +126,9 @@ namespace Quarevel.SELLARIO.v6.Microsoft.Services
                         // http://www.4sysops.com/archives/difference-between-os-client-and-server-edition-of-windows/
                         // this is a generic windows os
 
-                        string str_installationType = key.GetValue("InstallationType").ToString();
+                        string str_installationType = key.GetValue("InstallationType", "Client").ToString();
 
-                        // A missing value makes ToString throw, and the catch turns that into
-                        // false.
+                        // A missing value is read as client, so the product name decides.
                         if (!str_installationType.Contains("Client"))
                         {
                             // os is not a windows client os
