@@ -22,7 +22,7 @@ namespace Quarevel.SELLARIO.v6.Organizer.Services
                     {
                         return (from query in contextSELLARIO.tblOrganizerItem
                                 where
-                                    query.PrincipalGUID == principalGUID && query.OwnerGUID == ownerGUID &&
+                                    query.PrincipalGUID == principalGUID && (query.OwnerGUID == ownerGUID || query.ReceiverGUID == ownerGUID) &&
                                     query.ItemType == itemType
                                 select query.GUID).Count();
                     }
@@ -31,7 +31,7 @@ namespace Quarevel.SELLARIO.v6.Organizer.Services
                     // database uses.
                     return (from query in contextSELLARIO.tblOrganizerItem
                             where
-                                query.PrincipalGUID == principalGUID && query.OwnerGUID == ownerGUID &&
+                                query.PrincipalGUID == principalGUID && (query.OwnerGUID == ownerGUID || query.ReceiverGUID == ownerGUID) &&
                                 query.ItemType == itemType &&
                                 (query.Title.ToLower().Contains(matchcode.ToLower()) ||
                                  query.Description.ToLower().Contains(matchcode.ToLower()))
@@ -63,9 +63,8 @@ namespace Quarevel.SELLARIO.v6.Organizer.Services
                 {
                     if (string.IsNullOrEmpty(matchcode))
                     {
-                        // Unlike GetAllItemsSize, this filter also matches items where the user is
-                        // the receiver, so the count and the pages can disagree; page math built
-                        // on the count may hide or add pages.
+                        // Like GetAllItemsSize, this filter also matches items where the user is
+                        // the receiver.
                         var records = (from query in contextSELLARIO.tblOrganizerItem
                                        where
                                            query.PrincipalGUID == principalGUID && (query.OwnerGUID == ownerGUID || query.ReceiverGUID == ownerGUID) &&
