@@ -58,14 +58,14 @@ namespace Quarevel.SELLARIO.v6.Organizer.Services
 
 
         /// <summary>
-        /// Looks up by GUID alone, with no principal or user filter. Returns null when no row
-        /// matches.
+        /// Looks up by GUID within the current principal, with no user filter. Returns null when no
+        /// row matches.
         /// </summary>
         public static SELLARIONotice GetItem(Guid guid)
         {
             sellario6organizerEntities context = SELLARIOOrganizerContext.GetContext();
             var items = from query in context.tblNotice
-                        where query.GUID == guid
+                        where query.GUID == guid && query.PrincipalGUID == GlobalSecurityConfiguration.Instance.CurrentMandant.GUID
                         select new SELLARIONotice
                         {
                             GUID = query.GUID,
@@ -136,7 +136,7 @@ namespace Quarevel.SELLARIO.v6.Organizer.Services
         {
             sellario6organizerEntities context = SELLARIOOrganizerContext.GetContext();
             tblNotice deleteObjekt = (from query in context.tblNotice
-                                      where query.GUID == guid
+                                      where query.GUID == guid && query.PrincipalGUID == GlobalSecurityConfiguration.Instance.CurrentMandant.GUID && query.UserGUID == GlobalSecurityConfiguration.Instance.CurrentUser.GUID
                                       select query).FirstOrDefault<tblNotice>();
 
             if (deleteObjekt != null)
@@ -165,7 +165,7 @@ namespace Quarevel.SELLARIO.v6.Organizer.Services
         {
             sellario6organizerEntities context = SELLARIOOrganizerContext.GetContext();
             tblNotice updateObject = (from query in context.tblNotice
-                                      where query.GUID == item.GUID
+                                      where query.GUID == item.GUID && query.PrincipalGUID == GlobalSecurityConfiguration.Instance.CurrentMandant.GUID && query.UserGUID == GlobalSecurityConfiguration.Instance.CurrentUser.GUID
                                       select query).FirstOrDefault<tblNotice>();
 
             if (updateObject != null)

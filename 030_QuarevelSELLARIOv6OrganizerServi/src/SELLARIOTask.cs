@@ -81,10 +81,10 @@ namespace Quarevel.SELLARIO.v6.Organizer.Services
         public static SELLARIOTask GetItem(Guid guid)
         {
             var context = SELLARIOOrganizerContext.GetContext();
-            // This lookup has no tenant or user filter, so any task GUID resolves regardless of
-            // the current tenant or user; the result is null when no row matches.
+            // This lookup is limited to the current tenant but has no user filter; the result is
+            // null when no row matches.
             SELLARIOTask result = (from query in context.tblTask
-                              where query.GUID == guid
+                              where query.GUID == guid && query.PrincipalGUID == GlobalSecurityConfiguration.Instance.CurrentMandant.GUID
                               select new SELLARIOTask
                               {
                                   GUID = query.GUID,
@@ -140,7 +140,7 @@ namespace Quarevel.SELLARIO.v6.Organizer.Services
         {
             var context = SELLARIOOrganizerContext.GetContext();
             tblTask item = (from query in context.tblTask
-                            where query.GUID == guid
+                            where query.GUID == guid && query.PrincipalGUID == GlobalSecurityConfiguration.Instance.CurrentMandant.GUID && query.UserGUID == GlobalSecurityConfiguration.Instance.CurrentUser.GUID
                             select query).FirstOrDefault();
             if (item != null)
             {
@@ -162,7 +162,7 @@ namespace Quarevel.SELLARIO.v6.Organizer.Services
         {
             var context = SELLARIOOrganizerContext.GetContext();
             tblTask olditem = (from query in context.tblTask
-                               where query.GUID == item.GUID
+                               where query.GUID == item.GUID && query.PrincipalGUID == GlobalSecurityConfiguration.Instance.CurrentMandant.GUID && query.UserGUID == GlobalSecurityConfiguration.Instance.CurrentUser.GUID
                                select query).FirstOrDefault();
             if (olditem != null)
             {
