@@ -453,8 +453,7 @@ namespace Quarevel.SELLARIO.v6.Process.Services
         {
             try
             {
-                 // The child check is scoped to principalGUID, but the lookup below matches on the
-                 // GUID alone.
+                 // The child check and the lookup below are both scoped to principalGUID.
                  if (GetAllChildItems(principalGUID, guid).Count() != 0)
                 {
                     return false;
@@ -463,7 +462,7 @@ namespace Quarevel.SELLARIO.v6.Process.Services
                  sellario6processEntities context = MBSv6ProcessContext.GetContext();
 
                 // get item for delete
-                tblBusinessProcess item = (from query in context.tblBusinessProcesses where query.GUID == guid select query).FirstOrDefault();
+                tblBusinessProcess item = (from query in context.tblBusinessProcesses where query.GUID == guid && query.PrincipalGUID == principalGUID select query).FirstOrDefault();
 
                 // search item
                 if (item != null)
@@ -489,9 +488,9 @@ namespace Quarevel.SELLARIO.v6.Process.Services
         }
 
         /// <summary>
-        /// The record is located by its GUID only. Tenant, application and system are never written
-        /// here. The object is re-read using item.MandantGUID, so a wrong MandantGUID on the item
-        /// makes the method return null even though the save succeeded.
+        /// The record is located by its GUID and item.MandantGUID. Tenant, application and system are
+        /// never written here. A wrong MandantGUID on the item finds no record, so nothing is saved
+        /// and the method returns null.
         /// </summary>
         public static MBSv6BusinessProcess UpdateItem(MBSv6BusinessProcess item)
         {
@@ -501,7 +500,7 @@ namespace Quarevel.SELLARIO.v6.Process.Services
                 {
                     // get item for update
                     tblBusinessProcess query_item = (from query in context.tblBusinessProcesses
-                                       where query.GUID == item.GUID
+                                       where query.GUID == item.GUID && query.PrincipalGUID == item.MandantGUID
                                        select query).FirstOrDefault();
 
                     if (query_item != null)
