@@ -242,7 +242,7 @@ namespace Quarevel.SELLARIO.v6.Process.Services
                 {
 
                     tblProcessInstance query = (from p in hContext.tblProcessInstances
-                                                where p.GUID == guid
+                                                where p.GUID == guid && p.PrincipalGUID == principalGUID
                                                 select p).FirstOrDefault();
 
                     if (query != null)
@@ -272,8 +272,8 @@ namespace Quarevel.SELLARIO.v6.Process.Services
                 return false;
             }
 
-            // This is reached when no row has the given guid, so deleting an unknown instance
-            // returns false.
+            // This is reached when no row of the given principal has the given guid, so deleting
+            // an unknown instance returns false.
             return false;
         }
 
@@ -289,7 +289,7 @@ namespace Quarevel.SELLARIO.v6.Process.Services
             using (sellario6processEntities hContext = MBSv6ProcessContext.GetContext())
             {
                 tblProcessInstance query = (from p in hContext.tblProcessInstances
-                                            where p.GUID == item.GUID
+                                            where p.GUID == item.GUID && p.PrincipalGUID == item.MandantGUID
                                             select p).FirstOrDefault();
 
                 if (query != null)
@@ -308,7 +308,7 @@ namespace Quarevel.SELLARIO.v6.Process.Services
                     return GetItem(item.GUID);
                 }
             }
-            // This is reached only when no row matches the guid.
+            // This is reached only when no row of the item's tenant matches the guid.
             SELLARIOErrorLogging.CreateOrAppendFileWithSimpleText("errors", "txt", "Fehler beim Update.");
             return null;
 
