@@ -355,11 +355,12 @@ namespace Quarevel.SELLARIO.v6.Process.Services
                 item =
                     (from query in dbContext.tblConnections
                      where
-                        query.GUID == guid
+                        query.GUID == guid &&
+                        query.PrincipalGUID == principalGUID
                      select query).FirstOrDefault();
                 // The context is disposed only when a row was found; when nothing matches, the
-                // lookup ends without disposing it. Only the GUID is matched, so principalGUID
-                // does not narrow which row is removed.
+                // lookup ends without disposing it. Both the GUID and principalGUID must match,
+                // so only a row of the given tenant is removed.
                 if (item != null) { dbContext.DeleteObject(item); dbContext.SaveChanges(); dbContext.Dispose(); }
             }
             catch (Exception ex)
@@ -437,7 +438,7 @@ namespace Quarevel.SELLARIO.v6.Process.Services
                     if (dbContext != null)
                     {
                         curItem = (from query in dbContext.tblConnections
-                                   where query.GUID == item.GUID
+                                   where query.GUID == item.GUID && query.PrincipalGUID == item.MandantGUID
                                    select query).FirstOrDefault<tblConnection>();
 
                         if (curItem != null)
@@ -465,8 +466,8 @@ namespace Quarevel.SELLARIO.v6.Process.Services
                     }
                 }
             
-            // Reached both when no context was returned and when no row carries item.GUID, so the
-            // log line does not tell these cases apart.
+            // Reached both when no context was returned and when no row of the item's tenant
+            // carries item.GUID, so the log line does not tell these cases apart.
             SELLARIOErrorLogging.CreateOrAppendFileWithSimpleText("errors", "txt", "Fehler beim Update.");
             return null;
         }
