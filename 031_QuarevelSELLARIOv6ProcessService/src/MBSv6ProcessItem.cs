@@ -535,9 +535,9 @@ namespace Quarevel.SELLARIO.v6.Process.Services
 
                 using (sellario6processEntities context = MBSv6ProcessContext.GetContext())
                 {
-                    // This lookup matches on GUID alone, so the row is removed whatever its
-                    // PrincipalGUID is. The principal only matters in the check that follows.
-                    var item = context.tblSteps.Where(query => query.GUID == guid).FirstOrDefault();
+                    // This lookup matches on GUID and principal, so a row of another principal
+                    // is not removed.
+                    var item = context.tblSteps.Where(query => query.GUID == guid && query.PrincipalGUID == principalGUID).FirstOrDefault();
 
                     if (item != null)
                     {
@@ -565,8 +565,8 @@ namespace Quarevel.SELLARIO.v6.Process.Services
 
 
         /// <summary>
-        /// The row is located by GUID only, but it is re-read with item.MandantGUID. If that
-        /// principal does not match the row's, the update is saved and null is still returned.
+        /// The row is located by GUID and item.MandantGUID, and it is re-read with the same
+        /// principal. A row of another principal is not updated.
         /// PrincipalGUID itself is never changed. The decision texts (Condition, TruePart,
         /// FalsePart) are not written here. UpdateDecisionItem handles those.
         /// </summary>
@@ -576,7 +576,7 @@ namespace Quarevel.SELLARIO.v6.Process.Services
             {
                 if (context != null)
                 {
-                    var query = context.tblSteps.Where(query2 => query2.GUID == item.GUID).FirstOrDefault();
+                    var query = context.tblSteps.Where(query2 => query2.GUID == item.GUID && query2.PrincipalGUID == item.MandantGUID).FirstOrDefault();
 
                     if (query != null)
                     {
@@ -613,8 +613,8 @@ namespace Quarevel.SELLARIO.v6.Process.Services
                 }
             }
 
-            // This point is reached when there is no context or no row with that GUID exists. Both
-            // cases are logged with the same message.
+            // This point is reached when there is no context or no row with that GUID exists for
+            // that principal. Both cases are logged with the same message.
             SELLARIOErrorLogging.CreateOrAppendFileWithSimpleText("errors", "txt", "Fehler beim Update.");
 
             return null;
@@ -629,7 +629,7 @@ namespace Quarevel.SELLARIO.v6.Process.Services
         {
             using (sellario6processEntities context = MBSv6ProcessContext.GetContext())
             {
-                var query = context.tblSteps.Where(query2 => query2.GUID == item.GUID).FirstOrDefault();
+                var query = context.tblSteps.Where(query2 => query2.GUID == item.GUID && query2.PrincipalGUID == item.MandantGUID).FirstOrDefault();
 
                 if (query != null)
                 {

@@ -93,7 +93,8 @@ namespace Quarevel.SELLARIO.v6.Process.Services
         }
 
         /// <summary>
-        /// Writes Title and Description of the role found by GUID; the process stays as created.
+        /// Writes Title and Description of the role found by GUID and MandantGUID; the process stays
+        /// as created.
         /// Without a context or row the failure is logged and the result is null.
         /// </summary>
         public static MBSv6Role UpdateItem(MBSv6Role item)
@@ -102,7 +103,7 @@ namespace Quarevel.SELLARIO.v6.Process.Services
             {
                 if (context != null)
                 {
-                    tblRole query = context.tblRoles.Where(query2 => query2.GUID == item.GUID).FirstOrDefault();
+                    tblRole query = context.tblRoles.Where(query2 => query2.GUID == item.GUID && query2.PrincipalGUID == item.MandantGUID).FirstOrDefault();
 
                     if (query != null)
                     {
