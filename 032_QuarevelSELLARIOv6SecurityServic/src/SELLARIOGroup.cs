@@ -451,12 +451,15 @@ namespace Quarevel.SELLARIO.v6.Security.Services
                     if (group != null)
                     {
                         tblUser user = context.tblUser.Where(query => query.GUID == UserGUID).FirstOrDefault();
-                        group.tblUser.Remove(user);
-                        // ClientWins keeps the membership removal made just above while syncing
-                        // both entities with the store before SaveChanges.
-                        context.Refresh(RefreshMode.ClientWins, group);
-                        context.Refresh(RefreshMode.ClientWins, user);
-                        context.SaveChanges();
+                        if (user != null)
+                        {
+                            group.tblUser.Remove(user);
+                            // ClientWins keeps the membership removal made just above while syncing
+                            // both entities with the store before SaveChanges.
+                            context.Refresh(RefreshMode.ClientWins, group);
+                            context.Refresh(RefreshMode.ClientWins, user);
+                            context.SaveChanges();
+                        }
 
                         //Check if removing was succesfull
                         tblUser userCheck = context.tblUser.Where(query => query.GUID == UserGUID).FirstOrDefault();
