@@ -327,6 +327,12 @@ namespace Quarevel.SELLARIO.v6.Security.Services
                                                             where query.GUID == permissionGUID
                                                             select query).FirstOrDefault();
 
+                        if (securityPermission == null)
+                        {
+                            SELLARIOLogging.WriteError("Error while removing level from persmission", "Remove Level 4 Permission");
+                            return false;
+                        }
+
                         // Entfernen
                         level.tblPermission.Remove(securityPermission);
                         // ClientWins reloads both objects but keeps the local changes, including
