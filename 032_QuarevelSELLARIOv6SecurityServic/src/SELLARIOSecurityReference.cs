@@ -292,13 +292,13 @@ namespace Quarevel.SELLARIO.v6.Security.Services
 
         #region execute security request
         /// <summary>
-        /// Returns null unless all three GUIDs pass Check4GUID and permission is exactly 0.
+        /// Returns null unless all three GUIDs pass Check4GUID and permission is not negative.
         /// </summary>
         public static ObjectQuery<tblSecurityReference> ExecuteSecurityRequest(Guid referenceGUID, Guid mandantGUID, int permission, Guid userGUID)
         {
             if (!SeriesDateTimeHelper.Check4GUID(referenceGUID)) return null;
             if (!SeriesDateTimeHelper.Check4GUID(mandantGUID)) return null;
-            if (permission != 0) return null;
+            if (permission < 0) return null;
             if (!SeriesDateTimeHelper.Check4GUID(userGUID)) return null;
             // The permission must match PermissionOrder exactly. Here it does not act as a
             // minimum.
@@ -319,7 +319,7 @@ namespace Quarevel.SELLARIO.v6.Security.Services
                                     "p2l.PermissionGUID IN " +
                                         "(SELECT GUID FROM tblPermission as perm WHERE perm.MandantGUID = @mandant AND perm.PermissionOrder = @permission);";
 
-            using (sellario6securityEntities context = SELLARIOSecurityContext.GetContext())
+            sellario6securityEntities context = SELLARIOSecurityContext.GetContext();
             {
                 // The names in the ObjectParameter calls must equal the @ names in the query text.
                 // Registration order does not matter.
