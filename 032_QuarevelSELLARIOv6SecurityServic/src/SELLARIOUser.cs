@@ -344,7 +344,7 @@ namespace Quarevel.SELLARIO.v6.Security.Services
                 if (context != null)
                 {
                     IQueryable<SELLARIOUser> userQuery = context.tblUser
-                        .Where(query1 => query1.MandantGUID == principalGUID && query1.BusinessHierarchyGUID == hierarchyGUID)
+                        .Where(query1 => query1.MandantGUID == principalGUID && (query1.BusinessHierarchyGUID == hierarchyGUID || (hierarchyGUID == null && query1.BusinessHierarchyGUID == null)))
                         .Select(query => new SELLARIOUser() //return all Items
                     {
                         GUID = query.GUID,
