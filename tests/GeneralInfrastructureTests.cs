@@ -30,5 +30,16 @@ namespace Quarevel.SELLARIO.Series.Tests
         {
             Assert.Equal("application/pdf", "Report.PDF".GetMimeType());
         }
+
+        [Fact]
+        public void BaseObjectsCompareAsZeroToThemselvesAndOppositeEachWay()
+        {
+            SELLARIOBaseObject a = new SELLARIOBaseObject() { GUID = new Guid("00000000-0000-0000-0000-000000000001"), Title = "A" };
+            SELLARIOBaseObject b = new SELLARIOBaseObject() { GUID = new Guid("00000000-0000-0000-0000-000000000002"), Title = "B" };
+            Assert.Equal(0, a.CompareTo(a));
+            Assert.Equal(-Math.Sign(a.CompareTo(b)), Math.Sign(b.CompareTo(a)));
+            Assert.Equal(0, a.Compare(b, b));
+            Assert.Equal(-Math.Sign(a.Compare(a, b)), Math.Sign(a.Compare(b, a)));
+        }
     }
 }
