@@ -68,5 +68,19 @@ namespace Quarevel.SELLARIO.Series.Tests
             Assert.Equal(SeriesTypeENUM.Windows8, SeriesHelper.GetSeriesType("Win8"));
             Assert.Equal(SeriesMasterPageType.NULL, SeriesHelper.GetMasterPageType("Lines"));
         }
+
+        [Fact]
+        public void AChristmasEveOnASaturdayTakesNoHalfDayOffTheWorkingDays()
+        {
+            // Monday 19.12.2022 to Sunday 25.12.2022 holds five working days.
+            Assert.Equal(5m, SeriesDateTimeHelper.BusinessDaysInDateRange(new DateTime(2022, 12, 19), new DateTime(2022, 12, 25)));
+        }
+
+        [Fact]
+        public void TheFirstWeekOfAYearStartingOnASundayRunsFromTheMondayBefore()
+        {
+            // 1 January 2023 is a Sunday, so its week's working days are 26.12 to 30.12.2022.
+            Assert.EndsWith(" - 30.12.22", SeriesDateTimeHelper.CreateDateRangeOfWeek(1, 2023));
+        }
     }
 }
