@@ -26,6 +26,22 @@ namespace Quarevel.SELLARIO.Series.Tests
         }
 
         [Fact]
+        public void AShorterByteArrayWrittenOverAFileLeavesNoneOfTheOldBytes()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".bin");
+            try
+            {
+                Assert.True(SELLARIOFileIO.WriteByteArray2HD(file, new byte[] { 1, 2, 3, 4, 5 }));
+                Assert.True(SELLARIOFileIO.WriteByteArray2HD(file, new byte[] { 9, 8 }));
+                Assert.Equal(new byte[] { 9, 8 }, File.ReadAllBytes(file));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void MimeTypeIsLookedUpCaseInsensitively()
         {
             Assert.Equal("application/pdf", "Report.PDF".GetMimeType());
