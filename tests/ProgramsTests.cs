@@ -1,8 +1,10 @@
 using System;
+using System.ComponentModel;
 using System.Data.Objects;
 using System.Data.Objects.DataClasses;
 using System.IO;
 using System.Reflection;
+using System.Runtime.Serialization;
 using Quarevel.SELLARIO.General.Infrastructure;
 using Quarevel.SELLARIO.Series.Infrastructure;
 using Quarevel.SELLARIO.Series.Setup;
@@ -133,6 +135,19 @@ namespace Quarevel.SELLARIO.Series.Tests
                 if (Directory.Exists(target)) Directory.Delete(target);
                 if (!hadSource) Directory.Delete(source);
             }
+        }
+
+        // An installation that throws ends on the error page with its message, not as finished.
+        [Fact]
+        public void InstallationThatThrowsEndsInTheErrorState()
+        {
+            SeriesSetupContext context = (SeriesSetupContext)FormatterServices.GetUninitializedObject(typeof(SeriesSetupContext));
+            MethodInfo completed = typeof(SeriesSetupContext).GetMethod("OnInstallCompleted", BindingFlags.Instance | BindingFlags.NonPublic);
+
+            completed.Invoke(context, new object[] { null, new RunWorkerCompletedEventArgs(null, new InvalidOperationException("The farm database could not be built."), false) });
+
+            Assert.Equal("Error", context.CurrentState);
+            Assert.Equal("The farm database could not be built.", context.ErrorMessage);
         }
     }
 }
