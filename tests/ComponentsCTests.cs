@@ -1,7 +1,16 @@
 using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
 using Quarevel.SELLARIO.Series.Infrastructure;
 using Quarevel.SELLARIO.Series.Profile;
+using Quarevel.SELLARIO.Series.SearchComponents;
+using Quarevel.SELLARIO.v6.Search.Services;
+using Quarevel.SELLARIO.v6.Security.Services;
 using Xunit;
+using MBSDTO = Quarevel.SELLARIO.General.Infrastructure.MBSDTO;
 
 namespace Quarevel.SELLARIO.Series.Tests
 {
@@ -26,6 +35,30 @@ namespace Quarevel.SELLARIO.Series.Tests
             {
                 SeriesGlobalContext.ME.RunButtonClick -= current;
             }
+        }
+
+        // A hit whose creator is not among the mandant's users (one since deleted, say) lists that
+        // creator by GUID; the search's user filter is built without failing.
+        [Fact]
+        public void SearchListsACreatorWhoIsNoUserOfTheMandant()
+        {
+            // The constructor needs the running WPF application, so the context is taken without it.
+            SeriesSearchContext context = (SeriesSearchContext)FormatterServices.GetUninitializedObject(typeof(SeriesSearchContext));
+            GC.SuppressFinalize(context);
+            SELLARIOUser known = new SELLARIOUser();
+            known.GUID = Guid.NewGuid();
+            known.FullName = "Lee, Ann";
+            context.HiddenUser = new ObservableCollection<SELLARIOUser> { known };
+            context.CreatedUserItems = new ObservableCollection<MBSDTO>();
+            context.ModifiedUserItems = new ObservableCollection<MBSDTO>();
+            MBSv6DynamicSearch hit = new MBSv6DynamicSearch();
+            hit.CreatedBy = Guid.NewGuid();
+            hit.ModifiedBy = known.GUID;
+            typeof(SeriesSearchContext).GetField("items", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(context, new List<MBSv6DynamicSearch> { hit });
+
+            context.LoadCreatedModifiedUsers();
+
+            Assert.Equal(new[] { hit.CreatedBy.ToString(), "Lee, Ann" }, context.CreatedUserItems.Select(item => item.Title));
         }
     }
 }
