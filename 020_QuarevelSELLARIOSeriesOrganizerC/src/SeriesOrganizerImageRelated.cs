@@ -108,11 +108,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
                                 sellarioFile.FileName = new System.IO.FileInfo(fileTemp).Name;
                                 sellarioFile.Filter = "Image";
 
-                                SELLARIOFile.UploadFileAsync(sellarioFile.OriginalFullFileName, GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, GlobalSecurityConfiguration.Instance.CurrentUser.GUID, "Image", "", GlobalSecurityConfiguration.Instance.CurrentUser.GUID);
-
-                                // Half a second of blocking on the UI thread per file before the
-                                // refresh.
-                                System.Threading.Thread.Sleep(500);
+                                SELLARIOFile.UploadFile(sellarioFile.OriginalFullFileName, GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, GlobalSecurityConfiguration.Instance.CurrentUser.GUID, "Image", "", GlobalSecurityConfiguration.Instance.CurrentUser.GUID);
 
                                 SeriesGlobalContext.ME.RunRefreshDirectly(this, "#SeriesFileUploaded", "", null, null, 0);
                             }
@@ -148,10 +144,10 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
             // The context is only looked up when the template contains the image part.
             if (img != null)
             {
-                // Assumes a master page exists; a null here throws.
+                // Without a master page no frame is looked up.
                 ISeriesMasterPage masterpage = SeriesHelper.GetMasterPage() as ISeriesMasterPage;
 
-                ISeriesFrame f = masterpage.GetFrame();
+                ISeriesFrame f = masterpage != null ? masterpage.GetFrame() : null;
                 if (f != null)
                 {
                     ctx = f.GetContext() as SeriesGlobalOrganizerContext;

@@ -77,10 +77,10 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
 
             if (browser != null)
             {
-                // Assumes a master page exists; a null here throws.
+                // Without a master page no frame is looked up.
                 ISeriesMasterPage masterpage = SeriesHelper.GetMasterPage() as ISeriesMasterPage;
 
-                ISeriesFrame f = masterpage.GetFrame();
+                ISeriesFrame f = masterpage != null ? masterpage.GetFrame() : null;
                 if (f != null)
                 {
                     _ctx = f.GetContext() as SeriesGlobalOrganizerContext;
@@ -114,9 +114,8 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
                         {
                             if (CheckForHyperlink(link))
                             {
-                                // The link passed is the original text, not the one with the added
-                                // scheme.
-                                browser.Navigate(link);
+                                // The scheme is added when the text has none, as in the check.
+                                browser.Navigate(link.StartsWith("http") ? link : "http://" + link);
                                 return;
                             }                            
                         }
