@@ -17,19 +17,17 @@ namespace Quarevel.SELLARIO.v6.Workflow.Services
         {
             var context = SELLARIOWorkflowContext.GetContext();
 
-            IQueryable<tblProcessLogging> query = from row in context.tblProcessLogging
-                                                  select row;
-            return query;
+            return from row in context.tblProcessLogging
+                   select row;
         }
 
         internal static tblProcessLogging GetItem(Guid guid)
         {
             var context = SELLARIOWorkflowContext.GetContext();
 
-            tblProcessLogging resultrow = (from row in context.tblProcessLogging
-                                           where row.GUID == guid
-                                           select row).FirstOrDefault();
-            return resultrow;
+            return (from row in context.tblProcessLogging
+                    where row.GUID == guid
+                    select row).FirstOrDefault();
         }
 
         internal static tblProcessLogging CreateItem(Guid principal, Guid user, Guid form1, Guid form2, Guid form3)

@@ -76,9 +76,7 @@ namespace Quarevel.SELLARIO.v6.Business.Services
                             res://*/sellario6businessEntities.ssdl|
                             res://*/sellario6businessEntities.msl";
 
-            EntityConnection connection = new EntityConnection(entityBuilder.ToString());
-
-            return connection;
+            return new EntityConnection(entityBuilder.ToString());
 
         }
 

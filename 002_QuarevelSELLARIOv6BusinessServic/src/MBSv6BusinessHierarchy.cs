@@ -444,8 +444,7 @@ namespace Quarevel.SELLARIO.v6.Business.Services
                          InvestProtection = t.InvestProtection
                      };
 
-                        MBSv6BusinessHierarchy result = query.Select(item => item).FirstOrDefault();
-                        return result;
+                        return query.Select(item => item).FirstOrDefault();
             }
 
             return null;
@@ -765,8 +764,7 @@ namespace Quarevel.SELLARIO.v6.Business.Services
                 // The namespace mappings in the XAML must name the assemblies exactly. If parsing
                 // fails, for example because one of them cannot be loaded, the method returns null
                 // instead of throwing, so callers must handle a missing template.
-                HierarchicalDataTemplate template = XamlReader.Parse(XamlString) as HierarchicalDataTemplate;
-                return template;
+                return XamlReader.Parse(XamlString) as HierarchicalDataTemplate;
             }catch{
                 return null;
             }

@@ -45,8 +45,7 @@ namespace Quarevel.SELLARIO.General.Controls
 
             get
             {
-                var item = Template.FindName("_internalLabel", this) as SELLARIOLabel;
-                return item;
+                return Template.FindName("_internalLabel", this) as SELLARIOLabel;
             }
         }
 

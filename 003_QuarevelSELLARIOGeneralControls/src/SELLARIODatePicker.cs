@@ -241,8 +241,7 @@ namespace Quarevel.SELLARIO.General.Controls
                 
                 // Read from the applied template on every call; ContentGridProperty is not
                 // consulted here.
-                Grid item =  Template.FindName("internalContentGrid", this) as Grid;
-                return item;
+                return Template.FindName("internalContentGrid", this) as Grid;
             }
         }
         

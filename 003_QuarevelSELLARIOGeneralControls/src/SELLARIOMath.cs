@@ -20,9 +20,7 @@ namespace Quarevel.SELLARIO.General.Controls
             // With radius 50 the result is (48, -14), rounded to whole units.
             Point origin = new Point(0, 0);
 
-            Point next = new Point(0, 0) { Y = origin.Y + (int)Math.Round(radius * Math.Sin(angle)), X = origin.X + (int)Math.Round(radius * Math.Cos(angle)) };
-
-            return next;
+            return new Point(0, 0) { Y = origin.Y + (int)Math.Round(radius * Math.Sin(angle)), X = origin.X + (int)Math.Round(radius * Math.Cos(angle)) };
         }
         public static void draw()
         {

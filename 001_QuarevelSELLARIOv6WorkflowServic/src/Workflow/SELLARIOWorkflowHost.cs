@@ -11,8 +11,7 @@ namespace Quarevel.SELLARIO.v6.Workflow.Services.Workflow
         {
             // This blocks the caller until the workflow finishes, then returns its output
             // arguments by name.
-            IDictionary<string, object> result = WorkflowInvoker.Invoke(activity);
-            return result;
+            return WorkflowInvoker.Invoke(activity);
         }
 
         private static Action<WorkflowApplicationCompletedEventArgs> g;

@@ -138,8 +138,7 @@ namespace Quarevel.SELLARIO.General.Infrastructure
                          "</LinearGradientBrush>" +
                          "</Rectangle.Fill>" +
                          "</Rectangle>";
-      var r=XamlReader.Parse(bitmapString) as Rectangle;
-      return r;
+      return XamlReader.Parse(bitmapString) as Rectangle;
     }
 
     /// <summary>

@@ -14,8 +14,7 @@ namespace Quarevel.SELLARIO.General.Infrastructure
         /// <returns></returns>
         public static ActivationContext GetContext()
         {
-            ActivationContext context = AppDomain.CurrentDomain.ActivationContext;
-            return context;
+            return AppDomain.CurrentDomain.ActivationContext;
         }
 
         /// <summary>
@@ -25,8 +24,7 @@ namespace Quarevel.SELLARIO.General.Infrastructure
         /// <returns></returns>
         public static ApplicationIdentity GetIdentity(ActivationContext context)
         {
-            ApplicationIdentity identity = context.Identity;
-            return identity;
+            return context.Identity;
         }
 
         /// <summary>

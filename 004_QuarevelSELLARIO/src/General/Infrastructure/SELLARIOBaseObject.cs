@@ -232,13 +232,11 @@ namespace Quarevel.SELLARIO.General.Infrastructure
         /// </summary>
         public static SELLARIOBaseObject GetEmpty()
         {
-            SELLARIOBaseObject _empty = new SELLARIOBaseObject()
+            return new SELLARIOBaseObject()
             {
                  GUID = Guid.Empty,
                  Title = "--- no status ---"
             };
-
-            return _empty;
         }
 
 
@@ -357,8 +355,7 @@ namespace Quarevel.SELLARIO.General.Infrastructure
         /// </summary>
         public virtual IMBSBaseObject Copy()
         {
-            SELLARIOBaseObject _copy = new SELLARIOBaseObject();
-            return _copy;
+            return new SELLARIOBaseObject();
         }
     }
 }

@@ -42,12 +42,11 @@ namespace Quarevel.SELLARIO.General.Infrastructure
                     //Since we know we have only SELLARIOExcelExportPropertyAttribute do the casting
                     SELLARIOExcelExportPropertyAttribute attribute = (SELLARIOExcelExportPropertyAttribute)_object;
 
-                    SELLARIOExcelExportPropertyAttribute _t = attribute; 
-                    if(_t != null)
+                    if(attribute != null)
                     {
                         
                        string _Name =  _propinfo.Name;
-                       string _Title =  _t.ColumnName;
+                       string _Title =  attribute.ColumnName;
                     }
                 }
             }

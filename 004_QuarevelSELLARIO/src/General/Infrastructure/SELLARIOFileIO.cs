@@ -328,9 +328,7 @@ namespace Quarevel.SELLARIO.General.Infrastructure
         public static byte[] DownloadFile(string url)
         {
             WebClient wc = new WebClient();
-            byte[] arr = wc.DownloadData(url);
-
-            return arr;
+            return wc.DownloadData(url);
         }
 
 

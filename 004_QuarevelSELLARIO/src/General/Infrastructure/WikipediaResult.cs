@@ -55,8 +55,7 @@ namespace Quarevel.SELLARIO.General.Infrastructure
 					ImageUrl = wikipedia.ImageUrl,
 					Keyword = wikipedia.Keyword,
 				}).Take(count);
-			var result = wikiresult.ToList();
-			return result;
+			return wikiresult.ToList();
 		}
 
 		public static List<WikipediaResult> WikipediaKeywordSearch(string matchcode, int count = 100)

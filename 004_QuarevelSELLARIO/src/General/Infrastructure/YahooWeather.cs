@@ -172,7 +172,7 @@ namespace Quarevel.SELLARIO.General.Infrastructure
 
                 // Icon links are built from the numeric condition code. For example, code 26 gives
                 // ".../52/26.gif".
-                YahooWeather yw = new YahooWeather
+                return new YahooWeather
                 {
                     Title = channelTable.Rows[0]["title"].ToString(),
                     City = locationTable.Rows[0]["city"].ToString(),
@@ -187,8 +187,6 @@ namespace Quarevel.SELLARIO.General.Infrastructure
                     ForecastHigh = forecastTable != null ? forecastTable.Rows[0]["high"].ToString() : string.Empty,
                     ForecastImageUrl = forecastTable != null ? "http://l.yimg.com/a/i/us/we/52/" + forecastTable.Rows[0]["code"].ToString() + ".gif" : string.Empty
                 };
-
-                return yw;
             }
         }
 
@@ -254,7 +252,7 @@ namespace Quarevel.SELLARIO.General.Infrastructure
                     forecast_item_Id = forecastTable.Rows[0]["item_Id"].ToString();
                 }
 
-                YahooWeather yw = new YahooWeather
+                return new YahooWeather
                 {
                     Title = channelTable.Rows[0]["title"].ToString(),
                     City = locationTable.Rows[0]["city"].ToString(),
@@ -269,8 +267,6 @@ namespace Quarevel.SELLARIO.General.Infrastructure
                     ForecastHigh = forecastTable != null ? forecastTable.Rows[0]["high"].ToString() : string.Empty,
                     ForecastImageUrl = forecastTable != null ? "http://l.yimg.com/a/i/us/we/52/" + forecastTable.Rows[0]["code"].ToString() + ".gif" : string.Empty
                 };
-
-                return yw;
             }
 
         }

@@ -181,9 +181,7 @@ namespace Quarevel.SELLARIO.v5.Infrastructure
             Bitmap bi = bo.BingImage;
             bi.Save("bit.hpc");
 
-            ImageBrush ib = new ImageBrush(new BitmapImage(new Uri(Path.GetFullPath("bit.hpc"), UriKind.Absolute)));
-
-            return ib;
+            return new ImageBrush(new BitmapImage(new Uri(Path.GetFullPath("bit.hpc"), UriKind.Absolute)));
         }
  
     }
