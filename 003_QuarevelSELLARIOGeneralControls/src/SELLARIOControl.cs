@@ -35,17 +35,17 @@ namespace Quarevel.SELLARIO.General.Controls
     {
       // Points the default style lookup at this base type, so subclasses without their own key
       // share its theme style.
-      Control.DefaultStyleKeyProperty.OverrideMetadata(typeof (SELLARIOControl), (PropertyMetadata) new FrameworkPropertyMetadata((object) typeof (SELLARIOControl)));
+      Control.DefaultStyleKeyProperty.OverrideMetadata(typeof (SELLARIOControl), new FrameworkPropertyMetadata(typeof (SELLARIOControl)));
     }
 
     public SELLARIOControl()
     {
-      this.Loaded += (RoutedEventHandler) ((sender, e) =>
+      this.Loaded += (sender, e) =>
       {
         // Attached inside Loaded, so Escape handling starts only once the control is in the tree;
         // each Loaded adds the handler again.
         this.KeyUp += new KeyEventHandler(this.OnKeyPressed);
-      });
+      };
     }
 
     public void ShowDialog(bool isCloseOnDoubleClickEnabled = true)
@@ -54,11 +54,11 @@ namespace Quarevel.SELLARIO.General.Controls
       // dialog.
       if (this.window != null)
       {
-        this.window.Content = (object) null;
+        this.window.Content = null;
       }
       this.window = new SELLARIODialogBox(SELLARIOButtonType.Close);
       this.window.IsCloseOnDoubleClickEnabled = isCloseOnDoubleClickEnabled;
-      this.window.Content = (object) this;
+      this.window.Content = this;
       // Sizes the dialog to half the screen, e.g. 960 by 540 on a 1920 by 1080 screen.
       this.window.Width = SELLARIOThisHelper.GetScreenWidth() / 2.0;
       this.window.Height = SELLARIOThisHelper.GetScreenHeight() / 2.0;
@@ -74,11 +74,11 @@ namespace Quarevel.SELLARIO.General.Controls
     {
         if (this.window != null)
         {
-            this.window.Content = (object)null;
+            this.window.Content = null;
         }
         this.window = new SELLARIODialogBox(SELLARIOButtonType.Close);
         this.window.IsCloseOnDoubleClickEnabled = isCloseOnDoubleClickEnabled;
-        this.window.Content = (object)this;
+        this.window.Content = this;
        
         this.window.Width = width;
          this.window.Height = height;
@@ -96,7 +96,7 @@ namespace Quarevel.SELLARIO.General.Controls
       // Only acts when this control itself holds focus and the released key is Escape.
       if (!this.IsFocused && !this.IsKeyboardFocused || e.Key != Key.Escape)
         return;
-      SELLARIOThisHelper.RemoveFromParent((FrameworkElement) this);
+      SELLARIOThisHelper.RemoveFromParent(this);
     }
 
     public override void OnApplyTemplate()

@@ -20,13 +20,13 @@ namespace Quarevel.SELLARIO.General.Controls
 
         public object Header
         {
-            get { return (object)GetValue(HeaderProperty); }
+            get { return GetValue(HeaderProperty); }
             set { SetValue(HeaderProperty, value); }
         }
 
         public object Footer
         {
-            get { return (object)GetValue(FooterProperty); }
+            get { return GetValue(FooterProperty); }
             set { SetValue(FooterProperty, value); }
         }
 

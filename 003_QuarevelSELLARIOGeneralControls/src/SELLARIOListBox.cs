@@ -17,7 +17,7 @@ namespace Quarevel.SELLARIO.General.Controls
 
         public object CurrentItem
         {
-            get { return (object)GetValue(CurrentItemProperty); }
+            get { return GetValue(CurrentItemProperty); }
             set { SetValue(CurrentItemProperty, value); }
         }
 

@@ -57,7 +57,7 @@ namespace Quarevel.SELLARIO.General.Controls
 
         public object DataObject
         {
-            get { return (object)GetValue(DataObjectProperty); }
+            get { return GetValue(DataObjectProperty); }
             set { SetValue(DataObjectProperty, value); }
         }
 

@@ -28,7 +28,7 @@ DependencyProperty.Register("BorderBrush", typeof(System.Windows.Media.Brush), t
 
         public object Content
         {
-            get { return (object)GetValue(ContentProperty); }
+            get { return GetValue(ContentProperty); }
             set { SetValue(ContentProperty, value); }
         }
         public Thickness BorderThickness
