@@ -14,7 +14,7 @@ namespace Quarevel.SELLARIO.General.Controls
     public partial class MainWindow : Window
     {
         /// <summary>
-        /// WM_SYSCOMMAND. ResizeWindow sends this message as the literal 0x112.
+        /// WM_SYSCOMMAND, the message ResizeWindow sends.
         /// </summary>
         private const int WM_SYSCOMMAND = 0x112;
         private HwndSource hwndSource;
@@ -66,7 +66,7 @@ namespace Quarevel.SELLARIO.General.Controls
         {
             // 61440 is 0xF000, the system size command. Adding the direction picks the edge, so
             // BottomRight sends 61448.
-            SendMessage(hwndSource.Handle, 0x112, (IntPtr)(61440 + (int)direction), IntPtr.Zero);
+            SendMessage(hwndSource.Handle, WM_SYSCOMMAND, (IntPtr)(61440 + (int)direction), IntPtr.Zero);
         }
 
         private void HandlePreviewMouseMove(object sender, MouseEventArgs e)
