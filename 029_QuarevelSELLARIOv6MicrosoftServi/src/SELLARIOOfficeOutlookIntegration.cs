@@ -28,7 +28,7 @@ namespace Quarevel.SELLARIO.v6.Microsoft.Services
                 // Then open up a MailItem (Email)
                 try
                 {
-                    Outlook.NameSpace myNamespace = (Outlook.NameSpace)outlookApp.GetNamespace("mapi");
+                    Outlook.NameSpace myNamespace = outlookApp.GetNamespace("mapi");
                     // The last two arguments mean no logon dialog is shown and a new session is
                     // requested.
                     myNamespace.Logon(Profile, System.Reflection.Missing.Value, false, true);
@@ -41,8 +41,8 @@ namespace Quarevel.SELLARIO.v6.Microsoft.Services
                         "<BODY><P>\n<h1>" + Content + "</h1>" + "</P>\n</BODY>\n</HTML>";
                     outlookMessage.HTMLBody = body;
 
-                    Outlook.Recipients recipients = (Outlook.Recipients)outlookMessage.Recipients;
-                    Outlook.Recipient recipient = (Outlook.Recipient)recipients.Add(Recipient);
+                    Outlook.Recipients recipients = outlookMessage.Recipients;
+                    Outlook.Recipient recipient = recipients.Add(Recipient);
 
                     // Resolve matches the name or address against the address books. A failed
                     // match is not checked here, so Send decides whether the mail goes out.

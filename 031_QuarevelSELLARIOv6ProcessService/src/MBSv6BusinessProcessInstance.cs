@@ -159,7 +159,7 @@ namespace Quarevel.SELLARIO.v6.Process.Services
                                                                 End = query.EndPoint,
                                                                 IsDone = query.IsDone
                                                             }).FirstOrDefault();
-                    return vAnswer as MBSv6BusinessProcessInstance;
+                    return vAnswer;
                 }
                 // A missing context and an unknown guid both give null, and callers cannot tell
                 // the two apart.

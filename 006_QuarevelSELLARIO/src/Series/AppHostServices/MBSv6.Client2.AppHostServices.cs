@@ -112,7 +112,7 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
                 {
                     // Returns to the form the designer was opened from; nothing is shown when no
                     // form is set.
-                    SeriesGlobalContext.ME.RunWorker(WorkerType.MenuSelected, this, "MenuSelected", f, ((SELLARIOBaseObject)f).GUID, null, 0, string.Empty);
+                    SeriesGlobalContext.ME.RunWorker(WorkerType.MenuSelected, this, "MenuSelected", f, f.GUID, null, 0, string.Empty);
                 }
 
                 e.Handled = true;
@@ -150,14 +150,14 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
             pan.Children.Clear();
 
             // load controls
-            List<SELLARIOExtensibleObject> ctrls = SELLARIOExtensibleObject.GetItemsByMatchcode(((SELLARIOBaseObject)GlobalSecurityConfiguration.Instance.CurrentMandant).GUID, null).Where((item) => item.Type == _type).ToList();
+            List<SELLARIOExtensibleObject> ctrls = SELLARIOExtensibleObject.GetItemsByMatchcode(GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, null).Where((item) => item.Type == _type).ToList();
 
             // add controls for general admin
             foreach (SELLARIOExtensibleObject ex in ctrls)
             {
                 // Each available control is tagged with this form's GUID before it becomes a drag
                 // item.
-                ex.HelperFormGUID = ((SELLARIOBaseObject)Form).GUID;
+                ex.HelperFormGUID = Form.GUID;
 
                 SeriesPageDesignerDragItem pd = new SeriesPageDesignerDragItem(ex);
                 pd.Background = SeriesColors.GlobalAccent;
@@ -185,7 +185,7 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
 
             // Only joins for the current mandant, this form and the chosen app configuration are
             // kept, so switching configuration shows a different set.
-            List<SELLARIOJoinExtensible> ctrls = SELLARIOJoinExtensible.GetItemsByMatchcodeWithoutBinary(((SELLARIOBaseObject)GlobalSecurityConfiguration.Instance.CurrentMandant).GUID, _type, ((SELLARIOBaseObject)Form).GUID).Where(item => item.AppConfigGUID == ((SELLARIOBaseObject)config).GUID).ToList();
+            List<SELLARIOJoinExtensible> ctrls = SELLARIOJoinExtensible.GetItemsByMatchcodeWithoutBinary(GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, _type, Form.GUID).Where(item => item.AppConfigGUID == config.GUID).ToList();
 
             // Layouts neu laden
             string[] fields = { "PL_Header", "PL_Search", "PL_Menu", "PL_TaskBar", "PL_Before_Action", "PL_Action", "PL_After_Action", "PL_Before_List", "PL_List", "PL_After_List", "PL_Before_Edit", "PL_Edit", "PL_After_Edit", "PL_Before_Related", "PL_Related", "PL_After_Related" };
@@ -252,7 +252,7 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
 
             // The enum member is found by name, so each title in the page layout selector must
             // spell an enum member exactly.
-            SeriesPageLayoutType pt = (SeriesPageLayoutType)Enum.GetValues(typeof(SeriesPageLayoutType)).Cast<SeriesPageLayoutType>().Where((fup) => fup.ToString() == _pl.Title).FirstOrDefault();
+            SeriesPageLayoutType pt = Enum.GetValues(typeof(SeriesPageLayoutType)).Cast<SeriesPageLayoutType>().Where((fup) => fup.ToString() == _pl.Title).FirstOrDefault();
 
             // A title that matches no enum member yields the default value 0, and that case is
             // ignored, so nothing is saved. An enum member whose value is 0 can never be picked
@@ -296,7 +296,7 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
                 // parsing. Both show the message instead of letting the error leave the handler.
                 try
                 {
-                    SeriesCustomTemplate template = SeriesCustomTemplate.GetItem((custom).GUID, ((SELLARIOBaseObject)GlobalSecurityConfiguration.Instance.CurrentMandant).GUID);
+                    SeriesCustomTemplate template = SeriesCustomTemplate.GetItem((custom).GUID, GlobalSecurityConfiguration.Instance.CurrentMandant.GUID);
 
                     if (template != null)
                     {
@@ -323,7 +323,7 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
                                             MBSv6AppConfig config = this.AppConfigSelector.SelectedItem as MBSv6AppConfig;
                                             if (config != null)
                                             {
-                                                foreach (MBSv6AppPackage package in MBSv6AppPackage.GetAllItems(config).Where(item => item.FormGUID == ((SELLARIOBaseObject)Form).GUID))
+                                                foreach (MBSv6AppPackage package in MBSv6AppPackage.GetAllItems(config).Where(item => item.FormGUID == Form.GUID))
                                                 {
                                                     package.CustomPageLayoutGUID = custom.GUID;
                                                     MBSv6AppPackage.UpdateCustomPageLayout(package);
@@ -368,7 +368,7 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
                 // control.
                 this.cbo.Items.Clear();
 
-                List<MBSv6AppConfig> items = MBSv6AppConfig.GetAllItems(((SELLARIOBaseObject)GlobalSecurityConfiguration.Instance.CurrentMandant).GUID);
+                List<MBSv6AppConfig> items = MBSv6AppConfig.GetAllItems(GlobalSecurityConfiguration.Instance.CurrentMandant.GUID);
 
                 // Only designed apps are offered for selection.
                 foreach (MBSv6AppConfig item in items.Where((app) => app.IsDesignedApp))
@@ -419,7 +419,7 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
                 this.cboCPL.Items.Clear();
 
                 // The mandant's templates of the "Page Layout" editor.
-                foreach (SeriesCustomTemplate item in SeriesCustomTemplate.GetAllItems(((SELLARIOBaseObject)GlobalSecurityConfiguration.Instance.CurrentMandant).GUID, "Page Layout"))
+                foreach (SeriesCustomTemplate item in SeriesCustomTemplate.GetAllItems(GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, "Page Layout"))
                 {
                     this.cboCPL.Items.Add(item);
                 }
@@ -579,7 +579,7 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
 
             // The context is built from the current mandant and user each time the template is
             // applied, and it becomes the DataContext.
-            this.ctx = new SeriesAppHostRegisterContext(((SELLARIOBaseObject)GlobalSecurityConfiguration.Instance.CurrentMandant).GUID, ((SELLARIOBaseObject)GlobalSecurityConfiguration.Instance.CurrentUser).GUID);
+            this.ctx = new SeriesAppHostRegisterContext(GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, GlobalSecurityConfiguration.Instance.CurrentUser.GUID);
             this.DataContext = this.ctx;
         }
     }

@@ -675,7 +675,7 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
 
             if (this._SelectedListType != null)
             {
-                onlyGUID = (this._SelectedListType as SELLARIOBaseObject);
+                onlyGUID = this._SelectedListType;
             }
 
             // Clearing replaces every entry with a new object, so the old selected instance would

@@ -257,7 +257,7 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
                 if (!string.IsNullOrEmpty(item.Title))
                 {
                     // The parent is the one chosen in the panel (IMBSv6Taxonomy), as Save takes it.
-                    MBSv6Taxonomy.CreateItem(item.Title, item.Description, context.SelectedParentTaxonomy != null ? (Guid?)context.SelectedParentTaxonomy.GUID : item.ParentGUID, PrincipalGUID.Value);
+                    MBSv6Taxonomy.CreateItem(item.Title, item.Description, context.SelectedParentTaxonomy != null ? context.SelectedParentTaxonomy.GUID : item.ParentGUID, PrincipalGUID.Value);
                 }
             }
 

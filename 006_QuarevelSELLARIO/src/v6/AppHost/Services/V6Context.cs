@@ -452,7 +452,7 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
             {
                 // App configurations are queried by the version's GUID and its MandantGUID, not by
                 // the principal used for the version list.
-                foreach (MBSv6AppConfig a in MBSv6AppConfig.GetAllItemsByVersion((Guid)this.SelectedVersion.GUID, this.SelectedVersion.MandantGUID))
+                foreach (MBSv6AppConfig a in MBSv6AppConfig.GetAllItemsByVersion(this.SelectedVersion.GUID, this.SelectedVersion.MandantGUID))
                 {
                     this._AppConfigItems.Add(a);
                 }
