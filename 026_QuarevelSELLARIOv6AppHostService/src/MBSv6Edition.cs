@@ -90,8 +90,7 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
                             Sequence = query1.Sequence,
                         };
             // Null when the edition does not exist or belongs to another principal.
-            var myitem = query.FirstOrDefault();
-            return myitem;
+            return query.FirstOrDefault();
         }
         public static MBSv6Edition CreateItem(string name, string description, Guid principalGUID)
         {

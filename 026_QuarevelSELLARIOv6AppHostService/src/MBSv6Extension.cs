@@ -59,8 +59,7 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
                     // derived from the stored text rather than kept in a field; any name the enum
                     // does not define, or a null or empty value, makes Enum.Parse throw and the
                     // catch returns NULL. For example, "NULL" and "null" both parse to NULL.
-                    SeriesExtensibleControl chart = (SeriesExtensibleControl)Enum.Parse(typeof(SeriesExtensibleControl), ControlTypeValue, true);
-                    return chart;
+                    return (SeriesExtensibleControl)Enum.Parse(typeof(SeriesExtensibleControl), ControlTypeValue, true);
                 }
                 catch { return SeriesExtensibleControl.NULL; }
             }

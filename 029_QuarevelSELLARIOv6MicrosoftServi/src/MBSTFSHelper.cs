@@ -276,8 +276,7 @@ namespace Quarevel.SELLARIO.v6.Microsoft.Services
         {
             // Throws NullReferenceException when no collection matches the name, because the
             // lookup returns null.
-            VersionControlServer vcs = MBSTFSHelper.GetTeamProjectCollection(collectionname,server,port).GetService<VersionControlServer>();
-            return vcs;
+            return MBSTFSHelper.GetTeamProjectCollection(collectionname,server,port).GetService<VersionControlServer>();
         }
 
         public static List<Item> GetAllItems(string collectionname, string server = ".", string port = "8080")
@@ -312,14 +311,12 @@ namespace Quarevel.SELLARIO.v6.Microsoft.Services
             string computer = null;
             // Nulls for workspace name, owner and computer act as wildcards, returning every
             // workspace known to the collection.
-            Workspace[] wss = vcs.QueryWorkspaces(workspaceName, serverItem, computer);
-            return wss;
+            return vcs.QueryWorkspaces(workspaceName, serverItem, computer);
         }
 
         public static WorkingFolder[] GetSolutionFolders(string collectionname, string localPath, string server = ".", string port = "8080")
         {
-            WorkingFolder[] wfold = MBSTFSHelper.GetWorkspace(collectionname, localPath, server, port).Folders;
-            return wfold;
+            return MBSTFSHelper.GetWorkspace(collectionname, localPath, server, port).Folders;
         }
 
 

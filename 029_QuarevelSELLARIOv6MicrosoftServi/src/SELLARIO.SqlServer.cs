@@ -24,8 +24,7 @@ namespace Quarevel.SELLARIO.v6.Microsoft.Services
             {
                 // The SMO Server constructor does not connect. Connection errors surface later, on
                 // the first property read by the caller.
-                Server srv = new Server(name);
-                return srv;
+                return new Server(name);
             }
             catch (SELLARIOException exc)
             {

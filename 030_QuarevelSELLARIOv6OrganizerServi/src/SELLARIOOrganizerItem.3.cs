@@ -239,8 +239,7 @@ namespace Quarevel.SELLARIO.v6.Organizer.Services
 
             // The returned object comes from a fresh read by GUID rather than from the argument,
             // so it reflects what the database actually holds.
-            SELLARIOOrganizerItem organizerItem = SELLARIOOrganizerItem.GetItem(item.GUID);            
-            return organizerItem;
+            return SELLARIOOrganizerItem.GetItem(item.GUID);
         }
     }
 

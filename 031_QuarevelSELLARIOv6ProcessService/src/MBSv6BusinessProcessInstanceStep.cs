@@ -69,8 +69,7 @@ namespace Quarevel.SELLARIO.v6.Process.Services
                     // Sorting runs after projection, so it is still part of the query sent to the
                     // database. Rows with a null DoneDate come first under the database's ordering
                     // of nulls.
-                    var resultList = sql.OrderBy(item => item.DoneDate).ToList();
-                    return resultList;
+                    return sql.OrderBy(item => item.DoneDate).ToList();
                 }
             }
             finally
@@ -99,8 +98,7 @@ namespace Quarevel.SELLARIO.v6.Process.Services
                             DoneDate = query.DoneDate,
                             IsDone = query.IsDone
                         });
-                    var result = sql.FirstOrDefault();
-                    return result;
+                    return sql.FirstOrDefault();
                 }
             }
             finally

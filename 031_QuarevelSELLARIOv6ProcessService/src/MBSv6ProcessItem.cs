@@ -397,9 +397,7 @@ namespace Quarevel.SELLARIO.v6.Process.Services
                         AverageDuration = query.AverageDuration
                     });
 
-                    MBSv6ProcessItem item = items.FirstOrDefault();
-
-                    return item;
+                    return items.FirstOrDefault();
                 }
             }
             return null;

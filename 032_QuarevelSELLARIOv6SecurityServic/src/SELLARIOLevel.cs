@@ -189,9 +189,7 @@ namespace Quarevel.SELLARIO.v6.Security.Services
 
                     // An unknown GUID gives null without a log entry. Only a missing context is
                     // logged.
-                    SELLARIOLevel level = lvl.FirstOrDefault();
-
-                    return level;
+                    return lvl.FirstOrDefault();
                 }
                 else
                 {

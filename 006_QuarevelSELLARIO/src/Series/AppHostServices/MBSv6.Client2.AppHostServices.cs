@@ -105,14 +105,13 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
                 // The current form is read and assigned back so that the property setter runs
                 // again.
                 MBSv6Form form = MBSv6AppHostServicesInstance.ME.Form;
-                MBSv6Form f = form;
-                MBSv6AppHostServicesInstance.ME.Form = f; // setter method
+                MBSv6AppHostServicesInstance.ME.Form = form; // setter method
 
-                if (f != null)
+                if (form != null)
                 {
                     // Returns to the form the designer was opened from; nothing is shown when no
                     // form is set.
-                    SeriesGlobalContext.ME.RunWorker(WorkerType.MenuSelected, this, "MenuSelected", f, f.GUID, null, 0, string.Empty);
+                    SeriesGlobalContext.ME.RunWorker(WorkerType.MenuSelected, this, "MenuSelected", form, form.GUID, null, 0, string.Empty);
                 }
 
                 e.Handled = true;

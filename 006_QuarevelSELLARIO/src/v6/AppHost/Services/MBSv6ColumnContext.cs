@@ -228,8 +228,7 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
                 SelectedColumn = ColumnItems.Where(item => item.GUID == _guid).FirstOrDefault();
             }
 
-            int ItemCount = MBSv6Column.GetAllItemsSize(PrincipalGUID.Value);
-            this.ItemCount = ItemCount;
+            this.ItemCount = MBSv6Column.GetAllItemsSize(PrincipalGUID.Value);
             // Page count is integer division plus one, so 45 items at a page size of 20 give 45 /
             // 20 + 1 = 3 pages. A page size of zero throws here.
             this.PageCount = this.ItemCount / this.PageSize + 1;
