@@ -253,10 +253,9 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
             // spell an enum member exactly.
             SeriesPageLayoutType pt = Enum.GetValues(typeof(SeriesPageLayoutType)).Cast<SeriesPageLayoutType>().Where((fup) => fup.ToString() == _pl.Title).FirstOrDefault();
 
-            // A title that matches no enum member yields the default value 0, and that case is
-            // ignored, so nothing is saved. An enum member whose value is 0 can never be picked
-            // here.
-            if (pt != 0)
+            // A title that matches no enum member yields the default value NULL (0), and that case
+            // is ignored, so nothing is saved. The member NULL itself can never be picked here.
+            if (pt != SeriesPageLayoutType.NULL)
             {
                 // The enum value is applied to the visible layout first, then the title is written
                 // to the form and saved.
