@@ -510,7 +510,7 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
                     {
                         // The GUIDs are read through the module's link collection, so only links
                         // of this module are visited.
-                        var appConfigGUIDs = __tblModul.tblAppModulFormConfig.Select(fup => fup.ApplicationConfigGUID);
+                        var appConfigGUIDs = __tblModul.tblAppModulFormConfig.Select(link => link.ApplicationConfigGUID);
 
                         foreach (var appConfigGUID in appConfigGUIDs)
                         {

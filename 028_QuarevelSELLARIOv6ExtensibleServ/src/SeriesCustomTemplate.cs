@@ -241,10 +241,10 @@ namespace Quarevel.SELLARIO.v6.Extensible.Services
                 {
                     if (context != null)
                     {
-                        var artikel = (from query in context.tblTemplates where query.GUID == guid && query.PrincipalGUID == principalGUID select query).FirstOrDefault();
-                        if (artikel != null)
+                        var template = (from query in context.tblTemplates where query.GUID == guid && query.PrincipalGUID == principalGUID select query).FirstOrDefault();
+                        if (template != null)
                         {
-                            context.DeleteObject(artikel);
+                            context.DeleteObject(template);
                             context.SaveChanges();
                             // The row is read back after saving, and true is returned only when it
                             // can no longer be found for this principal.

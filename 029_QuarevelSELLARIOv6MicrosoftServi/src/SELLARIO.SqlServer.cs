@@ -47,13 +47,13 @@ namespace Quarevel.SELLARIO.v6.Microsoft.Services
                 // Reading EngineEdition makes SMO connect, so an unreachable server ends in the
                 // catch below.
                 Edition edtn = srv.EngineEdition;
-                int majmaj = srv.Version.Major;
-                int buildmaj = srv.Version.Build;
+                int majorVersion = srv.Version.Major;
+                int build = srv.Version.Build;
 
                 // Needs major version exactly 10 and build at least 1600. For example, 10.0.1600
                 // and 10.50.1600 pass, while any 9.x or 11.x fails.
-                if (majmaj == 10)
-                    if (buildmaj >= 1600)
+                if (majorVersion == 10)
+                    if (build >= 1600)
                         return true;
 
                 return false;
@@ -103,13 +103,13 @@ namespace Quarevel.SELLARIO.v6.Microsoft.Services
             {
                 Server srv = GetServer(name);
                 Edition edtn = srv.EngineEdition;
-                int majmaj = srv.Version.Major;
-                int buildmaj = srv.Version.Build;
+                int majorVersion = srv.Version.Major;
+                int build = srv.Version.Build;
 
                 // Edition must match; a major above 9 passes whatever its build, major 9 needs
                 // build 1399 or higher.
                 if (edtn == sqlEdition)
-                    if (majmaj > 9 || (majmaj == 9 && buildmaj >= 1399))
+                    if (majorVersion > 9 || (majorVersion == 9 && build >= 1399))
                         return true;
 
                 return false;
@@ -132,11 +132,11 @@ namespace Quarevel.SELLARIO.v6.Microsoft.Services
             try
             {
                 Server srv = GetServer(name);
-                int majmaj = srv.Version.Major;
-                int buildmaj = srv.Version.Build;
+                int majorVersion = srv.Version.Major;
+                int build = srv.Version.Build;
 
                 // Only the major version decides: 11 or higher returns true whatever the build.
-                if (majmaj >= 11)
+                if (majorVersion >= 11)
                     return true;
 
                 return false;

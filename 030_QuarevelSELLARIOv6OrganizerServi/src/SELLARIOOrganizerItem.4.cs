@@ -50,7 +50,7 @@ namespace Quarevel.SELLARIO.v6.Organizer.Services {
 
                     // Ordering must come before Skip and Take so that pages are stable, and Entity
                     // Framework requires an OrderBy before Skip.
-                    var x =
+                    var page =
                         query
                         .OrderBy(item => item.Title)
                         .Skip(pageSize * (currentPage - 1))
@@ -58,7 +58,7 @@ namespace Quarevel.SELLARIO.v6.Organizer.Services {
 
                     // ToList runs the query before the context is disposed; returning the
                     // unmaterialized query would fail once the using block ends.
-                    return x.ToList();
+                    return page.ToList();
                 }
             }
             // Reached only when no context could be obtained; callers get an empty list rather
@@ -102,14 +102,14 @@ namespace Quarevel.SELLARIO.v6.Organizer.Services {
                             Prop15 = item.Prop15,
                         };
 
-                    var x =
+                    var page =
                         query
                         .OrderBy(item => item.Title)
                         .Skip(pageSize * (currentPage - 1))
                         .Take(pageSize);
 
                     // Materialized inside the using block for the same reason as GetMyDocuments.
-                    return x.ToList();
+                    return page.ToList();
                 }
             }
             return new List<SELLARIOOrganizerItem>();

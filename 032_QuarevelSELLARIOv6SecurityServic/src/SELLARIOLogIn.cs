@@ -27,8 +27,8 @@ namespace Quarevel.SELLARIO.v6.Security.Services
 
         private static void AuthenticateLoggingAsyncDo(object obj)
         {
-            SELLARIOLogInAsync k = obj as SELLARIOLogInAsync;
-            if (k != null)
+            SELLARIOLogInAsync logIn = obj as SELLARIOLogInAsync;
+            if (logIn != null)
             {
             }
         }

@@ -56,7 +56,7 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
 
             // FirstOrDefault gives the enum's default value when no member name equals the form's
             // stored PageLayoutValue, including when that value is null or empty.
-            this.PageLayoutType = Enum.GetValues(typeof(SeriesPageLayoutType)).Cast<SeriesPageLayoutType>().Where((fup) => fup.ToString() == this.Form.PageLayoutValue).FirstOrDefault();
+            this.PageLayoutType = Enum.GetValues(typeof(SeriesPageLayoutType)).Cast<SeriesPageLayoutType>().Where((layoutType) => layoutType.ToString() == this.Form.PageLayoutValue).FirstOrDefault();
 
             // Tracking Form Button
             SeriesGlobalContext.ME.RunButtonClick += new SeriesButtonWorker(OnClick);
@@ -251,7 +251,7 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
 
             // The enum member is found by name, so each title in the page layout selector must
             // spell an enum member exactly.
-            SeriesPageLayoutType pt = Enum.GetValues(typeof(SeriesPageLayoutType)).Cast<SeriesPageLayoutType>().Where((fup) => fup.ToString() == _pl.Title).FirstOrDefault();
+            SeriesPageLayoutType pt = Enum.GetValues(typeof(SeriesPageLayoutType)).Cast<SeriesPageLayoutType>().Where((layoutType) => layoutType.ToString() == _pl.Title).FirstOrDefault();
 
             // A title that matches no enum member yields the default value NULL (0), and that case
             // is ignored, so nothing is saved. The member NULL itself can never be picked here.
@@ -389,13 +389,13 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
                 // because ChangePageLayout reads the Title.
                 foreach (string item in SeriesHelper.AllowedPageLayouts)
                 {
-                    SELLARIOBaseObject bq = new SELLARIOBaseObject();
-                    bq.Title = item;
-                    this.cboPL.Items.Add(bq);
+                    SELLARIOBaseObject pageLayout = new SELLARIOBaseObject();
+                    pageLayout.Title = item;
+                    this.cboPL.Items.Add(pageLayout);
 
-                    if (bq.Title == this.Form.PageLayoutValue)
+                    if (pageLayout.Title == this.Form.PageLayoutValue)
                     {
-                        selectedObj = bq;
+                        selectedObj = pageLayout;
                     }
                 }
 

@@ -668,14 +668,14 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
 
         public void LoadListTypes()
         { 
-            // onlyGUID holds the current selection so it can be looked up again by title after the
-            // list is rebuilt. The bare object placeholder fails the cast below, so no selection
-            // is restored in that case.
-            var onlyGUID = new object();
+            // selectedListType holds the current selection so it can be looked up again by title
+            // after the list is rebuilt. The bare object placeholder fails the cast below, so no
+            // selection is restored in that case.
+            var selectedListType = new object();
 
             if (this._SelectedListType != null)
             {
-                onlyGUID = this._SelectedListType;
+                selectedListType = this._SelectedListType;
             }
 
             // Clearing replaces every entry with a new object, so the old selected instance would
@@ -700,11 +700,11 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
                 }
             }
 
-            var _System = onlyGUID as SELLARIOBaseObject;
+            var listType = selectedListType as SELLARIOBaseObject;
 
-            if (_System != null)
+            if (listType != null)
             {
-                this.SelectedListType = this.ListTypeItems.Where(item => item.Title == _System.Title).FirstOrDefault();
+                this.SelectedListType = this.ListTypeItems.Where(item => item.Title == listType.Title).FirstOrDefault();
             }
         }
 

@@ -154,11 +154,11 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
             {
                 // SelectedPredicate is always set in OnItemAdding before this host is shown, so it
                 // is not null-checked here.
-                MBSv6Predicate item1 = context.SelectedPredicate;
+                MBSv6Predicate predicate = context.SelectedPredicate;
                 // A predicate without a title is not created, and the form still closes.
-                if (!string.IsNullOrEmpty(item1.Title))
+                if (!string.IsNullOrEmpty(predicate.Title))
                 {
-                    MBSv6Predicate.CreateItem(item1.Title, item1.Description, item1.ParentGUID, (Guid)this.PrincipalGUID);
+                    MBSv6Predicate.CreateItem(predicate.Title, predicate.Description, predicate.ParentGUID, (Guid)this.PrincipalGUID);
                     LoadPredicate();
                 }
             }
@@ -228,11 +228,11 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
             {
                 _PredicateItems.Add(item);
             }
-            MBSv6Predicate farm = selectedItem as MBSv6Predicate;
-            if (farm != null)
+            MBSv6Predicate predicate = selectedItem as MBSv6Predicate;
+            if (predicate != null)
             {
                 // Selection is restored by GUID because the reload creates new instances.
-                SelectedPredicate = PredicateItems.Where(item => item.GUID == farm.GUID).FirstOrDefault();
+                SelectedPredicate = PredicateItems.Where(item => item.GUID == predicate.GUID).FirstOrDefault();
             }
             // This announces the reload and its item count to global listeners. It reads Form.GUID
             // without a null check.

@@ -175,12 +175,12 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
                 _TaxonomyItems.Add(item);
             }
 
-            MBSv6Taxonomy farm = temp as MBSv6Taxonomy;
-            if (farm != null)
+            MBSv6Taxonomy taxonomy = temp as MBSv6Taxonomy;
+            if (taxonomy != null)
             {
                 // Reselects by GUID because the reloaded items are new objects; if the item was
                 // deleted or filtered out, the selection becomes null.
-                SelectedTaxonomy = TaxonomyItems.Where(item => item.GUID == farm.GUID).FirstOrDefault();
+                SelectedTaxonomy = TaxonomyItems.Where(item => item.GUID == taxonomy.GUID).FirstOrDefault();
             }
 
             // Reports the count to the status area; Form is read without a null check, so it must
