@@ -175,12 +175,12 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
                 _TaxonomyItems.Add(item);
             }
 
-            MBSv6Taxonomy farm = temp as MBSv6Taxonomy;
-            if (farm != null)
+            MBSv6Taxonomy taxonomy = temp as MBSv6Taxonomy;
+            if (taxonomy != null)
             {
                 // Reselects by GUID because the reloaded items are new objects; if the item was
                 // deleted or filtered out, the selection becomes null.
-                SelectedTaxonomy = TaxonomyItems.Where(item => item.GUID == farm.GUID).FirstOrDefault();
+                SelectedTaxonomy = TaxonomyItems.Where(item => item.GUID == taxonomy.GUID).FirstOrDefault();
             }
 
             // Reports the count to the status area; Form is read without a null check, so it must
@@ -257,7 +257,7 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
                 if (!string.IsNullOrEmpty(item.Title))
                 {
                     // The parent is the one chosen in the panel (IMBSv6Taxonomy), as Save takes it.
-                    MBSv6Taxonomy.CreateItem(item.Title, item.Description, context.SelectedParentTaxonomy != null ? (Guid?)context.SelectedParentTaxonomy.GUID : item.ParentGUID, PrincipalGUID.Value);
+                    MBSv6Taxonomy.CreateItem(item.Title, item.Description, context.SelectedParentTaxonomy != null ? context.SelectedParentTaxonomy.GUID : item.ParentGUID, PrincipalGUID.Value);
                 }
             }
 
