@@ -295,14 +295,14 @@ namespace Quarevel.SELLARIO.Series.BusinessComponents
                     layout.PageLayoutType = SeriesPageLayoutType.withList;
 
                     // create list
-                    DataTemplate DT1;
-                    DT1    = SeriesHelper.GetStandardDataTemplate();
+                    DataTemplate standardTemplate;
+                    standardTemplate    = SeriesHelper.GetStandardDataTemplate();
 
                     // create List
                     SeriesListContainer list = new SeriesListContainer();
                     list.Title = "Employee";
                     list.ListType = SeriesListType.ListView;
-                    list.ListDataTemplate = DT1;
+                    list.ListDataTemplate = standardTemplate;
 
                     // Both bindings are empty strings, so the list is bound to nothing.
                     list.ItemsSourceBinding = "";

@@ -356,16 +356,16 @@ namespace Quarevel.SELLARIO.Series.Controls.Edit
                         // SeriesEditControl are disposed here.
                         if (ctl.GetType() == typeof(SeriesEditControl))
                         {
-                            SeriesEditControl crtl = ctl as SeriesEditControl;
-                            if (crtl != null)
+                            SeriesEditControl editControl = ctl as SeriesEditControl;
+                            if (editControl != null)
                             {
-                                crtl.Dispose();
+                                editControl.Dispose();
                             }
 
-                            SeriesControlBase sserie = ctl as SeriesControlBase;
-                            if (sserie != null)
+                            SeriesControlBase seriesControl = ctl as SeriesControlBase;
+                            if (seriesControl != null)
                             {
-                                sserie.Dispose();
+                                seriesControl.Dispose();
                             }
                         }
                     }
@@ -380,10 +380,10 @@ namespace Quarevel.SELLARIO.Series.Controls.Edit
             {
                 if (base.DataContext != null)
                 {
-                    IContextMinimal cassa = base.DataContext as IContextMinimal;
-                    if (cassa != null)
+                    IContextMinimal context = base.DataContext as IContextMinimal;
+                    if (context != null)
                     {
-                        cassa.Dispose();
+                        context.Dispose();
                     }
                 }
             }

@@ -317,13 +317,13 @@ namespace Quarevel.SELLARIO.Series.Controls.Edit
                 }
                 else
                 {
-                    var _sepanel = categories.Where(item => item.Key == atribute.Category).FirstOrDefault().Value;
-                    if (_sepanel != null)
+                    var _categoryExpander = categories.Where(item => item.Key == atribute.Category).FirstOrDefault().Value;
+                    if (_categoryExpander != null)
                     {
-                        var _sSepanel = _sepanel.Content as StackPanel;
-                        if (_sSepanel != null)
+                        var _categoryStack = _categoryExpander.Content as StackPanel;
+                        if (_categoryStack != null)
                         {
-                            _sSepanel.Children.Add(edit);
+                            _categoryStack.Children.Add(edit);
                         }
                     }
                 }
@@ -397,13 +397,13 @@ namespace Quarevel.SELLARIO.Series.Controls.Edit
                     }
                     else
                     {
-                        var _sepanel = categories.Where(item => item.Key == atribute.ColumnCategory).FirstOrDefault().Value;
-                        if (_sepanel != null)
+                        var _categoryExpander = categories.Where(item => item.Key == atribute.ColumnCategory).FirstOrDefault().Value;
+                        if (_categoryExpander != null)
                         {
-                            var _sSepanel = _sepanel.Content as StackPanel;
-                            if (_sSepanel != null)
+                            var _categoryStack = _categoryExpander.Content as StackPanel;
+                            if (_categoryStack != null)
                             {
-                                _sSepanel.Children.Add(edit);
+                                _categoryStack.Children.Add(edit);
                             }
                         }
                     }

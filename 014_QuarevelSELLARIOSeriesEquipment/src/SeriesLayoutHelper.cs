@@ -111,11 +111,11 @@ namespace Quarevel.SELLARIO.Series.Equipment
 
             if (isGlobal)
             {
-                SeriesDimensionButton mp1 = new SeriesDimensionButton();
-                mp1.SeriesButtonCommand = "Marketplace";
-                mp1.Title = "Marketplace";
-                mp1.LabelID = "#SeriesMarketplace";
-                mp.HeaderControls.Add(mp1);
+                SeriesDimensionButton marketplaceButton = new SeriesDimensionButton();
+                marketplaceButton.SeriesButtonCommand = "Marketplace";
+                marketplaceButton.Title = "Marketplace";
+                marketplaceButton.LabelID = "#SeriesMarketplace";
+                mp.HeaderControls.Add(marketplaceButton);
             }
 
             // Options and Trash are shown only to farm administrators. CurrentUser is known to be
@@ -617,8 +617,8 @@ namespace Quarevel.SELLARIO.Series.Equipment
                // a current form exists.
                if (SeriesInstance.SE.AppHostingMode == SeriesHostingMode.QuarevelStandard)
                {
-                    var sold5 = new SeriesTaxonomyFilter(MBSv6AppHostServicesInstance.ME.Form.GUID);
-                    pl.ParentFilter.Add(sold5);
+                    var taxonomyFilter = new SeriesTaxonomyFilter(MBSv6AppHostServicesInstance.ME.Form.GUID);
+                    pl.ParentFilter.Add(taxonomyFilter);
                }                    
             }
 
@@ -626,8 +626,8 @@ namespace Quarevel.SELLARIO.Series.Equipment
             {
                 foreach (var item in ParentFilter)
                 {
-                    var sold = new SeriesListFilter(item.GUID, item.Title);
-                    pl.ParentFilter.Add(sold);
+                    var listFilter = new SeriesListFilter(item.GUID, item.Title);
+                    pl.ParentFilter.Add(listFilter);
                 }
             }
 
@@ -758,55 +758,55 @@ namespace Quarevel.SELLARIO.Series.Equipment
 
             if (DisplayDocuments)
             {
-                var rltb0 = new SeriesRelatedTaskBar("Documents");
-                rltb0.DownloadButtonVisibility = Visibility.Visible;
-                rltb0.IsAssignVisible = IsAssignVisible;
-                rltb0.IsRemoveVisible = IsRemoveVisible;
+                var taskBar = new SeriesRelatedTaskBar("Documents");
+                taskBar.DownloadButtonVisibility = Visibility.Visible;
+                taskBar.IsAssignVisible = IsAssignVisible;
+                taskBar.IsRemoveVisible = IsRemoveVisible;
 
-                var expndr1 = new SeriesExpanderBase();
-                expndr1.Margin = new Thickness(0, 0, 0, 5);
-                expndr1.Menu = rltb0;
-                expndr1.IsExpanded = isExpanded;
+                var expander = new SeriesExpanderBase();
+                expander.Margin = new Thickness(0, 0, 0, 5);
+                expander.Menu = taskBar;
+                expander.IsExpanded = isExpanded;
                 isExpanded = false;
-                expndr1.Header = "Documents";
+                expander.Header = "Documents";
 
-                var lstccc0 = new SeriesListContainer();
-                lstccc0.IsRelatedList = true;
-                lstccc0.Title = String.Empty;
-                lstccc0.ListDataTemplate = SeriesHelper.GetDataTemplateByString(SELLARIOFile.GetListTemplate());
-                lstccc0.ListType = SeriesListType.ChartWrapping;
+                var listContainer = new SeriesListContainer();
+                listContainer.IsRelatedList = true;
+                listContainer.Title = String.Empty;
+                listContainer.ListDataTemplate = SeriesHelper.GetDataTemplateByString(SELLARIOFile.GetListTemplate());
+                listContainer.ListType = SeriesListType.ChartWrapping;
 
-                lstccc0.ItemsSourceBinding = "DocumentItems";
-                lstccc0.SelectedItemBinding = "SelectedDocument";
+                listContainer.ItemsSourceBinding = "DocumentItems";
+                listContainer.SelectedItemBinding = "SelectedDocument";
                 // The document list gets its own document context for the current tenant and user,
                 // which is separate from the page context. CurrentMandant and CurrentUser must
                 // therefore be set.
-                lstccc0.DataContext = new SELLARIODocumentContext(GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, GlobalSecurityConfiguration.Instance.CurrentUser.GUID, "Documents", "");
-                expndr1.Content = lstccc0;
-                sp.Children.Add(expndr1);
+                listContainer.DataContext = new SELLARIODocumentContext(GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, GlobalSecurityConfiguration.Instance.CurrentUser.GUID, "Documents", "");
+                expander.Content = listContainer;
+                sp.Children.Add(expander);
             }
 
             if (RelatedForms != null)
             {
                 foreach (var item in RelatedForms)
                 {
-                    var rltb1 = new SeriesRelatedTaskBar(item);
-                    rltb1.DownloadButtonVisibility = Visibility.Collapsed;
-                    rltb1.IsAssignVisible = IsAssignVisible;
-                    rltb1.IsRemoveVisible = IsRemoveVisible;
+                    var taskBar = new SeriesRelatedTaskBar(item);
+                    taskBar.DownloadButtonVisibility = Visibility.Collapsed;
+                    taskBar.IsAssignVisible = IsAssignVisible;
+                    taskBar.IsRemoveVisible = IsRemoveVisible;
 
-                    var expndr0 = new SeriesExpanderBase();
-                    expndr0.Margin = new Thickness(0, 0, 0, 5);
-                    expndr0.Menu = rltb1;
-                    expndr0.ExpandGroup = "Automatic Related List";
-                    expndr0.RunExpandedEvent = true;
-                    expndr0.Action = new Control();
-                    expndr0.IsExpanded = isExpanded;
+                    var expander = new SeriesExpanderBase();
+                    expander.Margin = new Thickness(0, 0, 0, 5);
+                    expander.Menu = taskBar;
+                    expander.ExpandGroup = "Automatic Related List";
+                    expander.RunExpandedEvent = true;
+                    expander.Action = new Control();
+                    expander.IsExpanded = isExpanded;
                     isExpanded = false;
-                    expndr0.Header = item.Title;
-                    expndr0.Content = SeriesBuilderList.BuildRelatedListHost(SeriesListType.ChartWrapping, item, 
+                    expander.Header = item.Title;
+                    expander.Content = SeriesBuilderList.BuildRelatedListHost(SeriesListType.ChartWrapping, item, 
                         ref appConfigGUIDS);
-                    sp.Children.Add(expndr0);
+                    sp.Children.Add(expander);
                 }
             }
 
@@ -821,18 +821,18 @@ namespace Quarevel.SELLARIO.Series.Equipment
                 // comes from the list entry itself, not from the method arguments.
                 for (int i = 0; i < RelatedLists.Count; i++)
                 {
-                    var rltb2 = new SeriesRelatedTaskBar(RelatedLists[i].ItemType);
-                    rltb2.DownloadButtonVisibility = Visibility.Collapsed;
+                    var taskBar = new SeriesRelatedTaskBar(RelatedLists[i].ItemType);
+                    taskBar.DownloadButtonVisibility = Visibility.Collapsed;
 
-                    rltb2.IsNewVisible = RelatedLists[i].IsNewVisible;
-                    rltb2.IsDeleteVisible = RelatedLists[i].IsDeleteVisible;
-                    rltb2.IsAssignVisible = RelatedLists[i].IsAssignVisible;
-                    rltb2.IsRemoveVisible = RelatedLists[i].IsRemoveVisible;
+                    taskBar.IsNewVisible = RelatedLists[i].IsNewVisible;
+                    taskBar.IsDeleteVisible = RelatedLists[i].IsDeleteVisible;
+                    taskBar.IsAssignVisible = RelatedLists[i].IsAssignVisible;
+                    taskBar.IsRemoveVisible = RelatedLists[i].IsRemoveVisible;
 
                     // Only lists whose ItemType is exactly "invoice" show the download button.
                     if (RelatedLists[i].ItemType == "invoice")
                     {
-                        rltb2.DownloadButtonVisibility = Visibility.Visible;
+                        taskBar.DownloadButtonVisibility = Visibility.Visible;
                     }
 
                     // The current form is read only when the first two conditions match, because
@@ -848,25 +848,25 @@ namespace Quarevel.SELLARIO.Series.Equipment
                         SELLARIOBinding.BindPropertyThis(sfd, UIElement.VisibilityProperty,
                             "SelectedItem", new NullVisibilityConverter());
 
-                        rltb2.ToAddControls.Add(sfd);
+                        taskBar.ToAddControls.Add(sfd);
                     }
 
-                    var expndr1 = new SeriesExpanderBase();
-                    expndr1.Margin = new Thickness(0, 0, 0, 5);
-                    expndr1.Menu = rltb2;
-                    expndr1.ExpandGroup = "Manual Related List";
-                    expndr1.RunExpandedEvent = true;
-                    expndr1.IsExpanded = false;
-                    expndr1.Header = RelatedLists[i].Title;
+                    var expander = new SeriesExpanderBase();
+                    expander.Margin = new Thickness(0, 0, 0, 5);
+                    expander.Menu = taskBar;
+                    expander.ExpandGroup = "Manual Related List";
+                    expander.RunExpandedEvent = true;
+                    expander.IsExpanded = false;
+                    expander.Header = RelatedLists[i].Title;
                     
-                    var lstccgw = new SeriesListContainer();
-                    lstccgw.IsRelatedList = true;
-                    lstccgw.Title = String.Empty;
+                    var listContainer = new SeriesListContainer();
+                    listContainer.IsRelatedList = true;
+                    listContainer.Title = String.Empty;
 
                     // Without its own template, the container keeps its default data template.
                     if (RelatedLists[i].ListDataTemplate != null)
                     {
-                        lstccgw.ListDataTemplate = RelatedLists[i].ListDataTemplate;
+                        listContainer.ListDataTemplate = RelatedLists[i].ListDataTemplate;
                     }
 
                     // Only the exact string "Wrapping" selects the wrapping list. Any other value,
@@ -874,17 +874,17 @@ namespace Quarevel.SELLARIO.Series.Equipment
                     switch (ListType)
                     {
                         case "Wrapping":
-                            lstccgw.ListType = SeriesListType.Wrapping;
+                            listContainer.ListType = SeriesListType.Wrapping;
                             break;
                         default:
-                            lstccgw.ListType = SeriesListType.ChartWrapping;
+                            listContainer.ListType = SeriesListType.ChartWrapping;
                             break;
                     }
 
-                    lstccgw.ItemsSourceBinding = RelatedLists[i].ItemsSource;
-                    lstccgw.SelectedItemBinding = RelatedLists[i].SelectedItem;
-                    expndr1.Content = lstccgw;
-                    sp.Children.Add(expndr1);
+                    listContainer.ItemsSourceBinding = RelatedLists[i].ItemsSource;
+                    listContainer.SelectedItemBinding = RelatedLists[i].SelectedItem;
+                    expander.Content = listContainer;
+                    sp.Children.Add(expander);
                 }
             }
 
@@ -919,9 +919,9 @@ namespace Quarevel.SELLARIO.Series.Equipment
                 pl.Related = related;
             }
 
-            var mrkdwn = new SeriesHeadline();
-            mrkdwn.Title = "Files and Documents";
-            pl.BeforeRelated = mrkdwn;
+            var headline = new SeriesHeadline();
+            headline.Title = "Files and Documents";
+            pl.BeforeRelated = headline;
 
             // The expanders built for Lists and RelatedLists are stored on each list entry. They
             // are not added to the layout here; the lists are handed to pl so the layout can place
@@ -932,30 +932,30 @@ namespace Quarevel.SELLARIO.Series.Equipment
 
                 for (int i = 0; i < Lists.Count; i++)
                 {
-                    var rltb2 = new SeriesRelatedTaskBar(Lists[i].Title);
-                    rltb2.DownloadButtonVisibility = Visibility.Collapsed;
+                    var taskBar = new SeriesRelatedTaskBar(Lists[i].Title);
+                    taskBar.DownloadButtonVisibility = Visibility.Collapsed;
 
-                    var expndr1 = new SeriesExpanderBase();
-                    expndr1.Menu = rltb2;
-                    expndr1.Margin = new Thickness(0, 0, 0, 5);
-                    expndr1.IsExpanded = false;
-                    expndr1.Header = Lists[i].Title;
+                    var expander = new SeriesExpanderBase();
+                    expander.Menu = taskBar;
+                    expander.Margin = new Thickness(0, 0, 0, 5);
+                    expander.IsExpanded = false;
+                    expander.Header = Lists[i].Title;
 
-                    var lstccgw = new SeriesListContainer();
-                    lstccgw.IsRelatedList = true;
-                    lstccgw.Title = String.Empty;
-                    lstccgw.ListType = SeriesListType.Wrapping;
-                    lstccgw.ItemsSourceBinding = Lists[i].ItemsSource;
-                    lstccgw.SelectedItemBinding = Lists[i].SelectedItem;
+                    var listContainer = new SeriesListContainer();
+                    listContainer.IsRelatedList = true;
+                    listContainer.Title = String.Empty;
+                    listContainer.ListType = SeriesListType.Wrapping;
+                    listContainer.ItemsSourceBinding = Lists[i].ItemsSource;
+                    listContainer.SelectedItemBinding = Lists[i].SelectedItem;
 
                     // Each profile list gets its own organizer context, keyed by the entry's
                     // ItemType and Title for the current tenant and user.
-                    lstccgw.DataContext = new SeriesOrganizerContext(
+                    listContainer.DataContext = new SeriesOrganizerContext(
                         GlobalSecurityConfiguration.Instance.CurrentMandant.GUID,
                         GlobalSecurityConfiguration.Instance.CurrentUser.GUID, Lists[i].ItemType, Lists[i].Title);
-                    expndr1.Content = lstccgw;
+                    expander.Content = listContainer;
 
-                    Lists[i].List = expndr1;
+                    Lists[i].List = expander;
                 }
             }
 
@@ -965,27 +965,27 @@ namespace Quarevel.SELLARIO.Series.Equipment
 
                 for (int i = 0; i < RelatedLists.Count; i++)
                 {
-                    var rltb2 = new SeriesRelatedTaskBar(RelatedLists[i].Title);
-                    rltb2.DownloadButtonVisibility = Visibility.Visible;
+                    var taskBar = new SeriesRelatedTaskBar(RelatedLists[i].Title);
+                    taskBar.DownloadButtonVisibility = Visibility.Visible;
 
-                    var expndr1 = new SeriesExpanderBase();
-                    expndr1.Menu = rltb2;
-                    expndr1.Margin = new Thickness(0, 5, 0, 0);
-                    expndr1.IsExpanded = false;
-                    expndr1.Header = RelatedLists[i].Title;
+                    var expander = new SeriesExpanderBase();
+                    expander.Menu = taskBar;
+                    expander.Margin = new Thickness(0, 5, 0, 0);
+                    expander.IsExpanded = false;
+                    expander.Header = RelatedLists[i].Title;
 
-                    var lstccgw = new SeriesListContainer();
-                    lstccgw.IsRelatedList = true;
-                    lstccgw.Title = String.Empty;
-                    lstccgw.ListType = SeriesListType.Wrapping;
+                    var listContainer = new SeriesListContainer();
+                    listContainer.IsRelatedList = true;
+                    listContainer.Title = String.Empty;
+                    listContainer.ListType = SeriesListType.Wrapping;
                     // Only entries with ItemType exactly "picture" use the picture template; all
                     // others keep the container's default.
                     if (RelatedLists[i].ItemType == "picture")
                     {
-                        lstccgw.ListDataTemplate = SeriesDocHubHelper.GetPictureTemplate();
+                        listContainer.ListDataTemplate = SeriesDocHubHelper.GetPictureTemplate();
                     }
-                    lstccgw.ItemsSourceBinding = "DocumentItems";
-                    lstccgw.SelectedItemBinding = "SelectedDocument";
+                    listContainer.ItemsSourceBinding = "DocumentItems";
+                    listContainer.SelectedItemBinding = "SelectedDocument";
 
                     var ctx = new SELLARIODocumentContext(
                         GlobalSecurityConfiguration.Instance.CurrentMandant.GUID,
@@ -996,11 +996,11 @@ namespace Quarevel.SELLARIO.Series.Equipment
                     // being built, not when an expander is opened.
                     ctx.LoadDocuments(GlobalSecurityConfiguration.Instance.CurrentUser.GUID);
 
-                    lstccgw.DataContext = ctx;
+                    listContainer.DataContext = ctx;
 
-                    expndr1.Content = lstccgw;
+                    expander.Content = listContainer;
 
-                    RelatedLists[i].List = expndr1;
+                    RelatedLists[i].List = expander;
                 }
             }
         }
@@ -1082,27 +1082,27 @@ namespace Quarevel.SELLARIO.Series.Equipment
 
                 for (int i = 0; i < Lists.Count; i++)
                 {
-                    var rltb2 = new SeriesRelatedTaskBar(Lists[i].Title);
-                    rltb2.DownloadButtonVisibility = Visibility.Collapsed;
+                    var taskBar = new SeriesRelatedTaskBar(Lists[i].Title);
+                    taskBar.DownloadButtonVisibility = Visibility.Collapsed;
 
-                    var expndr1 = new SeriesExpanderBase();
-                    expndr1.Menu = rltb2;
-                    expndr1.IsExpanded = false;
-                    expndr1.Header = Lists[i].Title;
+                    var expander = new SeriesExpanderBase();
+                    expander.Menu = taskBar;
+                    expander.IsExpanded = false;
+                    expander.Header = Lists[i].Title;
 
-                    var lstccgw = new SeriesListContainer();
-                    lstccgw.IsRelatedList = true;
-                    lstccgw.Title = String.Empty;
-                    lstccgw.ListType = SeriesListType.Wrapping;
-                    lstccgw.ItemsSourceBinding = Lists[i].ItemsSource;
-                    lstccgw.SelectedItemBinding = Lists[i].SelectedItem;
+                    var listContainer = new SeriesListContainer();
+                    listContainer.IsRelatedList = true;
+                    listContainer.Title = String.Empty;
+                    listContainer.ListType = SeriesListType.Wrapping;
+                    listContainer.ItemsSourceBinding = Lists[i].ItemsSource;
+                    listContainer.SelectedItemBinding = Lists[i].SelectedItem;
 
-                    lstccgw.DataContext = new SeriesOrganizerContext(
+                    listContainer.DataContext = new SeriesOrganizerContext(
                         GlobalSecurityConfiguration.Instance.CurrentMandant.GUID,
                         GlobalSecurityConfiguration.Instance.CurrentUser.GUID, Lists[i].ItemType, Lists[i].Title);
-                    expndr1.Content = lstccgw;
+                    expander.Content = listContainer;
 
-                    Lists[i].List = expndr1;
+                    Lists[i].List = expander;
                 }                
             }
 
@@ -1112,30 +1112,30 @@ namespace Quarevel.SELLARIO.Series.Equipment
 
                 for (int i = 0; i < RelatedLists.Count; i++)
                 {
-                    var rltb2 = new SeriesRelatedTaskBar(RelatedLists[i].Title);
-                    rltb2.DownloadButtonVisibility = Visibility.Collapsed;
+                    var taskBar = new SeriesRelatedTaskBar(RelatedLists[i].Title);
+                    taskBar.DownloadButtonVisibility = Visibility.Collapsed;
 
-                    rltb2.IsNewVisible = RelatedLists[i].IsNewVisible;
-                    rltb2.IsDeleteVisible = RelatedLists[i].IsDeleteVisible;
+                    taskBar.IsNewVisible = RelatedLists[i].IsNewVisible;
+                    taskBar.IsDeleteVisible = RelatedLists[i].IsDeleteVisible;
                     // The entry's AddType decides the type that the New button of this task bar
                     // creates.
-                    rltb2.NewType = RelatedLists[i].AddType;
+                    taskBar.NewType = RelatedLists[i].AddType;
 
-                    var expndr1 = new SeriesExpanderBase();
-                    expndr1.Menu = rltb2;
-                    expndr1.IsExpanded = false;
-                    expndr1.Header = RelatedLists[i].Title;
+                    var expander = new SeriesExpanderBase();
+                    expander.Menu = taskBar;
+                    expander.IsExpanded = false;
+                    expander.Header = RelatedLists[i].Title;
 
-                    var lstccgw = new SeriesListContainer();
-                    lstccgw.IsRelatedList = true;
-                    lstccgw.Title = String.Empty;
-                    lstccgw.ListType = SeriesListType.Wrapping;
-                    lstccgw.ItemsSourceBinding = RelatedLists[i].ItemsSource;
-                    lstccgw.SelectedItemBinding = RelatedLists[i].SelectedItem;
+                    var listContainer = new SeriesListContainer();
+                    listContainer.IsRelatedList = true;
+                    listContainer.Title = String.Empty;
+                    listContainer.ListType = SeriesListType.Wrapping;
+                    listContainer.ItemsSourceBinding = RelatedLists[i].ItemsSource;
+                    listContainer.SelectedItemBinding = RelatedLists[i].SelectedItem;
 
-                    expndr1.Content = lstccgw;
+                    expander.Content = listContainer;
 
-                    RelatedLists[i].List = expndr1;
+                    RelatedLists[i].List = expander;
                 }
             }
         }
@@ -1171,27 +1171,27 @@ namespace Quarevel.SELLARIO.Series.Equipment
 
                 for (int i = 0; i < Lists.Count; i++)
                 {
-                    var rltb2 = new SeriesRelatedTaskBar(Lists[i].Title);
-                    rltb2.DownloadButtonVisibility = Visibility.Collapsed;
+                    var taskBar = new SeriesRelatedTaskBar(Lists[i].Title);
+                    taskBar.DownloadButtonVisibility = Visibility.Collapsed;
 
-                    var expndr1 = new SeriesExpanderBase();
-                    expndr1.Menu = rltb2;
-                    expndr1.IsExpanded = false;
-                    expndr1.Header = Lists[i].Title;
+                    var expander = new SeriesExpanderBase();
+                    expander.Menu = taskBar;
+                    expander.IsExpanded = false;
+                    expander.Header = Lists[i].Title;
 
-                    var lstccgw = new SeriesListContainer();
-                    lstccgw.IsRelatedList = true;
-                    lstccgw.Title = String.Empty;
-                    lstccgw.ListType = SeriesListType.Wrapping;
-                    lstccgw.ItemsSourceBinding = Lists[i].ItemsSource;
-                    lstccgw.SelectedItemBinding = Lists[i].SelectedItem;
+                    var listContainer = new SeriesListContainer();
+                    listContainer.IsRelatedList = true;
+                    listContainer.Title = String.Empty;
+                    listContainer.ListType = SeriesListType.Wrapping;
+                    listContainer.ItemsSourceBinding = Lists[i].ItemsSource;
+                    listContainer.SelectedItemBinding = Lists[i].SelectedItem;
 
-                    lstccgw.DataContext = new SeriesOrganizerContext(
+                    listContainer.DataContext = new SeriesOrganizerContext(
                         GlobalSecurityConfiguration.Instance.CurrentMandant.GUID,
                         GlobalSecurityConfiguration.Instance.CurrentUser.GUID, Lists[i].ItemType, Lists[i].Title);
-                    expndr1.Content = lstccgw;
+                    expander.Content = listContainer;
 
-                    Lists[i].List = expndr1;
+                    Lists[i].List = expander;
                 }
             }
 
@@ -1201,27 +1201,27 @@ namespace Quarevel.SELLARIO.Series.Equipment
 
                 for (int i = 0; i < RelatedLists.Count; i++)
                 {
-                    var lstccgh = new SeriesEditContainer();
-                    lstccgh.IsManualMode = true;
-                    lstccgh.EditType = "Edit";
+                    var editContainer = new SeriesEditContainer();
+                    editContainer.IsManualMode = true;
+                    editContainer.EditType = "Edit";
 
                     // Only entries titled exactly "Roles" or "Steps" get an editor. Other entries
                     // keep their previous List value, and the container built for them is not
                     // used.
                     if (RelatedLists[i].Title == "Roles")
                     {       
-                        lstccgh.Title = "Roles";
-                        lstccgh.InterfaceType = typeof(IMBSv6Role);
+                        editContainer.Title = "Roles";
+                        editContainer.InterfaceType = typeof(IMBSv6Role);
 
-                        RelatedLists[i].List = lstccgh;
+                        RelatedLists[i].List = editContainer;
                     }
 
                     if (RelatedLists[i].Title == "Steps")
                     {
-                        lstccgh.Title = "Steps";
-                        lstccgh.InterfaceType = typeof(IMBSv6Step);
+                        editContainer.Title = "Steps";
+                        editContainer.InterfaceType = typeof(IMBSv6Step);
 
-                        RelatedLists[i].List = lstccgh;
+                        RelatedLists[i].List = editContainer;
                     }
                 }
             }

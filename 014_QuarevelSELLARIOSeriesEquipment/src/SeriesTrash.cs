@@ -270,31 +270,31 @@ namespace Quarevel.SELLARIO.Series.Equipment
 
             // Result blocks the calling thread until the query has finished, so the lists are
             // filled on the caller's thread.
-            List<MBSv6DynamicContent> tis = itemsTask.Result;
+            List<MBSv6DynamicContent> loadedItems = itemsTask.Result;
 
             // create the list
-            foreach (MBSv6DynamicContent ti in tis)
+            foreach (MBSv6DynamicContent ti in loadedItems)
             {
                 TrashItems.Add(ti);
             }
 
             // split alternately into two columns
-            int planB = tis.Count;
-            for (int i = 0; i <= planB; i++)
+            int itemCount = loadedItems.Count;
+            for (int i = 0; i <= itemCount; i++)
             {
                 if (i % 2 == 0)
                 {
-                    if (i < planB)
+                    if (i < itemCount)
                     {
-                        TrashItems1.Add(tis[i]);
+                        TrashItems1.Add(loadedItems[i]);
                     }
                 }
 
                 if (i % 2 == 1)
                 {
-                    if (i < planB)
+                    if (i < itemCount)
                     {
-                        TrashItems2.Add(tis[i]);
+                        TrashItems2.Add(loadedItems[i]);
                     }
                 }
             }
