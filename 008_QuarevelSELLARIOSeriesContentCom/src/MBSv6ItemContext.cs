@@ -189,20 +189,20 @@ namespace Quarevel.SELLARIO.Series.Content.Components
         {
             // The plain object makes the later cast yield null when nothing was selected, so no
             // reselection is attempted.
-            object currentFarm=new object();
+            object selected=new object();
             if (this.SelectedTaxonomy != null)
             {
-                currentFarm = this.SelectedTaxonomy;
+                selected = this.SelectedTaxonomy;
             }
             _TaxonomyItems.Clear();
             foreach (MBSv6Taxonomy item in MBSv6Taxonomy.GetAllMainItems((Guid)this.PrincipalGUID,null))
             {
                 _TaxonomyItems.Add(item);
             }
-            MBSv6Taxonomy _farm = currentFarm as MBSv6Taxonomy;
-            if (_farm != null)
+            MBSv6Taxonomy previous = selected as MBSv6Taxonomy;
+            if (previous != null)
             {
-                this.SelectedTaxonomy = this.TaxonomyItems.Where(item => item.GUID == _farm.GUID).FirstOrDefault();
+                this.SelectedTaxonomy = this.TaxonomyItems.Where(item => item.GUID == previous.GUID).FirstOrDefault();
             }
         }
 

@@ -163,12 +163,12 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
                 _ExtensibleItems.Add(item);
             }
 
-            SELLARIOExtensibleObject _farm = selected as SELLARIOExtensibleObject;
+            SELLARIOExtensibleObject previous = selected as SELLARIOExtensibleObject;
 
-            if (_farm != null)
+            if (previous != null)
             {
                 // Null when the previously selected item is no longer in the filtered result.
-                SelectedExtensible = ExtensibleItems.Where(item => item.GUID == _farm.GUID).FirstOrDefault();
+                SelectedExtensible = ExtensibleItems.Where(item => item.GUID == previous.GUID).FirstOrDefault();
             }
 
         }

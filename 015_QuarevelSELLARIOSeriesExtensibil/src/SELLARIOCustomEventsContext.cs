@@ -205,10 +205,10 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
 
             // A plain object stands for "nothing selected", so the type check below skips
             // restoring the selection.
-            object farmObject = new object();
+            object selected = new object();
             if (SelectedExtensible != null)
             {
-                farmObject = SelectedExtensible;
+                selected = SelectedExtensible;
             }
 
             // The collection is refilled in place rather than replaced, so bound views keep the
@@ -221,12 +221,12 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
             }
 
             //setting the right position.. after reload the list is the old one.. so we are looking for the last selected item in the new list and select them
-            if (farmObject is SELLARIOExtensibleObject)
+            if (selected is SELLARIOExtensibleObject)
             {
-                SELLARIOExtensibleObject farm = farmObject as SELLARIOExtensibleObject;
+                SELLARIOExtensibleObject previous = selected as SELLARIOExtensibleObject;
                 // Selection is matched by GUID because reloaded items are new instances; null if
                 // the item is gone.
-                SelectedExtensible = ExtensibleItems.Where(item => item.GUID == farm.GUID).FirstOrDefault();
+                SelectedExtensible = ExtensibleItems.Where(item => item.GUID == previous.GUID).FirstOrDefault();
             }
         }
         #endregion     

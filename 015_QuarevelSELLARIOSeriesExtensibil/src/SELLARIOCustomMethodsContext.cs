@@ -167,13 +167,13 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
                 _ExtensibleItems.Add(item);
             }
 
-            SELLARIOExtensibleObject _farm = selected as SELLARIOExtensibleObject;
+            SELLARIOExtensibleObject previous = selected as SELLARIOExtensibleObject;
 
-            if (_farm != null)
+            if (previous != null)
             {
                 // The list holds new instances, so the match goes by GUID; null when the item is
                 // no longer present, for example after the filter changes.
-                SelectedExtensible = ExtensibleItems.Where(item => item.GUID == _farm.GUID).FirstOrDefault();
+                SelectedExtensible = ExtensibleItems.Where(item => item.GUID == previous.GUID).FirstOrDefault();
             }
 
         }

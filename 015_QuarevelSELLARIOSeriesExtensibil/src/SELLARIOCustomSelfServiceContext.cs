@@ -186,12 +186,12 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
                 _ExtensibleItems.Add(item);
             }
 
-            SELLARIOExtensibleObject _farm = selected as SELLARIOExtensibleObject;
+            SELLARIOExtensibleObject previous = selected as SELLARIOExtensibleObject;
 
-            if (_farm != null)
+            if (previous != null)
             {
                 // Setting the property, not the field, also restores the matching service type.
-                SelectedExtensible = ExtensibleItems.Where(item => item.GUID == _farm.GUID).FirstOrDefault();
+                SelectedExtensible = ExtensibleItems.Where(item => item.GUID == previous.GUID).FirstOrDefault();
             }
         }
 

@@ -19,7 +19,7 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
     /// </summary>
     public class SELLARIOExtensibilityAddDLLContext : SeriesBaseContext
     {
-        private SELLARIOExtensibleObject _SelectedFarm;
+        private SELLARIOExtensibleObject _SelectedExtensible;
         public string Type
         {
             get
@@ -212,12 +212,12 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
         {
             get
             {
-                return _SelectedFarm;
+                return _SelectedExtensible;
             }
 
             set
             {
-                _SelectedFarm = value;
+                _SelectedExtensible = value;
                 NotifyPropertyChanged("SelectedExtensible");
             }
         }
@@ -228,10 +228,10 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
         {
             // The placeholder is a plain object, so the "as" cast further down yields null when
             // nothing was selected.
-            Object selc = new Object();
+            Object selected = new Object();
             if (SelectedExtensible != null)
             {
-                selc = SelectedExtensible;
+                selected = SelectedExtensible;
             }
             // The backing collection is cleared and refilled in place. Bindings to the same
             // instance see the change without a property notification.
@@ -241,11 +241,11 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
             {
                 _ExtensibleItems.Add(item);
             }
-            SELLARIOExtensibleObject _farm = selc as SELLARIOExtensibleObject;
+            SELLARIOExtensibleObject previous = selected as SELLARIOExtensibleObject;
             // Items are new instances after the reload, so the selection is restored by GUID. If
             // the item no longer exists, the selection becomes null.
-            if (_farm != null)
-                SelectedExtensible = ExtensibleItems.Where(item => item.GUID == _farm.GUID).FirstOrDefault();
+            if (previous != null)
+                SelectedExtensible = ExtensibleItems.Where(item => item.GUID == previous.GUID).FirstOrDefault();
         }
     }
 }

@@ -82,10 +82,10 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
             // This starts as a plain object rather than null so that the "as" cast below yields
             // null when nothing was selected. In that case the restore step is skipped and the
             // selection is left as it is.
-            var farmGUID = new Object();
+            var selected = new Object();
             if (SelectedBoardSelfService != null)
             {
-                farmGUID = SelectedBoardSelfService;
+                selected = SelectedBoardSelfService;
             }
 
             // The selection is captured before Clear because emptying the list can make a bound
@@ -104,13 +104,13 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
             }
 
             //Restore selected item from current / previous context
-            var farm = farmGUID as SELLARIOExtensibleObject;
-            if (farm != null)
+            var previous = selected as SELLARIOExtensibleObject;
+            if (previous != null)
             {
                 // The match is made by GUID, not by reference, because the reload hands back new
                 // item objects. If the entry no longer exists, FirstOrDefault gives null and the
                 // selection is cleared. If two items share a GUID, the first one wins.
-                SelectedBoardSelfService = BoardSelfServices.Where(item => item.GUID == farm.GUID).FirstOrDefault();
+                SelectedBoardSelfService = BoardSelfServices.Where(item => item.GUID == previous.GUID).FirstOrDefault();
             }
         }
 
@@ -154,10 +154,10 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
         public void LoadManagementSelfServices()
         {
 
-            var farmGUID = new Object();
+            var selected = new Object();
             if (SelectedManagementSelfService != null)
             {
-                farmGUID = SelectedManagementSelfService;
+                selected = SelectedManagementSelfService;
             }
 
             this._ManagementSelfServices.Clear();
@@ -167,12 +167,12 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
             }
 
             //Restore selected item from current / previous context
-            var farm = farmGUID as SELLARIOExtensibleObject;
-            if (farm != null)
+            var previous = selected as SELLARIOExtensibleObject;
+            if (previous != null)
             {
                 // Finds the entry again by GUID. If it is no longer there, the selection becomes
                 // null.
-                SelectedManagementSelfService = ManagementSelfServices.Where(item => item.GUID == farm.GUID).FirstOrDefault();
+                SelectedManagementSelfService = ManagementSelfServices.Where(item => item.GUID == previous.GUID).FirstOrDefault();
             }
         }
 
@@ -214,10 +214,10 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
         /// </summary>
         public void LoadLeadSelfServices()
         {
-            var farmGUID = new Object();
+            var selected = new Object();
             if (SelectedLeadSelfService != null)
             {
-                farmGUID = SelectedLeadSelfService;
+                selected = SelectedLeadSelfService;
             }
 
             this._LeadSelfServices.Clear();
@@ -227,12 +227,12 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
             }
 
             //Restore selected item from current / previous context
-            var farm = farmGUID as SELLARIOExtensibleObject;
-            if (farm != null)
+            var previous = selected as SELLARIOExtensibleObject;
+            if (previous != null)
             {
                 // Finds the entry again by GUID. If it is no longer there, the selection becomes
                 // null.
-                SelectedLeadSelfService = LeadSelfServices.Where(item => item.GUID == farm.GUID).FirstOrDefault();
+                SelectedLeadSelfService = LeadSelfServices.Where(item => item.GUID == previous.GUID).FirstOrDefault();
             }
         }
 
@@ -276,10 +276,10 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
         public void LoadCCSelfServices()
         {
 
-            var farmGUID = new Object();
+            var selected = new Object();
             if (SelectedCCSelfService != null)
             {
-                farmGUID = SelectedCCSelfService;
+                selected = SelectedCCSelfService;
             }
 
             this._CCSelfServices.Clear();
@@ -291,12 +291,12 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
             }
 
             //Restore selected item from current / previous context
-            var farm = farmGUID as SELLARIOExtensibleObject;
-            if (farm != null)
+            var previous = selected as SELLARIOExtensibleObject;
+            if (previous != null)
             {
                 // Finds the entry again by GUID. If it is no longer there, the selection becomes
                 // null.
-                SelectedCCSelfService = CCSelfServices.Where(item => item.GUID == farm.GUID).FirstOrDefault();
+                SelectedCCSelfService = CCSelfServices.Where(item => item.GUID == previous.GUID).FirstOrDefault();
             }
         }
 
@@ -339,10 +339,10 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
         public void LoadHCMSelfServices()
         {
 
-            var farmGUID = new Object();
+            var selected = new Object();
             if (SelectedHCMSelfService != null)
             {
-                farmGUID = SelectedHCMSelfService;
+                selected = SelectedHCMSelfService;
             }
 
             this._HCMSelfServices.Clear();
@@ -352,12 +352,12 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
             }
 
             //Restore selected item from current / previous context
-            var farm = farmGUID as SELLARIOExtensibleObject;
-            if (farm != null)
+            var previous = selected as SELLARIOExtensibleObject;
+            if (previous != null)
             {
                 // Finds the entry again by GUID. If it is no longer there, the selection becomes
                 // null.
-                SelectedHCMSelfService = HCMSelfServices.Where(item => item.GUID == farm.GUID).FirstOrDefault();
+                SelectedHCMSelfService = HCMSelfServices.Where(item => item.GUID == previous.GUID).FirstOrDefault();
             }
         }
 
@@ -400,10 +400,10 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
         public void LoadSupervisorSelfServices()
         {
 
-            var farmGUID = new Object();
+            var selected = new Object();
             if (SelectedSupervisorSelfService != null)
             {
-                farmGUID = SelectedSupervisorSelfService;
+                selected = SelectedSupervisorSelfService;
             }
 
             this._SupervisorSelfServices.Clear();
@@ -413,12 +413,12 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
             }
 
             //Restore selected item from current / previous context
-            var farm = farmGUID as SELLARIOExtensibleObject;
-            if (farm != null)
+            var previous = selected as SELLARIOExtensibleObject;
+            if (previous != null)
             {
                 // Finds the entry again by GUID. If it is no longer there, the selection becomes
                 // null.
-                SelectedSupervisorSelfService = SupervisorSelfServices.Where(item => item.GUID == farm.GUID).FirstOrDefault();
+                SelectedSupervisorSelfService = SupervisorSelfServices.Where(item => item.GUID == previous.GUID).FirstOrDefault();
             }
         }
 
@@ -461,10 +461,10 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
         public void LoadSpecialistSelfServices()
         {
 
-            var farmGUID = new Object();
+            var selected = new Object();
             if (SelectedSpecialistSelfService != null)
             {
-                farmGUID = SelectedSpecialistSelfService;
+                selected = SelectedSpecialistSelfService;
             }
 
             this._SpecialistSelfServices.Clear();
@@ -474,12 +474,12 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
             }
 
             //Restore selected item from current / previous context
-            var farm = farmGUID as SELLARIOExtensibleObject;
-            if (farm != null)
+            var previous = selected as SELLARIOExtensibleObject;
+            if (previous != null)
             {
                 // Finds the entry again by GUID. If it is no longer there, the selection becomes
                 // null.
-                SelectedSpecialistSelfService = SpecialistSelfServices.Where(item => item.GUID == farm.GUID).FirstOrDefault();
+                SelectedSpecialistSelfService = SpecialistSelfServices.Where(item => item.GUID == previous.GUID).FirstOrDefault();
             }
         }
 
@@ -522,10 +522,10 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
         public void LoadEmployeeSelfServices()
         {
 
-            var farmGUID = new Object();
+            var selected = new Object();
             if (SelectedEmployeeSelfService != null)
             {
-                farmGUID = SelectedEmployeeSelfService;
+                selected = SelectedEmployeeSelfService;
             }
 
             this._EmployeeSelfServices.Clear();
@@ -535,12 +535,12 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
             }
 
             //Restore selected item from current / previous context
-            var farm = farmGUID as SELLARIOExtensibleObject;
-            if (farm != null)
+            var previous = selected as SELLARIOExtensibleObject;
+            if (previous != null)
             {
                 // Finds the entry again by GUID. If it is no longer there, the selection becomes
                 // null.
-                SelectedEmployeeSelfService = EmployeeSelfServices.Where(item => item.GUID == farm.GUID).FirstOrDefault();
+                SelectedEmployeeSelfService = EmployeeSelfServices.Where(item => item.GUID == previous.GUID).FirstOrDefault();
             }
         }
 
