@@ -328,8 +328,7 @@ namespace Quarevel.SELLARIO.Series.BusinessComponents
                 SeriesPageLayoutBase layout = new SeriesPageLayoutBase();
                 layout.PageType = SeriesPageType.Business;
 
-                SeriesHierarchyInformation use1 = new SeriesHierarchyInformation();
-                layout.List = use1;
+                layout.List = new SeriesHierarchyInformation();
                 masterPage.Content = layout;
                 // Back navigation from this page returns to the hierarchy overview.
                 SeriesInstance.SE.BackwardNavigation = "BusinessHierarchyOverview";
@@ -350,8 +349,7 @@ namespace Quarevel.SELLARIO.Series.BusinessComponents
                 SeriesPageLayoutBase layout = new SeriesPageLayoutBase();
                 layout.PageType = SeriesPageType.Business;
 
-                SeriesHierarchyCanvas use1 = new SeriesHierarchyCanvas();
-                layout.List = use1;
+                layout.List = new SeriesHierarchyCanvas();
                 masterPage.Content = layout;
                 SeriesInstance.SE.BackwardNavigation = "BusinessHierarchyOverview";
                 return true;
@@ -371,8 +369,7 @@ namespace Quarevel.SELLARIO.Series.BusinessComponents
                 SeriesPageLayoutBase layout = new SeriesPageLayoutBase();
                 layout.PageType = SeriesPageType.Business;
 
-                SeriesHierarchyStrategy use1 = new SeriesHierarchyStrategy();
-                layout.List = use1;
+                layout.List = new SeriesHierarchyStrategy();
                 masterPage.Content = layout;
                 SeriesInstance.SE.BackwardNavigation = "BusinessHierarchyOverview";
                 return true;
@@ -394,8 +391,7 @@ namespace Quarevel.SELLARIO.Series.BusinessComponents
                 SeriesPageLayoutBase layout = new SeriesPageLayoutBase();
                 layout.PageType = SeriesPageType.Business;
 
-                SeriesEditBusinessHierarchy use1 = new SeriesEditBusinessHierarchy();
-                layout.List = use1;
+                layout.List = new SeriesEditBusinessHierarchy();
                 masterPage.Content = layout;
                 SeriesInstance.SE.BackwardNavigation = "BusinessHierarchyOverview";
                 return true;
@@ -416,8 +412,7 @@ namespace Quarevel.SELLARIO.Series.BusinessComponents
                 SeriesPageLayoutBase layout = new SeriesPageLayoutBase();
                 layout.PageType = SeriesPageType.Business;
 
-                SeriesEditHierarchyBusinessCanvas use1 = new SeriesEditHierarchyBusinessCanvas();
-                layout.List = use1;
+                layout.List = new SeriesEditHierarchyBusinessCanvas();
                 masterPage.Content = layout;
                 SeriesInstance.SE.BackwardNavigation = "BusinessHierarchyOverview";
                 return true;

@@ -66,8 +66,7 @@ namespace Quarevel.SELLARIO.Series.Controls.Edit
         {
             get
             {
-                string p =  (string)GetValue(SeriesEditContainer.EditTypeProperty);
-                return p;
+                return (string)GetValue(SeriesEditContainer.EditTypeProperty);
             }
             set
             {
@@ -85,8 +84,7 @@ namespace Quarevel.SELLARIO.Series.Controls.Edit
             get {
                 if (GetValue(SeriesEditContainer.InterfaceTypeProperty) != null)
                 {
-                    Type t = (Type)GetValue(SeriesEditContainer.InterfaceTypeProperty);
-                    return t;
+                    return (Type)GetValue(SeriesEditContainer.InterfaceTypeProperty);
                 }
                 else
                 {

@@ -1437,7 +1437,7 @@ namespace Quarevel.SELLARIO.Series.Equipment
                         // inside the loop, so it is always null at this check and a new delegate
                         // is built for every inline entry.
                         if (action == null) action = (Action)delegate { SELLARIOActivator.LoadAndRunAssemblyAsMethod(ext.Binary, ext.Namespace, ext.Class, ext.Method); };
-                        var op = disp.BeginInvoke(DispatcherPriority.SystemIdle, action);
+                        disp.BeginInvoke(DispatcherPriority.SystemIdle, action);
                         break;
                     default:
                         break;
