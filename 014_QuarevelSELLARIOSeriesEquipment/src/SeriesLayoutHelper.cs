@@ -1436,7 +1436,7 @@ namespace Quarevel.SELLARIO.Series.Equipment
                         // rendering of the page that is loading. The action variable is declared
                         // inside the loop, so it is always null at this check and a new delegate
                         // is built for every inline entry.
-                        if (action == null) action = (Action)delegate { SELLARIOActivator.LoadAndRunAssemblyAsMethod(ext.Binary, ext.Namespace, ext.Class, ext.Method); };
+                        if (action == null) action = delegate { SELLARIOActivator.LoadAndRunAssemblyAsMethod(ext.Binary, ext.Namespace, ext.Class, ext.Method); };
                         disp.BeginInvoke(DispatcherPriority.SystemIdle, action);
                         break;
                     default:

@@ -67,7 +67,7 @@ namespace Quarevel.SELLARIO.Series.Equipment
 			// would then fail on ctx.
 			if (GlobalSecurityConfiguration.Instance.CurrentMandant != null && GlobalSecurityConfiguration.Instance.CurrentUser != null)
             {
-                ctx = new SeriesNavigationContext((Guid)GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, (Guid)GlobalSecurityConfiguration.Instance.CurrentUser.GUID);
+                ctx = new SeriesNavigationContext(GlobalSecurityConfiguration.Instance.CurrentMandant.GUID, GlobalSecurityConfiguration.Instance.CurrentUser.GUID);
                 ctx.PropertyChanged += new PropertyChangedEventHandler(OnContextPropertyChanged);
 			}
             this.MouseEnter += new System.Windows.Input.MouseEventHandler(OnMouseEnter);
