@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using Quarevel.SELLARIO.v6.Content.Services;
+using Quarevel.SELLARIO.v6.Content.Components;
 using Quarevel.SELLARIO.v6.AppHost.Services;
 using System.Collections.ObjectModel;
 using Quarevel.SELLARIO.Series.Infrastructure;
@@ -144,10 +145,10 @@ namespace Quarevel.SELLARIO.Series.Content.Components
             this.Items.Clear();
 
             // Searches by Matchcode within RelatedContentTypeGUID using empty sort and
-            // fixed-column lists, with 300, 25, 1 passed as given.
-            foreach (MBSv6DynamicContent dc in MBSv6DynamicContent.GetAllItems(UserGUID.Value, 300, Matchcode, 
+            // fixed-column lists, with the read permission, page size 25 and page 1.
+            foreach (MBSv6DynamicContent dc in MBSv6DynamicContent.GetAllItems(UserGUID.Value, MBSv6ContentContext.ReadPermission, Matchcode, 
                 PrincipalGUID.Value, RelatedContentTypeGUID, Guid.Empty, app._hierarchicalAppConfigGUIDS
-                , sortItemList, fixedColumnList, 25, 1, true, 0))
+                , sortItemList, fixedColumnList, 25, 1, true, MBSv6DynamicContent.StatusLive))
             {
                 this.Items.Add(dc);
 			}

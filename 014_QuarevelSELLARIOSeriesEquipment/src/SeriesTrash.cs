@@ -7,6 +7,7 @@ using Quarevel.SELLARIO.v6.Security.Services;
 using System.Windows.Controls;
 using Quarevel.SELLARIO.v6.AppHost.Services;
 using Quarevel.SELLARIO.v6.Content.Services;
+using Quarevel.SELLARIO.v6.Content.Components;
 using Quarevel.SELLARIO.v6.Search.Services;
 using Quarevel.SELLARIO.v6.Organizer.Services;
 using Quarevel.SELLARIO.General.Infrastructure;
@@ -264,7 +265,7 @@ namespace Quarevel.SELLARIO.Series.Equipment
             TrashItems2.Clear();
 
             System.Threading.Tasks.Task<List<MBSv6DynamicContent>> itemsTask = System.Threading.Tasks.Task<List<MBSv6DynamicContent>>.Factory.StartNew(() =>
-            MBSv6DynamicContent.GetAllItems4Trash(UserGUID.Value, 300, Matchcode, PrincipalGUID.Value,
+            MBSv6DynamicContent.GetAllItems4Trash(UserGUID.Value, MBSv6ContentContext.ReadPermission, Matchcode, PrincipalGUID.Value,
                 SeriesHelper.GetApplication()._hierarchicalAppConfigGUIDS, 100, 1, isSecureForm)
             );
 
