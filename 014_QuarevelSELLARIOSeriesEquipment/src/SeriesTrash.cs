@@ -7,6 +7,7 @@ using Quarevel.SELLARIO.v6.Security.Services;
 using System.Windows.Controls;
 using Quarevel.SELLARIO.v6.AppHost.Services;
 using Quarevel.SELLARIO.v6.Content.Services;
+using Quarevel.SELLARIO.v6.Content.Components;
 using Quarevel.SELLARIO.v6.Search.Services;
 using Quarevel.SELLARIO.v6.Organizer.Services;
 using Quarevel.SELLARIO.General.Infrastructure;
@@ -264,37 +265,37 @@ namespace Quarevel.SELLARIO.Series.Equipment
             TrashItems2.Clear();
 
             System.Threading.Tasks.Task<List<MBSv6DynamicContent>> itemsTask = System.Threading.Tasks.Task<List<MBSv6DynamicContent>>.Factory.StartNew(() =>
-            MBSv6DynamicContent.GetAllItems4Trash(UserGUID.Value, 300, Matchcode, PrincipalGUID.Value,
+            MBSv6DynamicContent.GetAllItems4Trash(UserGUID.Value, MBSv6ContentContext.ReadPermission, Matchcode, PrincipalGUID.Value,
                 SeriesHelper.GetApplication()._hierarchicalAppConfigGUIDS, 100, 1, isSecureForm)
             );
 
             // Result blocks the calling thread until the query has finished, so the lists are
             // filled on the caller's thread.
-            List<MBSv6DynamicContent> tis = itemsTask.Result;
+            List<MBSv6DynamicContent> loadedItems = itemsTask.Result;
 
             // create the list
-            foreach (MBSv6DynamicContent ti in tis)
+            foreach (MBSv6DynamicContent ti in loadedItems)
             {
                 TrashItems.Add(ti);
             }
 
             // split alternately into two columns
-            int planB = tis.Count;
-            for (int i = 0; i <= planB; i++)
+            int itemCount = loadedItems.Count;
+            for (int i = 0; i <= itemCount; i++)
             {
                 if (i % 2 == 0)
                 {
-                    if (i < planB)
+                    if (i < itemCount)
                     {
-                        TrashItems1.Add(tis[i]);
+                        TrashItems1.Add(loadedItems[i]);
                     }
                 }
 
                 if (i % 2 == 1)
                 {
-                    if (i < planB)
+                    if (i < itemCount)
                     {
-                        TrashItems2.Add(tis[i]);
+                        TrashItems2.Add(loadedItems[i]);
                     }
                 }
             }
