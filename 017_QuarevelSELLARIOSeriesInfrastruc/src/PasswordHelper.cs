@@ -69,7 +69,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
 
             // Skipped when the change came from the user typing, which avoids resetting the box's
             // text and caret.
-            if (!(bool)GetIsUpdating(passwordBox))
+            if (!GetIsUpdating(passwordBox))
             {
                 passwordBox.Password = (string)e.NewValue;
             }

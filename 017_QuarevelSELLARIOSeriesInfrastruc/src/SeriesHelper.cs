@@ -374,9 +374,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
             ISeriesPageLayout parent = parentObject as ISeriesPageLayout;
             if (parent != null)
             {
-                // This explicit cast throws when Context is a non-null object that is not
-                // IContextMinimal. A null Context returns null.
-                return (IContextMinimal)parent.Context;
+                return parent.Context;
             }
             else
             {
@@ -2046,8 +2044,9 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
         /// </summary>
         public static void ClearAction()
         {
-            // The cast is direct, so a non-Series application throws here, as does a missing one.
-            SeriesApplication application = (SeriesApplication) SeriesApplication.Current;
+            // SeriesApplication.Current casts directly, so a non-Series application throws here, as
+            // does a missing one.
+            SeriesApplication application = SeriesApplication.Current;
             ISeriesMasterPage _MasterPage = application.GetMasterPage() as ISeriesMasterPage ;
             if (_MasterPage != null)
             {
@@ -2061,7 +2060,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
         public static void ClearCenter()
         {
             // As in ClearAction, there is no null check on the application.
-            SeriesApplication application = (SeriesApplication)SeriesApplication.Current;
+            SeriesApplication application = SeriesApplication.Current;
             ISeriesMasterPage _MasterPage = application.GetMasterPage() as ISeriesMasterPage;
             if (_MasterPage != null)
             {

@@ -83,7 +83,7 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
             }
             // The parent lookup waits for Loaded because the item is not yet in the visual tree
             // when the constructor runs.
-            designer=SeriesHelper.TryFindParent<SeriesBusinessProcessDesigner>(this as DependencyObject);
+            designer=SeriesHelper.TryFindParent<SeriesBusinessProcessDesigner>(this);
             SeriesGlobalContext.ME.RunButtonClick -= new SeriesButtonWorker(OnButtonClick);
             SeriesGlobalContext.ME.RunButtonClick += new SeriesButtonWorker(OnButtonClick);
         }
@@ -128,7 +128,7 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
                     // under the designer.
                     if(designer==null)
                     {
-                        designer = SeriesHelper.TryFindParent<SeriesBusinessProcessDesigner>(this as DependencyObject);
+                        designer = SeriesHelper.TryFindParent<SeriesBusinessProcessDesigner>(this);
                     }
                     if (designer != null)
                     {

@@ -84,7 +84,7 @@ namespace Quarevel.SELLARIO.Series.SearchComponents
             {
                 if (!string.IsNullOrEmpty(Matchcode))
                 {
-                    SeriesApplication _application = SeriesHelper.GetApplication() as SeriesApplication;
+                    SeriesApplication _application = SeriesHelper.GetApplication();
                     ISeriesMasterPage masterPage = _application.GetMasterPage() as ISeriesMasterPage;
 
                     if (masterPage != null)

@@ -467,7 +467,7 @@ namespace Quarevel.SELLARIO.Series.Setup
                 this.CurrentState = "Progress";
                 SELLARIOLogging.WriteLog("Start Complete Installation", "Complete Installation");
                 
-                SeriesSetupContext context = this as SeriesSetupContext;
+                SeriesSetupContext context = this;
                 if (context != null)
                 {
                     SELLARIOLogging.WriteLog("Set Complete Installation", "Complete Installation");
