@@ -60,8 +60,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
 
         public static byte[] BuildZipPackage(DirectoryInfo di)
         {
-            byte[] bytes = new byte[0];            
-            return bytes;        
+            return new byte[0];
         }
 
         public static void UnZipPackage(byte[] bytes, DirectoryInfo di)

@@ -335,9 +335,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
             {
                 // Alpha 45 of 255 gives roughly 18 % opacity over a dark grey, 33 = 0x21 in each
                 // channel. Content behind it stays visible.
-                SolidColorBrush br = new SolidColorBrush(Color.FromArgb(45, 33, 33, 33));
-
-                return br;
+                return new SolidColorBrush(Color.FromArgb(45, 33, 33, 33));
             }
         }
         #endregion
@@ -355,9 +353,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
             {
                 // The angle constructor runs the gradient diagonally at 45 degrees from the first
                 // colour to the second.
-                LinearGradientBrush brs = new LinearGradientBrush((Color)colorConverter.ConvertFrom("#7E1E64"), (Color)colorConverter.ConvertFrom("#82327D"), 45d);
-
-                return brs;
+                return new LinearGradientBrush((Color)colorConverter.ConvertFrom("#7E1E64"), (Color)colorConverter.ConvertFrom("#82327D"), 45d);
             }
         }
         public static Brush SlateOrange { get { return (SolidColorBrush)brushConverter.ConvertFrom("#EB7A2A"); } }
@@ -381,9 +377,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
             {
                 // An angle of 270 degrees runs the gradient vertically, between two close dark
                 // greys.
-                LinearGradientBrush brs = new LinearGradientBrush((Color)colorConverter.ConvertFrom("#272727"), (Color)colorConverter.ConvertFrom("#2c2c2c"), 270d);
-
-                return brs;
+                return new LinearGradientBrush((Color)colorConverter.ConvertFrom("#272727"), (Color)colorConverter.ConvertFrom("#2c2c2c"), 270d);
             }
         }
         public static Brush ZuneBackground { get { return (SolidColorBrush)brushConverter.ConvertFrom("#333333"); } }
@@ -408,8 +402,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
             {
                 Color normalColor = (Color)colorConverter.ConvertFrom("#163B5F");
                 Color darkColor = (Color)colorConverter.ConvertFrom("#477AAB");
-                LinearGradientBrush brd = new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
-                return brd;
+                return new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
             }
         }
         public static LinearGradientBrush Metro_Royal
@@ -418,8 +411,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
             {
                 Color normalColor = (Color)colorConverter.ConvertFrom("#2F567C");
                 Color darkColor = (Color)colorConverter.ConvertFrom("#6494C3");
-                LinearGradientBrush brd = new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
-                return brd;
+                return new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
             }
         }
         public static LinearGradientBrush Metro_Minze
@@ -428,8 +420,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
             {
                 Color normalColor = (Color)colorConverter.ConvertFrom("#34628E");
                 Color darkColor = (Color)colorConverter.ConvertFrom("#6AA4DB");
-                LinearGradientBrush brd = new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
-                return brd;
+                return new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
             }
         }
         public static LinearGradientBrush Metro_DarkViolett
@@ -438,8 +429,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
             {
                 Color normalColor = (Color)colorConverter.ConvertFrom("#552371");
                 Color darkColor = (Color)colorConverter.ConvertFrom("#842388");
-                LinearGradientBrush brd = new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
-                return brd;
+                return new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
             }
         }
         /// <summary>
@@ -451,8 +441,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
             {
                 Color normalColor = (Color)colorConverter.ConvertFrom("#552371");
                 Color darkColor = (Color)colorConverter.ConvertFrom("#842388");
-                LinearGradientBrush brd = new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
-                return brd;
+                return new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
             }
         }
         public static LinearGradientBrush Metro_DarkRose
@@ -461,8 +450,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
             {
                 Color normalColor = (Color)colorConverter.ConvertFrom("#91235F");
                 Color darkColor = (Color)colorConverter.ConvertFrom("#D75FAF");
-                LinearGradientBrush brd = new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
-                return brd;
+                return new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
             }
         }
         /// <summary>
@@ -474,8 +462,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
             {
                 Color normalColor = (Color)colorConverter.ConvertFrom("#91235F");
                 Color darkColor = (Color)colorConverter.ConvertFrom("#D75FAF");
-                LinearGradientBrush brd = new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
-                return brd;
+                return new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
             }
         }
         public static LinearGradientBrush Metro_DarkRed
@@ -485,8 +472,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
 
                 Color normalColor = (Color)colorConverter.ConvertFrom("#4B0000");
                 Color darkColor = (Color)colorConverter.ConvertFrom("#B90000");
-                LinearGradientBrush brd = new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
-                return brd;
+                return new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
             }
         }
         public static LinearGradientBrush Metro_Red
@@ -496,8 +482,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
 
                 Color normalColor = (Color)colorConverter.ConvertFrom("#91141E");
                 Color darkColor = (Color)colorConverter.ConvertFrom("#C82D3C");
-                LinearGradientBrush brd = new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
-                return brd;
+                return new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
             }
         }
         public static LinearGradientBrush Metro_DarkOrange
@@ -506,8 +491,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
             {
                 Color normalColor = (Color)colorConverter.ConvertFrom("#FCD820");
                 Color darkColor = (Color)colorConverter.ConvertFrom("#F5AA2D");
-                LinearGradientBrush brd = new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
-                return brd;
+                return new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
             }
         }
         /// <summary>
@@ -519,8 +503,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
             {
                 Color normalColor = (Color)colorConverter.ConvertFrom("#FCD820");
                 Color darkColor = (Color)colorConverter.ConvertFrom("#F5AA2D");
-                LinearGradientBrush brd = new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
-                return brd;
+                return new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
             }
         }
         public static LinearGradientBrush Metro_DarkYellow
@@ -529,8 +512,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
             {
                 Color normalColor = (Color)colorConverter.ConvertFrom("#FFEB59");
                 Color darkColor = (Color)colorConverter.ConvertFrom("#FFE123");
-                LinearGradientBrush brd = new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
-                return brd;
+                return new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
             }
         }
         public static LinearGradientBrush Metro_Yellow
@@ -539,8 +521,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
             {
                 Color normalColor = (Color)colorConverter.ConvertFrom("#FFF951");
                 Color darkColor = (Color)colorConverter.ConvertFrom("#FFF71C");
-                LinearGradientBrush brd = new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
-                return brd;
+                return new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
             }
         }
         public static LinearGradientBrush Metro_DarkGreen
@@ -549,8 +530,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
             {
                 Color normalColor = (Color)colorConverter.ConvertFrom("#10550F");
                 Color darkColor = (Color)colorConverter.ConvertFrom("#106D0F");
-                LinearGradientBrush brd = new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
-                return brd;
+                return new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
             }
         }
         public static LinearGradientBrush Metro_Green
@@ -559,8 +539,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
             {
                 Color normalColor = (Color)colorConverter.ConvertFrom("#10840F");
                 Color darkColor = (Color)colorConverter.ConvertFrom("#10B20F");
-                LinearGradientBrush brd = new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
-                return brd;
+                return new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
             }
         }
         public static LinearGradientBrush Metro_LightGreen
@@ -569,8 +548,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
             {
                 Color normalColor = (Color)colorConverter.ConvertFrom("#19730F");
                 Color darkColor = (Color)colorConverter.ConvertFrom("#4BC332");
-                LinearGradientBrush brd = new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
-                return brd;
+                return new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
             }
         }
         public static LinearGradientBrush Metro_Black
@@ -579,8 +557,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
             {
                 Color normalColor = (Color)colorConverter.ConvertFrom("#000000");
                 Color darkColor = (Color)colorConverter.ConvertFrom("#111111");
-                LinearGradientBrush brd = new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
-                return brd;
+                return new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
             }
         }
         public static LinearGradientBrush Metro_White
@@ -589,8 +566,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
             {
                 Color normalColor = (Color)colorConverter.ConvertFrom("#eeeeee");
                 Color darkColor = (Color)colorConverter.ConvertFrom("#FFFFFF");
-                LinearGradientBrush brd = new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
-                return brd;
+                return new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
             }
         }
 
@@ -604,8 +580,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
             {
                 Color normalColor = (Color)colorConverter.ConvertFrom("#111111");
                 Color darkColor = (Color)colorConverter.ConvertFrom("#222222");
-                LinearGradientBrush brd = new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
-                return brd;
+                return new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
             }
         }
         public static LinearGradientBrush Metro_Dark
@@ -614,8 +589,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
             {
                 Color normalColor = (Color)colorConverter.ConvertFrom("#444444");
                 Color darkColor = (Color)colorConverter.ConvertFrom("#555555");
-                LinearGradientBrush brd = new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
-                return brd;
+                return new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
             }
         }
         public static LinearGradientBrush Metro_Normal
@@ -624,8 +598,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
             {
                 Color normalColor = (Color)colorConverter.ConvertFrom("#666666");
                 Color darkColor = (Color)colorConverter.ConvertFrom("#777777");
-                LinearGradientBrush brd = new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
-                return brd;
+                return new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
             }
         }
         public static LinearGradientBrush Metro_Light
@@ -634,8 +607,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
             {
                 Color normalColor = (Color)colorConverter.ConvertFrom("#999999");
                 Color darkColor = (Color)colorConverter.ConvertFrom("#aaaaaa");
-                LinearGradientBrush brd = new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
-                return brd;
+                return new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
             }
         }
         public static LinearGradientBrush Metro_Slight
@@ -644,8 +616,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
             {
                 Color normalColor = (Color)colorConverter.ConvertFrom("#bbbbbb");
                 Color darkColor = (Color)colorConverter.ConvertFrom("#cccccc");
-                LinearGradientBrush brd = new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
-                return brd;
+                return new LinearGradientBrush(normalColor, darkColor, new Point(0, 1), new Point(0, 0));
             }
         }
 
@@ -703,9 +674,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
 
 
                 // Alpha 65 of 255 gives about 25 % white, which lightens whatever lies behind it.
-                SolidColorBrush br = new SolidColorBrush(Color.FromArgb(65, 255, 255, 255));
-
-                return br;
+                return new SolidColorBrush(Color.FromArgb(65, 255, 255, 255));
             }
         }
         #endregion
@@ -739,9 +708,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
         {
             get
             {
-                LinearGradientBrush brs = new LinearGradientBrush((Color)colorConverter.ConvertFrom("#7E1E64"), (Color)colorConverter.ConvertFrom("#82327D"), 45d);
-
-                return brs;
+                return new LinearGradientBrush((Color)colorConverter.ConvertFrom("#7E1E64"), (Color)colorConverter.ConvertFrom("#82327D"), 45d);
             }
         }
         public static Brush NeoOrange { get { return (SolidColorBrush)brushConverter.ConvertFrom("#EB7A2A"); } }
@@ -785,9 +752,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
             string xaml = "<Rectangle x:Key='rectangle' ><Rectangle.Fill><LinearGradientBrush StartPoint='0,0' EndPoint='1,1' Opacity='{Binding Path=Value, ElementName=slider1, Mode=TwoWay}'><GradientStop Color='Transparent' Offset='0.0' /><GradientStop Color='Transparent' Offset='0.1' /><GradientStop Color='White' Offset='0.5' /><GradientStop Color='Transparent' Offset='0.9' /><GradientStop Color='Transparent' Offset='1' /></LinearGradientBrush></Rectangle.Fill></Rectangle>";
             // The "as" cast gives null, not an exception, if the parsed root is not a Rectangle.
             // Callers should be ready for a null result.
-            var rect = System.Windows.Markup.XamlReader.Parse(xaml) as Rectangle;
-
-            return rect;
+            return System.Windows.Markup.XamlReader.Parse(xaml) as Rectangle;
         }
         #endregion
     }

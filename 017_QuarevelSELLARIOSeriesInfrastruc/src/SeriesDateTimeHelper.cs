@@ -197,9 +197,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
 				weekNum -= 1;
 
 			DateTime fromDate = firstCalendarDayOfYear.AddDays(weekNum * 7);
-			DateTime toDate = fromDate.AddDays(4);
-
-			return toDate;
+			return fromDate.AddDays(4);
 		}
 
 		public static DateTime GetFirstDayOfWeek(int weekNum, int year)
@@ -215,9 +213,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
 			if (jan1Week <= 1)
 				weekNum -= 1;
 
-			DateTime fromDate = firstCalendarDayOfYear.AddDays(weekNum * 7);
-
-			return fromDate;
+			return firstCalendarDayOfYear.AddDays(weekNum * 7);
 		}
 
 		/// <summary>
@@ -239,9 +235,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
 				weekNum -= 1;
 
 			DateTime fromDate = firstCalendarDayOfYear.AddDays(weekNum * 7);
-			DateTime toDate = fromDate.AddDays(4);
-
-			return toDate;
+			return fromDate.AddDays(4);
 		}
 
 		public static DateTime GetFirstDayOfWeek(DateTime date)
@@ -258,9 +252,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
 			if (jan1Week <= 1)
 				weekNum -= 1;
 
-			DateTime fromDate = firstCalendarDayOfYear.AddDays(weekNum * 7);
-
-			return fromDate;
+			return firstCalendarDayOfYear.AddDays(weekNum * 7);
 		}
 
 		/// <summary>

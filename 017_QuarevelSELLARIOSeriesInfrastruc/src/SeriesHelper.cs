@@ -225,8 +225,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
                         // UIPropertyTypeATTRIBUTE is not recognised.
                         if (attrType == typeof(UIPropertyTypeATTRIBUTE))
                         {
-                            UIPropertyTypeENUM uiatt = ((UIPropertyTypeATTRIBUTE)iattr).PropertyType;
-                            return uiatt;
+                            return ((UIPropertyTypeATTRIBUTE)iattr).PropertyType;
                         }
                     }
                 }
@@ -1760,8 +1759,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
         {
             // This is a direct cast, so a running application of another type throws
             // InvalidCastException. Null is returned only when no Application is current.
-            SeriesApplication application = (SeriesApplication)System.Windows.Application.Current;
-            return application;
+            return (SeriesApplication)System.Windows.Application.Current;
         }
 
         /// <summary>

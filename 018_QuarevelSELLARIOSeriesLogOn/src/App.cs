@@ -519,8 +519,7 @@ namespace Quarevel.SELLARIO.Series.LogOn
                     SeriesLayoutHelper.SeriesBuild_PL_Related(pl, null, ref _hierarchicalAppConfigGUIDS, rList, true, "Wrapping", "Related", false, false);
 
                     // Only the user page gets an action object.
-                    var sa1 = new SeriesSecurityDirectPermission();
-                    pl.Action = sa1;
+                    pl.Action = new SeriesSecurityDirectPermission();
 
                     pl.Title = MBSv6AppHostServicesInstance.ME.Form.Title;
                     pl.Margin = pageMargin;

@@ -1194,8 +1194,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
         /// </summary>
         public static SeriesMarketplaceHeader GetHeader()
         {
-            SeriesMarketplaceHeader header = new SeriesMarketplaceHeader();
-            return header;
+            return new SeriesMarketplaceHeader();
         }
 
         #endregion

@@ -37,8 +37,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
             // as its integer enum value.
             dqp.Where = "Mandant=[Mandant] & InstanceType=" + (int)MBSv6InstanceTypeEnum.Instance;
 
-            List<IMBSBaseObject> result = base.Search(matchcode, dqp);
-            return result;
+            return base.Search(matchcode, dqp);
         }
 
         /// <summary>
@@ -50,8 +49,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
             IContextMinimal context = SeriesHelper.GetFrameContext() as IContextMinimal;
             dqp.Where = "Mandant=[Mandant] & InstanceType=" + (int)MBSv6InstanceTypeEnum.Instance;
 
-            List<IMBSBaseObject> result = base.Load(input, dqp, recursive);
-            return result;
+            return base.Load(input, dqp, recursive);
         }
 
         /// <summary>
@@ -62,8 +60,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
         {
             IContextMinimal context = SeriesHelper.GetFrameContext() as IContextMinimal;
             dqp.Where = "Mandant=[Mandant] & InstanceType=" + (int)MBSv6InstanceTypeEnum.Instance;
-            List<IMBSBaseObject> result = base.SearchRelated(parentItem, dqp, filterparameterset);
-            return result;
+            return base.SearchRelated(parentItem, dqp, filterparameterset);
         }
 
         #endregion

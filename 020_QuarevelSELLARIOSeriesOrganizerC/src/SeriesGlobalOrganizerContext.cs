@@ -1909,21 +1909,18 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
           break;
         case OrganizerItemTypes.Appointment:
           _pl.PageLayoutType = SeriesPageLayoutType.DoubleUp;
-          SeriesOrganizerAppointmentRelated relatedAA = new SeriesOrganizerAppointmentRelated();
-          _pl.Edit = relatedAA;
+          _pl.Edit = new SeriesOrganizerAppointmentRelated();
           _pl.Related = edit;
           break;
         case OrganizerItemTypes.Audio:
           _pl.PageLayoutType = SeriesPageLayoutType.DoubleUp;
-          SeriesOrganizerAudioRelated relatedAB = new SeriesOrganizerAudioRelated();
-          _pl.Edit = relatedAB;
+          _pl.Edit = new SeriesOrganizerAudioRelated();
           _pl.Related = edit;
           break;
         // Contacts split the edit fields across two equal star-sized columns, left and right.
         case OrganizerItemTypes.Contact:
           _pl.PageLayoutType = SeriesPageLayoutType.DoubleUp;
-          SeriesOrganizerContactRelated relatedAE = new SeriesOrganizerContactRelated();
-          _pl.Edit = relatedAE;
+          _pl.Edit = new SeriesOrganizerContactRelated();
           SeriesEditContainer editCA = SeriesBuilderEdit.BuildEditHost(typeof(IMBSContactLeft), "Edit");
           editCA.IsManualMode = true;
           SeriesEditContainer editCB = SeriesBuilderEdit.BuildEditHost(typeof(IMBSContactRight), "Edit");
@@ -1953,23 +1950,19 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
           lTalk.IsRelatedList = true;
           lTalk.ListDataTemplate = SELLARIOOrganizerItem.GetTalkDataTemplate();
           _pl.Edit = lTalk;
-          SeriesOrganizerCreateConversation relatedBA = new SeriesOrganizerCreateConversation();
-          _pl.Related = relatedBA;
+          _pl.Related = new SeriesOrganizerCreateConversation();
           break;
         case OrganizerItemTypes.Document:
-          SeriesOrganizerDocumentMetadata relatedBB = new SeriesOrganizerDocumentMetadata();
-          _pl.Related = relatedBB;
+          _pl.Related = new SeriesOrganizerDocumentMetadata();
           break;
         case OrganizerItemTypes.Hyperlink:
           _pl.PageLayoutType = SeriesPageLayoutType.DoubleUp;
-          SeriesOrganizerLinkRelated relatedBF = new SeriesOrganizerLinkRelated();
-          _pl.Edit = relatedBF;
+          _pl.Edit = new SeriesOrganizerLinkRelated();
           _pl.Related = edit;
           break;
         case OrganizerItemTypes.Image:
           _pl.PageLayoutType = SeriesPageLayoutType.DoubleUp;
-          SeriesOrganizerImageRelated relatedBG = new SeriesOrganizerImageRelated();
-          _pl.Edit = relatedBG;
+          _pl.Edit = new SeriesOrganizerImageRelated();
           _pl.Related = edit;
           break;
         case OrganizerItemTypes.Journal:
@@ -1981,33 +1974,28 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
           lTalk.IsRelatedList = true;
           lTalk.ListDataTemplate = SELLARIOOrganizerItem.GetTalkDataTemplate();
           _pl.Edit = lTalk;
-          SeriesOrganizerCreateJournal relatedBH = new SeriesOrganizerCreateJournal();
-          _pl.Related = relatedBH;
+          _pl.Related = new SeriesOrganizerCreateJournal();
           break;
         case OrganizerItemTypes.Note:
-          SeriesOrganizerCreateNote relatedBI = new SeriesOrganizerCreateNote();
-          _pl.Related = relatedBI;
+          _pl.Related = new SeriesOrganizerCreateNote();
           break;
         case OrganizerItemTypes.Rating:
           break;
         case OrganizerItemTypes.Reminder:
           _pl.PageLayoutType = SeriesPageLayoutType.DoubleUp;
-          SeriesOrganizerReminderRelated relatedBM = new SeriesOrganizerReminderRelated();
-          _pl.Edit = relatedBM;
+          _pl.Edit = new SeriesOrganizerReminderRelated();
           _pl.Related = edit;
           break;
         case OrganizerItemTypes.Task:
           _pl.PageLayoutType = SeriesPageLayoutType.DoubleUp;
-          SeriesOrganizerTaskRelated relatedBN = new SeriesOrganizerTaskRelated();
-          _pl.Edit = relatedBN;
+          _pl.Edit = new SeriesOrganizerTaskRelated();
           _pl.Related = edit;
           break;
         case OrganizerItemTypes.Taxonomy:
           break;
         case OrganizerItemTypes.Video:
           _pl.PageLayoutType = SeriesPageLayoutType.DoubleUp;
-          SeriesOrganizerVideoRelated relatedBO = new SeriesOrganizerVideoRelated();
-          _pl.Edit = relatedBO;
+          _pl.Edit = new SeriesOrganizerVideoRelated();
           _pl.Related = edit;
           break;
       }

@@ -116,8 +116,7 @@ public class SeriesLogOnHost :
 
         private SeriesSecurityContext GetContext()
         {
-            SeriesSecurityContext c = DataContext as SeriesSecurityContext;
-            return c;
+            return DataContext as SeriesSecurityContext;
         }
 
         private void RegisterCommands()

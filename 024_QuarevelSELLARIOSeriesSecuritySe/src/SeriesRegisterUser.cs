@@ -106,8 +106,7 @@ namespace Quarevel.SELLARIO.Series.SecurityServices
 
         private SeriesRegisterContext GetContext()
         {
-            SeriesRegisterContext c = DataContext as SeriesRegisterContext;
-            return c;
+            return DataContext as SeriesRegisterContext;
         }
 
         public override void OnApplyTemplate()
