@@ -339,8 +339,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
             {
                 LoadAnnouncements();
                 page.PageLayoutType = SeriesPageLayoutType.NormalView;
-                SeriesMarketplaceStoreAnnouncements aa = new SeriesMarketplaceStoreAnnouncements();
-                page.List = aa;
+                page.List = new SeriesMarketplaceStoreAnnouncements();
                 master.Content = page;
 
                 e.Handled = true;
@@ -348,8 +347,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
             else if (e.Command == "StoreSpotlights")
             {
                 page.PageLayoutType = SeriesPageLayoutType.NormalView;
-                SeriesMarketplaceStoreSpotlights sl = new SeriesMarketplaceStoreSpotlights(this);
-                page.List = sl;
+                page.List = new SeriesMarketplaceStoreSpotlights(this);
                 master.Content = page;
 
                 e.Handled = true;
@@ -357,8 +355,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
             else if (e.Command == "StoreNewProducts")
             {
                 page.PageLayoutType = SeriesPageLayoutType.NormalView;
-                SeriesMarketplaceStoreNewReleases nr = new SeriesMarketplaceStoreNewReleases(this);
-                page.List = nr;
+                page.List = new SeriesMarketplaceStoreNewReleases(this);
                 master.Content = page;
 
                 e.Handled = true;
@@ -366,8 +363,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
             else if (e.Command == "StoreCategory")
             {
                 page.PageLayoutType = SeriesPageLayoutType.NormalView;
-                SeriesMarketplaceStoreCategoryResult cr = new SeriesMarketplaceStoreCategoryResult();
-                page.List = cr;
+                page.List = new SeriesMarketplaceStoreCategoryResult();
                 master.Content = page;
                 e.Handled = true;
             }

@@ -107,8 +107,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents {
 				// The online account is set on the context before it is handed to the frame, so
 				// bindings see the account from the start.
 				fr.SetContext(ctx, false);
-				SeriesMarketplaceStoreAddProposal Rez = new SeriesMarketplaceStoreAddProposal();
-				ma.Action = Rez;
+				ma.Action = new SeriesMarketplaceStoreAddProposal();
 				e.Handled = true;
 			}
 

@@ -111,8 +111,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents {
 				L3.ListType = SeriesListType.ListView;
 				L3.ListDataTemplate = SeriesHelper.GetDataTemplateByString(MBSv6MPSolution.GetListTemplate());
 				SeriesOut.List = L3;
-				SeriesMarketplaceProductionDefine Eo = new SeriesMarketplaceProductionDefine();
-				SeriesOut.Edit = Eo;
+				SeriesOut.Edit = new SeriesMarketplaceProductionDefine();
 
 				List<MBSv6RelatedList> rlls = new List<MBSv6RelatedList>();
 				// ItemType tags each related list. AddType null on every entry here.
@@ -144,8 +143,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents {
 				L3.ListType = SeriesListType.ListView;
 				L3.ListDataTemplate = SeriesHelper.GetDataTemplateByString(MBSv6MPSolution.GetListTemplate());
 				SeriesOut.List = L3;
-				SeriesMarketplaceProductionPlan Eo = new SeriesMarketplaceProductionPlan();
-				SeriesOut.Edit = Eo;
+				SeriesOut.Edit = new SeriesMarketplaceProductionPlan();
 
 				List<MBSv6RelatedList> rlls = new List<MBSv6RelatedList>();
 				rlls.Add(new MBSv6RelatedList() { Title = "Categories", ItemsSource = "CategoryItems", SelectedItem = "SelectedCategory", ItemType = "category", AddType = null, IsNewVisible = true, IsDeleteVisible = false });
@@ -211,8 +209,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents {
 				L3.ListDataTemplate = SeriesHelper.GetDataTemplateByString(MBSv6MPSolution.GetListTemplate());
 				SeriesOut.List = L3;
 
-				SeriesMarketplaceProductionUpload Eo = new SeriesMarketplaceProductionUpload();
-				SeriesOut.Edit = Eo;
+				SeriesOut.Edit = new SeriesMarketplaceProductionUpload();
 
 				List<MBSv6RelatedList> rlls2 = new List<MBSv6RelatedList>();
 				rlls2.Add(new MBSv6RelatedList() { Title = "Form Definition", ItemsSource = "PackageFormsItems", SelectedItem = "SelectedForm", ItemType = "formdefinition", AddType = null, IsNewVisible = false, IsDeleteVisible = false });
@@ -240,8 +237,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents {
 				L3.ListType = SeriesListType.ListView;
 				L3.ListDataTemplate = SeriesHelper.GetDataTemplateByString(MBSv6MPSolution.GetListTemplate());
 				SeriesOut.List = L3;
-				SeriesMarketplaceProductionPublish Eo = new SeriesMarketplaceProductionPublish();
-				SeriesOut.Edit = Eo;
+				SeriesOut.Edit = new SeriesMarketplaceProductionPublish();
 
 				ma.Content = SeriesOut;
 			}

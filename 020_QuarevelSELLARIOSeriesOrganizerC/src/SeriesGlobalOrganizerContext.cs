@@ -1888,8 +1888,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
       SeriesMenu menu = new SeriesMenu();
       ManageMenuVisibility(ref menu);
       _pl.Menu = menu;
-      SeriesGeneralLocalSearch SeriesGeneralLocalSearch1 = new SeriesGeneralLocalSearch();
-      _pl.Search = SeriesGeneralLocalSearch1;
+      _pl.Search = new SeriesGeneralLocalSearch();
 
       System.Windows.DataTemplate aa = SeriesHelper.GetStandardDataTemplate();
 

@@ -34,8 +34,7 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
             // when the organizer is opened again, is disposed, so it no longer answers the buttons.
             f.SetContext(ctx, true);
 
-            SeriesOrganizerRoutingOverview soro = new SeriesOrganizerRoutingOverview();
-            spl.List = soro;
+            spl.List = new SeriesOrganizerRoutingOverview();
 
             masterpage.Action = null;
             // Content is cleared first so the new layout replaces the old one even when it is
