@@ -102,15 +102,15 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents {
 				// Same header flags for every step page, so the pages look alike; individual mode
 				// lets New reach the production context without a form.
 				SeriesLayoutHelper.SeriesBuild_PL_Header(SeriesOut, null, null, null, false, false, true, true, true, true);
-				SeriesListContainer L3 = new SeriesListContainer();
-				L3.Title = "Solutions";
+				SeriesListContainer solutionList = new SeriesListContainer();
+				solutionList.Title = "Solutions";
 				// The binding names are property paths on the context set above. Renaming them on
 				// the context breaks the binding without a compile error.
-				L3.ItemsSourceBinding = "SolutionItems"; //Logik oben oder dortig imperativ / funktional
-				L3.SelectedItemBinding = "SelectedSolution";
-				L3.ListType = SeriesListType.ListView;
-				L3.ListDataTemplate = SeriesHelper.GetDataTemplateByString(MBSv6MPSolution.GetListTemplate());
-				SeriesOut.List = L3;
+				solutionList.ItemsSourceBinding = "SolutionItems"; //Logik oben oder dortig imperativ / funktional
+				solutionList.SelectedItemBinding = "SelectedSolution";
+				solutionList.ListType = SeriesListType.ListView;
+				solutionList.ListDataTemplate = SeriesHelper.GetDataTemplateByString(MBSv6MPSolution.GetListTemplate());
+				SeriesOut.List = solutionList;
 				SeriesOut.Edit = new SeriesMarketplaceProductionDefine();
 
 				List<MBSv6RelatedList> rlls = new List<MBSv6RelatedList>();
@@ -136,13 +136,13 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents {
 			if (e.Command == "SolutionPlan") {
 				SeriesOut = SeriesLayoutHelper.SeriesBuildPL(SeriesPageLayoutType.RelatedEdit, ctx);
 				SeriesLayoutHelper.SeriesBuild_PL_Header(SeriesOut, null, null, null, false, false, true, true, true, true);
-				SeriesListContainer L3 = new SeriesListContainer();
-				L3.Title = "Solutions";
-				L3.ItemsSourceBinding = "SolutionItems"; //Logik oben oder dortig imperativ / funktional
-				L3.SelectedItemBinding = "SelectedSolution";
-				L3.ListType = SeriesListType.ListView;
-				L3.ListDataTemplate = SeriesHelper.GetDataTemplateByString(MBSv6MPSolution.GetListTemplate());
-				SeriesOut.List = L3;
+				SeriesListContainer solutionList = new SeriesListContainer();
+				solutionList.Title = "Solutions";
+				solutionList.ItemsSourceBinding = "SolutionItems"; //Logik oben oder dortig imperativ / funktional
+				solutionList.SelectedItemBinding = "SelectedSolution";
+				solutionList.ListType = SeriesListType.ListView;
+				solutionList.ListDataTemplate = SeriesHelper.GetDataTemplateByString(MBSv6MPSolution.GetListTemplate());
+				SeriesOut.List = solutionList;
 				SeriesOut.Edit = new SeriesMarketplaceProductionPlan();
 
 				List<MBSv6RelatedList> rlls = new List<MBSv6RelatedList>();
@@ -158,19 +158,19 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents {
 			if (e.Command == "SolutionPricing") {
 				SeriesOut = SeriesLayoutHelper.SeriesBuildPL(SeriesPageLayoutType.RelatedEdit, ctx);
 				SeriesLayoutHelper.SeriesBuild_PL_Header(SeriesOut, null, null, null, false, false, true, true, true, true);
-				SeriesListContainer L3 = new SeriesListContainer();
-				L3.Title = "Solutions";
-				L3.ItemsSourceBinding = "SolutionItems"; //Logik oben oder dortig imperativ / funktional
-				L3.SelectedItemBinding = "SelectedSolution";
-				L3.ListType = SeriesListType.ListView;
-				L3.ListDataTemplate = SeriesHelper.GetDataTemplateByString(MBSv6MPSolution.GetListTemplate());
-				SeriesOut.List = L3;
-				SeriesMarketplaceProductionProductPricing Eo = new SeriesMarketplaceProductionProductPricing();
+				SeriesListContainer solutionList = new SeriesListContainer();
+				solutionList.Title = "Solutions";
+				solutionList.ItemsSourceBinding = "SolutionItems"; //Logik oben oder dortig imperativ / funktional
+				solutionList.SelectedItemBinding = "SelectedSolution";
+				solutionList.ListType = SeriesListType.ListView;
+				solutionList.ListDataTemplate = SeriesHelper.GetDataTemplateByString(MBSv6MPSolution.GetListTemplate());
+				SeriesOut.List = solutionList;
+				SeriesMarketplaceProductionProductPricing edit = new SeriesMarketplaceProductionProductPricing();
 				// The pricing step puts the cost calculator directly in Related instead of
 				// building related lists.
-				SeriesMarketplaceProductionPricingCostsCalc Rz = new SeriesMarketplaceProductionPricingCostsCalc();
-				SeriesOut.Edit = Eo;
-				SeriesOut.Related = Rz;
+				SeriesMarketplaceProductionPricingCostsCalc related = new SeriesMarketplaceProductionPricingCostsCalc();
+				SeriesOut.Edit = edit;
+				SeriesOut.Related = related;
 
 				ma.Content = SeriesOut;
 			}
@@ -178,20 +178,20 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents {
 			if (e.Command == "SolutionTestValidation") {
 				SeriesOut = SeriesLayoutHelper.SeriesBuildPL(SeriesPageLayoutType.RelatedEdit, ctx);
 				SeriesLayoutHelper.SeriesBuild_PL_Header(SeriesOut, null, null, null, false, false, true, true, true, true);
-				SeriesListContainer L3 = new SeriesListContainer();
-				L3.Title = "Solutions";
-				L3.ItemsSourceBinding = "SolutionItems"; //Logik oben oder dortig imperativ / funktional
-				L3.SelectedItemBinding = "SelectedSolution";
-				L3.ListType = SeriesListType.ListView;
-				L3.ListDataTemplate = SeriesHelper.GetDataTemplateByString(MBSv6MPSolution.GetListTemplate());
-				SeriesOut.List = L3;
+				SeriesListContainer solutionList = new SeriesListContainer();
+				solutionList.Title = "Solutions";
+				solutionList.ItemsSourceBinding = "SolutionItems"; //Logik oben oder dortig imperativ / funktional
+				solutionList.SelectedItemBinding = "SelectedSolution";
+				solutionList.ListType = SeriesListType.ListView;
+				solutionList.ListDataTemplate = SeriesHelper.GetDataTemplateByString(MBSv6MPSolution.GetListTemplate());
+				SeriesOut.List = solutionList;
 
-				SeriesMarketplaceProductionTestValidate Eo = new SeriesMarketplaceProductionTestValidate();
+				SeriesMarketplaceProductionTestValidate edit = new SeriesMarketplaceProductionTestValidate();
 				// The test step puts the result view directly in Related, again without related
 				// lists.
-				SeriesMarketingProductionTestResult Rz = new SeriesMarketingProductionTestResult();
-				SeriesOut.Edit = Eo;
-				SeriesOut.Related = Rz;
+				SeriesMarketingProductionTestResult related = new SeriesMarketingProductionTestResult();
+				SeriesOut.Edit = edit;
+				SeriesOut.Related = related;
 
 
 
@@ -201,13 +201,13 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents {
 			if (e.Command == "SolutionConstruction") {
 				SeriesOut = SeriesLayoutHelper.SeriesBuildPL(SeriesPageLayoutType.RelatedEdit, ctx);
 				SeriesLayoutHelper.SeriesBuild_PL_Header(SeriesOut, null, null, null, false, false, true, true, true, true);
-				SeriesListContainer L3 = new SeriesListContainer();
-				L3.Title = "Solutions";
-				L3.ItemsSourceBinding = "SolutionItems"; //Logik oben oder dortig imperativ / funktional
-				L3.SelectedItemBinding = "SelectedSolution";
-				L3.ListType = SeriesListType.ListView;
-				L3.ListDataTemplate = SeriesHelper.GetDataTemplateByString(MBSv6MPSolution.GetListTemplate());
-				SeriesOut.List = L3;
+				SeriesListContainer solutionList = new SeriesListContainer();
+				solutionList.Title = "Solutions";
+				solutionList.ItemsSourceBinding = "SolutionItems"; //Logik oben oder dortig imperativ / funktional
+				solutionList.SelectedItemBinding = "SelectedSolution";
+				solutionList.ListType = SeriesListType.ListView;
+				solutionList.ListDataTemplate = SeriesHelper.GetDataTemplateByString(MBSv6MPSolution.GetListTemplate());
+				SeriesOut.List = solutionList;
 
 				SeriesOut.Edit = new SeriesMarketplaceProductionUpload();
 
@@ -230,13 +230,13 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents {
 			if (e.Command == "SolutionPublish") {
 				SeriesOut = SeriesLayoutHelper.SeriesBuildPL(SeriesPageLayoutType.RelatedEdit, ctx);
 				SeriesLayoutHelper.SeriesBuild_PL_Header(SeriesOut, null, null, null, false, false, true, true, true, true);
-				SeriesListContainer L3 = new SeriesListContainer();
-				L3.Title = "Solutions";
-				L3.ItemsSourceBinding = "SolutionItems"; //Logik oben oder dortig imperativ / funktional
-				L3.SelectedItemBinding = "SelectedSolution";
-				L3.ListType = SeriesListType.ListView;
-				L3.ListDataTemplate = SeriesHelper.GetDataTemplateByString(MBSv6MPSolution.GetListTemplate());
-				SeriesOut.List = L3;
+				SeriesListContainer solutionList = new SeriesListContainer();
+				solutionList.Title = "Solutions";
+				solutionList.ItemsSourceBinding = "SolutionItems"; //Logik oben oder dortig imperativ / funktional
+				solutionList.SelectedItemBinding = "SelectedSolution";
+				solutionList.ListType = SeriesListType.ListView;
+				solutionList.ListDataTemplate = SeriesHelper.GetDataTemplateByString(MBSv6MPSolution.GetListTemplate());
+				SeriesOut.List = solutionList;
 				SeriesOut.Edit = new SeriesMarketplaceProductionPublish();
 
 				ma.Content = SeriesOut;

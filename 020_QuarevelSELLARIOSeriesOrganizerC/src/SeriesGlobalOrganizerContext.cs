@@ -793,64 +793,64 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
         case OrganizerItemTypes.Document:
           // PrincipalGUID and UserGUID are nullable; .Value throws InvalidOperationException when
           // either is unset.
-          SeriesAddFileContext ac1 = new SeriesAddFileContext(this.PrincipalGUID.Value, this.UserGUID.Value);
-          ac1.CurrentOrganizer = CurrentOrganizer;
-          _AddContext = ac1;
-          content = new SeriesOrganizerCreateDocument(ac1);
+          SeriesAddFileContext documentContext = new SeriesAddFileContext(this.PrincipalGUID.Value, this.UserGUID.Value);
+          documentContext.CurrentOrganizer = CurrentOrganizer;
+          _AddContext = documentContext;
+          content = new SeriesOrganizerCreateDocument(documentContext);
           break;
         case OrganizerItemTypes.Audio:
-          SeriesAddFileContext ac2 = new SeriesAddFileContext(this.PrincipalGUID.Value, this.UserGUID.Value);
-          ac2.CurrentOrganizer = CurrentOrganizer;
-          _AddContext = ac2;
-          content = new SeriesOrganizerCreateAudio(ac2);
+          SeriesAddFileContext audioContext = new SeriesAddFileContext(this.PrincipalGUID.Value, this.UserGUID.Value);
+          audioContext.CurrentOrganizer = CurrentOrganizer;
+          _AddContext = audioContext;
+          content = new SeriesOrganizerCreateAudio(audioContext);
           break;
         case OrganizerItemTypes.Image:
-          SeriesAddFileContext ac3 = new SeriesAddFileContext(this.PrincipalGUID.Value, this.UserGUID.Value);
-          ac3.CurrentOrganizer = CurrentOrganizer;
-          _AddContext = ac3;
-          content = new SeriesOrganizerCreateImage(ac3);
+          SeriesAddFileContext imageContext = new SeriesAddFileContext(this.PrincipalGUID.Value, this.UserGUID.Value);
+          imageContext.CurrentOrganizer = CurrentOrganizer;
+          _AddContext = imageContext;
+          content = new SeriesOrganizerCreateImage(imageContext);
           break;
         case OrganizerItemTypes.Video:
-          SeriesAddFileContext ac4 = new SeriesAddFileContext(this.PrincipalGUID.Value, this.UserGUID.Value);
-          ac4.CurrentOrganizer = CurrentOrganizer;
-          _AddContext = ac4;
-          content = new SeriesOrganizerCreateVideo(ac4);
+          SeriesAddFileContext videoContext = new SeriesAddFileContext(this.PrincipalGUID.Value, this.UserGUID.Value);
+          videoContext.CurrentOrganizer = CurrentOrganizer;
+          _AddContext = videoContext;
+          content = new SeriesOrganizerCreateVideo(videoContext);
           break;
         case OrganizerItemTypes.Announcement:
-          SeriesAddNoteContext ac6 = new SeriesAddNoteContext(this.PrincipalGUID.Value, this.UserGUID.Value);
-          ac6.CurrentOrganizer = CurrentOrganizer;
-          _AddContext = ac6;
-          content = new SeriesOrganizerCreateAnnouncement() { DataContext = ac6 };
+          SeriesAddNoteContext announcementContext = new SeriesAddNoteContext(this.PrincipalGUID.Value, this.UserGUID.Value);
+          announcementContext.CurrentOrganizer = CurrentOrganizer;
+          _AddContext = announcementContext;
+          content = new SeriesOrganizerCreateAnnouncement() { DataContext = announcementContext };
           break;
         case OrganizerItemTypes.Appointment:
-          SeriesAddAppointmentContext ac5 = new SeriesAddAppointmentContext(this.PrincipalGUID.Value, this.UserGUID.Value);
-          ac5.CurrentOrganizer = CurrentOrganizer;
-          _AddContext = ac5;
-          content = new SeriesOrganizerCreateAppointment(ac5);
+          SeriesAddAppointmentContext appointmentContext = new SeriesAddAppointmentContext(this.PrincipalGUID.Value, this.UserGUID.Value);
+          appointmentContext.CurrentOrganizer = CurrentOrganizer;
+          _AddContext = appointmentContext;
+          content = new SeriesOrganizerCreateAppointment(appointmentContext);
           break;
         case OrganizerItemTypes.Contact:
-          SeriesAddContactContext ac8 = new SeriesAddContactContext(this.PrincipalGUID.Value, this.UserGUID.Value);
-          ac8.CurrentOrganizer = CurrentOrganizer;
-          _AddContext = ac8;
-          content = new SeriesOrganizerCreateContact(ac8);
+          SeriesAddContactContext contactContext = new SeriesAddContactContext(this.PrincipalGUID.Value, this.UserGUID.Value);
+          contactContext.CurrentOrganizer = CurrentOrganizer;
+          _AddContext = contactContext;
+          content = new SeriesOrganizerCreateContact(contactContext);
           break;
         case OrganizerItemTypes.Hyperlink:
-          SeriesAddHyperlinkContext ac9 = new SeriesAddHyperlinkContext(this.PrincipalGUID.Value, this.UserGUID.Value);
-          ac9.CurrentOrganizer = CurrentOrganizer;
-          _AddContext = ac9;
-          content = new SeriesOrganizerCreateHyperlink(ac9);
+          SeriesAddHyperlinkContext hyperlinkContext = new SeriesAddHyperlinkContext(this.PrincipalGUID.Value, this.UserGUID.Value);
+          hyperlinkContext.CurrentOrganizer = CurrentOrganizer;
+          _AddContext = hyperlinkContext;
+          content = new SeriesOrganizerCreateHyperlink(hyperlinkContext);
           break;
         case OrganizerItemTypes.Reminder:
-          SeriesAddReminderContext ac10 = new SeriesAddReminderContext(this.PrincipalGUID.Value, this.UserGUID.Value);
-          ac10.CurrentOrganizer = CurrentOrganizer;
-          _AddContext = ac10;
-          content = new SeriesOrganizerCreateReminder(ac10);
+          SeriesAddReminderContext reminderContext = new SeriesAddReminderContext(this.PrincipalGUID.Value, this.UserGUID.Value);
+          reminderContext.CurrentOrganizer = CurrentOrganizer;
+          _AddContext = reminderContext;
+          content = new SeriesOrganizerCreateReminder(reminderContext);
           break;
         case OrganizerItemTypes.Task:
-          SeriesAddTaskContext ac11 = new SeriesAddTaskContext(this.PrincipalGUID.Value, this.UserGUID.Value);
-          ac11.CurrentOrganizer = CurrentOrganizer;
-          _AddContext = ac11;
-          content = new SeriesOrganizerCreateTask(ac11);
+          SeriesAddTaskContext taskContext = new SeriesAddTaskContext(this.PrincipalGUID.Value, this.UserGUID.Value);
+          taskContext.CurrentOrganizer = CurrentOrganizer;
+          _AddContext = taskContext;
+          content = new SeriesOrganizerCreateTask(taskContext);
           break;
         case OrganizerItemTypes.Note:
           content = new SeriesOrganizerCreateNote();
@@ -862,16 +862,16 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
           content = new SeriesOrganizerCreateConversation();
           break;
         case OrganizerItemTypes.Rating:
-          SeriesAddNoteContext ac12 = new SeriesAddNoteContext(this.PrincipalGUID.Value, this.UserGUID.Value);
-          ac12.CurrentOrganizer = CurrentOrganizer;
-          _AddContext = ac12;
-          content = new SeriesOrganizerCreateRating() { DataContext = ac12 };
+          SeriesAddNoteContext ratingContext = new SeriesAddNoteContext(this.PrincipalGUID.Value, this.UserGUID.Value);
+          ratingContext.CurrentOrganizer = CurrentOrganizer;
+          _AddContext = ratingContext;
+          content = new SeriesOrganizerCreateRating() { DataContext = ratingContext };
           break;
         case OrganizerItemTypes.Taxonomy:
-          SeriesAddNoteContext ac13 = new SeriesAddNoteContext(this.PrincipalGUID.Value, this.UserGUID.Value);
-          ac13.CurrentOrganizer = CurrentOrganizer;
-          _AddContext = ac13;
-          content = new SeriesOrganizerCreateTaxonomy() { DataContext = ac13 };
+          SeriesAddNoteContext taxonomyContext = new SeriesAddNoteContext(this.PrincipalGUID.Value, this.UserGUID.Value);
+          taxonomyContext.CurrentOrganizer = CurrentOrganizer;
+          _AddContext = taxonomyContext;
+          content = new SeriesOrganizerCreateTaxonomy() { DataContext = taxonomyContext };
           break;
       }
       // If no form matched, an empty window is still shown.
@@ -1890,12 +1890,12 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
       _pl.Menu = menu;
       _pl.Search = new SeriesGeneralLocalSearch();
 
-      System.Windows.DataTemplate aa = SeriesHelper.GetStandardDataTemplate();
+      System.Windows.DataTemplate dataTemplate = SeriesHelper.GetStandardDataTemplate();
 
       // List and edit hosts bind by property name, so the names passed in must match the
       // collection and selection properties of this class.
       SeriesListContainer list = SeriesBuilderList.BuildListHost(SeriesListType.ListView, ItemsSourceBinding, SelectedItemBinding);
-      list.ListDataTemplate = aa;
+      list.ListDataTemplate = dataTemplate;
       _pl.List = list;
       SeriesEditContainer edit = SeriesBuilderEdit.BuildEditHost(editType, "Edit");
       edit.IsManualMode = true;

@@ -425,30 +425,30 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
             {
 
                 // Grab Informations an create new object
-                MBSv6ProcessItem ite = e.Data.GetData("workflowStep") as MBSv6ProcessItem;
+                MBSv6ProcessItem processItem = e.Data.GetData("workflowStep") as MBSv6ProcessItem;
                 SeriesWorkflowItem item = new SeriesWorkflowItem();
-                item.Step = ite;
-                Point ji = e.GetPosition(canvas);
+                item.Step = processItem;
+                Point dropPosition = e.GetPosition(canvas);
                 // The cursor position becomes the step's top-left corner, not its centre.
-                Canvas.SetTop(item, ji.Y);
-                Canvas.SetLeft(item, ji.X);
+                Canvas.SetTop(item, dropPosition.Y);
+                Canvas.SetLeft(item, dropPosition.X);
                 item.MouseDown += this.FeMouseDown;
                 item.MouseMove += this.FeMouseMove;
                 item.MouseUp += this.FeMouseUp;
 
-                item.Width = ite.Width;
-                item.Height = ite.Height;
+                item.Width = processItem.Width;
+                item.Height = processItem.Height;
 
                 // Positions are stored as whole numbers, so fractional pixel positions are cut off
                 // toward zero.
-                item.Step.Top = (int)ji.Y;
-                item.Step.Left = (int)ji.X;
+                item.Step.Top = (int)dropPosition.Y;
+                item.Step.Left = (int)dropPosition.X;
 
 
 
                 // The stored item always gets 80 and 50 as its size, even though the control on
-                // screen uses ite.Width and ite.Height.
-                item.Step = MBSv6ProcessItem.CreateItem(ite.Title, ite.Description, Process.GUID, this.Role.GUID, this.Process.MandantGUID, null,
+                // screen uses processItem.Width and processItem.Height.
+                item.Step = MBSv6ProcessItem.CreateItem(processItem.Title, processItem.Description, Process.GUID, this.Role.GUID, this.Process.MandantGUID, null,
                  item.Step.ItemTypeValue, item.Step.Left, item.Step.Top, 80, 50, 1000) ?? item.Step;
 
 

@@ -1750,14 +1750,14 @@ namespace Quarevel.SELLARIO.Series.SearchComponents
             users.AddRange(items.Select<MBSv6DynamicSearch, Guid>(item => item.ModifiedBy).Distinct<Guid>());
             _CreatedUserItems.Clear();
             _ModifiedUserItems.Clear();
-            foreach (Guid fup in users.Distinct<Guid>())
+            foreach (Guid userGUID in users.Distinct<Guid>())
             {
                 MBSDTO item = new MBSDTO();
-                item.GUID = fup;
+                item.GUID = userGUID;
                 // Creators and modifiers that are not users of the current mandant in HiddenUser
                 // are titled with their GUID.
-                SELLARIOUser foundUser = this.HiddenUser.Where<SELLARIOUser>(delegate(SELLARIOUser item_fup) { return item_fup.GUID == fup; }).FirstOrDefault<SELLARIOUser>();
-                item.Title = foundUser != null ? foundUser.FullName : fup.ToString();
+                SELLARIOUser foundUser = this.HiddenUser.Where<SELLARIOUser>(delegate(SELLARIOUser user) { return user.GUID == userGUID; }).FirstOrDefault<SELLARIOUser>();
+                item.Title = foundUser != null ? foundUser.FullName : userGUID.ToString();
                 _CreatedUserItems.Add(item);
             }
 
