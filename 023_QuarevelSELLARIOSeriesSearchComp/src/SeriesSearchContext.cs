@@ -7,6 +7,7 @@ using System.Collections.ObjectModel;
 using Quarevel.SELLARIO.Series.Infrastructure;
 using Quarevel.SELLARIO.v6.AppHost.Services;
 using Quarevel.SELLARIO.v6.Business.Services;
+using Quarevel.SELLARIO.v6.Content.Components;
 using Quarevel.SELLARIO.v6.Organizer.Services;
 using Quarevel.SELLARIO.v6.Process.Services;
 using Quarevel.SELLARIO.v6.Search.Services;
@@ -435,7 +436,7 @@ namespace Quarevel.SELLARIO.Series.SearchComponents
             // The plain call returns every match, so the category and page are applied here.
             if (withSecurity)
             {
-                items = MBSv6DynamicSearch.GetAllItemsSecure(UserGUID.Value, 300, matchcode.ToString(), PrincipalGUID.Value, null, SelectedTaxonomyGUID, HierarchicalAppConfigGUIDs, _XOrderBy, _XSearchRefine, this.PageSize, this.CurrentPage, true);
+                items = MBSv6DynamicSearch.GetAllItemsSecure(UserGUID.Value, MBSv6ContentContext.ReadPermission, matchcode.ToString(), PrincipalGUID.Value, null, SelectedTaxonomyGUID, HierarchicalAppConfigGUIDs, _XOrderBy, _XSearchRefine, this.PageSize, this.CurrentPage, true);
             }
             else
             {
