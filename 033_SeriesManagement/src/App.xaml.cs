@@ -312,7 +312,7 @@ namespace Series.Management
             {
                 if (_mp != null)
                 {
-                    BuildUserProfile2();
+                    BuildProfileOverview();
                     // The preview, whose Profile button raises "UserProfile", sits beside the overview.
                     _mp.Action = new SeriesProfilePreview();
                 }
@@ -1416,7 +1416,7 @@ namespace Series.Management
                 }
             }
         }
-        private void BuildUserProfile2()
+        private void BuildProfileOverview()
         {
             _ctxProfile = new SeriesProfileContext(_principalGUID, _userGUID);
             _ctxProfile.SelectedUser = GlobalSecurityConfiguration.Instance.CurrentUser;
