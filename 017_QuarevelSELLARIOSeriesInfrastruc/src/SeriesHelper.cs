@@ -225,8 +225,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
                         // UIPropertyTypeATTRIBUTE is not recognised.
                         if (attrType == typeof(UIPropertyTypeATTRIBUTE))
                         {
-                            UIPropertyTypeENUM uiatt = ((UIPropertyTypeATTRIBUTE)iattr).PropertyType;
-                            return uiatt;
+                            return ((UIPropertyTypeATTRIBUTE)iattr).PropertyType;
                         }
                     }
                 }
@@ -374,9 +373,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
             ISeriesPageLayout parent = parentObject as ISeriesPageLayout;
             if (parent != null)
             {
-                // This explicit cast throws when Context is a non-null object that is not
-                // IContextMinimal. A null Context returns null.
-                return (IContextMinimal)parent.Context;
+                return parent.Context;
             }
             else
             {
@@ -1762,8 +1759,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
         {
             // This is a direct cast, so a running application of another type throws
             // InvalidCastException. Null is returned only when no Application is current.
-            SeriesApplication application = (SeriesApplication)System.Windows.Application.Current;
-            return application;
+            return (SeriesApplication)System.Windows.Application.Current;
         }
 
         /// <summary>
@@ -2046,8 +2042,9 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
         /// </summary>
         public static void ClearAction()
         {
-            // The cast is direct, so a non-Series application throws here, as does a missing one.
-            SeriesApplication application = (SeriesApplication) SeriesApplication.Current;
+            // SeriesApplication.Current casts directly, so a non-Series application throws here, as
+            // does a missing one.
+            SeriesApplication application = SeriesApplication.Current;
             ISeriesMasterPage _MasterPage = application.GetMasterPage() as ISeriesMasterPage ;
             if (_MasterPage != null)
             {
@@ -2061,7 +2058,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
         public static void ClearCenter()
         {
             // As in ClearAction, there is no null check on the application.
-            SeriesApplication application = (SeriesApplication)SeriesApplication.Current;
+            SeriesApplication application = SeriesApplication.Current;
             ISeriesMasterPage _MasterPage = application.GetMasterPage() as ISeriesMasterPage;
             if (_MasterPage != null)
             {

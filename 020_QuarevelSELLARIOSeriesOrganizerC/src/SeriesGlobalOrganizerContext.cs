@@ -793,64 +793,64 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
         case OrganizerItemTypes.Document:
           // PrincipalGUID and UserGUID are nullable; .Value throws InvalidOperationException when
           // either is unset.
-          SeriesAddFileContext ac1 = new SeriesAddFileContext(this.PrincipalGUID.Value, this.UserGUID.Value);
-          ac1.CurrentOrganizer = CurrentOrganizer;
-          _AddContext = ac1;
-          content = new SeriesOrganizerCreateDocument(ac1);
+          SeriesAddFileContext documentContext = new SeriesAddFileContext(this.PrincipalGUID.Value, this.UserGUID.Value);
+          documentContext.CurrentOrganizer = CurrentOrganizer;
+          _AddContext = documentContext;
+          content = new SeriesOrganizerCreateDocument(documentContext);
           break;
         case OrganizerItemTypes.Audio:
-          SeriesAddFileContext ac2 = new SeriesAddFileContext(this.PrincipalGUID.Value, this.UserGUID.Value);
-          ac2.CurrentOrganizer = CurrentOrganizer;
-          _AddContext = ac2;
-          content = new SeriesOrganizerCreateAudio(ac2);
+          SeriesAddFileContext audioContext = new SeriesAddFileContext(this.PrincipalGUID.Value, this.UserGUID.Value);
+          audioContext.CurrentOrganizer = CurrentOrganizer;
+          _AddContext = audioContext;
+          content = new SeriesOrganizerCreateAudio(audioContext);
           break;
         case OrganizerItemTypes.Image:
-          SeriesAddFileContext ac3 = new SeriesAddFileContext(this.PrincipalGUID.Value, this.UserGUID.Value);
-          ac3.CurrentOrganizer = CurrentOrganizer;
-          _AddContext = ac3;
-          content = new SeriesOrganizerCreateImage(ac3);
+          SeriesAddFileContext imageContext = new SeriesAddFileContext(this.PrincipalGUID.Value, this.UserGUID.Value);
+          imageContext.CurrentOrganizer = CurrentOrganizer;
+          _AddContext = imageContext;
+          content = new SeriesOrganizerCreateImage(imageContext);
           break;
         case OrganizerItemTypes.Video:
-          SeriesAddFileContext ac4 = new SeriesAddFileContext(this.PrincipalGUID.Value, this.UserGUID.Value);
-          ac4.CurrentOrganizer = CurrentOrganizer;
-          _AddContext = ac4;
-          content = new SeriesOrganizerCreateVideo(ac4);
+          SeriesAddFileContext videoContext = new SeriesAddFileContext(this.PrincipalGUID.Value, this.UserGUID.Value);
+          videoContext.CurrentOrganizer = CurrentOrganizer;
+          _AddContext = videoContext;
+          content = new SeriesOrganizerCreateVideo(videoContext);
           break;
         case OrganizerItemTypes.Announcement:
-          SeriesAddNoteContext ac6 = new SeriesAddNoteContext(this.PrincipalGUID.Value, this.UserGUID.Value);
-          ac6.CurrentOrganizer = CurrentOrganizer;
-          _AddContext = ac6;
-          content = new SeriesOrganizerCreateAnnouncement() { DataContext = ac6 };
+          SeriesAddNoteContext announcementContext = new SeriesAddNoteContext(this.PrincipalGUID.Value, this.UserGUID.Value);
+          announcementContext.CurrentOrganizer = CurrentOrganizer;
+          _AddContext = announcementContext;
+          content = new SeriesOrganizerCreateAnnouncement() { DataContext = announcementContext };
           break;
         case OrganizerItemTypes.Appointment:
-          SeriesAddAppointmentContext ac5 = new SeriesAddAppointmentContext(this.PrincipalGUID.Value, this.UserGUID.Value);
-          ac5.CurrentOrganizer = CurrentOrganizer;
-          _AddContext = ac5;
-          content = new SeriesOrganizerCreateAppointment(ac5);
+          SeriesAddAppointmentContext appointmentContext = new SeriesAddAppointmentContext(this.PrincipalGUID.Value, this.UserGUID.Value);
+          appointmentContext.CurrentOrganizer = CurrentOrganizer;
+          _AddContext = appointmentContext;
+          content = new SeriesOrganizerCreateAppointment(appointmentContext);
           break;
         case OrganizerItemTypes.Contact:
-          SeriesAddContactContext ac8 = new SeriesAddContactContext(this.PrincipalGUID.Value, this.UserGUID.Value);
-          ac8.CurrentOrganizer = CurrentOrganizer;
-          _AddContext = ac8;
-          content = new SeriesOrganizerCreateContact(ac8);
+          SeriesAddContactContext contactContext = new SeriesAddContactContext(this.PrincipalGUID.Value, this.UserGUID.Value);
+          contactContext.CurrentOrganizer = CurrentOrganizer;
+          _AddContext = contactContext;
+          content = new SeriesOrganizerCreateContact(contactContext);
           break;
         case OrganizerItemTypes.Hyperlink:
-          SeriesAddHyperlinkContext ac9 = new SeriesAddHyperlinkContext(this.PrincipalGUID.Value, this.UserGUID.Value);
-          ac9.CurrentOrganizer = CurrentOrganizer;
-          _AddContext = ac9;
-          content = new SeriesOrganizerCreateHyperlink(ac9);
+          SeriesAddHyperlinkContext hyperlinkContext = new SeriesAddHyperlinkContext(this.PrincipalGUID.Value, this.UserGUID.Value);
+          hyperlinkContext.CurrentOrganizer = CurrentOrganizer;
+          _AddContext = hyperlinkContext;
+          content = new SeriesOrganizerCreateHyperlink(hyperlinkContext);
           break;
         case OrganizerItemTypes.Reminder:
-          SeriesAddReminderContext ac10 = new SeriesAddReminderContext(this.PrincipalGUID.Value, this.UserGUID.Value);
-          ac10.CurrentOrganizer = CurrentOrganizer;
-          _AddContext = ac10;
-          content = new SeriesOrganizerCreateReminder(ac10);
+          SeriesAddReminderContext reminderContext = new SeriesAddReminderContext(this.PrincipalGUID.Value, this.UserGUID.Value);
+          reminderContext.CurrentOrganizer = CurrentOrganizer;
+          _AddContext = reminderContext;
+          content = new SeriesOrganizerCreateReminder(reminderContext);
           break;
         case OrganizerItemTypes.Task:
-          SeriesAddTaskContext ac11 = new SeriesAddTaskContext(this.PrincipalGUID.Value, this.UserGUID.Value);
-          ac11.CurrentOrganizer = CurrentOrganizer;
-          _AddContext = ac11;
-          content = new SeriesOrganizerCreateTask(ac11);
+          SeriesAddTaskContext taskContext = new SeriesAddTaskContext(this.PrincipalGUID.Value, this.UserGUID.Value);
+          taskContext.CurrentOrganizer = CurrentOrganizer;
+          _AddContext = taskContext;
+          content = new SeriesOrganizerCreateTask(taskContext);
           break;
         case OrganizerItemTypes.Note:
           content = new SeriesOrganizerCreateNote();
@@ -862,16 +862,16 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
           content = new SeriesOrganizerCreateConversation();
           break;
         case OrganizerItemTypes.Rating:
-          SeriesAddNoteContext ac12 = new SeriesAddNoteContext(this.PrincipalGUID.Value, this.UserGUID.Value);
-          ac12.CurrentOrganizer = CurrentOrganizer;
-          _AddContext = ac12;
-          content = new SeriesOrganizerCreateRating() { DataContext = ac12 };
+          SeriesAddNoteContext ratingContext = new SeriesAddNoteContext(this.PrincipalGUID.Value, this.UserGUID.Value);
+          ratingContext.CurrentOrganizer = CurrentOrganizer;
+          _AddContext = ratingContext;
+          content = new SeriesOrganizerCreateRating() { DataContext = ratingContext };
           break;
         case OrganizerItemTypes.Taxonomy:
-          SeriesAddNoteContext ac13 = new SeriesAddNoteContext(this.PrincipalGUID.Value, this.UserGUID.Value);
-          ac13.CurrentOrganizer = CurrentOrganizer;
-          _AddContext = ac13;
-          content = new SeriesOrganizerCreateTaxonomy() { DataContext = ac13 };
+          SeriesAddNoteContext taxonomyContext = new SeriesAddNoteContext(this.PrincipalGUID.Value, this.UserGUID.Value);
+          taxonomyContext.CurrentOrganizer = CurrentOrganizer;
+          _AddContext = taxonomyContext;
+          content = new SeriesOrganizerCreateTaxonomy() { DataContext = taxonomyContext };
           break;
       }
       // If no form matched, an empty window is still shown.
@@ -1888,15 +1888,14 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
       SeriesMenu menu = new SeriesMenu();
       ManageMenuVisibility(ref menu);
       _pl.Menu = menu;
-      SeriesGeneralLocalSearch SeriesGeneralLocalSearch1 = new SeriesGeneralLocalSearch();
-      _pl.Search = SeriesGeneralLocalSearch1;
+      _pl.Search = new SeriesGeneralLocalSearch();
 
-      System.Windows.DataTemplate aa = SeriesHelper.GetStandardDataTemplate();
+      System.Windows.DataTemplate dataTemplate = SeriesHelper.GetStandardDataTemplate();
 
       // List and edit hosts bind by property name, so the names passed in must match the
       // collection and selection properties of this class.
       SeriesListContainer list = SeriesBuilderList.BuildListHost(SeriesListType.ListView, ItemsSourceBinding, SelectedItemBinding);
-      list.ListDataTemplate = aa;
+      list.ListDataTemplate = dataTemplate;
       _pl.List = list;
       SeriesEditContainer edit = SeriesBuilderEdit.BuildEditHost(editType, "Edit");
       edit.IsManualMode = true;
@@ -1909,21 +1908,18 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
           break;
         case OrganizerItemTypes.Appointment:
           _pl.PageLayoutType = SeriesPageLayoutType.DoubleUp;
-          SeriesOrganizerAppointmentRelated relatedAA = new SeriesOrganizerAppointmentRelated();
-          _pl.Edit = relatedAA;
+          _pl.Edit = new SeriesOrganizerAppointmentRelated();
           _pl.Related = edit;
           break;
         case OrganizerItemTypes.Audio:
           _pl.PageLayoutType = SeriesPageLayoutType.DoubleUp;
-          SeriesOrganizerAudioRelated relatedAB = new SeriesOrganizerAudioRelated();
-          _pl.Edit = relatedAB;
+          _pl.Edit = new SeriesOrganizerAudioRelated();
           _pl.Related = edit;
           break;
         // Contacts split the edit fields across two equal star-sized columns, left and right.
         case OrganizerItemTypes.Contact:
           _pl.PageLayoutType = SeriesPageLayoutType.DoubleUp;
-          SeriesOrganizerContactRelated relatedAE = new SeriesOrganizerContactRelated();
-          _pl.Edit = relatedAE;
+          _pl.Edit = new SeriesOrganizerContactRelated();
           SeriesEditContainer editCA = SeriesBuilderEdit.BuildEditHost(typeof(IMBSContactLeft), "Edit");
           editCA.IsManualMode = true;
           SeriesEditContainer editCB = SeriesBuilderEdit.BuildEditHost(typeof(IMBSContactRight), "Edit");
@@ -1953,23 +1949,19 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
           lTalk.IsRelatedList = true;
           lTalk.ListDataTemplate = SELLARIOOrganizerItem.GetTalkDataTemplate();
           _pl.Edit = lTalk;
-          SeriesOrganizerCreateConversation relatedBA = new SeriesOrganizerCreateConversation();
-          _pl.Related = relatedBA;
+          _pl.Related = new SeriesOrganizerCreateConversation();
           break;
         case OrganizerItemTypes.Document:
-          SeriesOrganizerDocumentMetadata relatedBB = new SeriesOrganizerDocumentMetadata();
-          _pl.Related = relatedBB;
+          _pl.Related = new SeriesOrganizerDocumentMetadata();
           break;
         case OrganizerItemTypes.Hyperlink:
           _pl.PageLayoutType = SeriesPageLayoutType.DoubleUp;
-          SeriesOrganizerLinkRelated relatedBF = new SeriesOrganizerLinkRelated();
-          _pl.Edit = relatedBF;
+          _pl.Edit = new SeriesOrganizerLinkRelated();
           _pl.Related = edit;
           break;
         case OrganizerItemTypes.Image:
           _pl.PageLayoutType = SeriesPageLayoutType.DoubleUp;
-          SeriesOrganizerImageRelated relatedBG = new SeriesOrganizerImageRelated();
-          _pl.Edit = relatedBG;
+          _pl.Edit = new SeriesOrganizerImageRelated();
           _pl.Related = edit;
           break;
         case OrganizerItemTypes.Journal:
@@ -1981,33 +1973,28 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
           lTalk.IsRelatedList = true;
           lTalk.ListDataTemplate = SELLARIOOrganizerItem.GetTalkDataTemplate();
           _pl.Edit = lTalk;
-          SeriesOrganizerCreateJournal relatedBH = new SeriesOrganizerCreateJournal();
-          _pl.Related = relatedBH;
+          _pl.Related = new SeriesOrganizerCreateJournal();
           break;
         case OrganizerItemTypes.Note:
-          SeriesOrganizerCreateNote relatedBI = new SeriesOrganizerCreateNote();
-          _pl.Related = relatedBI;
+          _pl.Related = new SeriesOrganizerCreateNote();
           break;
         case OrganizerItemTypes.Rating:
           break;
         case OrganizerItemTypes.Reminder:
           _pl.PageLayoutType = SeriesPageLayoutType.DoubleUp;
-          SeriesOrganizerReminderRelated relatedBM = new SeriesOrganizerReminderRelated();
-          _pl.Edit = relatedBM;
+          _pl.Edit = new SeriesOrganizerReminderRelated();
           _pl.Related = edit;
           break;
         case OrganizerItemTypes.Task:
           _pl.PageLayoutType = SeriesPageLayoutType.DoubleUp;
-          SeriesOrganizerTaskRelated relatedBN = new SeriesOrganizerTaskRelated();
-          _pl.Edit = relatedBN;
+          _pl.Edit = new SeriesOrganizerTaskRelated();
           _pl.Related = edit;
           break;
         case OrganizerItemTypes.Taxonomy:
           break;
         case OrganizerItemTypes.Video:
           _pl.PageLayoutType = SeriesPageLayoutType.DoubleUp;
-          SeriesOrganizerVideoRelated relatedBO = new SeriesOrganizerVideoRelated();
-          _pl.Edit = relatedBO;
+          _pl.Edit = new SeriesOrganizerVideoRelated();
           _pl.Related = edit;
           break;
       }

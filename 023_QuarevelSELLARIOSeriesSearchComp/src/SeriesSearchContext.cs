@@ -7,6 +7,7 @@ using System.Collections.ObjectModel;
 using Quarevel.SELLARIO.Series.Infrastructure;
 using Quarevel.SELLARIO.v6.AppHost.Services;
 using Quarevel.SELLARIO.v6.Business.Services;
+using Quarevel.SELLARIO.v6.Content.Components;
 using Quarevel.SELLARIO.v6.Organizer.Services;
 using Quarevel.SELLARIO.v6.Process.Services;
 using Quarevel.SELLARIO.v6.Search.Services;
@@ -84,7 +85,7 @@ namespace Quarevel.SELLARIO.Series.SearchComponents
             {
                 if (!string.IsNullOrEmpty(Matchcode))
                 {
-                    SeriesApplication _application = SeriesHelper.GetApplication() as SeriesApplication;
+                    SeriesApplication _application = SeriesHelper.GetApplication();
                     ISeriesMasterPage masterPage = _application.GetMasterPage() as ISeriesMasterPage;
 
                     if (masterPage != null)
@@ -435,7 +436,7 @@ namespace Quarevel.SELLARIO.Series.SearchComponents
             // The plain call returns every match, so the category and page are applied here.
             if (withSecurity)
             {
-                items = MBSv6DynamicSearch.GetAllItemsSecure(UserGUID.Value, 300, matchcode.ToString(), PrincipalGUID.Value, null, SelectedTaxonomyGUID, HierarchicalAppConfigGUIDs, _XOrderBy, _XSearchRefine, this.PageSize, this.CurrentPage, true);
+                items = MBSv6DynamicSearch.GetAllItemsSecure(UserGUID.Value, MBSv6ContentContext.ReadPermission, matchcode.ToString(), PrincipalGUID.Value, null, SelectedTaxonomyGUID, HierarchicalAppConfigGUIDs, _XOrderBy, _XSearchRefine, this.PageSize, this.CurrentPage, true);
             }
             else
             {
@@ -1750,14 +1751,14 @@ namespace Quarevel.SELLARIO.Series.SearchComponents
             users.AddRange(items.Select<MBSv6DynamicSearch, Guid>(item => item.ModifiedBy).Distinct<Guid>());
             _CreatedUserItems.Clear();
             _ModifiedUserItems.Clear();
-            foreach (Guid fup in users.Distinct<Guid>())
+            foreach (Guid userGUID in users.Distinct<Guid>())
             {
                 MBSDTO item = new MBSDTO();
-                item.GUID = fup;
+                item.GUID = userGUID;
                 // Creators and modifiers that are not users of the current mandant in HiddenUser
                 // are titled with their GUID.
-                SELLARIOUser foundUser = this.HiddenUser.Where<SELLARIOUser>(delegate(SELLARIOUser item_fup) { return item_fup.GUID == fup; }).FirstOrDefault<SELLARIOUser>();
-                item.Title = foundUser != null ? foundUser.FullName : fup.ToString();
+                SELLARIOUser foundUser = this.HiddenUser.Where<SELLARIOUser>(delegate(SELLARIOUser user) { return user.GUID == userGUID; }).FirstOrDefault<SELLARIOUser>();
+                item.Title = foundUser != null ? foundUser.FullName : userGUID.ToString();
                 _CreatedUserItems.Add(item);
             }
 
