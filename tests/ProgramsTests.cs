@@ -37,7 +37,7 @@ namespace Quarevel.SELLARIO.Series.Tests
                 { "Workflow.Services.sellario6workflowEntities", "workflow" } };
 
             DirectoryInfo root = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (!Directory.Exists(Path.Combine(root.FullName, "025_Quarevel")))
+            while (!Directory.Exists(Path.Combine(root.FullName, "Quarevel.SELLARIO.Series.Setup")))
             {
                 root = root.Parent;
             }
@@ -45,7 +45,7 @@ namespace Quarevel.SELLARIO.Series.Tests
             for (int i = 0; i < scripts.GetLength(0); i++)
             {
                 Type context = typeof(SeriesStartUpConfig).Assembly.GetType("Quarevel.SELLARIO.v6." + scripts[i, 0], true);
-                string script = File.ReadAllText(Path.Combine(root.FullName, "025_Quarevel", "Skripte", "1_Express", scripts[i, 1] + ".sql"));
+                string script = File.ReadAllText(Path.Combine(root.FullName, "Quarevel.SELLARIO.Series.Setup", "Skripte", "1_Express", scripts[i, 1] + ".sql"));
                 // RunADOSqlScript sends the file as one batch with its line breaks flattened.
                 Assert.StartsWith("USE [###databasename###]", script);
                 Assert.DoesNotContain("--", script);
