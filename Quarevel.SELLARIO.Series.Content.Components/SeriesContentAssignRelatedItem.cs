@@ -136,8 +136,6 @@ namespace Quarevel.SELLARIO.Series.Content.Components
             }
             this.Loaded -= new RoutedEventHandler(OnLoaded);
             this.Unloaded -= new RoutedEventHandler(OnUnload);
-
-            GC.SuppressFinalize(this);
         }
     }
 }
