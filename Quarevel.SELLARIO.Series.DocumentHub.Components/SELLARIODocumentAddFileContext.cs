@@ -76,14 +76,15 @@ namespace Quarevel.SELLARIO.Series.DocumentHub.Components
                 }
 
                 // Clearing the list and the screen is tied to Handled, so with an empty list none
-                // of this runs.
+                // of this runs. The screen is cleared at once, so a panel opened while the files
+                // upload stays; only FilesUploaded waits for the uploads.
                 if (e.Handled)
                 {
                     DocumentItems.Clear();
-                    await Task.WhenAll(uploads);
-                    SeriesGlobalContext.ME.RunWorker(WorkerType.ItemAdded, this, "FilesUploaded", ReferenceGUID, ReferenceGUID);
                     SeriesHelper.ClearAction();
                     SeriesHelper.ClearCenter();
+                    await Task.WhenAll(uploads);
+                    SeriesGlobalContext.ME.RunWorker(WorkerType.ItemAdded, this, "FilesUploaded", ReferenceGUID, ReferenceGUID);
                 }
                 else if (DocumentItems.Count == 0)
                 {
