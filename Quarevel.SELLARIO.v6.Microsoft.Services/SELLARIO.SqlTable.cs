@@ -19,10 +19,10 @@ namespace Quarevel.SELLARIO.v6.Microsoft.Services
         {
             try
             {
-                // A null entry means the database has no table of that name.
                 Database database = SELLARIOSqlServer.GetServer(server).Databases[db];
                 if (database == null)
                     throw new SELLARIOException("Database does not exist.");
+                // A null entry means the database has no table of that name.
                 Table tbl = database.Tables[table];
 
                 if (tbl == null)
