@@ -23,7 +23,7 @@ namespace Quarevel.SELLARIO.v6.Microsoft.Services
         private static bool CreateExcelDocument(string fullfilename)
         {
             // Each public call quits Excel and clears the field in its finally block, so every
-            // call after the first starts a new hidden instance here.
+            // call starts a new hidden instance here.
             if (oApp == null)
             {
                 oApp = new Excel.Application();
