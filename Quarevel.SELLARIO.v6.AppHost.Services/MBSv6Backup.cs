@@ -194,8 +194,8 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
 
         /// <summary>
         /// Only Name and Description are written, and the date and BackupID stay unchanged. The
-        /// re-read uses item.MandantGUID, so it returns null if that does not match the stored
-        /// tenant.
+        /// row is found by GUID and item.MandantGUID, so a row of another tenant is left unchanged
+        /// and null is returned.
         /// </summary>
         public static MBSv6Backup UpdateItem(MBSv6Backup item)
         {
