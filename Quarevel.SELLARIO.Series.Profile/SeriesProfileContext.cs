@@ -92,9 +92,9 @@ namespace Quarevel.SELLARIO.Series.Profile
                         this.SelectedUser.BusinessHierarchyGUID = null;
                     }
                     
-                    // The stored user returned by UpdateItem replaces the current user. This
-                    // happens before the overview is redisplayed, so the page reads the saved
-                    // state.
+                    // When the saved user is the signed-in one, the stored user returned by
+                    // UpdateItem replaces the current user. This happens before the overview is
+                    // redisplayed, so the page reads the saved state.
                     var savedUser = SELLARIOUser.UpdateItem(this.SelectedUser);
                     if (GlobalSecurityConfiguration.Instance.CurrentUser != null && GlobalSecurityConfiguration.Instance.CurrentUser.GUID == this.SelectedUser.GUID)
                     {
