@@ -485,8 +485,9 @@ namespace Quarevel.SELLARIO.Series.SearchComponents
                 }
             }
 
-            // ItemCount bekommen
-            this.ItemCount = MBSv6DynamicSearch.GetAllItemsSize(UserGUID.Value, 800, Matchcode, PrincipalGUID.Value, null, this.HierarchicalAppConfigGUIDs, true);
+            // ItemCount bekommen. With item security off the plain call pages every entry, so the
+            // count is taken without security too.
+            this.ItemCount = MBSv6DynamicSearch.GetAllItemsSize(UserGUID.Value, 800, Matchcode, PrincipalGUID.Value, null, this.HierarchicalAppConfigGUIDs, withSecurity);
 
             // PageCount bekommen
             int pageCount = this.ItemCount / this.PageSize;
