@@ -40,6 +40,10 @@ namespace Quarevel.SELLARIO.v6.Security.Services
             {
                 if (sellarioSecurity != null)
                 {
+                    // As the log-on window does: the typed password must hash to the user's stored one.
+                    var user = sellarioSecurity.tblUser.Where(query => query.GUID == userGuid).FirstOrDefault();
+                    if (user == null || string.IsNullOrEmpty(password) || SELLARIOPasswordGenerator.HashPassword(password) != user.Password)
+                        return Guid.Empty;
                     var logInId = Guid.NewGuid();
                     var tblLogIn = new tblLogIns
                     {
