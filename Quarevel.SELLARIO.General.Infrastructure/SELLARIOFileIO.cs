@@ -451,12 +451,7 @@ namespace Quarevel.SELLARIO.General.Infrastructure
                 _FtpWebRequest.Credentials = new NetworkCredential(username, password);
 
                 #region Read file from hard disk
-                StreamReader sourceStream = new StreamReader(filename);
-                // The file is read as text and re-encoded as UTF-8 without a BOM, so the bytes
-                // sent equal the file's bytes only for UTF-8 text without a BOM.
-                byte[] fileContents = System.Text.Encoding.UTF8.GetBytes(sourceStream.ReadToEnd());
-                sourceStream.Close();
-                sourceStream.Dispose();
+                byte[] fileContents = File.ReadAllBytes(filename);
                 #endregion
 
                 // ContentLength has to be set before GetRequestStream is called.

@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
 using Quarevel.SELLARIO.General.Infrastructure;
 using Xunit;
 
@@ -38,6 +41,71 @@ namespace Quarevel.SELLARIO.Series.Tests
             finally
             {
                 File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void FtpUploadSendsTheFileBytesUnchanged()
+        {
+            // A few bytes of an image header: not valid UTF-8 text.
+            byte[] data = { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 0x00, 0xFF, 0xC3 };
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".png");
+            File.WriteAllBytes(file, data);
+            TcpListener control = new TcpListener(IPAddress.Loopback, 0);
+            TcpListener passive = new TcpListener(IPAddress.Loopback, 0);
+            control.Start();
+            passive.Start();
+            MemoryStream received = new MemoryStream();
+            Task server = Task.Run(() => ServeOneUpload(control, passive, received));
+            try
+            {
+                SELLARIOFileIO.UploadFTPFile(file, "ftp://127.0.0.1:" + ((IPEndPoint)control.LocalEndpoint).Port + "/image.png", "user", "pw");
+                Assert.True(server.Wait(10000));
+                Assert.Equal(data, received.ToArray());
+            }
+            finally
+            {
+                control.Stop();
+                passive.Stop();
+                File.Delete(file);
+            }
+        }
+
+        /// <summary>
+        /// Answers one FTP client on the loopback: log-in, passive mode and one STOR, whose bytes go to received.
+        /// </summary>
+        private static void ServeOneUpload(TcpListener control, TcpListener passive, Stream received)
+        {
+            using (TcpClient client = control.AcceptTcpClient())
+            using (StreamReader reader = new StreamReader(client.GetStream()))
+            using (StreamWriter writer = new StreamWriter(client.GetStream()) { AutoFlush = true, NewLine = "\r\n" })
+            {
+                writer.WriteLine("220 ready");
+                string line;
+                while ((line = reader.ReadLine()) != null)
+                {
+                    string command = line.Split(' ')[0].ToUpperInvariant();
+                    int port = ((IPEndPoint)passive.LocalEndpoint).Port;
+                    if (command == "USER") writer.WriteLine("331 password");
+                    else if (command == "PASS") writer.WriteLine("230 logged in");
+                    else if (command == "PWD") writer.WriteLine("257 \"/\"");
+                    else if (command == "PASV") writer.WriteLine("227 passive (127,0,0,1," + port / 256 + "," + port % 256 + ")");
+                    else if (command == "STOR")
+                    {
+                        writer.WriteLine("150 open");
+                        using (TcpClient data = passive.AcceptTcpClient())
+                        {
+                            data.GetStream().CopyTo(received);
+                        }
+                        writer.WriteLine("226 done");
+                    }
+                    else if (command == "QUIT")
+                    {
+                        writer.WriteLine("221 bye");
+                        return;
+                    }
+                    else writer.WriteLine("200 ok");
+                }
             }
         }
 
