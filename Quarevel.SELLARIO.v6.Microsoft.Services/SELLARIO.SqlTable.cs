@@ -28,8 +28,10 @@ namespace Quarevel.SELLARIO.v6.Microsoft.Services
                 if (tbl == null)
                 {
                     // The new table is built on a separate database object fetched through
-                    // GetDataBase.
+                    // GetDataBase. A table needs a column to be created: it starts with the GUID
+                    // column that the project's tables have; AddColumn adds the others.
                     Table sqlTable = new Table(SELLARIOSqlDatabase.GetDataBase(server, db), table);
+                    sqlTable.Columns.Add(new Column(sqlTable, "GUID", DataType.UniqueIdentifier));
                     sqlTable.Create();
                     return sqlTable;
                 }
