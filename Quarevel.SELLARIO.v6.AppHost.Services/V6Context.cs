@@ -91,9 +91,9 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
         {
             if (e.Handled == true) return;
 
-            // No form-title check here, so any live system type context with a selection saves it
-            // on every update command, whichever screen is open.
-            if (this.SelectedSystemType != null)
+            // As adding and deleting, an update is taken only while the "System" form is open, so
+            // the screen that is open saves its own item.
+            if (MBSv6AppHostServicesInstance.ME.Form != null && MBSv6AppHostServicesInstance.ME.Form.Title == "System" && this.SelectedSystemType != null)
             {
                 MBSv6SystemType.UpdateItem(this.SelectedSystemType);
                 e.Handled = true;
