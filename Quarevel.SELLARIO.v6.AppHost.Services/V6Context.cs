@@ -62,6 +62,9 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
                     // The edit form gets a second context of its own, so the blank entry typed
                     // into it never appears in this list until OnAdd saves it and reloads.
                     MBSv6SystemTypeContext c = new MBSv6SystemTypeContext((Guid)this.PrincipalGUID, (Guid)this.UserGUID);
+                    // The panel's context only holds the new item; left on the workers it would answer
+                    // them once this page is shown again.
+                    c.Dispose();
                     c.SelectedSystemType = new MBSv6SystemType();
 
                     container.EditType = "Add";
