@@ -72,9 +72,12 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
             {
                 if (db != null)
                 {
-                    // Returns all items of the principal sorted by Title, with no further
-                    // filtering applied.
-                    return db.tblPredicate.Where(query => query.PrincipalGUID == principalGUID)
+                    // A predicate keeps no business hierarchy (tblPredicate has no column for it), so
+                    // the items of the principal are filtered by the search text alone, as in
+                    // GetAllItems; an empty one keeps them all. Sorted by Title.
+                    string filter = (Matchcode ?? string.Empty).ToLower();
+                    return db.tblPredicate.Where(query => query.PrincipalGUID == principalGUID &&
+                        (filter == "" || query.Name.ToLower().Contains(filter) || query.Description.ToLower().Contains(filter)))
                         .Select
                         (
                          query => new MBSv6Predicate
