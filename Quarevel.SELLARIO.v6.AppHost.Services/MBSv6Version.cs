@@ -65,13 +65,16 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
                 return new List<MBSv6Version>();
         }
 
+        /// <summary>
+        /// Get the version items of a principal that configurations of the application use, ordered by title
+        /// </summary>
         public static IEnumerable<MBSv6Version> GetAllItems(Guid ApplicationGUID, Guid principalGUID)
         {
             var _farm = SELLARIOFarmContext.GetContext();
             if (_farm != null)
             {
                 return from query in _farm.tblVersion
-                       where query.PrincipalGUID == principalGUID
+                       where query.PrincipalGUID == principalGUID && query.tblApplicationConfiguration.Any(config => config.ApplicationGUID == ApplicationGUID)
                        select new MBSv6Version
                        {
                            GUID = query.GUID,
