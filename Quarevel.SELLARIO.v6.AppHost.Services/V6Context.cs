@@ -62,6 +62,9 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
                     // The edit form gets a second context of its own, so the blank entry typed
                     // into it never appears in this list until OnAdd saves it and reloads.
                     MBSv6SystemTypeContext c = new MBSv6SystemTypeContext((Guid)this.PrincipalGUID, (Guid)this.UserGUID);
+                    // The panel's context only holds the new item; left on the workers it would answer
+                    // them once this page is shown again.
+                    c.Dispose();
                     c.SelectedSystemType = new MBSv6SystemType();
 
                     container.EditType = "Add";
@@ -91,9 +94,9 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
         {
             if (e.Handled == true) return;
 
-            // No form-title check here, so any live system type context with a selection saves it
-            // on every update command, whichever screen is open.
-            if (this.SelectedSystemType != null)
+            // As adding and deleting, an update is taken only while the "System" form is open, so
+            // the screen that is open saves its own item.
+            if (MBSv6AppHostServicesInstance.ME.Form != null && MBSv6AppHostServicesInstance.ME.Form.Title == "System" && this.SelectedSystemType != null)
             {
                 MBSv6SystemType.UpdateItem(this.SelectedSystemType);
                 e.Handled = true;
