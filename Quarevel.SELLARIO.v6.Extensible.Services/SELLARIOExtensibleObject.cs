@@ -503,14 +503,14 @@ namespace Quarevel.SELLARIO.v6.Extensible.Services
         }
 
         /// <summary>
-        /// The row is looked up by GUID alone, across tenants; MandantGUID is used only for the
-        /// final re-read.
+        /// The row is looked up by GUID and MandantGUID, so an entry of another tenant is left
+        /// unchanged and null is returned.
         /// </summary>
         public static SELLARIOExtensibleObject UpdateItem(SELLARIOExtensibleObject item)
         {
             using (sellario6extensibleEntities context = SELLARIOExtensibleDataContext.GetContext())
             {
-                var obj = context.tblExtensibleArtifacts.Where(query => query.GUID == item.GUID).FirstOrDefault<tblExtensibleArtifacts>();
+                var obj = context.tblExtensibleArtifacts.Where(query => query.GUID == item.GUID && query.PrincipalGUID == item.MandantGUID).FirstOrDefault<tblExtensibleArtifacts>();
 
                 if (obj != null)
                 {
@@ -535,15 +535,12 @@ namespace Quarevel.SELLARIO.v6.Extensible.Services
 
                     context.SaveChanges();
                     context.Dispose();
-                    // The re-read filters on item.MandantGUID, so if that value differs from the
-                    // stored PrincipalGUID the method returns null even though the changes were
-                    // saved.
                     return GetItem(item.GUID, item.MandantGUID);
                 }
                 else
                 {
-                    // The entry may be missing or may have been deleted between the read and this
-                    // update; the caller receives null.
+                    // The entry may be missing, belong to another tenant or have been deleted
+                    // between the read and this update; the caller receives null.
                     SELLARIOErrorLogging.CreateOrAppendFileWithSimpleText("errors", "txt", "Fehler beim Update.");
                     return null;
                 }
@@ -552,8 +549,8 @@ namespace Quarevel.SELLARIO.v6.Extensible.Services
 
 
         /// <summary>
-        /// The row is found by GUID alone, so principalGUID limits only the check after deletion,
-        /// not which row is deleted.
+        /// The row is found by GUID and principalGUID, so an entry of another tenant is not
+        /// deleted and false is returned.
         /// </summary>
         public static bool DeleteItem(Guid guid, Guid principalGUID)
         {
@@ -561,7 +558,7 @@ namespace Quarevel.SELLARIO.v6.Extensible.Services
             {
                 using (sellario6extensibleEntities context = SELLARIOExtensibleDataContext.GetContext())
                 {
-                    var i = context.tblExtensibleArtifacts.Where(query => query.GUID == guid).FirstOrDefault<tblExtensibleArtifacts>();
+                    var i = context.tblExtensibleArtifacts.Where(query => query.GUID == guid && query.PrincipalGUID == principalGUID).FirstOrDefault<tblExtensibleArtifacts>();
 
                     if (i != null)
                     {
@@ -570,8 +567,7 @@ namespace Quarevel.SELLARIO.v6.Extensible.Services
                         context.Dispose();
                         
                         // The re-read opens a new context, so true means the row is really gone
-                        // for this tenant. It also yields true when the row belonged to another
-                        // tenant, because GetItem filters by principalGUID.
+                        // for this tenant.
                         if (GetItem(guid, principalGUID) == null)
                             return true;
                         else
@@ -584,7 +580,7 @@ namespace Quarevel.SELLARIO.v6.Extensible.Services
                 SELLARIOErrorLogging.CreateOrAppendFileWithSimpleText("errors", "txt", ex.StackTrace.ToString());
                 return false;
             }
-            // This is reached only when no row has the GUID.
+            // This is reached only when no row of this tenant has the GUID.
             return false;
         }
 
