@@ -34,12 +34,14 @@ namespace Quarevel.SELLARIO.v6.Workflow.Services
         {
             var context = SELLARIOWorkflowContext.GetContext();
 
-            // A match needs all five columns to be equal. If one is found its Frequency goes up
-            // instead of a new row being added, so each sequence has one row per principal and
-            // user.
+            // A match needs all five columns to be equal and no fourth or fifth screen, so a
+            // longer sequence that starts with these screens is not counted. If one is found its
+            // Frequency goes up instead of a new row being added, so each sequence has one row per
+            // principal and user.
             tblProcessLogging resultrow = (from row in context.tblProcessLogging
                                            where row.PrincipalGUID == principal && row.UserGUID == user &&
-                                                 row.Form1GUID == form1 && row.Form2GUID == form2 && row.Form3GUID == form3
+                                                 row.Form1GUID == form1 && row.Form2GUID == form2 && row.Form3GUID == form3 &&
+                                                 row.Form4GUID == null && row.Form5GUID == null
                                            select row).FirstOrDefault();
 
             // This GUID is only used when a new row is inserted.
@@ -108,7 +110,8 @@ namespace Quarevel.SELLARIO.v6.Workflow.Services
 
                     tblProcessLogging resultrow = (from row in context.tblProcessLogging
                                                    where row.PrincipalGUID == item.Principal && row.UserGUID == item.User &&
-                                                         row.Form1GUID == item.Form1 && row.Form2GUID == item.Form2 && row.Form3GUID == item.Form3
+                                                         row.Form1GUID == item.Form1 && row.Form2GUID == item.Form2 && row.Form3GUID == item.Form3 &&
+                                                         row.Form4GUID == null && row.Form5GUID == null
                                                    select row).FirstOrDefault();
 
                     Guid guid = Guid.NewGuid();
@@ -164,12 +167,13 @@ namespace Quarevel.SELLARIO.v6.Workflow.Services
                     var context = SELLARIOWorkflowContext.GetContext();
 
                     // Form4GUID is compared with a non-null Guid, so rows where it is null
-                    // (three-screen rows) never match. A four-screen sequence therefore stays
-                    // separate from its first three screens.
+                    // (three-screen rows) never match, and rows with a Form5GUID (five-screen rows)
+                    // are left out. A four-screen sequence therefore stays separate from its first
+                    // three screens and from the five-screen sequences it starts.
                     tblProcessLogging resultrow = (from row in context.tblProcessLogging
                                                    where row.PrincipalGUID == item.Principal && row.UserGUID == item.User &&
                                                          row.Form1GUID == item.Form1 && row.Form2GUID == item.Form2 && row.Form3GUID == item.Form3 &&
-                                                         row.Form4GUID == item.Form4
+                                                         row.Form4GUID == item.Form4 && row.Form5GUID == null
                                                    select row).FirstOrDefault();
 
                     Guid guid = Guid.NewGuid();
