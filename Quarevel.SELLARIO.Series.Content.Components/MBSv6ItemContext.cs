@@ -33,8 +33,8 @@ namespace Quarevel.SELLARIO.Series.Content.Components
             // The full term list is loaded before an item is selected. It does not depend on the
             // item.
             LoadTaxonomy();
-            base.SelectedItem = MBSv6DynamicContent.GetItem(itemGUID, principalGUID);
             ItemGUID = itemGUID;
+            base.SelectedItem = MBSv6DynamicContent.GetItem(itemGUID, principalGUID);
         }
 
         /// <summary>
