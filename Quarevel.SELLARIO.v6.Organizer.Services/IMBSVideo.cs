@@ -30,7 +30,7 @@ namespace Quarevel.SELLARIO.v6.Organizer.Services
         /// <summary>
         /// Uses the "Video" section, so it is grouped apart from the standard fields.
         /// </summary>
-        [UIPropertyTypeATTRIBUTE("Genre", "SelectedVideo.Prop2", "Video", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
+        [UIPropertyTypeATTRIBUTE("Genre", "SelectedVideo.Prop3", "Video", UIPropertyTypeENUM.Add, TextControlTypeENUM.TextBox)]
         string Genre { get; set; }
     }
 }

@@ -11,6 +11,8 @@ using Quarevel.SELLARIO.v6.Search.Services;
 using Quarevel.SELLARIO.v6.Security.Services;
 using Xunit;
 using MBSDTO = Quarevel.SELLARIO.General.Infrastructure.MBSDTO;
+using UIPropertyTypeATTRIBUTE = Quarevel.SELLARIO.General.Infrastructure.UIPropertyTypeATTRIBUTE;
+using IMBSVideo = Quarevel.SELLARIO.v6.Organizer.Services.IMBSVideo;
 
 namespace Quarevel.SELLARIO.Series.Tests
 {
@@ -59,6 +61,16 @@ namespace Quarevel.SELLARIO.Series.Tests
             context.LoadCreatedModifiedUsers();
 
             Assert.Equal(new[] { hit.CreatedBy.ToString(), "Lee, Ann" }, context.CreatedUserItems.Select(item => item.Title));
+        }
+
+        // The video form's Duration and Genre fields bind slots of their own, so saving one keeps
+        // the other.
+        [Fact]
+        public void VideoFormKeepsDurationAndGenreInTheirOwnSlots()
+        {
+            Func<string, string> binding = name => typeof(IMBSVideo).GetProperty(name).GetCustomAttributes(true).OfType<UIPropertyTypeATTRIBUTE>().Single().Binding;
+
+            Assert.NotEqual(binding("Duration"), binding("Genre"));
         }
     }
 }
