@@ -83,8 +83,9 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
         /// <param name="e">The <see cref="Quarevel.SELLARIO.Series.Infrastructure.SeriesButtonWorkerArgs"/> instance containing the event data.</param>
         private void OnClick(object sender, SeriesButtonWorkerArgs e)
         {
-            // A click that another listener already handled must not change the priority.
-            if (e.Handled)
+            // A click that another listener already handled, or a command that does not end in this
+            // box's GUID (another button's or another box's), must not change the priority.
+            if (e.Handled || e.Command == null || !e.Command.EndsWith(PriorityGUID.ToString()))
                 return;
 
             SetPriority(e.Command);
