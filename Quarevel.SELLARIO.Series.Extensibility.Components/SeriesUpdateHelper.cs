@@ -31,7 +31,8 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
         private static bool LoadLocalFirmwareUpdate()
         {
             SELLARIOFirmWareUpdate lastUpdate = SELLARIOFirmWareUpdate.GetLastFirmwareUpdate();
-            if (lastUpdate != null)
+            // A stored firmware of the running version is installed already; then the online check runs.
+            if (lastUpdate != null && lastUpdate.Version != Assembly.LoadFile(SELLARIOFileIO.GetExecutionPath() + "\\Series.Management.exe").GetName().Version.ToString())
             {
                 byte[] firmware = SELLARIOFirmWareUpdate.GetFirmware(lastUpdate.GUID);
                 if (firmware != null)
