@@ -40,6 +40,7 @@ namespace Quarevel.SELLARIO.Series.Extensibility.Components
                     string pathZip = "C:\\Windows\\Temp\\Meilosv6Client\\firmware.zip";
                     string pathCopy = "C:\\Windows\\Temp\\Meilosv6Client\\INSTALL\\";
 
+                    if (!Directory.Exists("C:\\Windows\\Temp\\Meilosv6Client\\")) Directory.CreateDirectory("C:\\Windows\\Temp\\Meilosv6Client\\");
                     File.WriteAllBytes(pathZip, firmware);
                     SELLARIO5Zipper.ExtractZipFile(pathZip, pathCopy);
 
