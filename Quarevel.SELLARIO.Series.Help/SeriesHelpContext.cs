@@ -94,9 +94,8 @@ namespace Quarevel.SELLARIO.Series.Help
         public SeriesHelpContext(Guid principalGUID, Guid userGUID)
             : base(principalGUID, userGUID)
         {
-            // The overview columns load first, then the five selection lists. Every loader except
-            // LoadRoles catches and logs service errors, so a failing list stays empty without
-            // stopping the others.
+            // The overview columns load first, then the five selection lists. Every loader catches
+            // and logs service errors, so a failing list stays empty without stopping the others.
             LoadOverviewHelp();
             LoadCategories();
             LoadRoles();
@@ -268,18 +267,21 @@ namespace Quarevel.SELLARIO.Series.Help
             }
         }
 
-        /// <summary>
-        /// This loader has no exception handling, unlike the other list loaders. A service failure
-        /// propagates to the caller, including the constructor.
-        /// </summary>
         public void LoadRoles()
         {
-            _RoleItems.Clear();
-
-            string[] a = SeriesOnlineHelper.LegalProxy().GetAllRoles();
-            foreach (string s in a)
+            try
             {
-                _RoleItems.Add(s);
+                _RoleItems.Clear();
+
+                string[] a = SeriesOnlineHelper.LegalProxy().GetAllRoles();
+                foreach (string s in a)
+                {
+                    _RoleItems.Add(s);
+                }
+            }
+            catch (Exception ex)
+            {
+                SELLARIOLogging.WriteError("Error while loading Help Roles: " + ex.Message, "Help Load");
             }
         }
 

@@ -4,6 +4,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
+using Quarevel.SELLARIO.Series.Help;
 using Quarevel.SELLARIO.Series.Infrastructure;
 using Quarevel.SELLARIO.Series.Profile;
 using Quarevel.SELLARIO.Series.SearchComponents;
@@ -59,6 +60,17 @@ namespace Quarevel.SELLARIO.Series.Tests
             context.LoadCreatedModifiedUsers();
 
             Assert.Equal(new[] { hit.CreatedBy.ToString(), "Lee, Ann" }, context.CreatedUserItems.Select(item => item.Title));
+        }
+
+        // With the help service unreachable (here: the default host before any server is known),
+        // the help context is still created, its lists empty, as each of its loaders logs and goes on.
+        [Fact]
+        public void HelpContextIsCreatedWhenTheHelpServiceIsUnreachable()
+        {
+            SeriesHelpContext context = new SeriesHelpContext(Guid.NewGuid(), Guid.NewGuid());
+
+            Assert.Empty(context.RoleItems);
+            Assert.Empty(context.CategoryItems);
         }
     }
 }
