@@ -749,7 +749,7 @@ namespace Quarevel.SELLARIO.Series.Infrastructure
         /// </summary>
         public static Rectangle GetGlassRectangle()
         {
-            string xaml = "<Rectangle x:Key='rectangle' ><Rectangle.Fill><LinearGradientBrush StartPoint='0,0' EndPoint='1,1' Opacity='{Binding Path=Value, ElementName=slider1, Mode=TwoWay}'><GradientStop Color='Transparent' Offset='0.0' /><GradientStop Color='Transparent' Offset='0.1' /><GradientStop Color='White' Offset='0.5' /><GradientStop Color='Transparent' Offset='0.9' /><GradientStop Color='Transparent' Offset='1' /></LinearGradientBrush></Rectangle.Fill></Rectangle>";
+            string xaml = "<Rectangle xmlns='http://schemas.microsoft.com/winfx/2006/xaml/presentation' xmlns:x='http://schemas.microsoft.com/winfx/2006/xaml' x:Key='rectangle' ><Rectangle.Fill><LinearGradientBrush StartPoint='0,0' EndPoint='1,1' Opacity='{Binding Path=Value, ElementName=slider1, Mode=TwoWay}'><GradientStop Color='Transparent' Offset='0.0' /><GradientStop Color='Transparent' Offset='0.1' /><GradientStop Color='White' Offset='0.5' /><GradientStop Color='Transparent' Offset='0.9' /><GradientStop Color='Transparent' Offset='1' /></LinearGradientBrush></Rectangle.Fill></Rectangle>";
             // The "as" cast gives null, not an exception, if the parsed root is not a Rectangle.
             // Callers should be ready for a null result.
             return System.Windows.Markup.XamlReader.Parse(xaml) as Rectangle;
