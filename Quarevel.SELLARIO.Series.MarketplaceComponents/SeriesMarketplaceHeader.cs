@@ -99,22 +99,13 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
             SeriesButton myAccountButton = Template.FindName("btnAccount", this) as SeriesButton;
             if (myAccountButton != null)
             {
-                // The account button's two checks run in order and the second pair overwrites the
-                // first, so its final visibility depends only on MPViewPublicProductionSoftware.
+                // The account button follows the online account permission (BuyProducts) alone, as the
+                // buyer account button does.
                 if (GlobalSecurityConfiguration.Instance.DirectUserPermissions.Where(item => (int)item.Permission == (int)DirectUserPermission.BuyProducts).FirstOrDefault() == null)
                 {
                     myAccountButton.Visibility = Visibility.Collapsed;
                 }
                 if (GlobalSecurityConfiguration.Instance.DirectUserPermissions.Where(item => (int)item.Permission == (int)DirectUserPermission.BuyProducts).FirstOrDefault() != null)
-                {
-                    myAccountButton.Visibility = Visibility.Visible;
-                }
-
-                if (GlobalSecurityConfiguration.Instance.DirectUserPermissions.Where(item => (int)item.Permission == (int)DirectUserPermission.SellProducts).FirstOrDefault() == null)
-                {
-                    myAccountButton.Visibility = Visibility.Collapsed;
-                }
-                if (GlobalSecurityConfiguration.Instance.DirectUserPermissions.Where(item => (int)item.Permission == (int)DirectUserPermission.SellProducts).FirstOrDefault() != null)
                 {
                     myAccountButton.Visibility = Visibility.Visible;
                 }
