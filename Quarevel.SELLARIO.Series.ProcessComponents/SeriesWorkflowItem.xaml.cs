@@ -148,7 +148,6 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
         /// </summary>
         void OnCreateConnection(object sender, MouseButtonEventArgs e)
         {
-            System.Diagnostics.Debugger.Launch();
             DataObject userinfo = new DataObject("buildConnection", this.Step);
             DragDrop.DoDragDrop(this, userinfo, DragDropEffects.Move);
         }
@@ -161,7 +160,6 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
         {
             if (e.Data.GetDataPresent("buildConnection"))
             {
-                System.Diagnostics.Debugger.Launch();
                 MBSv6ProcessItem dragItem = e.Data.GetData("buildConnection") as MBSv6ProcessItem;
                 Point leftControl = new Point(0, 0);
                 Point rightControl = new Point(0, 0);
@@ -225,7 +223,6 @@ namespace Quarevel.SELLARIO.Series.ProcessComponents
             }
             catch { this.ItemType = SeriesWorkflowItemType.Activity; }
 
-            System.Diagnostics.Debugger.Launch();
             Path arrow = Template.FindName("Arrow", this) as Path;
             if (arrow != null)
             {
