@@ -4,6 +4,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
+using Quarevel.SELLARIO.Series.Help;
 using Quarevel.SELLARIO.Series.Infrastructure;
 using Quarevel.SELLARIO.Series.Profile;
 using Quarevel.SELLARIO.Series.SearchComponents;
@@ -71,6 +72,17 @@ namespace Quarevel.SELLARIO.Series.Tests
             Func<string, string> binding = name => typeof(IMBSVideo).GetProperty(name).GetCustomAttributes(true).OfType<UIPropertyTypeATTRIBUTE>().Single().Binding;
 
             Assert.NotEqual(binding("Duration"), binding("Genre"));
+        }
+
+        // With the help service unreachable (here: the default host before any server is known),
+        // the help context is still created, its lists empty, as each of its loaders logs and goes on.
+        [Fact]
+        public void HelpContextIsCreatedWhenTheHelpServiceIsUnreachable()
+        {
+            SeriesHelpContext context = new SeriesHelpContext(Guid.NewGuid(), Guid.NewGuid());
+
+            Assert.Empty(context.RoleItems);
+            Assert.Empty(context.CategoryItems);
         }
     }
 }
