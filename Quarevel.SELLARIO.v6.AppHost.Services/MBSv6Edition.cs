@@ -54,8 +54,7 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
             else return new List<MBSv6Edition>();
         }
         /// <summary>
-        /// ApplicationGUID is not part of the filter; this returns the same editions as the
-        /// overload taking only the principal.
+        /// Only the editions that configurations of the application use.
         /// </summary>
         public static IEnumerable<MBSv6Edition> GetAllItems(Guid ApplicationGUID, Guid principalGUID)
         {
@@ -63,7 +62,7 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
             if (db != null)
             {
                 var query = from query1 in db.tblEdition
-                            where query1.PrincipalGUID == principalGUID
+                            where query1.PrincipalGUID == principalGUID && query1.tblApplicationConfiguration.Any(config => config.ApplicationGUID == ApplicationGUID)
                             select new MBSv6Edition()
                             {
                                 GUID = query1.GUID,

@@ -48,15 +48,14 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
         }
 
         /// <summary>
-        /// ApplicationGUID is not used in the filter, so this overload returns the same releases as
-        /// the one above.
+        /// Only the releases that configurations of the application use.
         /// </summary>
         public static IEnumerable<MBSv6Release> GetAllItems(Guid ApplicationGUID, Guid principalGUID)
         {
             sellario6farmEntities farmcontext = SELLARIOFarmContext.GetContext();
             if (farmcontext == null) return new List<MBSv6Release>();
             return (from query in farmcontext.tblRelease
-                    where query.PrincipalGUID == principalGUID
+                    where query.PrincipalGUID == principalGUID && query.tblApplicationConfiguration.Any(config => config.ApplicationGUID == ApplicationGUID)
                     select new MBSv6Release
                     {
                         GUID = query.GUID,

@@ -163,12 +163,13 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
         }
 
         /// <summary>
-        /// The businessHierarchy and Matchcode arguments are not used. The result is the same as
-        /// GetAllItems with no match code: all categories of the principal, ordered by title.
+        /// A category keeps no business hierarchy (tblTaxonomy has no column for it), so the
+        /// categories of the principal are filtered by the match code alone, as in GetAllItems; an
+        /// empty one keeps them all. Ordered by title.
         /// </summary>
         public static IEnumerable<MBSv6Taxonomy> GetAllItemsByBusinessHierarchy(Guid principalGUID, Guid? businessHierarchy, string Matchcode = "")
         {
-            var db = new { principalGUID };
+            var db = new { principalGUID, Matchcode = (Matchcode ?? string.Empty).ToLower() };
 
             using (var context = SELLARIOFarmContext.GetContext())
             {
@@ -177,6 +178,7 @@ namespace Quarevel.SELLARIO.v6.AppHost.Services
                     var result = context.tblTaxonomy
                           .Where(
                                  query => query.PrincipalGUID == (Guid)db.principalGUID
+                                   && (db.Matchcode == "" || query.Name.ToLower().Contains(db.Matchcode) || query.Description.ToLower().Contains(db.Matchcode))
                                 )
                           .Select(query =>
                              new MBSv6Taxonomy()
