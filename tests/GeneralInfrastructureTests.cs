@@ -45,7 +45,7 @@ namespace Quarevel.SELLARIO.Series.Tests
         }
 
         [Fact]
-        public void FtpUploadSendsTheFileBytesUnchanged()
+        public async Task FtpUploadSendsTheFileBytesUnchanged()
         {
             // A few bytes of an image header: not valid UTF-8 text.
             byte[] data = { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 0x00, 0xFF, 0xC3 };
@@ -60,7 +60,7 @@ namespace Quarevel.SELLARIO.Series.Tests
             try
             {
                 SELLARIOFileIO.UploadFTPFile(file, "ftp://127.0.0.1:" + ((IPEndPoint)control.LocalEndpoint).Port + "/image.png", "user", "pw");
-                Assert.True(server.Wait(10000));
+                Assert.Same(server, await Task.WhenAny(server, Task.Delay(10000)));
                 Assert.Equal(data, received.ToArray());
             }
             finally
