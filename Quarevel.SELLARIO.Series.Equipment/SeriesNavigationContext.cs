@@ -18,8 +18,8 @@ namespace Quarevel.SELLARIO.Series.Equipment
         public SeriesNavigationContext(System.Guid principalGUID, System.Guid userGUID)
             : base(principalGUID, userGUID)
         {
-            // The subscription lives on a shared instance and is never removed, so that instance
-            // keeps this context alive and reloads it on every module list change.
+            // The subscriptions live on shared instances; Dispose removes them, so a discarded
+            // context is no longer kept alive and reloaded on every module list change.
             MBSv6ManualModeCollections.ME.PropertyChanged += new PropertyChangedEventHandler(OnAppHostPropertyChanged);
             // The same handler follows the host's module, however it was chosen, to list its forms.
             MBSv6AppHostServicesInstance.ME.PropertyChanged += new PropertyChangedEventHandler(OnAppHostPropertyChanged);
@@ -166,6 +166,13 @@ namespace Quarevel.SELLARIO.Series.Equipment
 				}
 			}
 			LoadForms();
+        }
+
+        public override void Dispose()
+        {
+            base.Dispose();
+            MBSv6ManualModeCollections.ME.PropertyChanged -= new PropertyChangedEventHandler(OnAppHostPropertyChanged);
+            MBSv6AppHostServicesInstance.ME.PropertyChanged -= new PropertyChangedEventHandler(OnAppHostPropertyChanged);
         }
     
     }

@@ -4,10 +4,12 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
+using Quarevel.SELLARIO.Series.Equipment;
 using Quarevel.SELLARIO.Series.Help;
 using Quarevel.SELLARIO.Series.Infrastructure;
 using Quarevel.SELLARIO.Series.Profile;
 using Quarevel.SELLARIO.Series.SearchComponents;
+using Quarevel.SELLARIO.v6.AppHost.Services;
 using Quarevel.SELLARIO.v6.Search.Services;
 using Quarevel.SELLARIO.v6.Security.Services;
 using Xunit;
@@ -37,6 +39,35 @@ namespace Quarevel.SELLARIO.Series.Tests
             finally
             {
                 SeriesGlobalContext.ME.RunButtonClick -= current;
+            }
+        }
+
+        // The navigation lists the modules of the manual mode as they change, until its context is
+        // disposed: a discarded context no longer follows them.
+        [Fact]
+        public void NavigationFollowsTheManualModulesUntilItsContextIsDisposed()
+        {
+            SeriesHostingMode mode = SeriesInstance.SE.AppHostingMode;
+            SeriesInstance.SE.AppHostingMode = SeriesHostingMode.Manual;
+            SeriesNavigationContext context = new SeriesNavigationContext(Guid.NewGuid(), Guid.NewGuid());
+            MBSv6Modul first = new MBSv6Modul();
+            MBSv6Modul second = new MBSv6Modul();
+            first.GUID = Guid.NewGuid();
+            second.GUID = Guid.NewGuid();
+            try
+            {
+                MBSv6ManualModeCollections.ME.Moduls.Add(first);
+                Assert.Contains(first, context.Moduls);
+
+                context.Dispose();
+                MBSv6ManualModeCollections.ME.Moduls.Add(second);
+                Assert.DoesNotContain(second, context.Moduls);
+            }
+            finally
+            {
+                MBSv6ManualModeCollections.ME.Moduls.Remove(first);
+                MBSv6ManualModeCollections.ME.Moduls.Remove(second);
+                SeriesInstance.SE.AppHostingMode = mode;
             }
         }
 
