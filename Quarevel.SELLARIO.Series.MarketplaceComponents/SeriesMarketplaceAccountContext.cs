@@ -414,6 +414,8 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                             #endregion
 
                             #region "Forms"
+                            // A part that fails is named at the end instead of being dropped.
+                            List<string> failedParts = new List<string>();
                             foreach (MBSv6Form form in solution.FormItems)
                             {
                                 try
@@ -431,7 +433,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                                     {
                                         solutionForm.DisplayTitle = form.DisplayTitle;
                                         solutionForm.DisplayDescription = form.DisplayDescription;
-                                        MBSv6Form.UpdateItem(solutionForm);
+                                        if (MBSv6Form.UpdateItem(solutionForm) == null) failedParts.Add(form.Title);
 
                                         // Correct associations
                                         for (int f = 0; f < solution.FormColumnAssociations.Count; f++ )
@@ -442,9 +444,11 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                                             }
                                         }
                                     }
+                                    else failedParts.Add(form.Title);
                                 }
-                                catch
+                                catch (Exception ex)
                                 {
+                                    failedParts.Add(form.Title + ": " + ex.Message);
                                 }
                             }
                             #endregion
@@ -478,9 +482,11 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                                             }
                                         }
                                     }
+                                    else failedParts.Add(column.Title);
                                 }
-                                catch
+                                catch (Exception ex)
                                 {
+                                    failedParts.Add(column.Title + ": " + ex.Message);
                                 }
                             }
 
@@ -527,8 +533,9 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                                         }
                                     }
                                 }
-                                catch
+                                catch (Exception ex)
                                 {
+                                    failedParts.Add(fc.FormGUID + "/" + fc.ColumnGUID + ": " + ex.Message);
                                 }
                             }
 
@@ -559,9 +566,10 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                                                                              helper.ObjectArray);
 
                                         // 3rd insert objects parent and the children
+                                        SELLARIOExtensibleObject created = null;
                                         if (dll != null)
                                         {
-                                            SELLARIOExtensibleObject.CreateItem(
+                                            created = SELLARIOExtensibleObject.CreateItem(
 
                                                 extObje.Title,
                                                 extObje.Description,
@@ -577,13 +585,15 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                                                 SeriesKeyHelper.GenerateExternalKey());
 
                                         }
+                                        if (created == null) failedParts.Add(extObje.Title);
 
                                         // 3rd delete temporary file
                                         File.Delete(path);
                                     }
                                 }
-                                catch
+                                catch (Exception ex)
                                 {
+                                    failedParts.Add(extObje.Title + ": " + ex.Message);
                                 }
                             }
 
@@ -614,9 +624,10 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                                                                              helper.ObjectArray);
 
                                         // 3rd insert objects parent and the children
+                                        SELLARIOExtensibleObject created = null;
                                         if (dll != null)
                                         {
-                                            SELLARIOExtensibleObject.CreateItem(
+                                            created = SELLARIOExtensibleObject.CreateItem(
 
                                                 extObje.Title,
                                                 extObje.Description,
@@ -632,13 +643,15 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                                                 SeriesKeyHelper.GenerateExternalKey());
 
                                         }
+                                        if (created == null) failedParts.Add(extObje.Title);
 
                                         // 3rd delete temporary file
                                         File.Delete(path);
                                     }
                                 }
-                                catch
+                                catch (Exception ex)
                                 {
+                                    failedParts.Add(extObje.Title + ": " + ex.Message);
                                 }
                             }
                             #endregion
@@ -668,9 +681,10 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                                                                              helper.ObjectArray);
 
                                         // 3rd insert objects parent and the children
+                                        SELLARIOExtensibleObject created = null;
                                         if (dll != null)
                                         {
-                                            SELLARIOExtensibleObject.CreateItem(
+                                            created = SELLARIOExtensibleObject.CreateItem(
 
                                                 extObje.Title,
                                                 extObje.Description,
@@ -686,13 +700,15 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                                                 SeriesKeyHelper.GenerateExternalKey());
 
                                         }
+                                        if (created == null) failedParts.Add(extObje.Title);
 
                                         // 3rd delete temporary file
                                         File.Delete(path);
                                     }
                                 }
-                                catch
+                                catch (Exception ex)
                                 {
+                                    failedParts.Add(extObje.Title + ": " + ex.Message);
                                 }
                             }
                             #endregion
@@ -722,9 +738,10 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                                                                              helper.ObjectArray);
 
                                         // 3rd insert objects parent and the children
+                                        SELLARIOExtensibleObject created = null;
                                         if (dll != null)
                                         {
-                                            SELLARIOExtensibleObject.CreateItem(
+                                            created = SELLARIOExtensibleObject.CreateItem(
 
                                                 extObje.Title,
                                                 extObje.Description,
@@ -740,13 +757,15 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                                                 SeriesKeyHelper.GenerateExternalKey());
 
                                         }
+                                        if (created == null) failedParts.Add(extObje.Title);
 
                                         // 3rd delete temporary file
                                         File.Delete(path);
                                     }
                                 }
-                                catch
+                                catch (Exception ex)
                                 {
+                                    failedParts.Add(extObje.Title + ": " + ex.Message);
                                 }
                             }
                             #endregion
@@ -759,17 +778,18 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                                     if (!String.IsNullOrEmpty(item.XAML))
                                     {
                                         // The XML namespaces are already part of the XAML
-                                        SeriesCustomTemplate.CreateItem(item.Title,
+                                        if (SeriesCustomTemplate.CreateItem(item.Title,
                                                   item.Description,
                                                   item.Key,
                                                   GlobalSecurityConfiguration.Instance.CurrentMandant.GUID,
                                                   "Master Page",
                                                   item.XAML,
-                                                  SeriesKeyHelper.GenerateExternalKey());
+                                                  SeriesKeyHelper.GenerateExternalKey()) == null) failedParts.Add(item.Title);
                                     }
                                 }
-                                catch
+                                catch (Exception ex)
                                 {
+                                    failedParts.Add(item.Title + ": " + ex.Message);
                                 }
                             }
 
@@ -783,22 +803,29 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                                     if (!String.IsNullOrEmpty(item.XAML))
                                     {
                                         // The XML namespaces are already part of the XAML
-                                        SeriesCustomTemplate.CreateItem(item.Title,
+                                        if (SeriesCustomTemplate.CreateItem(item.Title,
                                                        item.Description,
                                                        item.Key,
                                                        GlobalSecurityConfiguration.Instance.CurrentMandant.GUID,
                                                        "Page Layout",
                                                        item.XAML,
-                                                       SeriesKeyHelper.GenerateExternalKey());
+                                                       SeriesKeyHelper.GenerateExternalKey()) == null) failedParts.Add(item.Title);
                                     }
                                 }
-                                catch
+                                catch (Exception ex)
                                 {
+                                    failedParts.Add(item.Title + ": " + ex.Message);
                                 }
                             }
 
                             #endregion
 
+
+                            // The install is reported complete only when every part was installed.
+                            if (failedParts.Count > 0)
+                            {
+                                MessageBox.Show("The solution was installed incompletely. These parts could not be installed:\n" + string.Join("\n", failedParts), "Marketplace", MessageBoxButton.OK, MessageBoxImage.Warning);
+                            }
 
                             SeriesHelper.ClearAction();
                             SeriesHelper.ClearCenter();
