@@ -47,8 +47,9 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
         {
             Loaded += OnLoaded;
             Unloaded += new RoutedEventHandler(OnUnload);
-            // The global event keeps this control reachable until OnUnload detaches it. A control
-            // that is constructed but never unloaded stays subscribed.
+            // The global event keeps this control reachable until OnUnload detaches it; OnLoaded
+            // attaches it again when the control is shown once more. A control that is
+            // constructed but never unloaded stays subscribed.
             SeriesGlobalContext.ME.RunButtonClick += new SeriesButtonWorker(OnClick);
         }
 
@@ -65,6 +66,8 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
         //이벤트 핸들러
         private void OnLoaded(object sender, RoutedEventArgs e)
         {
+            SeriesGlobalContext.ME.RunButtonClick -= new SeriesButtonWorker(OnClick);
+            SeriesGlobalContext.ME.RunButtonClick += new SeriesButtonWorker(OnClick);
             if (!DisplaySearch)
                 return;
 
