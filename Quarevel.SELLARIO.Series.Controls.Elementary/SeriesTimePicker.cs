@@ -456,9 +456,9 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
             this.Loaded += OnLoaded;
             this.MouseLeave += new MouseEventHandler(OnMouseControlLeave);
             this.MouseWheel += new MouseWheelEventHandler(OnMouseWheel);
-            // Centres the window on the current hour; no clamp is applied here, so at hour 0 or 1
-            // the first columns show negative hours.
-            CurrentHour = DateTime.Now.Hour;
+            // Centres the window on the current hour, kept between 2 and 21 as the scroll handlers
+            // keep it, so the window never shows hours before 0 or after 23.
+            CurrentHour = Math.Min(Math.Max(DateTime.Now.Hour, 2), 21);
             CreateContentTimeControls(0);
 
         }
