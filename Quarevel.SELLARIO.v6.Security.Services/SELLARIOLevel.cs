@@ -213,15 +213,15 @@ namespace Quarevel.SELLARIO.v6.Security.Services
                 {
                     // Level selektieren
                     var lvl = (from query in db.tblPermissionLevel
-                               where query.PermissionLevel == name
+                               where query.PermissionLevel == name && query.MandantGUID == GlobalSecurityConfiguration.Instance.CurrentMandant.GUID
                                select query).FirstOrDefault();
 
                     // The GUID is set here so that the new row can be read back by GetItem once it
                     // is saved.
                     Guid newGUID = Guid.NewGuid();
 
-                    // A title already present in tblPermissionLevel makes creation fail with null
-                    // and a log entry, and nothing is saved.
+                    // A title already present among the current mandant's levels makes creation
+                    // fail with null and a log entry, and nothing is saved.
                     if (lvl == null)
                     {
                         tblPermissionLevel item = new tblPermissionLevel()
