@@ -37,10 +37,10 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
         #region ctor
         public SeriesComboBox()
         {
-            // Subscribes to the shared SeriesInstance.SE instance and never unsubscribes, so the
-            // instance keeps every combo box it has seen reachable.
-            SeriesInstance.SE.PropertyChanged += OnSeriesTypeChanged;
+            // Follows the shared SeriesInstance.SE instance only while loaded, so the instance
+            // does not keep every combo box it has seen reachable.
             Loaded += OnLoaded;
+            Unloaded += OnUnloaded;
         }
 
 
@@ -57,7 +57,15 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
         //이벤트 핸들러
         private void OnLoaded(object sender, RoutedEventArgs e)
         {
+            SeriesInstance.SE.PropertyChanged -= OnSeriesTypeChanged;
+            SeriesInstance.SE.PropertyChanged += OnSeriesTypeChanged;
+            // A change made while the box was unloaded is taken up now.
+            SeriesType = SeriesInstance.SE.SeriesType;
             InitializeComponents();
+        }
+        private void OnUnloaded(object sender, RoutedEventArgs e)
+        {
+            SeriesInstance.SE.PropertyChanged -= OnSeriesTypeChanged;
         }
         private void OnSeriesTypeChanged(object sender, PropertyChangedEventArgs e)
         {
