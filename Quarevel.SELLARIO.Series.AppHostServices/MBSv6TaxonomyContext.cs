@@ -117,6 +117,7 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
                     if (SelectedTaxonomy != null)
                     {
                         MBSv6Taxonomy.DeleteItem(SelectedTaxonomy.GUID, PrincipalGUID.Value);
+                        LoadAllTaxonomy();
                         LoadTaxonomy();
                         e.Handled = true;
                     }
@@ -264,6 +265,7 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
             ISeriesMasterPage masterPage = SeriesApplication.Current.GetMasterPage() as ISeriesMasterPage;
             if (masterPage != null)
             {
+                LoadAllTaxonomy();
                 LoadTaxonomy();
                 masterPage.Action = null;
             }
