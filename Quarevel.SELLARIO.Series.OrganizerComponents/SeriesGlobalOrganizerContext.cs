@@ -1685,8 +1685,8 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
     #endregion Announcement
     #region Private Method
     /// <summary>
-    /// Persists the selected item, if any, and reloads. Journal and conversation are not saved
-    /// here.
+    /// Persists the selected item, if any, and reloads. Journal and conversation are only
+    /// reloaded: their entries are written through their own entry forms.
     /// </summary>
     private void SaveAndReload()
     {
@@ -1798,10 +1798,17 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
         }
         LoadTaxonomys();
       }
+      if (CurrentOrganizer == OrganizerItemTypes.Journal)
+      {
+        LoadJournals();
+      }
+      if (CurrentOrganizer == OrganizerItemTypes.Conversation)
+      {
+        LoadConversations();
+      }
     }
     /// <summary>
-    /// Reloads the list for CurrentOrganizer after the base load. Rating and taxonomy are not
-    /// loaded here.
+    /// Reloads the list for CurrentOrganizer after the base load.
     /// </summary>
     public override void Load()
     {
@@ -1848,8 +1855,10 @@ namespace Quarevel.SELLARIO.Series.OrganizerComponents
           LoadConversations();
           break;
         case OrganizerItemTypes.Rating:
+          LoadRatings();
           break;
         case OrganizerItemTypes.Taxonomy:
+          LoadTaxonomys();
           break;
       }
     }
