@@ -4,6 +4,7 @@ using System.Linq;
 using System.Data.Objects;
 using System.Threading;
 using Quarevel.SELLARIO.v6.Security.Services;
+using Quarevel.SELLARIO.General.Infrastructure;
 
 namespace Quarevel.SELLARIO.v6.Workflow.Services
 {
@@ -99,6 +100,10 @@ namespace Quarevel.SELLARIO.v6.Workflow.Services
 
         private static void ThreadCreateItemAsync3(Object obj)
         {
+            // A failure of the store is logged here: left on this worker thread it would end
+            // the program.
+            try
+            {
             // ParameterizedThreadStart passes an object, so the item is checked and cast before
             // use. Anything that is not a LogEntyDTO is ignored.
             if (obj != null)
@@ -141,6 +146,11 @@ namespace Quarevel.SELLARIO.v6.Workflow.Services
                 }
 
             }
+            }
+            catch (Exception exc)
+            {
+                SELLARIOLogging.WriteError(exc.Message, "Process Logging");
+            }
         }
 
         internal static void CreateItemAsync4(Guid principal, Guid user, Guid form1, Guid form2, Guid form3, Guid form4)
@@ -159,6 +169,8 @@ namespace Quarevel.SELLARIO.v6.Workflow.Services
 
         private static void ThreadCreateItemAsync4(Object obj)
         {
+            try
+            {
             if (obj != null)
             {
                 LogEntyDTO item = obj as LogEntyDTO;
@@ -204,6 +216,11 @@ namespace Quarevel.SELLARIO.v6.Workflow.Services
                 }
 
             }
+            }
+            catch (Exception exc)
+            {
+                SELLARIOLogging.WriteError(exc.Message, "Process Logging");
+            }
         }
 
         internal static void CreateItemAsync5(Guid principal, Guid user, Guid form1, Guid form2, Guid form3, Guid form4, Guid form5)
@@ -223,6 +240,8 @@ namespace Quarevel.SELLARIO.v6.Workflow.Services
 
         private static void ThreadCreateItemAsync5(Object obj)
         {
+            try
+            {
             if (obj != null)
             {
                 LogEntyDTO item = obj as LogEntyDTO;
@@ -266,6 +285,11 @@ namespace Quarevel.SELLARIO.v6.Workflow.Services
                     }
                 }
 
+            }
+            }
+            catch (Exception exc)
+            {
+                SELLARIOLogging.WriteError(exc.Message, "Process Logging");
             }
         }
 
