@@ -160,7 +160,7 @@ namespace Quarevel.SELLARIO.v6.Microsoft.Services
                 Server srv = GetServer(name);
                 return srv.EngineEdition;
             }
-            catch (SELLARIOException)
+            catch (Exception)
             {
                 SELLARIOLogging.WriteError("SQL Server Edition unknown", "SQL Server Services Error");
 
@@ -276,10 +276,10 @@ namespace Quarevel.SELLARIO.v6.Microsoft.Services
                         con.Open();
                     }
                 }
-                catch (SELLARIOException exc)
+                catch (Exception exc)
                 {
                     SELLARIOLogging.WriteError("SQL Server Connection could not established", "SQL Server Services Error");
-                    exc.WriteFileErrorLog();
+                    SELLARIOException.WriteFileErrorLog(exc.Message);
                     return false;
                 }
                 finally

@@ -8,6 +8,8 @@ using System.Runtime.Serialization;
 using Quarevel.SELLARIO.General.Infrastructure;
 using Quarevel.SELLARIO.Series.Infrastructure;
 using Quarevel.SELLARIO.Series.Setup;
+using Quarevel.SELLARIO.v6.Microsoft.Services;
+using Microsoft.SqlServer.Management.Smo;
 using Xunit;
 
 namespace Quarevel.SELLARIO.Series.Tests
@@ -148,6 +150,15 @@ namespace Quarevel.SELLARIO.Series.Tests
 
             Assert.Equal("Error", context.CurrentState);
             Assert.Equal("The farm database could not be built.", context.ErrorMessage);
+        }
+
+        // No SQL Server answers at localhost,1, so each connection fails: the setup's connection
+        // check answers false and the edition read Unknown, and neither throws.
+        [Fact]
+        public void ServerChecksAnswerFalseAndUnknownForAServerThatCannotBeReached()
+        {
+            Assert.False(SELLARIOSqlServer.CheckServerConnection("localhost,1"));
+            Assert.Equal(Edition.Unknown, SELLARIOSqlServer.GetServerEdition("localhost,1"));
         }
     }
 }
