@@ -118,18 +118,18 @@ namespace Quarevel.SELLARIO.v6.Microsoft.Services
                                 //Drop connections
                                 if ((d.ActiveConnections > 0))
                                 {
-                                    s.ConnectionContext.SqlConnectionObject.Close();
-                                    s.ConnectionContext.SqlConnectionObject.Dispose();
+                                    s.KillAllProcesses(db);
                                 }
                                 d.Drop();
                             }
                             catch (Exception)
                             {
                                 SELLARIOLogging.WriteError("Datenbank konnte nicht gelöscht werden.", "SQL Database Services");
+                                return false;
                             }
 
-                            // Returns true whenever a matching name is found, even when Drop
-                            // failed and only logged the error.
+                            // Reached only when Drop succeeded; a failed Drop is logged and
+                            // returns false.
                             return true;
                         }
                     }
