@@ -355,15 +355,17 @@ namespace Quarevel.SELLARIO.v6.Microsoft.Services
                 // The path is concatenated as is, so it needs a trailing separator: "C:\Bak\" with
                 // db "Sales" and id "7" gives "C:\Bak\Sales-7.bak".
                 path = path + db + "-" + id + ".bak";
-                if (System.IO.File.Exists(path))
-                {
-                    System.IO.File.Delete(path);
-                }
 
                 Server s = SELLARIOSqlServer.GetServer(server);
                 Database d = GetDataBase(server, db);
                 if ((d != null))
                 {
+                    // The earlier backup goes only once the database is found.
+                    if (System.IO.File.Exists(path))
+                    {
+                        System.IO.File.Delete(path);
+                    }
+
                     Backup b = new Backup();
                     b.Action = BackupActionType.Database;
                     b.Database = db;

@@ -160,5 +160,24 @@ namespace Quarevel.SELLARIO.Series.Tests
             Assert.False(SELLARIOSqlServer.CheckServerConnection("localhost,1"));
             Assert.Equal(Edition.Unknown, SELLARIOSqlServer.GetServerEdition("localhost,1"));
         }
+
+        // The database is not found there, so no backup is made and the earlier one stays.
+        [Fact]
+        public void BackupThatFindsNoDatabaseKeepsTheEarlierBackup()
+        {
+            string folder = Path.GetTempPath();
+            string id = Guid.NewGuid().ToString();
+            string earlier = folder + "Sales-" + id + ".bak";
+            File.WriteAllText(earlier, "earlier backup");
+            try
+            {
+                Assert.False(SELLARIOSqlDatabase.BackupDatabase("localhost,1", "Sales", id, folder));
+                Assert.Equal("earlier backup", File.ReadAllText(earlier));
+            }
+            finally
+            {
+                File.Delete(earlier);
+            }
+        }
     }
 }
