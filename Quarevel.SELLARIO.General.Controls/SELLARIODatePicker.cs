@@ -454,9 +454,9 @@ namespace Quarevel.SELLARIO.General.Controls
             ContentGrid.Children.Clear();
 
             var date2 = today;
-            // Five rows of seven days. Row i starts from today plus 7*(i-1) days, so row 3 starts
-            // from today + 14.
-            for (var i = 1; i <= 5; i++)
+            // Six rows of seven days, as many weeks as a month can touch. Row i starts from today
+            // plus 7*(i-1) days, so row 3 starts from today + 14.
+            for (var i = 1; i <= 6; i++)
             {
                 if (i > 1)
                 {
@@ -512,7 +512,7 @@ namespace Quarevel.SELLARIO.General.Controls
                             if (date.Year == DateTime.Now.Year)
                                 lbl.Foreground = Brushes.White;
 
-                    // Days use columns 1 to 7 and rows 0 to 4; column 0 is left for week numbers.
+                    // Days use columns 1 to 7 and rows 0 to 5; column 0 is left for week numbers.
                     Grid.SetColumn(lbl, j);
                     Grid.SetRow(lbl, i - 1);
                     ContentGrid.Children.Add(lbl);
@@ -532,7 +532,7 @@ namespace Quarevel.SELLARIO.General.Controls
 
                     if (weekAmount == 0)
                     {
-                        // Rows past 4 get a label with no content, because no case matches.
+                        // Rows past 5 get a label with no content, because no case matches.
                         switch (row)
                         {
                             case 0: lbl.Content = NowDate.Date.CalculateCalendarWeek(); break;
@@ -540,6 +540,7 @@ namespace Quarevel.SELLARIO.General.Controls
                             case 2: lbl.Content = NowDate.Date.AddDays(14).CalculateCalendarWeek(); break;
                             case 3: lbl.Content = NowDate.Date.AddDays(21).CalculateCalendarWeek(); break;
                             case 4: lbl.Content = NowDate.Date.AddDays(28).CalculateCalendarWeek(); break;
+                            case 5: lbl.Content = NowDate.Date.AddDays(35).CalculateCalendarWeek(); break;
                         }
 
                         lbl.Foreground = Brushes.White;
