@@ -62,9 +62,9 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
         /// <param name="e">The <see cref="System.Windows.RoutedEventArgs"/> instance containing the event data.</param>
         private void OnLoaded(object sender, RoutedEventArgs e)
         {
-            // An empty command matches none of the priority commands, so each load sets the
-            // priority to "0".
-            SetPriority(string.Empty);
+            // The command of the priority held keeps a set or bound value from "0" to "5" on each
+            // load; any other value becomes "0".
+            SetPriority("#SetPriorityTo" + Priority + PriorityGUID.ToString());
         }
 
         /// <summary>

@@ -62,9 +62,9 @@ namespace Quarevel.SELLARIO.Series.Controls.Elementary
         /// <param name="e">The <see cref="System.Windows.RoutedEventArgs"/> instance containing the event data.</param>
         private void OnLoaded(object sender, RoutedEventArgs e)
         {
-            // An empty command matches none of the rating commands, so each load sets the rating
-            // to "0".
-            SetRating(string.Empty);
+            // The command of the rating held keeps a set or bound value from "0" to "5" on each
+            // load; any other value becomes "0".
+            SetRating("#SetRatingTo" + Rating + RatingGUID.ToString());
         }
 
         /// <summary>
