@@ -25,6 +25,7 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
         {
             this.command = cmd;
             this.Loaded += OnLoaded;
+            this.Unloaded += OnUnloaded;
         }
 
         static SeriesMarketplaceCreateOnlineAccount()
@@ -35,9 +36,10 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
 
         private void OnLoaded(object sender, RoutedEventArgs e)
         {
-            // Subscribed on every Loaded, and removed after a successful submit or by Dispose
-            // (Escape or a click beside the form), so loading the control twice leaves two
-            // handlers on the global click event.
+            // Subscribed once on each Loaded, and removed after a successful submit, by Dispose
+            // (Escape or a click beside the form) or when the form unloads (another control
+            // takes the center).
+            SeriesGlobalContext.ME.RunButtonClick -= OnButtonClick;
             SeriesGlobalContext.ME.RunButtonClick += OnButtonClick;
             SeriesEditControl editName = this.Template.FindName("editFullName", this) as SeriesEditControl;
             SeriesEditControl editBirthday = this.Template.FindName("editBirthday", this) as SeriesEditControl;
@@ -106,6 +108,11 @@ namespace Quarevel.SELLARIO.Series.MarketplaceComponents
                     }
                 }
             }
+        }
+
+        private void OnUnloaded(object sender, RoutedEventArgs e)
+        {
+            SeriesGlobalContext.ME.RunButtonClick -= OnButtonClick;
         }
 
         public override void Dispose()
