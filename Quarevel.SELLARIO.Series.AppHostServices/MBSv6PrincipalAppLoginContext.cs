@@ -39,7 +39,7 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
         {
             // The global events reach every live context, so each handler acts only while the
             // "LogIn" form is shown.
-            if (MBSv6AppHostServicesInstance.ME.Form.Title != "LogIn") return;
+            if (MBSv6AppHostServicesInstance.ME.Form == null || MBSv6AppHostServicesInstance.ME.Form.Title != "LogIn") return;
             RegisterCommands();
             // The add form gets a fresh context with an empty link. Editing it leaves this
             // context's selection untouched.
@@ -59,14 +59,14 @@ namespace Quarevel.SELLARIO.Series.AppHostServices
         }
         private void OnItemUpdating(object sender, SeriesItemWorkerArgs e)
         {
-            if (MBSv6AppHostServicesInstance.ME.Form.Title != "LogIn") return;
+            if (MBSv6AppHostServicesInstance.ME.Form == null || MBSv6AppHostServicesInstance.ME.Form.Title != "LogIn") return;
             if (SelectedPrincipalAppLogin != null)
             {
             }
         }
         private void OnItemDeleting(object sender, SeriesItemWorkerArgs e)
         {
-            if (MBSv6AppHostServicesInstance.ME.Form.Title != "LogIn") return;
+            if (MBSv6AppHostServicesInstance.ME.Form == null || MBSv6AppHostServicesInstance.ME.Form.Title != "LogIn") return;
             if (SelectedPrincipalAppLogin != null)
             {
                 
