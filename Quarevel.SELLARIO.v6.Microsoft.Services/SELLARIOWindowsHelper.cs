@@ -120,8 +120,9 @@ namespace Quarevel.SELLARIO.v6.Microsoft.Services
                     // http://msdn.microsoft.com/en-us/library/ms724832.aspx
                     string str_windowsVersion = key.GetValue("CurrentBuildNumber").ToString();
 
-                    // Builds outside this list always return false, whatever the edition.
-                    if (str_windowsVersion == "7600" || str_windowsVersion == "7601" || str_windowsVersion == "6000" || str_windowsVersion == "6001" || str_windowsVersion == "3790")
+                    // The listed builds and every build after 7601 (Windows 8 / Server 2012 and
+                    // later) are checked; other builds return false, whatever the edition.
+                    if (str_windowsVersion == "7600" || str_windowsVersion == "7601" || str_windowsVersion == "6000" || str_windowsVersion == "6001" || str_windowsVersion == "3790" || Convert.ToInt32(str_windowsVersion) > 7601)
                     {
                         // http://www.4sysops.com/archives/difference-between-os-client-and-server-edition-of-windows/
                         // this is a generic windows os
